@@ -1,0 +1,28 @@
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+
+namespace EasyLinkBusiness.Models
+{
+    public class EasyBuildDocumentEntities : DbContext
+    {
+        public EasyBuildDocumentEntities()
+            : base("name=EasyBuildDocumentEntities")
+        {
+        }
+    
+        public EasyBuildDocumentEntities(string efConnectionString)
+            : base(efConnectionString)
+        {
+        }
+
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        {
+            throw new UnintentionalCodeFirstException();
+        }
+    
+        public virtual DbSet<EHAJobViewDoc> EHAJobViewDocs { get; set; }
+        public virtual DbSet<EHAJobViewImage> EHAJobViewImages { get; set; }
+        public virtual DbSet<EHAUserPhoto> EHAUserPhotoes { get; set; }
+        public virtual DbSet<EHAReportFile> EHAReportFiles { get; set; }
+    }
+}

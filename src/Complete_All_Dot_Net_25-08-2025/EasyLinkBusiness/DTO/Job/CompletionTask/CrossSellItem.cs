@@ -1,0 +1,7 @@
+namespace EasyLinkBusiness.DTO.Job.CompletionTask
+{
+    public class CrossSellItem
+    {
+        public string ExternalServiceID { get; set; }
+    }
+}

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using UOWPatternLib;
+using System.Diagnostics;
+
+namespace EasyLinkBusiness.Models
+{
+    public class MenuDALDEFENQuoteItemType : EntityBase
+    {
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _ID; 
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private string _Name; 
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private bool _Status; 
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _ListOrder; 
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private HashSet<DALDEFENJobQuoteItem> _DALDEFENJobQuoteItem; 
+ 
+ 
+        public MenuDALDEFENQuoteItemType()
+        {
+			this.DALDEFENJobQuoteItem = new HashSet<DALDEFENJobQuoteItem>();
+        }
+		
+        public int ID
+        {
+            get { return _ID;  }
+            set { _ID = value; }
+        }				
+        public string Name
+        {
+            get { return _Name;  }
+            set { _Name = value; }
+        }				
+        public bool Status
+        {
+            get { return _Status;  }
+            set { _Status = value; }
+        }				
+        public int ListOrder
+        {
+            get { return _ListOrder;  }
+            set { _ListOrder = value; }
+        }				
+ 
+		public virtual HashSet<DALDEFENJobQuoteItem> DALDEFENJobQuoteItem
+		{
+			get { return _DALDEFENJobQuoteItem; }
+			set { _DALDEFENJobQuoteItem = value;	}
+		}
+
+	}
+
+}

@@ -1,0 +1,38 @@
+using EasyLinkBusiness.Models;
+using System.Linq;
+using System.Linq.Expressions;
+using UOWPatternLib;
+
+namespace EasyLinkBusiness.DataAccess.Repository.Admin
+{
+    public class MasterSuburbRepository : RepositoryMS<vw_EHAMasterSuburb>
+    {
+        public const int NameFieldMaxLength = 30;
+
+        public MasterSuburbRepository(MultiContextUnitOfWork unitOfWork) :
+            base()
+        {
+            this.unitOfWork = unitOfWork;
+        }
+
+        public override vw_EHAMasterSuburb getEntityByID(int id)
+        {
+            return GetQueryByID(id).FirstOrDefault();
+        }
+
+        public override IQueryable<vw_EHAMasterSuburb> GetQueryByID(int id)
+        {
+            IQueryable<vw_EHAMasterSuburb> query = GetQuery(); //ignore the active status fo EHA tables.
+            query = query.Where(sc => sc.SuburbID == id);
+            return query;
+
+        }
+
+
+
+        protected internal IQueryable<vw_EHAMasterSuburb> GetQuery()
+        {
+            return Context<EasyLinkEntities>().vw_EHAMasterSuburb.Select(_sc => _sc);
+        }
+    }
+}

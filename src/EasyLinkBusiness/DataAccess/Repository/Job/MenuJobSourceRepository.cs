@@ -1,0 +1,56 @@
+using EasyLinkBusiness.DataAccess.Repository.Address;
+using EasyLinkBusiness.IDataAccess;
+using EasyLinkBusiness.Models;
+using EasyLinkGlobals;
+using EasyLinkGlobals.Admin;
+using EasyLinkGlobals.Job;
+using EasyLinkGlobals.Menu;
+using EasyLinkGlobals.Registeration;
+using EasyLinkGlobals.Report;
+using EasyLinkGlobals.Website;
+using EasyLinkMSDA.Utilities;
+using LANTEVIA.Utilities.Types;
+using LANTEVIAUtilities.DataManipulations;
+using UOWPatternLib;
+using EasyLink.Core.Utilities.Extensions.SqlClient;
+using EasyLinkBusiness.CommandReceiver;
+
+
+using System.Linq;
+using System.Data.SqlClient;
+using System.Data;
+
+
+namespace EasyLinkBusiness.DataAccess.Repository.Job
+{
+    public class MenuJobSourceRepository : RepositoryMS<MenuEHAJobSource>
+    {
+
+        public MenuJobSourceRepository(MultiContextUnitOfWork unitOfWork)
+        {
+            this.unitOfWork = unitOfWork;
+        }
+
+
+
+        public MenuEHAJobSource getEntityByID(int id) {
+            return GetQueryByID(id).FirstOrDefault();
+        }
+
+
+
+        public IQueryable<MenuEHAJobSource> GetQueryByID(int id)
+        {
+            return GetQuery().Where(s =>
+                s.ID == id
+            );
+        }
+
+
+
+        protected internal IQueryable<MenuEHAJobSource> GetQuery()
+        {
+            return Context<EasyLinkEntities>().MenuEHAJobSource.Select(_s => _s);
+        }
+    }
+}

@@ -1,0 +1,70 @@
+namespace EasyLinkBusiness.CRMData
+{
+    using System.Collections.Generic;
+    using UOWPatternLib;
+    using System.Diagnostics;
+    
+    public class MenuPaymentType : EntityBase
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _ID;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private string _Name;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private bool _Status;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int _ListOrder;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private HashSet<MemberPayment> _MemberPayment;
+    
+        public MenuPaymentType()
+        {
+            this.MemberPayment = new HashSet<MemberPayment>();
+        }
+        public int ID
+        {
+            get {
+                return _ID;
+            }
+            set {
+                _ID = value;
+            }
+        }
+        public string Name
+        {
+            get {
+                return _Name;
+            }
+            set {
+                _Name = value;
+            }
+        }
+        public bool Status
+        {
+            get {
+                return _Status;
+            }
+            set {
+                _Status = value;
+            }
+        }
+        public int ListOrder
+        {
+            get {
+                return _ListOrder;
+            }
+            set {
+                _ListOrder = value;
+            }
+        }
+        public virtual HashSet<MemberPayment> MemberPayment
+        {
+            get {
+                return _MemberPayment;
+            }
+            set {
+                _MemberPayment = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.Models;
+using EasyLinkGlobals;
+using EasyLinkGlobals.Enums;
+using System;
+using System.IO;
+using EasyLinkGlobals.Extensions;
+using System.ComponentModel.DataAnnotations;
+using UOWPatternLib;
+
+namespace EasyLinkBusiness.EntityServices.Job
+{
+    public class JobDocumentES : EntityServiceMC<EasyLinkBusiness.Models.DALDEFENJobViewDoc>
+    {
+        public JobDocumentES(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
+        {
+            this.unitOfWork = unitOfWork;
+        }
+
+        protected internal EasyLinkBusiness.Models.DALDEFENJobViewDoc Add(int jobID, int userID, string fileName, byte[] file, EasyLinkGlobals.Enums.JobAttachmentTypes docTypeID)
+        {
+            var newDoc = new EasyLinkBusiness.Models.DALDEFENJobViewDoc();
+            newDoc.AttachmentTypeID = (int)docTypeID;
+            newDoc.FileAttachment = file;
+            newDoc.FileLength = file.Length;
+            newDoc.Filename = Path.GetFileNameWithoutExtension(fileName);
+            newDoc.FileType = Path.GetExtension(fileName);
+            newDoc.InsertedByID = userID;
+            newDoc.InsertedDate = DateTime.Now;
+            newDoc.JobViewID = jobID;
+
+            this.Context<Models.EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Add(newDoc);
+
+            return newDoc;
+        }
+    }
+}

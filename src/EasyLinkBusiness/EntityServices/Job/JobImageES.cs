@@ -1,0 +1,34 @@
+using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.Models;
+using EasyLinkGlobals.Enums;
+using System;
+using UOWPatternLib;
+
+namespace EasyLinkBusiness.EntityServices.Job
+{
+    public class JobImageES : EntityServiceMC<EasyLinkBusiness.Models.DALDEFENJobViewImage>
+    {
+        public JobImageES(EasyLinkBusiness.DataAccess.UnitOfWorkMC unitOfWork)
+        {
+            this.unitOfWork = unitOfWork;
+        }
+
+        public EasyLinkBusiness.Models.DALDEFENJobViewImage CreateNewJobViewImage(int jobID, int typeID, string filePath, string imageDesc, byte[] thumbNailBytes, byte[] imageBytes, int userID)
+        {
+            var newimage = new EasyLinkBusiness.Models.DALDEFENJobViewImage();
+            newimage.JobViewID = jobID;
+            newimage.TypeID = typeID;
+            newimage.FilePath = filePath;
+            newimage.Description = imageDesc;
+            newimage.Thumbnail = thumbNailBytes;
+            newimage.JobImage = imageBytes;
+            newimage.InsertedByID = userID;
+            newimage.InsertedDate = DateTime.Now;
+
+            unitOfWork.context<EasyLinkBusiness.Models.EasyBuildDocumentEntities>().DALDEFENJobViewImages.Add(newimage);
+
+            return newimage;
+        }
+
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Data.Entity.Core.Objects.DataClasses;
+
+namespace EasyLinkBusiness.Models
+{
+    public class ClientCompanyJobType : UOWPatternLib.EntityBase
+    {
+        #region Model Properties
+
+        public int ID { get => _ID; set => _ID = value; }
+        public int ClientCompanyID { get => _ClientCompanyID; set => _ClientCompanyID = value; }
+        public int JobTypeID { get => _JobTypeID; set => _JobTypeID = value; }
+        public int InsertedByID { get => _InsertedByID; set => _InsertedByID = value; }
+        public DateTime InsertedDate { get => _InsertedDate; set => _InsertedDate = value; }
+        public int CompanyID { get => _CompanyID; set => _CompanyID = value; }
+
+        public virtual Employees Employees { get => _Employees; set => _Employees = value; }
+        public virtual Company Company { get => _Company; set => _Company = value; }
+        public virtual ClientCompany ClientCompany { get => _ClientCompany; set => _ClientCompany = value; }
+
+        #endregion Model Properties
+
+        #region Private Fields. Entity setter will be only used when updating rows
+
+        private int _ID;
+        private int _ClientCompanyID;
+        private int _JobTypeID;
+        private int _InsertedByID;
+        private DateTime _InsertedDate;
+        private int _CompanyID;
+        private Employees _Employees;
+        private Company _Company;
+        private ClientCompany _ClientCompany;
+        #endregion Private Fields
+    }
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Linq;
+using EasyLinkBusiness.Models;
+using UOWPatternLib;
+using EasyLinkBusiness.DTO.Job;
+
+
+namespace EasyLinkBusiness.DataAccess.Repository.Job
+{
+    public class JobDocumentRepository : RepositoryMS<DALDEFENJobViewDoc>
+    {
+
+        public JobDocumentRepository(MultiContextUnitOfWork unitOfWork) { this.unitOfWork = unitOfWork; }
+
+        public DALDEFENJobViewDoc getEntityByID(int id)
+        {
+            return GetQueryByID(id).FirstOrDefault();
+        }
+
+        public IQueryable<DALDEFENJobViewDoc> GetQueryByID(int id)
+        {
+            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Where(_d => _d.ID == id).Select(_d => _d);
+        }
+
+        protected internal JobDocumentNoBinary GetMetaDataByID(int id)
+        {
+            return GetQueryByID(id).Select(d => new JobDocumentNoBinary
+            {
+                AttachmentType = d.AttachmentTypeID,
+                ExternalUploadByID = d.ExternalUploadByID,
+                ExternalUploadDate = d.ExternalUploadDate,
+                FileLength = d.FileLength,
+                Filename = d.Filename,
+                FileType = d.FileType,
+                ID = d.ID,
+                InsertedByID = d.InsertedByID,
+                InsertedDate = d.InsertedDate,
+                JobViewID = d.JobViewID
+            }).FirstOrDefault();
+        }
+
+        protected internal List<JobDocumentNoBinary> GetMetaDataByJobID(int jobID)
+        {
+            return GetQueryByJobID(jobID)
+            .Select(d => new JobDocumentNoBinary
+            {
+                AttachmentType = d.AttachmentTypeID,
+                ExternalUploadByID = d.ExternalUploadByID,
+                ExternalUploadDate = d.ExternalUploadDate,
+                FileLength = d.FileLength,
+                Filename = d.Filename,
+                FileType = d.FileType,
+                ID = d.ID,
+                InsertedByID = d.InsertedByID,
+                InsertedDate = d.InsertedDate,
+                JobViewID = d.JobViewID
+            }).ToList();
+        }
+
+        protected internal IQueryable<JobDocumentNoBinary> GetMetaDataQuery()
+        {
+            return GetQuery()
+            .Select(d => new JobDocumentNoBinary
+            {
+                AttachmentType = d.AttachmentTypeID,
+                ExternalUploadByID = d.ExternalUploadByID,
+                ExternalUploadDate = d.ExternalUploadDate,
+                FileLength = d.FileLength,
+                Filename = d.Filename,
+                FileType = d.FileType,
+                ID = d.ID,
+                InsertedByID = d.InsertedByID,
+                InsertedDate = d.InsertedDate,
+                JobViewID = d.JobViewID
+            });
+        }
+
+        public IQueryable<DALDEFENJobViewDoc> GetQueryByJobID(int jobID)
+        {
+            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Where(_d => _d.JobViewID == jobID).Select(_d => _d);
+        }
+
+        protected internal byte[] GetDocumentByID(int id)
+        {
+            return GetQueryByID(id).Select(d => d.FileAttachment).FirstOrDefault();
+        }
+
+        private IQueryable<DALDEFENJobViewDoc> GetQuery()
+        {
+            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Select(_d => _d);
+        }
+
+
+    }
+}

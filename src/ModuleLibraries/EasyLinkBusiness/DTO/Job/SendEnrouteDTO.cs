@@ -1,0 +1,51 @@
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace EasyLinkBusiness.DTO.Job
+{
+    public class SendEnrouteDTO
+    {
+        int? _enrouteTechnicianID;
+
+        public int? enrouteTechnicianID
+        {
+            get { return _enrouteTechnicianID; }
+            set { _enrouteTechnicianID = value; }
+        }
+
+        int _SMSEventID;
+
+        public int SMSEventID
+        {
+            get { return _SMSEventID; }
+            set { _SMSEventID = value; }
+        }
+
+        public SendEnrouteDTO()
+        { }
+
+        public string Serialise()
+        {
+            var serializer = new XmlSerializer(this.GetType());
+            using (var stringWriter = new StringWriter())
+            {
+                serializer.Serialize(stringWriter, this);
+                return stringWriter.ToString();
+            }
+        }
+        public static SendEnrouteDTO Deserialise(string xmlInput)
+        {
+            if (string.IsNullOrWhiteSpace(xmlInput))
+                return null;
+            SendEnrouteDTO dto = new SendEnrouteDTO();
+            var serializer = new XmlSerializer(dto.GetType());
+            using (var stringReader = new StringReader(xmlInput))
+            using (var xmlReader = XmlReader.Create(stringReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
+            {
+                return (SendEnrouteDTO)serializer.Deserialize(xmlReader);
+            }
+        }
+    }
+
+}

@@ -1,0 +1,41 @@
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace EasyLinkBusiness.DTO.Job
+{
+    public class SendScheduledDTO
+    {
+        int _SMSEventID;
+
+        public int SMSEventID
+        {
+            get { return _SMSEventID; }
+            set { _SMSEventID = value; }
+        }
+
+        public SendScheduledDTO()
+        { }
+        public string Serialise()
+        {
+            var serializer = new XmlSerializer(this.GetType());
+            using (var stringWriter = new StringWriter())
+            {
+                serializer.Serialize(stringWriter, this);
+                return stringWriter.ToString();
+            }
+        }
+        public static SendScheduledDTO Deserialise(string xmlInput)
+        {
+            if (string.IsNullOrWhiteSpace(xmlInput))
+                return null;
+            SendScheduledDTO dto = new SendScheduledDTO();
+            var serializer = new XmlSerializer(dto.GetType());
+            using (var stringReader = new StringReader(xmlInput))
+            using (var xmlReader = XmlReader.Create(stringReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
+            {
+                return (SendScheduledDTO)serializer.Deserialize(xmlReader);
+            }
+        }
+    }
+}
