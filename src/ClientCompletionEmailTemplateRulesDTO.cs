@@ -8,10 +8,7 @@ namespace EasyLinkBusiness.DTO.Product.ClientCompletionEmailTemplateRule
 
     using EasyLinkGlobals;
     using EasyLinkBusiness.CRMData;
-    using EasyLinkBusinessDataAccess.CRMDA.Client;
-    using EasyLinkBusiness.DataConcreteFactoryObjs.Clients;
 
-    using EasyLinkBusiness.FM.ClientCompanyCompletionEmailTemplate.BL;
 
     [DataContract(Namespace = "")]
     public class ClientCompletionEmailTemplateRulesDTO

@@ -5,7 +5,7 @@ namespace EasyLinkBusiness.DTO.Admin.Allocation
 {
     public class AllocationWorkbookDetails : EasyLinkBusiness.DTO.JSON.IParseToBaseJSON
     {
-        private Models.DALDEFENAllocationWorkbook _Workbook;
+        private Models.EHAAllocationWorkbook _Workbook;
         private string _StatusName;
         private string _DownloadedBy;
         private string _UploadedBy;
@@ -16,7 +16,7 @@ namespace EasyLinkBusiness.DTO.Admin.Allocation
         public AllocationWorkbookDetails()
         { }
 
-        public Models.DALDEFENAllocationWorkbook Workbook
+        public Models.EHAAllocationWorkbook Workbook
         {
             get { return this._Workbook; }
             set { this._Workbook = value; }
@@ -97,12 +97,12 @@ namespace EasyLinkBusiness.DTO.Admin.Allocation
                 oJson.Data.Add("ImplementationWithEffect", oImplementationWithEffect);
 
                 oJson.Data.Add("AdvisorySent", this.Workbook.AdvisorySent ? "Yes" : "No");
-                oJson.Data.Add("Implemented", this.Workbook.StatusID == EasyLinkBusiness.Enums.DALDEFENAllocationWorkbookStatus.Implemented ? "Yes" : "No");
-                oJson.Data.Add("IsCancelled", this.Workbook.StatusID == EasyLinkBusiness.Enums.DALDEFENAllocationWorkbookStatus.Cancelled ? "Yes" : "No");
+                oJson.Data.Add("Implemented", this.Workbook.StatusID == (int)EasyLinkGlobals.Enums.AllocationWorkbookStatus.Implemented ? "Yes" : "No");
+                oJson.Data.Add("IsCancelled", this.Workbook.StatusID == (int)EasyLinkGlobals.Enums.AllocationWorkbookStatus.Cancelled ? "Yes" : "No");
                 oJson.Data.Add("CancelledBy", string.IsNullOrWhiteSpace(this.CancelledBy) ? string.Empty : this.CancelledBy);
                 oJson.Data.Add("Cancelled", this.Cancelled.HasValue ? this.Cancelled.Value.ToString("dd MMM yyyy hh:mm tt") : string.Empty);
 
-                if (this.Workbook.StatusID == EasyLinkBusiness.Enums.DALDEFENAllocationWorkbookStatus.Implemented || this.Workbook.StatusID == EasyLinkBusiness.Enums.DALDEFENAllocationWorkbookStatus.Uploaded)
+                if (this.Workbook.StatusID == (int)EasyLinkGlobals.Enums.AllocationWorkbookStatus.Implemented || this.Workbook.StatusID == (int)EasyLinkGlobals.Enums.AllocationWorkbookStatus.Uploaded)
                 {
                     oJson.Data["CanStillBeUploaded"] = "No";
                 }

@@ -2,10 +2,9 @@ using System;
 using System.Linq;
 
 using EasyLinkBusiness.UserData;
-using UOWBusinessLayer.UI;
 
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DataAccess.Repository.Account;

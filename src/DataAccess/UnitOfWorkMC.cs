@@ -1,4 +1,3 @@
-using EasyLinkGlobals.Utilities.ExtensionMethods.Globals;
 using Microsoft.VisualBasic;
 using System;
 using System.Data.Entity;

@@ -7,10 +7,7 @@ using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Migrations;
 using System.Linq.Expressions;
-using EasyLinkBusiness.Globals;
-using EasyLinkBusiness.KPIData.Models;
 using EasyLinkBusiness.Models;
-using LANTEVIA.Utilities;
 using System.ComponentModel.Design;
 
 namespace EasyLinkBusiness.KPIData
@@ -23,7 +20,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                  return  (from n in C.GetQuery<DALDEFENJobView>()
+                  return  (from n in C.GetQuery<EHAJobView>()
                               group n by n.JobTypeID into a
                               select new JobKPIStat { JobTypeID = a.Key??0, Count =  a.Count(x => x.ID != 0) } ).ToList();
 
@@ -34,7 +31,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                    return (from n in C.GetQuery<DALDEFENJobView>()
+                    return (from n in C.GetQuery<EHAJobView>()
                             group n by n.JRCVD_DateTime.GetValueOrDefault().Date into a
                             select new DateKPIStat { RxDate = a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date, Count = a.Count(x => x.ID != 0) }).OrderBy(x => x.RxDate).ToList();
                 }
@@ -44,7 +41,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                    return (from n in C.GetQuery<DALDEFENJobView>()
+                    return (from n in C.GetQuery<EHAJobView>()
                             group n by Dashboard.GetISOWeek(n.JRCVD_DateTime.GetValueOrDefault()) into a
                             select new DateKPIStat { RxDate = a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date.AddDays((a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date.DayOfWeek) * -1).AddDays(7), Count = a.Count(x => x.ID != 0) }).OrderBy(x => x.RxDate).ToList();
                 }
@@ -54,7 +51,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                    return (from n in C.GetQuery<DALDEFENJobView>()
+                    return (from n in C.GetQuery<EHAJobView>()
                             group n by new { n.JRCVD_DateTime.GetValueOrDefault().Year, n.JRCVD_DateTime.GetValueOrDefault().Month } into a
                             select new DateKPIStat { RxDate = a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date, Count = a.Count(x => x.ID != 0) }).OrderBy(x => x.RxDate).ToList();
                 }
@@ -64,7 +61,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                    return (from n in C.GetQuery<DALDEFENJobView>()
+                    return (from n in C.GetQuery<EHAJobView>()
                             group n by new { n.JRCVD_DateTime.GetValueOrDefault().Year, Quarter = Dashboard.GetQuarter(n.JRCVD_DateTime.GetValueOrDefault().Month) } into a
                             select new DateKPIStat { RxDate = a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date.AddDays((int)a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date.DayOfWeek * -1).AddDays(7), Count = a.Count(x => x.ID != 0) }).OrderBy(x => x.RxDate).ToList();
                 }
@@ -74,7 +71,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                    var Result = (from tq in C.GetQuery<DALDEFENJobView>()
+                    var Result = (from tq in C.GetQuery<EHAJobView>()
                                   join s in C.GetQuery<MenuCountryStateCitySuburb>() on tq.SuburbID equals s.ID
                                   join Z in C.GetQuery<MenuZone>() on s.ZoneID equals Z.ID
                                   select new { ID = tq.ID, Name = Z.Name })
@@ -88,7 +85,7 @@ namespace EasyLinkBusiness.KPIData
                 using (var C = new MyUnitOfWork())
                 {
 
-                    return (from tq in C.GetQuery<DALDEFENJobView>()
+                    return (from tq in C.GetQuery<EHAJobView>()
                             join s in C.GetQuery<MenuCountryStateCitySuburb>() on tq.SuburbID equals s.ID
                             join Z in C.GetQuery<MenuZone>() on s.ZoneID equals Z.ID
                             select new { t = tq, Name = Z.Name })
@@ -102,7 +99,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                    return (from n in C.GetQuery<DALDEFENJobView>()
+                    return (from n in C.GetQuery<EHAJobView>()
                             group n by n.JRCVD_DateTime.GetValueOrDefault().Date into a
                             select new DateKPIStat { RxDate = a.FirstOrDefault().JRCVD_DateTime.GetValueOrDefault().Date, Count = a.Count(x => x.ID != 0) }).OrderBy(x => x.RxDate).ToList();
                 }
@@ -112,7 +109,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 using (var C = new MyUnitOfWork())
                 {
-                    var Result = (from tq in C.GetQuery<DALDEFENJobView>()
+                    var Result = (from tq in C.GetQuery<EHAJobView>()
                                   join s in C.GetQuery<MenuCountryStateCitySuburb>() on tq.SuburbID equals s.ID
                                   join Z in C.GetQuery<MenuZone>() on s.ZoneID equals Z.ID
                                   select new { ID = tq.ID, Name = Z.Name })

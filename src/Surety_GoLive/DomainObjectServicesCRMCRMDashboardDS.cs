@@ -2,7 +2,6 @@ using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
-using EasyLinkBusiness.DomainObjects.Security;
 using EasyLinkBusiness.DTO.CRM;
 using EasyLinkBusiness.DTO.JSON;
 using EasyLinkBusiness.EntityServices.CRM;

@@ -1,14 +1,11 @@
-using EasyLinkBusiness.ApplicationServices.EasyLinkMobile;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
-using EasyLinkBusiness.DataAccess.Repository.AIMSPlus;
 using EasyLinkBusiness.DataAccess.Repository.Config;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkBusiness.DTO.CRM;
-using EasyLinkBusiness.DTO.EasyBuild.OxyMaps;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -142,7 +139,7 @@ namespace EasyLinkBusiness.ApplicationServices
                         suburb.Found = true;
 
                         // check the suburb against the products config for this client
-                        suburb.Covered = DALDEFENProductConfigurationAS.IsSuburbCovered(uow, clientCompanyID, suburb.SuburbID);
+                        suburb.Covered = EHAProductConfigurationAS.IsSuburbCovered(uow, clientCompanyID, suburb.SuburbID);
                     }
 
                     suburbDictionary.Add(suburbKVP.Key + suburbKVP.Value, suburb);
@@ -187,7 +184,7 @@ namespace EasyLinkBusiness.ApplicationServices
                                 suburb.Found = true;
 
                                 // check the suburb against the products config for this client
-                                suburb.Covered = DALDEFENProductConfigurationAS.IsSuburbCovered(uow, clientCompanyID, suburb.SuburbID);
+                                suburb.Covered = EHAProductConfigurationAS.IsSuburbCovered(uow, clientCompanyID, suburb.SuburbID);
 
                                 checkCovered = suburb.Covered; // Setting this to true will not allow the loop to check another suburb in Suburblist 
                             }
@@ -493,7 +490,7 @@ namespace EasyLinkBusiness.ApplicationServices
 
             using (EasyLinkBusiness.DataAccess.UnitOfWorkMC uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
             {
-                EasyLinkBusiness.DataAccess.Repository.EasyBuild.vw_DALDEFEN_EBJobDetailsRepository repo = new DataAccess.Repository.EasyBuild.vw_DALDEFEN_EBJobDetailsRepository(uow);
+                EasyLinkBusiness.DataAccess.Repository.EasyBuild.vw_EHA_EBJobDetailsRepository repo = new DataAccess.Repository.EasyBuild.vw_EHA_EBJobDetailsRepository(uow);
 
 
                 id = repo.GetQueryByID(EasyBuildJobID).Select(jd => jd.ProjectID).FirstOrDefault();

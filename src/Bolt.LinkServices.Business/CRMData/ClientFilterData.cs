@@ -1,3 +1,4 @@
+using EasyLinkGlobals;
 namespace EasyLinkBusiness.CRMData
 {
     using System;

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using EasyLinkBusiness.EntityServices;
 using EasyLinkExternalInterfaces;
 using EasyLinkBusiness.JobData;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.JobData
 {
@@ -74,7 +74,7 @@ namespace EasyLinkBusiness.JobData
             string lReturn = string.Empty;
             try
             {
-                string sql = "SELECT v.ID VendorID, v.Name AS VendorName, jv.UserID, jv.VendorPrice FROM DALDEFENJobView jv LEFT JOIN VendorCompany v ON v.ID = jv.VendorID WHERE jv.ID = @ID";
+                string sql = "SELECT v.ID VendorID, v.Name AS VendorName, jv.UserID, jv.VendorPrice FROM EHAJobView jv LEFT JOIN VendorCompany v ON v.ID = jv.VendorID WHERE jv.ID = @ID";
                 using (SqlCommand cmd = new SqlCommand(sql, cn))
                 {
                     cmd.CommandType = System.Data.CommandType.Text;
@@ -129,7 +129,7 @@ namespace EasyLinkBusiness.JobData
                 lJobCompOld.Load();
                 oldUserID = lJobCompOld.UserID;
 
-                string sql = "UPDATE DALDEFENJobView SET VendorID = @VendorID, UserID = @UserID, VendorPrice = @VendorPrice WHERE ID = @ID";
+                string sql = "UPDATE EHAJobView SET VendorID = @VendorID, UserID = @UserID, VendorPrice = @VendorPrice WHERE ID = @ID";
                 using (SqlCommand cmd = new SqlCommand(sql, cn))
                 {
                     cmd.CommandType = System.Data.CommandType.Text;
@@ -193,7 +193,7 @@ namespace EasyLinkBusiness.JobData
                 lJobCompOld.Load();
                 oldUserID = lJobCompOld.UserID;
 
-                string sql = "UPDATE DALDEFENJobView SET VendorID = @VendorID, UserID = @UserID, VendorPrice = @VendorPrice, JR_DateTime = null WHERE ID = @ID";
+                string sql = "UPDATE EHAJobView SET VendorID = @VendorID, UserID = @UserID, VendorPrice = @VendorPrice, JR_DateTime = null WHERE ID = @ID";
                 using (SqlCommand cmd = new SqlCommand(sql, cn))
                 {
                     cmd.CommandType = System.Data.CommandType.Text;
@@ -265,7 +265,7 @@ namespace EasyLinkBusiness.JobData
             if (!lReturn.Equals(string.Empty))
             {
                 lReturn += string.Format(" [JobID = {0}]", jobViewID.ToString());
-                ErrorLogES.LogErrorUtility("Salesforce failure: " + lReturn, EasyLinkGlobals.Enums.DALDEFENApplication.Website, this.UserID, null);
+                ErrorLogES.LogErrorUtility("Salesforce failure: " + lReturn, EasyLinkGlobals.Enums.EHAApplication.Website, this.UserID, null);
             }
             return lReturn;
         }

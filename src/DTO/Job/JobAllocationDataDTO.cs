@@ -2,13 +2,14 @@ using EasyLinkBusiness.DTO.JSON;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.Utilities.ExtensionMethods;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using LANTEVIAUtilitiesLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 using DataTransferBaseJSON = EasyLinkBusiness.DTO.JSON.DataTransferBaseJSON;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DTO.Job
 {
@@ -17,7 +18,7 @@ namespace EasyLinkBusiness.DTO.Job
         #region Private Vars
         private bool _NoVendors;
         private bool _InHours;
-        private List<vw_EHAVendorAllocation> _Vendors;
+        private List<vw_DALDEFENVendorAllocation> _Vendors;
         private SortedList<int, List<vw_EHAUserTechnicianAllocationDTO>> _Technicians;
 
         private List<string> _OpenUserList;
@@ -25,7 +26,7 @@ namespace EasyLinkBusiness.DTO.Job
         #region Public Properties
         public bool NoVendors { get => _NoVendors; set => _NoVendors = value; }
         public bool InHours { get => _InHours; set => _InHours = value; }
-        public List<vw_EHAVendorAllocation> Vendors { get => _Vendors; set => _Vendors = value; }
+        public List<vw_DALDEFENVendorAllocation> Vendors { get => _Vendors; set => _Vendors = value; }
         public SortedList<int, List<vw_EHAUserTechnicianAllocationDTO>> Technicians { get => _Technicians; set => _Technicians = value; }
         public List<string> OpenUserList { get => _OpenUserList; set => _OpenUserList = value; }
         #endregion
@@ -47,7 +48,7 @@ namespace EasyLinkBusiness.DTO.Job
                 {
                     List<JobAllocationDataVendorDTO> vendors = new List<JobAllocationDataVendorDTO>();
                     JSON.Data.Add("Contractors", vendors);
-                    foreach (vw_EHAVendorAllocation v in Vendors)
+                    foreach (vw_DALDEFENVendorAllocation v in Vendors)
                     {
                         if (!usedVendors.ContainsKey(v.VendorID))
                         {

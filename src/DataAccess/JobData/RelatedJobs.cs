@@ -1,4 +1,4 @@
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using EasyLinkBusiness.DomainObjectServices.Admin;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Utilities.DataTypeUtilities.Conversions.Exports;
 using EasyLinkBusiness.DTO.Admin.ClientProduct;
 using EasyLinkBusiness.Models;
 

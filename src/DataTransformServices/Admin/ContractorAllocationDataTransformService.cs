@@ -13,8 +13,8 @@ using EasyLinkBusiness.DataAccess;
 using System.Drawing;
 using EasyLinkGlobals;
 using OfficeOpenXml.Style;
-using EasyLinkBusiness.DataAccess.Repository.DaldefenProduct;
-using EasyLinkGlobals.Enums;
+using EasyLinkBusiness.DataAccess.Repository.EhaProduct;
+using static EasyLinkGlobals.Enums;
 using System.IO;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkBusiness.ApplicationServices;
@@ -372,7 +372,7 @@ namespace EasyLinkBusiness.DataTransformServices.Admin
                                 .ToDictionary(cc => cc.ID, cc => cc.Name);
 
                 //I want the client colloquial name, not the full name
-                var clientColloquialNames = DALDEFENProductConfigurationAS.GetClientColloquialNames();
+                var clientColloquialNames = EHAProductConfigurationAS.GetClientColloquialNames();
 
                 
                 foreach (KeyValuePair<int, string> clientColloquialName in clientColloquialNames)
@@ -674,7 +674,7 @@ namespace EasyLinkBusiness.DataTransformServices.Admin
                 int CategoryID = Catrepo.GetQueryByAllocationExportGroup().Select(t => t.ID).FirstOrDefault(); //defaults to 3 (allocation zones) if no configuration is found
                 if (CategoryID == 0) CategoryID = 3;
                 var query = Svrepo.GetQueryByTypeIDSuburbIDList(CategoryID, suburbIDList).AsNoTracking()
-                            .GroupBy(s => new { catID = s.CategoryID, name = s.DALDEFENSuburbCategory.Name })
+                            .GroupBy(s => new { catID = s.CategoryID, name = s.EHASuburbCategory.Name })
                             .Select(g => new AllocationExportDTOAllocZoneItem()
                             {
                                 AllocationZoneID = g.Key.catID,

@@ -10,21 +10,16 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using EasyLinkBusiness.DataAccess;
-using EasyLinkBusiness.DataAccess.Admin;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.CRMData;
-using EasyLinkBusiness.DataTransformServices.Admin.Exceptions;
 using EasyLinkBusiness.DataTransformServices.ReportGeneration;
-using EasyLinkBusiness.DataTransformServices.Menu;
 using EasyLinkBusiness.DTO.Admin.Suburbs;
 using EasyLinkBusiness.DTO.EasyBuild;
 using EasyLinkBusiness.Utilities;
-using EasyLinkBusiness.Utilities.Comparers;
 using EasyLinkGlobals;
 using LANTEVIAUtilitiesLibrary;
 using System.Data.SqlClient;
-using EasyLinkBusiness.Admin;
 
 namespace EasyLinkBusiness.DataTransformServices.Admin
 {
@@ -272,7 +267,7 @@ namespace EasyLinkBusiness.DataTransformServices.Admin
 						case SuburbSearchHelper.SearchTypeEnum.Category:
 							var suburbCategoryRepo = new DataAccess.Repository.Admin.SuburbRepository(uow);
 
-							var suburbIdsMatchingCategoryName = suburbCategoryRepo.GetQuery().Where(s => s.DALDEFENSuburbCategory.Name.IndexOf(mParams.SearchHelper.CategoryName) >= 0)
+							var suburbIdsMatchingCategoryName = suburbCategoryRepo.GetQuery().Where(s => s.EHASuburbCategory.Name.IndexOf(mParams.SearchHelper.CategoryName) >= 0)
 								.Select(s => s.SuburbID).Distinct().ToList();
 							query = query.Where(s => suburbIdsMatchingCategoryName.Contains(s.ID));
 							break;

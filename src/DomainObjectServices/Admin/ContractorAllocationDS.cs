@@ -10,11 +10,11 @@ using EasyLinkBusiness.DTO.Admin.Allocation;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Text.RegularExpressions;
 
@@ -156,7 +156,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             return returnVal;
         }
 
-        public DALDEFENAllocationWorkbook CreateAllocationWorkbook(WorkbookDownloadSettingsExternalDTO downloadSettings)
+        public EHAAllocationWorkbook CreateAllocationWorkbook(WorkbookDownloadSettingsExternalDTO downloadSettings)
         {
             if (downloadSettings == null)
             {
@@ -169,7 +169,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             using (UnitOfWorkMC u = new UnitOfWorkMC())
             {
                 AllocationWorkbookRepository repo = new AllocationWorkbookRepository(u);
-                DALDEFENAllocationWorkbook returnVal = repo.Create(downloadSettings.WorkbookName, _UserID, downloadSettings);
+                EHAAllocationWorkbook returnVal = repo.Create(downloadSettings.WorkbookName, _UserID, downloadSettings);
 
                 u.SaveAllChanges();
 
@@ -177,9 +177,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             }
         }
 
-        public DALDEFENAllocationWorkbook GenerateWorkbook(int workBookID)
+        public EHAAllocationWorkbook GenerateWorkbook(int workBookID)
         {
-            DALDEFENAllocationWorkbook returnVal = null;
+            EHAAllocationWorkbook returnVal = null;
             using (UnitOfWorkMC u = new UnitOfWorkMC())
             {
                 AllocationWorkbookRepository repo = new AllocationWorkbookRepository(u);
@@ -197,7 +197,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             {
 
                 ReportFilesES fileService = new ReportFilesES(u);
-                DALDEFENReportFile uploadedFile = fileService.Add(fileContent, _UserID);
+                EHAReportFile uploadedFile = fileService.Add(fileContent, _UserID);
                 u.SaveAllChanges();
                 if (uploadedFile.ID == 0)
                     throw new NullReferenceException("The XLSX Allocation Workbook was not saved to the database for some reason");
@@ -243,7 +243,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 if (IsNewBookletRequired(lastBooklet, lastSuburbAllocChange, lastJobTypeAllocChange))
                 {
                     WorkbookDownloadSettingsExternalDTO newBookletSettings = WorkbookDownloadSettingsExternalDTO.GenerateAllocationBookletSettings(_UserID);
-                    DALDEFENAllocationWorkbook newBooklet = repo.Create(newBookletSettings.WorkbookName, _UserID, newBookletSettings);
+                    EHAAllocationWorkbook newBooklet = repo.Create(newBookletSettings.WorkbookName, _UserID, newBookletSettings);
                     u.SaveAllChanges();
                     bookletData.MustBeGenerated = true;
                     bookletData.AllocationBookletID = newBooklet.ID;
@@ -262,13 +262,13 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             return returnVal;
         }
 
-        public DALDEFENReportFile SaveUploadedFileForValidation(byte[] file)
+        public EHAReportFile SaveUploadedFileForValidation(byte[] file)
         {
 
             using (UnitOfWorkMC u = new UnitOfWorkMC())
             {
                 ReportFilesES fileService = new ReportFilesES(u);
-                DALDEFENReportFile uploadedFile = fileService.Add(file, _UserID);
+                EHAReportFile uploadedFile = fileService.Add(file, _UserID);
                 u.SaveAllChanges();
                 return uploadedFile;
             }
@@ -350,7 +350,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 AllocationWorkbookRepository repo = new AllocationWorkbookRepository(u);
                 ReportFilesRepository fileRepo = new ReportFilesRepository(u);
                 
-                DALDEFENAllocationWorkbook workbook = repo.getEntityByID(workbookID);
+                EHAAllocationWorkbook workbook = repo.getEntityByID(workbookID);
                 if (workbook == null)
                 {
                     note = "Couldn't find workbook for " + workbookID.ToString();
@@ -429,7 +429,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             using (UnitOfWorkMC u = new UnitOfWorkMC())
             {
                 AllocationWorkbookRepository repo = new AllocationWorkbookRepository(u);
-                DALDEFENAllocationWorkbook workbook = repo.getEntityByID(workbookID);
+                EHAAllocationWorkbook workbook = repo.getEntityByID(workbookID);
                 if (workbook == null)
                     throw new NullReferenceException("Workbook not found for ID " + workbookID.ToString());
 
@@ -457,7 +457,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             {
                 AllocationWorkbookRepository repo = new AllocationWorkbookRepository(u);
                
-                DALDEFENAllocationWorkbook workbook = repo.getEntityByID(workbookID);
+                EHAAllocationWorkbook workbook = repo.getEntityByID(workbookID);
                 if (workbook == null)
                 {
                     note = String.Format("Workbook not found for ID {0}", workbookID);
@@ -496,7 +496,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
 
 
         //returns workbooks in state ready for the scheduled batch to pick up
-        public List<DALDEFENAllocationWorkbook> GetWorkbooksInQueueToBeImplemented()
+        public List<EHAAllocationWorkbook> GetWorkbooksInQueueToBeImplemented()
         {
             using (UnitOfWorkMC u = new UnitOfWorkMC())
             {
@@ -508,7 +508,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
         }
 
         //for workbooks hanging around that have never been integrated and are past their age threshold
-        public List<DALDEFENAllocationWorkbook> AgeExpireOutOfDateDownloads()
+        public List<EHAAllocationWorkbook> AgeExpireOutOfDateDownloads()
         {
             int maxAgeDays = ApplicationSettingAS.GetAllocationAgeThresholdSetting();
             DateTime cutoff = DateTime.Now.AddDays(0 - maxAgeDays);
@@ -524,8 +524,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
 
                 query = query.Where(w => w.Downloaded < cutoffMidnight);
 
-                List<DALDEFENAllocationWorkbook> workbooks = query.ToList();
-                foreach (DALDEFENAllocationWorkbook workbook in workbooks)
+                List<EHAAllocationWorkbook> workbooks = query.ToList();
+                foreach (EHAAllocationWorkbook workbook in workbooks)
                 {
                     if (workbook.UploadBinaryID.HasValue)
                         fileService.Delete(workbook.UploadBinaryID.Value);
@@ -544,13 +544,13 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             }
         }
 
-        public List<DALDEFENAllocationWorkbook> UpdateWorkbooksToAdvisorySent(List<DALDEFENAllocationWorkbook> workbooks)
+        public List<EHAAllocationWorkbook> UpdateWorkbooksToAdvisorySent(List<EHAAllocationWorkbook> workbooks)
         {
-            List<DALDEFENAllocationWorkbook> returnVal = new List<DALDEFENAllocationWorkbook>();
+            List<EHAAllocationWorkbook> returnVal = new List<EHAAllocationWorkbook>();
             using (UnitOfWorkMC u = new UnitOfWorkMC())
             {
                 AllocationWorkbookRepository repo = new AllocationWorkbookRepository(u);
-                foreach (DALDEFENAllocationWorkbook workbook in workbooks)
+                foreach (EHAAllocationWorkbook workbook in workbooks)
                     returnVal.Add(repo.UpdateAdvisorySent(workbook.ID, workbook));
 
                 if (returnVal.Any())
@@ -561,7 +561,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
 
         }
 
-        public WorkbookIntegrationRepsonse IntegrateWorkbook(DALDEFENAllocationWorkbook workbook)
+        public WorkbookIntegrationRepsonse IntegrateWorkbook(EHAAllocationWorkbook workbook)
         {
             if (_IntegrationService == null)
                 _IntegrationService = new ContractorAllocationIntegrationDS(_UserID, _SessionID);

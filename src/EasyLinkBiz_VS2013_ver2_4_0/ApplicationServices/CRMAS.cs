@@ -10,7 +10,6 @@ using EasyLinkBusiness.CRMData;
 using EasyLinkGlobals;
 using EasyLinkBusiness.DTO.CRM;
 using EasyLinkBusiness.DataAccess.Repository.Job;
-using EasyLinkBusiness.ApplicationServices.CRM;
 
 namespace EasyLinkBusiness.ApplicationServices
 {

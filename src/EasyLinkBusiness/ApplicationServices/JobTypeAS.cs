@@ -1,5 +1,5 @@
 using EasyLinkBusiness.AdminData;
-using EasyLinkBusiness.AdminData.JobTypeAdmin;
+using static EasyLinkBusiness.AdminData.JobTypeAdmin;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkGlobals;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EasyLinkBusiness.VendorData;
-using UOWBusinessLayer.UI;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
@@ -15,7 +14,7 @@ using ClientsTypes = EasyLinkGlobals.Enums.ClientPriceTypes;
 using JobTypes = EasyLinkGlobals.Enums.PriceTypes;
 using JobTypesJA = EasyLinkGlobals.Enums.JobType;
 using Constants = EasyLinkGlobals.Constants;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DataAccess.Repository.Job.Feedback;
 
 namespace EasyLinkBusiness.ApplicationServices

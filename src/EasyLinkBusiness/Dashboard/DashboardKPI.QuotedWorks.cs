@@ -2,27 +2,14 @@ using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DataAccess.Repository.KPI;
-using EasyLinkBusiness.DataAccess.Repository.SystemSetup;
 using EasyLinkBusiness.KPIData;
 using EasyLinkBusiness.Models;
-using EasyLinkBusiness.ShortDTO;
-using EasyLinkDTO;
-using EasyLinkDTO.KPI;
-using EasyLinkDTO.Sales;
-using EasyLinkGlobals.Enums;
-using EasyLinkGlobals.ServiceLayer;
-using EasyLinkGlobals.ServiceLayer.KPIService;
-using EasyLinkGlobals.ServiceLayer.SalesService;
-using LANTEVIAUtilities.LocalFileOperations;
-using LANTEVIAUtilities.LocalFileOperations.ExcelHelperLibrary;
-using LANTEVIAUtilities.LocalFileOperations.ExcelHelperLibrary.TableManipulation.Charts;
-using LANTEVIAUtilities.LocalFileOperations.TextFileOperations;
+using static EasyLinkGlobals.Enums;
 using Microsoft.VisualBasic.CompilerServices;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UOWPatternDataHelper.Utilities;
 using System.Linq.Expressions;
 
 namespace EasyLinkBusiness.KPIData

@@ -1,9 +1,8 @@
-using LANTEVIA.DataAccess.UnitOfWork;
 using System;
 using System.Data.SqlClient;
 using System.Text;
 using EasyLinkBusiness.JobData;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.JobBusiness
 {

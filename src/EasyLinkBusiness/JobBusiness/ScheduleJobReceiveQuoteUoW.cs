@@ -1,8 +1,7 @@
-using LANTEVIA.DataAccess.UnitOfWork;
 using System;
 using System.Data.SqlClient;
 using EasyLinkBusiness.JobData;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 
 namespace EasyLinkBusiness.JobBusiness

@@ -1,11 +1,10 @@
-using LANTEVIA.DataAccess.UnitOfWork;
 using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.ApplicationServices;
 using System;
 using System.Data.SqlClient;
 using System.Text;
 using System.IO;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.JobBusiness
 {

@@ -1,16 +1,15 @@
 using System;
-using LANTEVIA.DataAccess.UnitOfWork;
 using System.Data.SqlClient;
-using EasyLinkBusiness.AdminData.ScriptWorkflow;
+using static EasyLinkBusiness.AdminData.ScriptWorkflow;
 using EasyLinkBusiness.DomainObjectServices;
 using EasyLinkBusiness.JobData;
-using EasyLinkBusiness.JobServices;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DomainObjectServices.Job;
 using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.DTO.JSON;
-using EasyLinkGlobals.Enums;
-using EasyLinkBusiness.AdminData.JobTypeAdmin;
+using static EasyLinkGlobals.Enums;
+using static EasyLinkBusiness.AdminData.JobTypeAdmin;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.JobBusiness
 {

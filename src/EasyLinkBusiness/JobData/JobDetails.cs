@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.JobData
 {

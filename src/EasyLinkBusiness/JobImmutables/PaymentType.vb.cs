@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using EasyLinkBusiness.Models;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.JobImmutables
 {

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.JobImmutables
 {

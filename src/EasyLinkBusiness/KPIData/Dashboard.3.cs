@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using Microsoft.VisualBasic;
-using EasyLinkBusiness.Extensions.Tools;
 using EasyLinkBusiness.Models;
-using EasyLinkBusiness.ServiceInterface;
 
 namespace EasyLinkBusiness.KPIData
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using EasyLinkBusiness.DataLayer.UOW;
-using SYNOZAEntityFramework;
-using EasyLinkBusiness.KPIContainers;
 
 namespace EasyLinkBusiness.KPIData
 {

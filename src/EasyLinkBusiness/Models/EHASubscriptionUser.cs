@@ -17,7 +17,7 @@ namespace EasyLinkBusiness.Models
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private DateTime _InsertedDate;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuEHASubscription _MenuEHASubscription;
+        private MenuDALDEFENSubscription _MenuEHASubscription;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private Users _Users;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -52,7 +52,7 @@ namespace EasyLinkBusiness.Models
             get { return this._InsertedDate; }
             set { this._InsertedDate = value; }
         }
-        public virtual MenuEHASubscription MenuEHASubscription
+        public virtual MenuDALDEFENSubscription MenuDALDEFENSubscription
         {
             get { return this._MenuEHASubscription; }
             set { this._MenuEHASubscription = value; }

@@ -18,7 +18,7 @@ namespace EasyLinkBusiness.Models
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private System.DateTime _UpdatedDate;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuEHASuburbCategoryType _MenuEHASuburbCategoryType;
+        private MenuDALDEFENSuburbCategoryType _MenuEHASuburbCategoryType;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private Users _Users;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -54,7 +54,7 @@ namespace EasyLinkBusiness.Models
             get { return this._UpdatedDate; }
             set { this._UpdatedDate = value; }
         }
-        public virtual MenuEHASuburbCategoryType MenuEHASuburbCategoryType
+        public virtual MenuDALDEFENSuburbCategoryType MenuDALDEFENSuburbCategoryType
         {
             get { return this._MenuEHASuburbCategoryType; }
             set { this._MenuEHASuburbCategoryType = value; }

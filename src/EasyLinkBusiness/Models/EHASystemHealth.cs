@@ -21,7 +21,7 @@ namespace EasyLinkBusiness.Models
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private System.String _OutageDesc;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuEHASystemHealthStatus _MenuEHASystemHealthStatus;
+        private MenuDALDEFENSystemHealthStatus _MenuEHASystemHealthStatus;
     
         public EHASystemHealth()
         {
@@ -62,7 +62,7 @@ namespace EasyLinkBusiness.Models
             get { return this._OutageDesc; }
             set { this._OutageDesc = value; }
         }
-        public virtual MenuEHASystemHealthStatus MenuEHASystemHealthStatus
+        public virtual MenuDALDEFENSystemHealthStatus MenuDALDEFENSystemHealthStatus
         {
             get { return this._MenuEHASystemHealthStatus; }
             set { this._MenuEHASystemHealthStatus = value; }

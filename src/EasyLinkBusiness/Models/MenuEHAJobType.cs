@@ -19,7 +19,7 @@ namespace EasyLinkBusiness.Models
         {
             EHAScriptWorkflow = new HashSet<EHAScriptWorkflow>();
             MenuEHAClientProduct = new HashSet<MenuEHAClientProduct>();
-            MenuEHARecommendation = new HashSet<MenuEHARecommendation>();
+            MenuDALDEFENRecommendation = new HashSet<MenuDALDEFENRecommendation>();
             EHAJobTracking = new HashSet<EHAJobTracking>();
             EHAProductMessageConfigJobType = new HashSet<EHAProductMessageConfigJobType>();
         }
@@ -132,7 +132,7 @@ namespace EasyLinkBusiness.Models
             { _MenuEHAClientProduct = value; }
         }
 
-        public virtual HashSet<MenuEHARecommendation> MenuEHARecommendation
+        public virtual HashSet<MenuDALDEFENRecommendation> MenuDALDEFENRecommendation
         {
             get
             { return _MenuEHARecommendation; }
@@ -197,7 +197,7 @@ namespace EasyLinkBusiness.Models
         private HashSet<MenuEHAClientProduct> _MenuEHAClientProduct;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private HashSet<MenuEHARecommendation> _MenuEHARecommendation;
+        private HashSet<MenuDALDEFENRecommendation> _MenuEHARecommendation;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private HashSet<EHAJobTracking> _EHAJobTracking;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
 using System.Linq.Expressions;
 using UOWPatternLib;
 namespace EasyLinkBusiness.Models

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
 using System.Linq.Expressions;
 using UOWPatternLib;
 namespace EasyLinkBusiness.Models
@@ -31,7 +29,7 @@ namespace EasyLinkBusiness.Models
     	private HashSet<MenuEHAKPI> _MenuEHAKPI;
 
     	[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    	private HashSet<MenuEHASubscription> _MenuEHASubscription;
+    	private HashSet<MenuDALDEFENSubscription> _MenuEHASubscription;
 
     	[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     	private HashSet<MenuEHAMenuItem> _MenuEHAMenuItem;
@@ -44,7 +42,7 @@ namespace EasyLinkBusiness.Models
         {
             this.EHAUserPermission = new HashSet<EHAUserPermission>();
             this.MenuEHAKPI = new HashSet<MenuEHAKPI>();
-            this.MenuEHASubscription = new HashSet<MenuEHASubscription>();
+            this.MenuDALDEFENSubscription = new HashSet<MenuDALDEFENSubscription>();
             this.MenuEHAMenuItem = new HashSet<MenuEHAMenuItem>();
             this.EHAUserPermissionHistory = new HashSet<EHAUserPermissionHistory>();
         }
@@ -91,7 +89,7 @@ namespace EasyLinkBusiness.Models
             set { this._MenuEHAKPI = value; }
         }
 
-        public virtual HashSet<MenuEHASubscription> MenuEHASubscription
+        public virtual HashSet<MenuDALDEFENSubscription> MenuDALDEFENSubscription
         {
         	get { return this._MenuEHASubscription; }
             set { this._MenuEHASubscription = value; }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
 using System.Linq.Expressions;
 using UOWPatternLib;
 namespace EasyLinkBusiness.Models

@@ -1,7 +1,5 @@
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
 using System.Linq.Expressions;
 using UOWPatternLib;
 namespace EasyLinkBusiness.Models

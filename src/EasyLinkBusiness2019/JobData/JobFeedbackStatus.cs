@@ -4,7 +4,8 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using EasyLinkBusiness.ApplicationServices;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.JobData
 {

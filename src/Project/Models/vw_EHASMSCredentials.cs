@@ -5,13 +5,7 @@ using UOWPatternLib;
 using EasyLinkBusiness.Models;
 using EasyLinkExternalInterfaces;
 using LANTEVIAUtilitiesLibrary;
-using EasyLinkBusiness.Services;
-using EasyLinkGlobals.Models;
-using EasyLinkGlobals.Services;
 using System.Data.Entity;
-using UOWPatternLib.Interface;
-using EasyLinkMSDA.Utilities;
-using LANTEVIA.Libraries.Extensions;
 
 namespace EasyLinkBusiness.Models
 {

@@ -1,6 +1,6 @@
 using EasyLinkBusiness.DTO.Config;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using LANTEVIAUtilitiesLibrary;
 using System;
 using System.Data;
@@ -52,7 +52,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Config
         protected internal IQueryable<SearchOverrideGridItemDTO> GetSuburbDTOQueryByType(SearchOverrideType overrideTypeID)
         {
             return (from _d in Context<EasyLinkEntities>().EHASearchOverride
-                    join _s in Context<EasyLinkEntities>().vw_EHAMasterSuburb on _d.OverrideKeyID equals _s.SuburbID
+                    join _s in Context<EasyLinkEntities>().vw_DALDEFENMasterSuburb on _d.OverrideKeyID equals _s.SuburbID
                     where _d.SearchOverrideTypeID == (int)overrideTypeID
                     orderby _d.SearchPhrase
                     select new SearchOverrideGridItemDTO()

@@ -6,7 +6,6 @@ using EasyLinkBusiness.DTO;
 using JLG.Libraries.Types;
 using JLGUtilitiesLibrary;
 using Microsoft.SqlServer.Server;
-using MSDALib;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.JobImmutables
 {

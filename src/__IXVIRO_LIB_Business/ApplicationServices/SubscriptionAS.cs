@@ -1,7 +1,7 @@
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Account;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -19,9 +19,9 @@ namespace EasyLinkBusiness.ApplicationServices
         /// <summary>
         /// Gets the subscription which relates the user permission ID and the redundant UserTypeID tables.
         /// </summary>
-        public static MenuEHASubscription GetSubscription(EmailSubscriptions subscriptionID)
+        public static MenuDALDEFENSubscription GetSubscription(EmailSubscriptions subscriptionID)
         {
-            MenuEHASubscription result;
+            MenuDALDEFENSubscription result;
 
             using (UnitOfWorkMC db = new UnitOfWorkMC())
             {

@@ -5,6 +5,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Data;
 using System.Data.SqlClient;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.AdminData {
 

@@ -2,7 +2,7 @@ using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
-using EasyLinkBusiness.DataAccess.Repository.DaldefenProduct;
+using EasyLinkBusiness.DataAccess.Repository.EhaProduct;
 using EasyLinkBusiness.DTO.Admin.Suburbs;
 using EasyLinkBusiness.DTO.cp.ClientSuburb;
 using EasyLinkBusiness.DTO.EasyBuild;
@@ -10,7 +10,7 @@ using EasyLinkBusiness.Models;
 using System;
 using System.Data.Entity;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 namespace EasyLinkBusiness.DomainObjectServices.Product
 {
@@ -262,7 +262,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Product
                     case SuburbSearchHelper.SearchTypeEnum.Category:
                         var sRepo = new SuburbRepository(uow);
                         // find all suburbCategories that have names like the search string
-                        var catQuery = sRepo.GetQuery().Where(s => s.DALDEFENSuburbCategory.Name.IndexOf(searchHelper.CategoryName) >= 0);
+                        var catQuery = sRepo.GetQuery().Where(s => s.EHASuburbCategory.Name.IndexOf(searchHelper.CategoryName) >= 0);
                         // get the ids
                         var catIDList = catQuery.Select(s => s.SuburbID).Distinct().ToList();
                         // our master DALDEFEN suburb query now only include suburbs with a category which have a name matching the search phrase
@@ -312,7 +312,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Product
                     case SuburbSearchHelper.SearchTypeEnum.Category:
                         var sRepo = new SuburbRepository(uow);
                         // find all suburbCategories that have names like the search string
-                        var catQuery = sRepo.GetQuery().Where(s => s.DALDEFENSuburbCategory.Name.IndexOf(searchHelper.CategoryName) >= 0);
+                        var catQuery = sRepo.GetQuery().Where(s => s.EHASuburbCategory.Name.IndexOf(searchHelper.CategoryName) >= 0);
                         // get the ids
                         var catIDList = catQuery.Select(s => s.SuburbID).Distinct().ToList();
                         // our master DALDEFEN suburb query now only include suburbs with a category which have a name matching the search phrase

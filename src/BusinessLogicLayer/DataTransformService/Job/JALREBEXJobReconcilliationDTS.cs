@@ -10,7 +10,7 @@ using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.CRMData;
 using EasyLinkGlobals;
 using System.ComponentModel.DataAnnotations.Schema;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DataTransformServices.ReportGeneration;
 
 namespace EasyLinkBusiness.DataTransformServices.Job

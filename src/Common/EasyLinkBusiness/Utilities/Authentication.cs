@@ -4,6 +4,7 @@ using EasyLinkBusiness.DataAccess.Repository.Account;
 using EHAApplication = EasyLinkGlobals.Enums.EHAApplication;
 using UserPermissions = EasyLinkGlobals.Enums.UserPermissions;
 using SessionTokenState = EasyLinkGlobals.Enums.SessionTokenState;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.Utilities
 {

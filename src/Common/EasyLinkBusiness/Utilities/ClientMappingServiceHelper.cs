@@ -1,7 +1,7 @@
 using EasyLinkBusiness.ApplicationServices;
 using EasyLink.Core.ServiceLayer.Client;
 using EasyLink.Core.ServiceLayer.Contractor;
-using DatabaseCore = EasyLinkBusiness.Utilities.DatabaseCore;
+using DatabaseCore = EasyLinkBusiness.DatabaseCore;
 using System.Collections.Generic;
 
 namespace EasyLinkBusiness.Utilities

@@ -1,4 +1,3 @@
-using EasyLinkBusiness.Enums;
 using EasyLink.Core.ServiceLayer.Job;
 using EasyLink.Core.ServiceLayer.Job.InternalCompanyService;
 using EasyLinkBusiness.Utilities;
@@ -19,7 +18,7 @@ namespace EasyLinkBusiness.Utilities
         {
             var settings = new InternalCompanyServiceSettings
             {
-                EasyLinkConnectionString = EasyLinkBusiness.Utilities.DatabaseCore.EasyLinkConnectionString
+                EasyLinkConnectionString = EasyLinkBusiness.DatabaseCore.EasyLinkConnectionString
             };
             var p = new InternalCompanyService(settings);
             return p.OverrideByClient(clientCompanyId, internalCompanyId);

@@ -2,7 +2,6 @@ using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLink.Core.DTO.Job;
 using EasyLink.Core.ServiceLayer.Job;
-using EasyLinkBusiness.Enums;
 using System.Linq;
 using System.Data.Entity;
 using UOWPatternLib;

@@ -23,7 +23,7 @@ namespace EasyLinkBusiness.Models
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private DateTime _InsertedDate; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuDALDEFENClientProduct _MenuDALDEFENClientProduct; 
+        private MenuEHAClientProduct _MenuDALDEFENClientProduct; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private Users _Users; 
  
@@ -73,7 +73,7 @@ namespace EasyLinkBusiness.Models
             set { _InsertedDate = value; }
         }				
  
-		public virtual MenuDALDEFENClientProduct MenuDALDEFENClientProduct
+		public virtual MenuEHAClientProduct MenuEHAClientProduct
 		{
 			get { return _MenuDALDEFENClientProduct; }
 			set { _MenuDALDEFENClientProduct = value;	}

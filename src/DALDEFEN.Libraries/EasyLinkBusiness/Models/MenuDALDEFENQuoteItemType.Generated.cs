@@ -15,12 +15,12 @@ namespace EasyLinkBusiness.Models
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private int _ListOrder; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private HashSet<DALDEFENJobQuoteItem> _DALDEFENJobQuoteItem; 
+        private HashSet<EHAJobQuoteItem> _DALDEFENJobQuoteItem; 
  
  
         public MenuDALDEFENQuoteItemType()
         {
-			this.DALDEFENJobQuoteItem = new HashSet<DALDEFENJobQuoteItem>();
+			this.EHAJobQuoteItem = new HashSet<EHAJobQuoteItem>();
         }
 		
         public int ID
@@ -44,7 +44,7 @@ namespace EasyLinkBusiness.Models
             set { _ListOrder = value; }
         }				
  
-		public virtual HashSet<DALDEFENJobQuoteItem> DALDEFENJobQuoteItem
+		public virtual HashSet<EHAJobQuoteItem> EHAJobQuoteItem
 		{
 			get { return _DALDEFENJobQuoteItem; }
 			set { _DALDEFENJobQuoteItem = value;	}

@@ -29,7 +29,7 @@ namespace EasyLinkBusiness.Models
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private DateTime? _InsertedDate; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuDALDEFENJobType _MenuDALDEFENJobType; 
+        private MenuEHAJobType _MenuDALDEFENJobType; 
  
  
         public MenuDALDEFENRecommendation()
@@ -92,7 +92,7 @@ namespace EasyLinkBusiness.Models
             set { _InsertedDate = value; }
         }				
  
-		public virtual MenuDALDEFENJobType MenuDALDEFENJobType
+		public virtual MenuEHAJobType MenuEHAJobType
 		{
 			get { return _MenuDALDEFENJobType; }
 			set { _MenuDALDEFENJobType = value;	}

@@ -20,14 +20,14 @@ namespace EasyLinkBusiness.Models
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private DateTime _UpdatedDate; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private HashSet<DALDEFENSearchOverride> _DALDEFENSearchOverride; 
+        private HashSet<EHASearchOverride> _DALDEFENSearchOverride; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private Users _Users; 
  
  
         public MenuDALDEFENSearchOverrideType()
         {
-			this.DALDEFENSearchOverride = new HashSet<DALDEFENSearchOverride>();
+			this.EHASearchOverride = new HashSet<EHASearchOverride>();
         }
 		
         public int ID
@@ -61,7 +61,7 @@ namespace EasyLinkBusiness.Models
             set { _UpdatedDate = value; }
         }				
  
-		public virtual HashSet<DALDEFENSearchOverride> DALDEFENSearchOverride
+		public virtual HashSet<EHASearchOverride> EHASearchOverride
 		{
 			get { return _DALDEFENSearchOverride; }
 			set { _DALDEFENSearchOverride = value;	}

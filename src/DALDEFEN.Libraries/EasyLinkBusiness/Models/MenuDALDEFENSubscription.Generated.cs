@@ -21,17 +21,17 @@ namespace EasyLinkBusiness.Models
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string _EmailSubject; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private HashSet<DALDEFENSubscriptionUser> _DALDEFENSubscriptionUser; 
+        private HashSet<EHASubscriptionUser> _DALDEFENSubscriptionUser; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuDALDEFENUserPermissionDetail _MenuDALDEFENUserPermissionDetail; 
+        private MenuEHAUserPermissionDetail _MenuDALDEFENUserPermissionDetail; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private HashSet<DALDEFENUserPermissionHistory> _DALDEFENUserPermissionHistory; 
+        private HashSet<EHAUserPermissionHistory> _DALDEFENUserPermissionHistory; 
  
  
         public MenuDALDEFENSubscription()
         {
-			this.DALDEFENSubscriptionUser = new HashSet<DALDEFENSubscriptionUser>();
-			this.DALDEFENUserPermissionHistory = new HashSet<DALDEFENUserPermissionHistory>();
+			this.EHASubscriptionUser = new HashSet<EHASubscriptionUser>();
+			this.EHAUserPermissionHistory = new HashSet<EHAUserPermissionHistory>();
         }
 		
         public int ID
@@ -70,17 +70,17 @@ namespace EasyLinkBusiness.Models
             set { _EmailSubject = value; }
         }				
  
-		public virtual HashSet<DALDEFENSubscriptionUser> DALDEFENSubscriptionUser
+		public virtual HashSet<EHASubscriptionUser> EHASubscriptionUser
 		{
 			get { return _DALDEFENSubscriptionUser; }
 			set { _DALDEFENSubscriptionUser = value;	}
 		}
-		public virtual MenuDALDEFENUserPermissionDetail MenuDALDEFENUserPermissionDetail
+		public virtual MenuEHAUserPermissionDetail MenuEHAUserPermissionDetail
 		{
 			get { return _MenuDALDEFENUserPermissionDetail; }
 			set { _MenuDALDEFENUserPermissionDetail = value;	}
 		}
-		public virtual HashSet<DALDEFENUserPermissionHistory> DALDEFENUserPermissionHistory
+		public virtual HashSet<EHAUserPermissionHistory> EHAUserPermissionHistory
 		{
 			get { return _DALDEFENUserPermissionHistory; }
 			set { _DALDEFENUserPermissionHistory = value;	}

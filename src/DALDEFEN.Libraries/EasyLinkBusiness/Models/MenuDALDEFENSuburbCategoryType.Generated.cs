@@ -34,14 +34,14 @@ namespace EasyLinkBusiness.Models
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private bool _KPIFilter; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private HashSet<DALDEFENSuburbCategory> _DALDEFENSuburbCategory; 
+        private HashSet<EHASuburbCategory> _DALDEFENSuburbCategory; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private Users _Users; 
  
  
         public MenuDALDEFENSuburbCategoryType()
         {
-			this.DALDEFENSuburbCategory = new HashSet<DALDEFENSuburbCategory>();
+			this.EHASuburbCategory = new HashSet<EHASuburbCategory>();
         }
 		
         public int ID
@@ -110,7 +110,7 @@ namespace EasyLinkBusiness.Models
             set { _KPIFilter = value; }
         }				
  
-		public virtual HashSet<DALDEFENSuburbCategory> DALDEFENSuburbCategory
+		public virtual HashSet<EHASuburbCategory> EHASuburbCategory
 		{
 			get { return _DALDEFENSuburbCategory; }
 			set { _DALDEFENSuburbCategory = value;	}

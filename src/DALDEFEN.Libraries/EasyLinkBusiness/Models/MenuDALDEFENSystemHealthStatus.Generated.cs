@@ -15,12 +15,12 @@ namespace EasyLinkBusiness.Models
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private int _ListOrder; 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private HashSet<DALDEFENSystemHealth> _DALDEFENSystemHealth; 
+        private HashSet<EHASystemHealth> _DALDEFENSystemHealth; 
  
  
         public MenuDALDEFENSystemHealthStatus()
         {
-			this.DALDEFENSystemHealth = new HashSet<DALDEFENSystemHealth>();
+			this.EHASystemHealth = new HashSet<EHASystemHealth>();
         }
 		
         public int ID
@@ -44,7 +44,7 @@ namespace EasyLinkBusiness.Models
             set { _ListOrder = value; }
         }				
  
-		public virtual HashSet<DALDEFENSystemHealth> DALDEFENSystemHealth
+		public virtual HashSet<EHASystemHealth> EHASystemHealth
 		{
 			get { return _DALDEFENSystemHealth; }
 			set { _DALDEFENSystemHealth = value;	}

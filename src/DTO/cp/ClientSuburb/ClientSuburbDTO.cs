@@ -1,7 +1,6 @@
 namespace EasyLinkBusiness.DTO.cp.ClientSuburb
 {
     using EasyLinkGlobals;
-    using EasyLinkBusinessDataAccess.CRMDA.Client;
     using EasyLinkBusiness.CRMData;
 
     using EasyLinkBusiness.DTO.JSON;

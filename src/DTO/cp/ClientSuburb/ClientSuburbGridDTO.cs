@@ -4,7 +4,6 @@ namespace EasyLinkBusiness.DTO.cp.ClientSuburb
     using System.Collections.Generic;
 
     using EasyLinkGlobals;
-    using EasyLinkBusinessDataAccess.CRMDA.Client;
     using EasyLinkBusiness.CRMData;
 
     public class ClientSuburbGridDTO : IParseJQGrid

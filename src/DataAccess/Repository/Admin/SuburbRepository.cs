@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
-using EasyLinkBusiness.Globals;
 using UOWPatternLib;
 using EasyLinkBusiness.Models;
 

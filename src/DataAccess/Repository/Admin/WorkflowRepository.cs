@@ -5,7 +5,7 @@ using System.Data;
 using UOWPatternLib;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkBusiness.AdminData.ScriptWorkflow;
+using static EasyLinkBusiness.AdminData.ScriptWorkflow;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin
 {

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Data.Entity;
 using UOWPatternLib;
 using EasyLinkBusiness.CRMData;
-using EasyLinkBusiness.DataAccess.DAC.CRM;
 
 namespace EasyLinkBusiness.DataAccess.Repository.CRM
 {

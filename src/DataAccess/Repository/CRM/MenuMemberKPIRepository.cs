@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Entity;
 using EasyLinkGlobals;
 using EasyLinkBusiness.CRMData;
-using EasyLinkBusiness.DataAccess.DAC.CRM;
 using UOWPatternLib;
 using EasyLinkBusiness.DTO.CRM;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Config
 {

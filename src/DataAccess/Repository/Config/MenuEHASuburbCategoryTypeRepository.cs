@@ -9,7 +9,7 @@ using EasyLinkBusiness.Models;
 namespace EasyLinkBusiness.DataAccess.Repository.Config
 {
     public class MenuSuburbCategoryTypeRepository
-        : RepositoryMS<MenuEHASuburbCategoryType>
+        : RepositoryMS<MenuDALDEFENSuburbCategoryType>
     {
         public const int MinimumSuburbCategorisationColumnWidth = 20;
         public const int MaximumSuburbCategorisationColumnWidth = 300;
@@ -22,8 +22,8 @@ namespace EasyLinkBusiness.DataAccess.Repository.Config
         #endregion Construtor
 
         #region Data Access Methods
-        public override MenuEHASuburbCategoryType getEntityByID(int id) { return GetQueryByID(id).FirstOrDefault(); }
-        public override IQueryable<MenuEHASuburbCategoryType> GetQueryByID(int id)
+        public override MenuDALDEFENSuburbCategoryType getEntityByID(int id) { return GetQueryByID(id).FirstOrDefault(); }
+        public override IQueryable<MenuDALDEFENSuburbCategoryType> GetQueryByID(int id)
         {
             return GetQuery()
                 .Where(t => t.ID == id);
@@ -31,19 +31,19 @@ namespace EasyLinkBusiness.DataAccess.Repository.Config
         #endregion Data Access Methods
 
         #region Helper Methods
-        protected internal IQueryable<MenuEHASuburbCategoryType> GetQuery()
+        protected internal IQueryable<MenuDALDEFENSuburbCategoryType> GetQuery()
         {
-            return from _t in Context<EasyLinkEntities>().MenuEHASuburbCategoryType select _t;
+            return from _t in Context<EasyLinkEntities>().MenuDALDEFENSuburbCategoryType select _t;
         }
         #endregion Helper Methods
 
         #region Business Methods
-        protected internal IQueryable<MenuEHASuburbCategoryType> GetQueryByAllocationExportGroup()
+        protected internal IQueryable<MenuDALDEFENSuburbCategoryType> GetQueryByAllocationExportGroup()
         {
             return GetQuery().Where(t => t.AllocationExportGroup);
         }
 
-        protected internal MenuEHASuburbCategoryType Add(string name, bool userAssignable, bool showInSuburbCategorisation,
+        protected internal MenuDALDEFENSuburbCategoryType Add(string name, bool userAssignable, bool showInSuburbCategorisation,
             int? suburbCategorisationColumnWidth, bool allocationAdminFilter, bool useSearchControl,
             bool allocationExportGroup, bool kpiFilter, int listOrder, int insertedByID)
         {
@@ -56,7 +56,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Config
             if (suburbCategorisationColumnWidth == null && showInSuburbCategorisation)
                 throw new ArgumentOutOfRangeException("No column width provided when set to be shown in Suburb categorisation");
 
-            MenuEHASuburbCategoryType t = new MenuEHASuburbCategoryType()
+            MenuDALDEFENSuburbCategoryType t = new MenuDALDEFENSuburbCategoryType()
             {
                 Name = name,
                 Status = true,
@@ -71,17 +71,17 @@ namespace EasyLinkBusiness.DataAccess.Repository.Config
                 UpdatedByID = insertedByID,
                 UpdatedDate = DateTime.Now
             };
-            unitOfWork.context<EasyLinkEntities>().MenuEHASuburbCategoryType.Add(t);
+            unitOfWork.context<EasyLinkEntities>().MenuDALDEFENSuburbCategoryType.Add(t);
 
             return t;
         }
 
-        protected internal MenuEHASuburbCategoryType Update(int suburbCategoryTypeID, string name, bool status,
+        protected internal MenuDALDEFENSuburbCategoryType Update(int suburbCategoryTypeID, string name, bool status,
             bool userAssignable, bool showInSuburbCategorisation,
             int? suburbCategorisationColumnWidth, bool allocationAdminFilter, bool useSearchControl, bool allocationExportGroup,
             bool kpiFilter, int listOrder, int UpdatedByID)
         {
-            MenuEHASuburbCategoryType entity = getEntityByID(suburbCategoryTypeID);
+            MenuDALDEFENSuburbCategoryType entity = getEntityByID(suburbCategoryTypeID);
             if (entity == null) throw new NullReferenceException("Could not find Suburb Category Type for ID: " + suburbCategoryTypeID);
             if (String.IsNullOrWhiteSpace(name)) throw new NullReferenceException("Name field does not have a value");
             if (name.Length > 50) throw new InvalidConstraintException("Name is too long: " + name.Length);

@@ -7,6 +7,7 @@ using System.Data.Entity;
 using EasyLinkBusiness.Models;
 
 using UOWPatternLib;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
 {

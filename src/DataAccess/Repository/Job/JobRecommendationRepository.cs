@@ -5,30 +5,30 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Job
 {
-    public class JobRecommendationRepository : RepositoryMS<MenuEHARecommendation>
+    public class JobRecommendationRepository : RepositoryMS<MenuDALDEFENRecommendation>
     {
         public JobRecommendationRepository(MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
-        public MenuEHARecommendation GetByID(int id)
+        public MenuDALDEFENRecommendation GetByID(int id)
         {
-            var output = Context<EasyLinkEntities>().MenuEHARecommendation.Where(_nt => _nt.ID == id).FirstOrDefault();
+            var output = Context<EasyLinkEntities>().MenuDALDEFENRecommendation.Where(_nt => _nt.ID == id).FirstOrDefault();
             return output;
         }
-        public MenuEHARecommendation getEntityByID(int id)
+        public MenuDALDEFENRecommendation getEntityByID(int id)
         {
             return GetByID(id);
         }
-        public IQueryable<MenuEHARecommendation> GetQueryByID(int id)
+        public IQueryable<MenuDALDEFENRecommendation> GetQueryByID(int id)
         {
-            var output = Context<EasyLinkEntities>().MenuEHARecommendation.Where(_nt => _nt.ID == id);
+            var output = Context<EasyLinkEntities>().MenuDALDEFENRecommendation.Where(_nt => _nt.ID == id);
             return output;
         }
-        public List<MenuEHARecommendation> GetMenuEHARecommendationsByJobAndCompletionCode(int companyID, int clientCompanyID, string completionCode, int jobTypeID)
+        public List<MenuDALDEFENRecommendation> GetMenuEHARecommendationsByJobAndCompletionCode(int companyID, int clientCompanyID, string completionCode, int jobTypeID)
         {
             var output =
-                from _d in Context<EasyLinkEntities>().MenuEHARecommendation
+                from _d in Context<EasyLinkEntities>().MenuDALDEFENRecommendation
                 where (_d.CompanyID == companyID &&
                        _d.ClientCompanyID == clientCompanyID &&
                        (

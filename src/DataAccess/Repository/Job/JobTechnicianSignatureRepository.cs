@@ -2,10 +2,8 @@ using EasyLinkBusiness.Models;
 using System.Collections.Generic;
 using System.Linq;
 using UOWPatternLib;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System.Data.Entity;
-using EasyLinkGlobals.Messages;
-using EasyLinkBusiness.Wrappers;
 
 
 namespace EasyLinkBusiness.DataAccess.Repository.Job

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System.Linq.Expressions;
 using UOWPatternLib;
 

@@ -6,9 +6,9 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using UOWPatternLib;
 
     /// <summary>
-    /// This class handles accessing the Model records for vw_DALDEFENHomeScheduledExport in tblProdDALDEFENProduction.vw_DALDEFENHomeScheduledExport
+    /// This class handles accessing the Model records for vw_EHAHomeScheduledExport in tblProdDALDEFENProduction.vw_EHAHomeScheduledExport
     /// </summary>
-    public class vw_HomeScheduledExportRepository : RepositoryMS<vw_DALDEFENHomeScheduledExport>
+    public class vw_HomeScheduledExportRepository : RepositoryMS<vw_EHAHomeScheduledExport>
     {
         public vw_HomeScheduledExportRepository(MultiContextUnitOfWork unitOfWork)
             : base()
@@ -21,7 +21,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public override vw_DALDEFENHomeScheduledExport getEntityByID(int id)
+        public override vw_EHAHomeScheduledExport getEntityByID(int id)
         {
             var  item = GetQueryByID(id).FirstOrDefault();
 
@@ -34,39 +34,39 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public override IQueryable<vw_DALDEFENHomeScheduledExport> GetQueryByID(int id)
+        public override IQueryable<vw_EHAHomeScheduledExport> GetQueryByID(int id)
         {
             return GetQuery().Where(_j => _j.ID == id);
 
         }
 
         /// <summary>
-        /// Returns an IQueryable all the vw_DALDEFENHomeScheduledExport records
+        /// Returns an IQueryable all the vw_EHAHomeScheduledExport records
         /// </summary>
         /// <returns></returns>
-        protected internal IQueryable<vw_DALDEFENHomeScheduledExport> GetQuery()
+        protected internal IQueryable<vw_EHAHomeScheduledExport> GetQuery()
         {
-            var query = from _j in Context<EasyLinkEntities>().vw_DALDEFENHomeScheduledExport
+            var query = from _j in Context<EasyLinkEntities>().vw_EHAHomeScheduledExport
                         select _j;
 
             return query;
         }
 
         /// <summary>
-        /// Returns an IQueryable of vw_DALDEFENHomeScheduledExport records, filtered by the provided clientCompanyID
+        /// Returns an IQueryable of vw_EHAHomeScheduledExport records, filtered by the provided clientCompanyID
         /// </summary>
         /// <param name="clientCompanyID"></param>
         /// <returns></returns>
-        protected internal IQueryable<vw_DALDEFENHomeScheduledExport> GetQueryByClientCompanyID(int clientCompanyID)
+        protected internal IQueryable<vw_EHAHomeScheduledExport> GetQueryByClientCompanyID(int clientCompanyID)
         {
             return GetQuery().Where(_j => _j.ClientCompanyID.HasValue && _j.ClientCompanyID.Value == clientCompanyID);
         }
 
         /// <summary>
-        /// Returns an IQueryable of vw_DALDEFENHomeScheduledExport records, filtered by the provided clientCompanyID and only including records that are Active OR have a FinalisedTimestamp that is greater than the provided value
+        /// Returns an IQueryable of vw_EHAHomeScheduledExport records, filtered by the provided clientCompanyID and only including records that are Active OR have a FinalisedTimestamp that is greater than the provided value
         /// </summary>
         /// <returns></returns>
-        protected internal IQueryable<vw_DALDEFENHomeScheduledExport> GetQueryByActiveFinalisedAndClient(int clientCompanyID, DateTime finalisedThreshold)
+        protected internal IQueryable<vw_EHAHomeScheduledExport> GetQueryByActiveFinalisedAndClient(int clientCompanyID, DateTime finalisedThreshold)
         {
 
             return GetQueryByClientCompanyID(clientCompanyID).Where(_j => _j.FinalisedTimestamp == null || _j.FinalisedTimestamp > finalisedThreshold);

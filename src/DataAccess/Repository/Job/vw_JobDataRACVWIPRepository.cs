@@ -6,9 +6,9 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using UOWPatternLib;
     
     /// <summary>
-    /// This class handles accessing the Model records for vw_JobDataRACVWIP in tblProdDALDEFENProduction.vw_DALDEFENJobDataRACVWIP
+    /// This class handles accessing the Model records for vw_JobDataRACVWIP in tblProdDALDEFENProduction.vw_EHAJobDataRACVWIP
     /// </summary>
-    public class vw_JobDataRACVWIPRepository : RepositoryMS<vw_DALDEFENJobDataRACVWIP>
+    public class vw_JobDataRACVWIPRepository : RepositoryMS<vw_EHAJobDataRACVWIP>
     {
         public vw_JobDataRACVWIPRepository(MultiContextUnitOfWork unitOfWork)
             : base()
@@ -21,7 +21,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public override vw_DALDEFENJobDataRACVWIP getEntityByID(int id)
+        public override vw_EHAJobDataRACVWIP getEntityByID(int id)
         {
             var  item = GetQueryByID(id).FirstOrDefault();
 
@@ -34,25 +34,25 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public override IQueryable<vw_DALDEFENJobDataRACVWIP> GetQueryByID(int id)
+        public override IQueryable<vw_EHAJobDataRACVWIP> GetQueryByID(int id)
         {
             return GetQuery().Where(_j => _j.JobID == id);
 
         }
 
         /// <summary>
-        /// Returns an IQueryable all the vw_DALDEFENJobDataRACVWIP records
+        /// Returns an IQueryable all the vw_EHAJobDataRACVWIP records
         /// </summary>
         /// <returns></returns>
-        protected internal IQueryable<vw_DALDEFENJobDataRACVWIP> GetQuery()
+        protected internal IQueryable<vw_EHAJobDataRACVWIP> GetQuery()
         {
-            var query = from _j in Context<EasyLinkEntities>().vw_DALDEFENJobDataRACVWIP
+            var query = from _j in Context<EasyLinkEntities>().vw_EHAJobDataRACVWIP
                         select _j;
 
             return query;
         }
 
-        protected internal List<vw_DALDEFENJobDataRACVWIP> GetJobList()
+        protected internal List<vw_EHAJobDataRACVWIP> GetJobList()
         {
             return this.GetQuery().ToList();
         }

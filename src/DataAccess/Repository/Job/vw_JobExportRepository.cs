@@ -8,9 +8,9 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using UOWPatternLib;
 
     /// <summary>
-    /// This class handles accessing the Model records for vw_DALDEFENJobExport in tblProdDALDEFENProduction.vw_DALDEFENJobExport
+    /// This class handles accessing the Model records for vw_EHAJobExport in tblProdDALDEFENProduction.vw_EHAJobExport
     /// </summary>
-    public class vw_JobExportRepository : RepositoryMS<vw_DALDEFENJobExport>
+    public class vw_JobExportRepository : RepositoryMS<vw_EHAJobExport>
     {
         public vw_JobExportRepository(MultiContextUnitOfWork unitOfWork)
             : base()
@@ -23,7 +23,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public override vw_DALDEFENJobExport getEntityByID(int id)
+        public override vw_EHAJobExport getEntityByID(int id)
         {
             var  item = GetQueryByID(id).FirstOrDefault();
 
@@ -36,19 +36,19 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public override IQueryable<vw_DALDEFENJobExport> GetQueryByID(int id)
+        public override IQueryable<vw_EHAJobExport> GetQueryByID(int id)
         {
             return GetQuery().Where(_j => _j.ID == id);
 
         }
 
         /// <summary>
-        /// Returns an IQueryable of all the records in <c>vw_DALDEFENJobExport</c>
+        /// Returns an IQueryable of all the records in <c>vw_EHAJobExport</c>
         /// </summary>
         /// <returns></returns>
-        protected internal IQueryable<vw_DALDEFENJobExport> GetQuery()
+        protected internal IQueryable<vw_EHAJobExport> GetQuery()
         {
-            var query = from _j in Context<EasyLinkEntities>().vw_DALDEFENJobExport
+            var query = from _j in Context<EasyLinkEntities>().vw_EHAJobExport
                         select _j;
 
             return query;
@@ -61,7 +61,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         /// <param name="startDate"></param>
         /// <param name="endDate"></param>
         /// <returns></returns>
-        protected internal IQueryable<vw_DALDEFENJobExport> GetQueryForExport(List<int> clientCompanyIDs, DateTime? startDate, DateTime? endDate)
+        protected internal IQueryable<vw_EHAJobExport> GetQueryForExport(List<int> clientCompanyIDs, DateTime? startDate, DateTime? endDate)
         {
             var workingQuery = GetQuery().AsNoTracking();
 
@@ -87,11 +87,11 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
         }
 
         /// <summary>
-        /// Returns an IQueryable of all the records in <c>vw_DALDEFENJobExport</c>, filtered by the provided DateTime <c>startDate</c>
+        /// Returns an IQueryable of all the records in <c>vw_EHAJobExport</c>, filtered by the provided DateTime <c>startDate</c>
         /// </summary>
         /// <param name="startDate"></param>
         /// <returns></returns>
-        protected internal IQueryable<vw_DALDEFENJobExport> GetQueryForExport(int? clientCompanyID, DateTime? startDate, DateTime? endDate)
+        protected internal IQueryable<vw_EHAJobExport> GetQueryForExport(int? clientCompanyID, DateTime? startDate, DateTime? endDate)
         {
             var workingQuery = GetQuery().AsNoTracking();
 

@@ -1,4 +1,3 @@
-using EasyLinkGlobals.Utilities.ExtensionMethods.Globals;
 using System.Linq;
 
 using UOWPatternLib;

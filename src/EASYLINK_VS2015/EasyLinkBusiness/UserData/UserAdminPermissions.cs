@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.UserData
 {

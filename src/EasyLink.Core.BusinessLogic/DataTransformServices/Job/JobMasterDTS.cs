@@ -5,7 +5,7 @@ using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.Utilities;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -120,7 +120,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             this.Immutables = ImmutableData.CreateImmutableDataObject(this.mParams);
         }
 
-        private LookupData GetLookupData(List<DALDEFENJobView> jobData)
+        private LookupData GetLookupData(List<EHAJobView> jobData)
         {
             return LookupData.CreateLookupData(this.Immutables.PublicHols, jobData, this.mParams);
         }
@@ -141,7 +141,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
                     this.mParams.EndDate)
                     .AsNoTracking();
 
-                List<DALDEFENJobView> jobs = null;
+                List<EHAJobView> jobs = null;
                 int pageNo = 1;
                 do
                 {
@@ -159,10 +159,10 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             return list;
         }
 
-        private List<JobExportDTO> TransposeExport(List<DALDEFENJobView> jobs, LookupData lookUps)
+        private List<JobExportDTO> TransposeExport(List<EHAJobView> jobs, LookupData lookUps)
         {
             var list = new List<JobExportDTO>();
-            foreach (DALDEFENJobView job in jobs)
+            foreach (EHAJobView job in jobs)
             {
                 var dto = new JobExportDTO();
                 dto.JobNo = job.Job_No;
@@ -226,7 +226,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             return list;
         }
 
-        private string CalculateResponseTime(DALDEFENJobView job)
+        private string CalculateResponseTime(EHAJobView job)
         {
             if (job.KPIStart_DateTime.HasValue && job.AR_DateTime.HasValue)
                 return ((int)Math.Round(job.AR_DateTime.Value.Subtract(job.KPIStart_DateTime.Value).TotalMinutes)).ToString();
@@ -335,21 +335,21 @@ namespace EasyLinkBusiness.DataTransformServices.Job
 
         private class ImmutableData
         {
-            private List<MenuDALDEFENJobType> _JobTypes;
+            private List<MenuEHAJobType> _JobTypes;
 
             private List<JobTypeGroupClientProduct> _JobTypeGroupProducts;
 
             private List<MenuClientSubscriptionProduct> _Products;
 
-            private List<MenuDALDEFENJobViewStatus> _Statuses;
+            private List<MenuEHAJobViewStatus> _Statuses;
 
-            private List<MenuDALDEFENWorkType> _WorkTypes;
+            private List<MenuEHAWorkType> _WorkTypes;
 
-            private List<MenuDALDEFENJobSource> _Sources;
+            private List<MenuEHAJobSource> _Sources;
 
             private List<PublicHoliday> _PublicHols;
 
-            public List<MenuDALDEFENJobType> JobTypes
+            public List<MenuEHAJobType> JobTypes
             {
                 get { return _JobTypes; }
                 set { _JobTypes = value; }
@@ -367,19 +367,19 @@ namespace EasyLinkBusiness.DataTransformServices.Job
                 set { _Products = value; }
             }
 
-            public List<MenuDALDEFENJobViewStatus> Statuses
+            public List<MenuEHAJobViewStatus> Statuses
             {
                 get { return _Statuses; }
                 set { _Statuses = value; }
             }
 
-            public List<MenuDALDEFENWorkType> WorkTypes
+            public List<MenuEHAWorkType> WorkTypes
             {
                 get { return _WorkTypes; }
                 set { _WorkTypes = value; }
             }
 
-            public List<MenuDALDEFENJobSource> Sources
+            public List<MenuEHAJobSource> Sources
             {
                 get { return _Sources; }
                 set { _Sources = value; }
@@ -422,7 +422,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
                     }
                     else
                     {
-                        imm.JobTypes = new List<MenuDALDEFENJobType>();
+                        imm.JobTypes = new List<MenuEHAJobType>();
                         imm.JobTypeGroupProducts = new List<JobTypeGroupClientProduct>();
                         imm.Products = new List<MenuClientSubscriptionProduct>();
                     }
@@ -548,14 +548,14 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             private LookupData()
             { }
 
-            public static LookupData CreateLookupData(List<PublicHoliday> hols, List<DALDEFENJobView> jobData, JobMasterParameters @params)
+            public static LookupData CreateLookupData(List<PublicHoliday> hols, List<EHAJobView> jobData, JobMasterParameters @params)
             {
                 var lookUps = new LookupData();
 
                 lookUps.PublicHols = hols;
                 using (var uow = UnitOfWorkMC.CreateUOWinExportMode())
                 {
-                    var ebJobRepo = new EBRepository.vw_DALDEFEN_EBJobDetailsRepository(uow);
+                    var ebJobRepo = new EBRepository.vw_EHA_EBJobDetailsRepository(uow);
                     var vendorRepo = new EBRepository.VendorRepository(uow);
                     var clientRepo = new EBRepository.ClientCompanyRepository(uow);
                     var userRepo = new AcctRepo.UserRepository(uow);

@@ -4,10 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 
 using UOWPatternLib;
-using UOWPatternLib.Attributes;
-using UOWPatternLib.Interfaces;
 
-using RefStd;
 using System.Diagnostics;
 
 namespace EasyLinkBusiness.CRMData

@@ -22,7 +22,7 @@ namespace EasyLinkBusiness.Models
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private int? _SubscriptionID;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuEHASubscription _MenuEHASubscription;
+        private MenuDALDEFENSubscription _MenuEHASubscription;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private MenuEHAUserPermissionDetail _MenuEHAUserPermissionDetail;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -77,7 +77,7 @@ namespace EasyLinkBusiness.Models
             set { _SubscriptionID = value; }
         }
 
-        public virtual MenuEHASubscription MenuEHASubscription
+        public virtual MenuDALDEFENSubscription MenuDALDEFENSubscription
         {
             get { return _MenuEHASubscription; }
             set { _MenuEHASubscription = value; }

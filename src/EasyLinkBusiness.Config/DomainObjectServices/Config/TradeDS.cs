@@ -63,7 +63,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
                 MenuTradeRepository repTrade = new MenuTradeRepository(uow);
                 JobTypeGroupRepository repJTG = new JobTypeGroupRepository(uow);
                 dto.Trade = repTrade.getEntityByID(tradeID);
-                List<int> pJTG = dto.Trade.DALDEFENTradeJobTypeGroup.Select(tjtg => tjtg.JobTypeGroupID).ToList();
+                List<int> pJTG = dto.Trade.EHATradeJobTypeGroup.Select(tjtg => tjtg.JobTypeGroupID).ToList();
                 dto.JobTypeGroups = (from g in repJTG.GetQueryByActiveGHR()
                                      where pJTG.Contains(g.ID)
                                      orderby g.ListOrder
@@ -77,7 +77,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 MenuTradeRepository repTrade = new MenuTradeRepository(uow);
-                IQueryable<MenuDALDEFENTrade> qTrade = from q in repTrade.GetQuery()
+                IQueryable<MenuEHATrade> qTrade = from q in repTrade.GetQuery()
                                                   where q.Name == nameToCheck
                                                   select q;
                 if (tradeID.HasValue)
@@ -91,24 +91,24 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             }
         }
 
-        public MenuDALDEFENTrade AddNewTrade(string name, List<int> jobTypeGroupIDs)
+        public MenuEHATrade AddNewTrade(string name, List<int> jobTypeGroupIDs)
         {
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 MenuTradeRepository repTrade = new MenuTradeRepository(uow);
-                MenuDALDEFENTrade newTrade = repTrade.Add(name, mUserID, jobTypeGroupIDs);
+                MenuEHATrade newTrade = repTrade.Add(name, mUserID, jobTypeGroupIDs);
                 uow.SaveAllChanges();
                 return newTrade;
             }
         }
 
-        public MenuDALDEFENTrade UpdateTrade(int tradeID, string name, bool status, List<int> jobTypeGroupIDs)
+        public MenuEHATrade UpdateTrade(int tradeID, string name, bool status, List<int> jobTypeGroupIDs)
         {
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 MenuTradeRepository repTrade = new MenuTradeRepository(uow);
                 TradeJobTypeGroupRepository repTradeGHA = new TradeJobTypeGroupRepository(uow);
-                MenuDALDEFENTrade updtTrade = repTrade.Update(tradeID, name, status);
+                MenuEHATrade updtTrade = repTrade.Update(tradeID, name, status);
                 repTradeGHA.Merge(tradeID, mUserID, jobTypeGroupIDs);
                 uow.SaveAllChanges();
                 return updtTrade;
@@ -120,7 +120,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 TradeJobTypeGroupRepository repTradeGHA = new TradeJobTypeGroupRepository(uow);
-                IQueryable<DALDEFENTradeJobTypeGroup> qTradeGHA = repTradeGHA.GetQueryByJobTypeGroupID(jobTypeGroupID);
+                IQueryable<EHATradeJobTypeGroup> qTradeGHA = repTradeGHA.GetQueryByJobTypeGroupID(jobTypeGroupID);
                 if (tradeID.HasValue)
                 {
                     qTradeGHA = from q in qTradeGHA
@@ -137,7 +137,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 TradeJobTypeGroupRepository repTradeGHA = new TradeJobTypeGroupRepository(uow);
-                IQueryable<DALDEFENTradeJobTypeGroup> qTradeGHA = repTradeGHA.GetQueryByJobTypeGroupIDList(jobTypeGroupIDs);
+                IQueryable<EHATradeJobTypeGroup> qTradeGHA = repTradeGHA.GetQueryByJobTypeGroupIDList(jobTypeGroupIDs);
                 if (tradeID.HasValue)
                 {
                     qTradeGHA = from q in qTradeGHA

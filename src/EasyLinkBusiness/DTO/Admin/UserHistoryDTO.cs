@@ -1,5 +1,5 @@
 using System;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DTO.Admin
 {

@@ -1,6 +1,6 @@
 using System.Linq;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DTO.CRM
 {

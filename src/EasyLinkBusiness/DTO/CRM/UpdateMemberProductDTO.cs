@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DTO.CRM
 {

@@ -2,7 +2,7 @@ using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.Utilities;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,7 +66,7 @@ namespace EasyLinkBusiness.DTO.Job
                 set;
             }
 
-            protected internal MenuDALDEFENClientProduct ServiceModel
+            protected internal MenuEHAClientProduct ServiceModel
             {
                 get;
                 set;
@@ -245,7 +245,7 @@ namespace EasyLinkBusiness.DTO.Job
             set;
         }
 
-        private MenuDALDEFENClientProduct _baseService = null;
+        private MenuEHAClientProduct _baseService = null;
         private int _StateID;
         private string _StateName;
 
@@ -510,11 +510,11 @@ namespace EasyLinkBusiness.DTO.Job
             return scopeOfWork.ToString();
         }
 
-        protected internal List<MenuDALDEFENClientProduct> GetServiceModels()
+        protected internal List<MenuEHAClientProduct> GetServiceModels()
         {
             if (this.JobServices == null)
             {
-                return new List<MenuDALDEFENClientProduct>();
+                return new List<MenuEHAClientProduct>();
             }
             else
             {

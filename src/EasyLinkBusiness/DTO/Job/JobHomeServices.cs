@@ -11,7 +11,7 @@ namespace EasyLinkBusiness.DTO.Job
     using EasyLinkBusiness.Models;
     using EasyLinkBusiness.Utilities;
 
-    using EasyLinkGlobals.Enums;
+    using static EasyLinkGlobals.Enums;
 
     public class JobHomeServicesCreateDTO
     {
@@ -571,7 +571,7 @@ namespace EasyLinkBusiness.DTO.Job
             return oRetVal;
         }
 
-        protected internal vw_EHAMasterSuburb SetSuburbData(vw_EHAMasterSuburb suburbData)
+        protected internal vw_DALDEFENMasterSuburb SetSuburbData(vw_DALDEFENMasterSuburb suburbData)
         {
             // We need to have a postcode for it to be valid and match to a proper suburb
             if (suburbData == null)

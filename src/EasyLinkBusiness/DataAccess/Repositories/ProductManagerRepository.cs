@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using EasyLink;
 using EasyLinkGlobals;
 using EasyLinkBusiness.CRMData;
 using UOWPatternLib;

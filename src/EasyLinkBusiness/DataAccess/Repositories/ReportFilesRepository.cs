@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using EasyLink;
 using EasyLinkBusiness.Models;
 using UOWPatternLib;
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using EasyLink;
 using EasyLinkBusiness.CRMData;
 using UOWPatternLib;
 

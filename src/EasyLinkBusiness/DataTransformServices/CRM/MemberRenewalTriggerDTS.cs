@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using System.IO;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DataTransformServices.CRM
 {

@@ -7,7 +7,7 @@ using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System;
 
 namespace EasyLinkBusiness.DomainObjectServices.Admin

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DomainObjectServices.Admin
@@ -262,7 +262,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
 
 			using (DataAccess.UnitOfWorkMC uow = new DataAccess.UnitOfWorkMC())
 			{
-				DataAccess.Repository.Admin.vw_EHACountryRepository rep = new DataAccess.Repository.Admin.vw_EHACountryRepository(uow);
+				DataAccess.Repository.Admin.vw_DALDEFENCountryRepository rep = new DataAccess.Repository.Admin.vw_DALDEFENCountryRepository(uow);
 				returnList.AddRange(rep.GetQuery().OrderBy(c => c.Name).Select(c => new EasyLinkKVP<int, string> { Key = c.CountryID, Value = c.Name }).ToList());
 			}
 
@@ -560,7 +560,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
 				returnDTO.CategoryTypes = typeRep.GetQuery().Where(s => s.Status && s.UserAssignable).OrderBy(s => s.ListOrder).ToList();
 
 				//Get the list of suburb categories for the DDL for each one of the category types.
-				foreach (Models.MenuEHASuburbCategoryType cType in returnDTO.CategoryTypes)
+				foreach (Models.MenuDALDEFENSuburbCategoryType cType in returnDTO.CategoryTypes)
 				{
 					List<EasyLinkKVP<int, string>> newList = new List<EasyLinkKVP<int, string>>();
 					if (addBlankForDDLs) newList.Add(new EasyLinkKVP<int, string> { Key = 0, Value = string.Empty });

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Net.Mail;
 using EasyLinkBusiness.DTO.JSON;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.DataAccess.Repository.CRM;

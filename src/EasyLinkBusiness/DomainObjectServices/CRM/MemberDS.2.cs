@@ -1,4 +1,3 @@
-using EasyLinkBusiness.BusinessObjectServices.CRM;
 using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.CRM;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using EasyLinkBusiness.Models;
-using EasyLinkBusiness.Common;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DTO.CRM;
 using EasyLinkExternalInterfaces.BUILD.TransferIntegration;

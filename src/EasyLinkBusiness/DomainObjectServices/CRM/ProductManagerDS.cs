@@ -2,7 +2,7 @@ using EasyLinkBusiness.DTO.CRM;
 using EasyLinkBusiness.DTO.JSON;
 using System;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using EasyLinkGlobals;
 using EasyLinkBusiness.Models;

@@ -45,7 +45,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             return retSubscriptions;
         }
 
-        public MenuEHASubscription GetSubscription(int subscriptionID)
+        public MenuDALDEFENSubscription GetSubscription(int subscriptionID)
         {
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
@@ -55,14 +55,14 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             }
         }
 
-        public MenuEHASubscription UpdateSubscription(int subscriptionID, string name, 
+        public MenuDALDEFENSubscription UpdateSubscription(int subscriptionID, string name, 
             string description, int listOrder, bool status, string emailSubject, Enums.UserPermissions? permissionID)
         {
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
                 DataAccess.Repository.Account.MenuSubscriptionRepository repSubscription = new DataAccess.Repository.Account.MenuSubscriptionRepository(unitOfWork);
 
-                MenuEHASubscription retSubscription = repSubscription.Update(subscriptionID, name, description, status, listOrder, permissionID, emailSubject);
+                MenuDALDEFENSubscription retSubscription = repSubscription.Update(subscriptionID, name, description, status, listOrder, permissionID, emailSubject);
                 
                 unitOfWork.SaveAllChanges();
 
@@ -70,9 +70,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             }
         }
 
-        public List<MenuEHASubscription> GetActiveSubscriptions()
+        public List<MenuDALDEFENSubscription> GetActiveSubscriptions()
         {
-            List<MenuEHASubscription> retSubs;
+            List<MenuDALDEFENSubscription> retSubs;
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
                 DataAccess.Repository.Account.MenuSubscriptionRepository repSubscription = new DataAccess.Repository.Account.MenuSubscriptionRepository(unitOfWork);

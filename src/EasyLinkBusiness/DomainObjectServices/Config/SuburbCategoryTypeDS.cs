@@ -63,7 +63,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             }
         }
 
-        public MenuEHASuburbCategoryType GetSuburbCategoryType(int SuburbCategoryTypeID)
+        public MenuDALDEFENSuburbCategoryType GetSuburbCategoryType(int SuburbCategoryTypeID)
         {
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
@@ -73,14 +73,14 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             }
         }
 
-        public MenuEHASuburbCategoryType AddNewSuburbCategoryType(string name, bool userAssignable, bool showInSuburbCategorisation, int? suburbCategorisationColumnWidth, 
+        public MenuDALDEFENSuburbCategoryType AddNewSuburbCategoryType(string name, bool userAssignable, bool showInSuburbCategorisation, int? suburbCategorisationColumnWidth, 
                                                         bool allocationAdminFilter, bool useSearchControl, bool allocationExportGroup, bool kpiFilter)
         {
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
                 DataAccess.Repository.Config.MenuSuburbCategoryTypeRepository repSuburbCategoryType = new DataAccess.Repository.Config.MenuSuburbCategoryTypeRepository(unitOfWork);
 
-                MenuEHASuburbCategoryType returnCategoryType = repSuburbCategoryType.Add(name, userAssignable, showInSuburbCategorisation, suburbCategorisationColumnWidth, 
+                MenuDALDEFENSuburbCategoryType returnCategoryType = repSuburbCategoryType.Add(name, userAssignable, showInSuburbCategorisation, suburbCategorisationColumnWidth, 
                                                                                          allocationAdminFilter, useSearchControl, allocationExportGroup, kpiFilter, GetNextListOrder(), mUserID);
                 unitOfWork.SaveAllChanges();
 
@@ -88,14 +88,14 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             }
         }
 
-        public MenuEHASuburbCategoryType UpdateSuburbCategoryType(int suburbCategoryTypeID, string name, bool userAssignable, bool showInSuburbCategorisation, int? suburbCategorisationColumnWidth, 
+        public MenuDALDEFENSuburbCategoryType UpdateSuburbCategoryType(int suburbCategoryTypeID, string name, bool userAssignable, bool showInSuburbCategorisation, int? suburbCategorisationColumnWidth, 
                                                     bool allocationAdminFilter, bool useSearchControl, bool allocationExportGroup, bool kpiFilter, bool status, int listOrder)
         {
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
                 DataAccess.Repository.Config.MenuSuburbCategoryTypeRepository repSuburbCategoryType = new DataAccess.Repository.Config.MenuSuburbCategoryTypeRepository(unitOfWork);
                 
-                MenuEHASuburbCategoryType returnCategoryType = repSuburbCategoryType.Update(suburbCategoryTypeID, name, status, userAssignable, showInSuburbCategorisation, suburbCategorisationColumnWidth,
+                MenuDALDEFENSuburbCategoryType returnCategoryType = repSuburbCategoryType.Update(suburbCategoryTypeID, name, status, userAssignable, showInSuburbCategorisation, suburbCategorisationColumnWidth,
                                                                                             allocationAdminFilter, useSearchControl, allocationExportGroup, kpiFilter, listOrder, mUserID);
                 unitOfWork.SaveAllChanges();
 

@@ -7,13 +7,12 @@ using IsolationLevel = System.Transactions.IsolationLevel;
 using System.Data.Entity.Core.Objects;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.CustomError;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Config;
 using EasyLinkBusiness.EntityServices.Config;
 using EasyLinkBusiness.DomainObjectServices.Config;
 using EasyLinkBusiness.DTO.Config;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DomainObjectServices.Config
 {

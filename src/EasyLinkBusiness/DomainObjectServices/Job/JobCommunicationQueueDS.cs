@@ -8,7 +8,7 @@ using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.EntityServices.Job;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.ApplicationServices;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 using JETypes = EasyLinkBusiness.AdminData.ScriptWorkflow.JobEvents;
 using SMSTypes = EasyLinkBusiness.AdminData.MenuEHAEvent.SMSEventIDs;

@@ -3,35 +3,21 @@ using System.Collections.Generic;
 using System.Linq;
 using LANTEVIAUtilitiesLibrary;
 using UOWPatternLib;
-using Utilities;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DataAccess;
 using System.Data;
 using System.Data.Entity;
 using EasyLinkBusiness;
-using EasyLinkBusiness.AdminData.ScriptWorkflow;
+using static EasyLinkBusiness.AdminData.ScriptWorkflow;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DomainObjectServices;
-using EasyLinkBusiness.DTO.JobSegment;
-using EasyLinkBusiness.DomainObjectServices.JobSegment;
-using EasyLinkBusiness.DomainObjectServices.Xero;
-using EasyLinkBusiness.Models.Entity;
-using EasyLinkBusiness.DTO.TaxiCharge;
-using EasyLinkBusiness.DomainObjectServices.Tariff;
 using EasyLinkBusiness.DataAccess.Repository.Job;
-using EasyLinkMSDA.Utilities;
 using System.Net.Mail;
 using EasyLinkBusiness.DTO.Email;
 using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.DTO.Job.SWMS;
-using EasyLinkBusiness.DomainObjectServices.Communication;
-using EasyLinkBusiness.AdminData.AdminOperation.CollectionList;
-using EasyLinkBusiness.DomainObjectServices.Client;
-using EasyLinkBusiness.ApplicationServices.Communication;
 using EasyLinkBusiness.DTO.Job.jalmeBex;
 using EasyLinkBusiness.DTO.JSON;
-using EasyLinkBusiness.DomainObjectServices.Notification;
-using EasyLinkBusiness.ApplicationServices.Notification;
 
 namespace EasyLinkBusiness.DomainObjectServices.Job
 {

@@ -123,9 +123,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     int jobTypeID = job.JobTypeID.Value;
 
                     DataAccess.Repository.Job.JobRecommendationRepository recRepo = new DataAccess.Repository.Job.JobRecommendationRepository(uow);
-                    List<Models.MenuEHARecommendation> recommendations =
+                    List<Models.MenuDALDEFENRecommendation> recommendations =
                         recRepo.GetMenuEHARecommendationsByJobAndCompletionCode(carID, clientCompanyID, completionCode, jobTypeID);
-                    foreach (Models.MenuEHARecommendation item in recommendations)
+                    foreach (Models.MenuDALDEFENRecommendation item in recommendations)
                     {
                         EasyLinkBusiness.DTO.Job.JobRecommendationDTO recItem = new EasyLinkBusiness.DTO.Job.JobRecommendationDTO();
                         recItem.RecommendationID = item.ID;

@@ -1,9 +1,10 @@
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DomainObjectServices.Job
 {

@@ -10,7 +10,7 @@ using EasyLinkBusiness.Utilities;
 using _json = EasyLinkBusiness.DTO.JSON;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using LANTEVIAUtilitiesLibrary;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -77,14 +77,14 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                 JobQuoteES quotedataservice = new JobQuoteES(uow);
 
                 
-                DALDEFENJobView job = jobrep.getEntityByID(JobID);
+                EHAJobView job = jobrep.getEntityByID(JobID);
                 bool _badclientproducts = false;
                 bool _badfreeforms = false;
 
                 if (job != null)
                 {
                    
-                    DALDEFENJobQuoteHeader _header = quotedataservice.CreateNewQuoteHeader(job, QuoteHeaderLabel, UserID);
+                    EHAJobQuoteHeader _header = quotedataservice.CreateNewQuoteHeader(job, QuoteHeaderLabel, UserID);
 
                     if (ProductItems != null)
                     {
@@ -93,7 +93,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                         {
                             if (productitem.Quantity != 0)
                             {
-                                MenuDALDEFENClientProduct product = prodrep.GetByID(productitem.ProductID);
+                                MenuEHAClientProduct product = prodrep.GetByID(productitem.ProductID);
                                 if (product != null)
                                     quotedataservice.AddClientProductItemToQuote(_header, product, UserID, productitem.Quantity);
                                 else
@@ -179,8 +179,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                 JobRepository jobrep = new JobRepository(uow);
                 JobQuoteHeaderRepository quoteheaderrep = new JobQuoteHeaderRepository(uow);
 
-                DALDEFENJobView job = jobrep.getEntityByID(JobID);
-                DALDEFENJobQuoteHeader quote = quoteheaderrep.getEntityByID(QuoteHeaderID);
+                EHAJobView job = jobrep.getEntityByID(JobID);
+                EHAJobQuoteHeader quote = quoteheaderrep.getEntityByID(QuoteHeaderID);
 
                 bool _quoteaccepted = SetQuoteStateOnJob(uow, quote, job, UserID, integrationMode, integrationSource);
 
@@ -204,18 +204,18 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
         /// </summary>
         /// <param name="jobID"></param>
         /// <returns></returns>
-        public List<MenuDALDEFENClientProduct> GetAllProductsOnJob(int jobID)
+        public List<MenuEHAClientProduct> GetAllProductsOnJob(int jobID)
         {
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 JobRepository jobrep = new JobRepository(uow);
-                DALDEFENJobView job = jobrep.GetByIDWithQuotes(jobID);
+                EHAJobView job = jobrep.GetByIDWithQuotes(jobID);
                 if (job == null)
-                    return new List<MenuDALDEFENClientProduct>();
+                    return new List<MenuEHAClientProduct>();
 
-                List<int> productIDlist = job.DALDEFENJobQuoteHeader.SelectMany(_qh => _qh.DALDEFENJobQuoteItem, (_qh, _qi) => new { _qh, _qi }).Where(a => a._qi.ClientProductID.HasValue).Select(a => a._qi.ClientProductID.Value).Distinct().ToList();
+                List<int> productIDlist = job.EHAJobQuoteHeader.SelectMany(_qh => _qh.EHAJobQuoteItem, (_qh, _qi) => new { _qh, _qi }).Where(a => a._qi.ClientProductID.HasValue).Select(a => a._qi.ClientProductID.Value).Distinct().ToList();
                 if (productIDlist.Count == 0)
-                    return new List<MenuDALDEFENClientProduct>();
+                    return new List<MenuEHAClientProduct>();
 
                 ClientProductRepository prodrep = new ClientProductRepository(uow);
                 return prodrep.GetProductsByIDList(productIDlist);
@@ -233,7 +233,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
         /// <param name="job"></param>
         /// <param name="integrationMode"></param>
         [Obsolete("injected job is on a differnet context - do not use")]
-        public bool SetQuoteStateOnJob(DALDEFENJobQuoteHeader header, DALDEFENJobView job, int userID, QuoteIntegrationMode integrationMode, QuoteIntegrationSource integrationSource)
+        public bool SetQuoteStateOnJob(EHAJobQuoteHeader header, EHAJobView job, int userID, QuoteIntegrationMode integrationMode, QuoteIntegrationSource integrationSource)
         {
             bool _changedstate;
 
@@ -255,7 +255,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
         /// <param name="job"></param>
         /// <param name="integrationMode"></param>
         /// <returns>Is the quote state accepted?</returns>
-        protected internal bool SetQuoteStateOnJob(UnitOfWorkMC uow, DALDEFENJobQuoteHeader header, DALDEFENJobView job, int userID, QuoteIntegrationMode integrationMode, QuoteIntegrationSource integrationSource)
+        protected internal bool SetQuoteStateOnJob(UnitOfWorkMC uow, EHAJobQuoteHeader header, EHAJobView job, int userID, QuoteIntegrationMode integrationMode, QuoteIntegrationSource integrationSource)
         {
             if (uow == null || header == null || job == null)
                 throw new NullReferenceException("Context or Quote header or Job is null");
@@ -364,7 +364,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
         /// <param name="jobIdToCopyFrom"></param>
         /// <param name="userID"></param>
         /// <returns></returns>
-        protected internal DALDEFENJobView CopyQuotesToAnotherJob(UnitOfWorkMC uow, DALDEFENJobView jobToCopyTo, int jobIdToCopyFrom, int userID)
+        protected internal EHAJobView CopyQuotesToAnotherJob(UnitOfWorkMC uow, EHAJobView jobToCopyTo, int jobIdToCopyFrom, int userID)
         {
             JobQuoteES _service = new JobQuoteES(uow);
             foreach (var h in _service.CopyQuotesBetweenJobs(jobToCopyTo, jobIdToCopyFrom, userID))
@@ -414,7 +414,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 JobRepository jobrep = new JobRepository(uow);
-                DALDEFENJobView job = jobrep.getEntityByID(jobID);
+                EHAJobView job = jobrep.getEntityByID(jobID);
 
                 if (job == null)
                 {

@@ -9,7 +9,7 @@ using EasyLinkBusiness.Models;
 using EasyLinkBusiness.EntityServices.Job;
 using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.ApplicationServices;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DomainObjectServices.Job {
 	public class JobNoteDS {

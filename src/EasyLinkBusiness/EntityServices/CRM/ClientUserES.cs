@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Linq.Expressions;
 using System.Reflection;
 using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using EasyLinkBusiness.DTO;
 using EasyLinkBusiness.DTO.JSON;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.EntityServices.CRM
 {

@@ -6,8 +6,8 @@ using UOWPatternLib;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using EasyLinkBusiness.CRMData;
 using EasyLinkGlobals;
-using EasyLinkBusiness.KPIData.Dashboard;
-using System.Linq.Dynamic;
+using static EasyLinkBusiness.KPIData.Dashboard;
+using System.Linq.Dynamic.Core;
 using EasyLinkBusiness.DTO.CRM;
 using EasyLinkBusiness.ApplicationServices;
 
@@ -70,7 +70,7 @@ namespace EasyLinkBusiness.EntityServices.CRM
                     return 0;
 
                 case RenewalForcastMode.EnteringRenewal:
-                    return DALDEFENProductConfigurationAS.GetRenewalStateThreshold(clientID);
+                    return EHAProductConfigurationAS.GetRenewalStateThreshold(clientID);
 
                 default:
                     throw new EasyLinkException("Unknown renewal forecast mode : " + ((int)mode).ToString());

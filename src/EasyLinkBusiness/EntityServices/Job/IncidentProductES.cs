@@ -1,11 +1,8 @@
 using EasyLinkBusiness.DataAccess;
-using EasyLinkBusiness.DTO.Incident;
 using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
-using EasyLinkGlobals.Extensions;
-using EasyLinkGlobals.Utilitites;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -14,14 +11,14 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.EntityServices.Job
 {
-    public class IncidentProductES : EntityServiceMC<EasyLinkBusiness.Models.DALDEFENJobIncidentProduct>
+    public class IncidentProductES : EntityServiceMC<EasyLinkBusiness.Models.EHAJobIncidentProduct>
     {
         public IncidentProductES(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
         
-        protected internal EasyLinkBusiness.Models.DALDEFENJobIncidentProduct Add(int jobID, int clientProductID, int quantity, int userID)
+        protected internal EasyLinkBusiness.Models.EHAJobIncidentProduct Add(int jobID, int clientProductID, int quantity, int userID)
         {
             //Needs to be fired when parts are issued
 
@@ -33,7 +30,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             if (clientProductID == 0)
                 throw new EasyLinkException(string.Format("Unable to add this incident product {0} to the job {1}.", clientProductID.ToString(), jobID.ToString()));
 
-            var assoc = new EasyLinkBusiness.Models.DALDEFENJobIncidentProduct();
+            var assoc = new EasyLinkBusiness.Models.EHAJobIncidentProduct();
             assoc.ClientProductID = clientProductID;
             assoc.Cost = clientProduct.ContractorCost;
             assoc.InsertedByID = userID;
@@ -44,7 +41,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             assoc.Quantity = quantity;
             assoc.IsCalloutProduct = false;
 
-            this.Context<Models.EasyLinkEntities>().DALDEFENJobIncidentProduct.Add(assoc);
+            this.Context<Models.EasyLinkEntities>().EHAJobIncidentProduct.Add(assoc);
 
             var reason = "Updated job amount from {0} to {1} by way of adding incident product " + clientProduct.Description;
             this.UpdateJobAmountAndCost(jobID, (clientProduct.SalesPrice * quantity), (clientProduct.ContractorCost * quantity), reason, userID);
@@ -52,7 +49,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return assoc;
         }
 
-        protected internal List<EasyLinkBusiness.Models.DALDEFENJobIncidentProduct> Add(int JobID, List<EasyLinkKVP<int, int>> partsList, int userID)
+        protected internal List<EasyLinkBusiness.Models.EHAJobIncidentProduct> Add(int JobID, List<EasyLinkKVP<int, int>> partsList, int userID)
         {
             //Needs to be fired when parts are issued
 
@@ -63,12 +60,12 @@ namespace EasyLinkBusiness.EntityServices.Job
                 throw new NullReferenceException("Could not find all client products to add as incident products");
 
 
-            var assocs = new List<EasyLinkBusiness.Models.DALDEFENJobIncidentProduct>();
+            var assocs = new List<EasyLinkBusiness.Models.EHAJobIncidentProduct>();
             decimal totalCost = 0;
             decimal totalPrice = 0;
             foreach (var cp in clientProducts)
             {
-                var assoc = new EasyLinkBusiness.Models.DALDEFENJobIncidentProduct();
+                var assoc = new EasyLinkBusiness.Models.EHAJobIncidentProduct();
                 assoc.ClientProductID = cp.ID;
                 assoc.Cost = cp.ContractorCost;
                 assoc.InsertedByID = userID;
@@ -79,7 +76,7 @@ namespace EasyLinkBusiness.EntityServices.Job
                 assoc.Quantity = partsList.Where(p => p.Key == cp.ID).First().Value;
                 assoc.IsCalloutProduct = false;
 
-                this.Context<Models.EasyLinkEntities>().DALDEFENJobIncidentProduct.Add(assoc);
+                this.Context<Models.EasyLinkEntities>().EHAJobIncidentProduct.Add(assoc);
 
                 totalCost = totalCost + (assoc.Cost * (assoc.Quantity));
                 totalPrice = totalPrice + (assoc.Price * (assoc.Quantity));
@@ -92,7 +89,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return assocs;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobIncidentProduct AddCalloutProduct(int jobID, string productCode, decimal Price, int UserID)
+        protected internal EasyLinkBusiness.Models.EHAJobIncidentProduct AddCalloutProduct(int jobID, string productCode, decimal Price, int UserID)
         {
             //Needs to be fired when the job is first allocated or details are updated
 
@@ -100,7 +97,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             if (calloutProduct != null)
                 throw new EasyLinkException(string.Format("Attempted to add a callout product to job {0} which already has one", jobID.ToString()));
 
-            var assoc = new EasyLinkBusiness.Models.DALDEFENJobIncidentProduct();
+            var assoc = new EasyLinkBusiness.Models.EHAJobIncidentProduct();
             assoc.ClientProductID = null;
             assoc.Cost = 0;
             assoc.InsertedByID = UserID;
@@ -111,12 +108,12 @@ namespace EasyLinkBusiness.EntityServices.Job
             assoc.Quantity = 1;
             assoc.IsCalloutProduct = true;
 
-            this.Context<Models.EasyLinkEntities>().DALDEFENJobIncidentProduct.Add(assoc);
+            this.Context<Models.EasyLinkEntities>().EHAJobIncidentProduct.Add(assoc);
 
             return assoc;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobIncidentProduct ReverseOutCalloutProduct(int jobID, int userID)
+        protected internal EasyLinkBusiness.Models.EHAJobIncidentProduct ReverseOutCalloutProduct(int jobID, int userID)
         {
             //Needs to be fired when the job status is set to cancelled
 
@@ -125,7 +122,7 @@ namespace EasyLinkBusiness.EntityServices.Job
                 return null;
 
             //Program reverses out the callout
-            var newAssoc = new EasyLinkBusiness.Models.DALDEFENJobIncidentProduct();
+            var newAssoc = new EasyLinkBusiness.Models.EHAJobIncidentProduct();
             newAssoc.ClientProductID = calloutProduct.ClientProductID;
             newAssoc.Cost = calloutProduct.Cost;
             newAssoc.InsertedByID = userID;
@@ -136,7 +133,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             newAssoc.ProductCode = calloutProduct.ProductCode;
             newAssoc.Quantity = 0 - calloutProduct.Quantity; //Interjects a 'negative' quantity
 
-            this.Context<Models.EasyLinkEntities>().DALDEFENJobIncidentProduct.Add(newAssoc);
+            this.Context<Models.EasyLinkEntities>().EHAJobIncidentProduct.Add(newAssoc);
 
             var reason = "Updated job amount from {0} to {1} by way of reversing out incident product to cancel incident " + calloutProduct.ProductCode;
             this.UpdateJobAmountAndCost(jobID, (calloutProduct.Price * (0 - calloutProduct.Quantity)), (calloutProduct.Cost * (0 - calloutProduct.Quantity)), reason, userID);
@@ -144,7 +141,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return newAssoc;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobIncidentProduct UpdateCalloutProductCost(int jobID, decimal Cost)
+        protected internal EasyLinkBusiness.Models.EHAJobIncidentProduct UpdateCalloutProductCost(int jobID, decimal Cost)
         {
             //Needs to be fired when the job is allocated a contractor
 
@@ -155,7 +152,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return calloutProduct;
         }
         
-        protected internal EasyLinkBusiness.Models.DALDEFENJobIncidentProduct CreateCancelRuleCalloutProduct(EasyLinkBusiness.Models.DALDEFENJobIncidentProduct currentCalloutProduct, int jobID, EasyLinkBusiness.Models.DALDEFENProductCancellationRule cancellationRule, bool jobIsAllocated, int userID)
+        protected internal EasyLinkBusiness.Models.EHAJobIncidentProduct CreateCancelRuleCalloutProduct(EasyLinkBusiness.Models.EHAJobIncidentProduct currentCalloutProduct, int jobID, EasyLinkBusiness.Models.EHAProductCancellationRule cancellationRule, bool jobIsAllocated, int userID)
         {
             if(currentCalloutProduct == null)
                 currentCalloutProduct = this.GetCalloutIncidentProductByJob(jobID);
@@ -165,7 +162,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
             //Ensures entity is attached so it's going to the database
             if (this.Context<Models.EasyLinkEntities>().Entry(currentCalloutProduct).State == System.Data.Entity.EntityState.Detached)
-                this.Context<Models.EasyLinkEntities>().DALDEFENJobIncidentProduct.Attach(currentCalloutProduct);
+                this.Context<Models.EasyLinkEntities>().EHAJobIncidentProduct.Attach(currentCalloutProduct);
 
             var callCost = cancellationRule.UnallocatedDiscountedCalloutCost;
             var callPrice = cancellationRule.UnallocatedDiscountedCalloutFee;
@@ -179,7 +176,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             currentCalloutProduct.IsCalloutProduct = false; //ReverseOut the existing callout product
 
             //Then add a new one
-            var newCallout = new EasyLinkBusiness.Models.DALDEFENJobIncidentProduct();
+            var newCallout = new EasyLinkBusiness.Models.EHAJobIncidentProduct();
             newCallout.ClientProductID = null; //This is the witness protection version of the callout
             newCallout.Cost = currentCalloutProduct.Cost * callCost;
             newCallout.InsertedByID = userID;
@@ -190,7 +187,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             newCallout.Quantity = 1;
             newCallout.IsCalloutProduct = true;
 
-            this.Context<Models.EasyLinkEntities>().DALDEFENJobIncidentProduct.Add(newCallout);
+            this.Context<Models.EasyLinkEntities>().EHAJobIncidentProduct.Add(newCallout);
 
             var reason = "Updated job amount from {0} to {1} by way of discounting incident product as per cancellation rule: " + newCallout.ProductCode;
             this.UpdateJobAmountAndCost(jobID, newCallout.Price, newCallout.Cost, reason, userID);
@@ -198,7 +195,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return newCallout;
         }
         
-        private EasyLinkBusiness.Models.DALDEFENJobIncidentProduct GetIncidentProductByID(int id)
+        private EasyLinkBusiness.Models.EHAJobIncidentProduct GetIncidentProductByID(int id)
         {
             var repo = new DataAccess.Repository.Job.IncidentProductRepository(unitOfWork);
             var entity = repo.getEntityByID(id);
@@ -209,15 +206,15 @@ namespace EasyLinkBusiness.EntityServices.Job
             return entity;
         }
         
-        private EasyLinkBusiness.Models.DALDEFENJobIncidentProduct GetCalloutIncidentProductByJob(int jobID)
+        private EasyLinkBusiness.Models.EHAJobIncidentProduct GetCalloutIncidentProductByJob(int jobID)
         {
             var repo = new DataAccess.Repository.Job.IncidentProductRepository(unitOfWork);
             return repo.GetCalloutIncidentProductByJobID(jobID);
         }
 
-        private EasyLinkBusiness.Models.DALDEFENJobView UpdateJobAmountAndCost(int jobID, decimal addedPrice, decimal addedCost, string reason, int userID)
+        private EasyLinkBusiness.Models.EHAJobView UpdateJobAmountAndCost(int jobID, decimal addedPrice, decimal addedCost, string reason, int userID)
         {
-            EasyLinkBusiness.Models.DALDEFENJobView result = null;
+            EasyLinkBusiness.Models.EHAJobView result = null;
 
             EasyLinkBusiness.EntityServices.Job.JobES jobES = new JobES(unitOfWork);
 

@@ -1,25 +1,24 @@
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.IO;
-using EasyLinkGlobals.Extensions;
 using System.ComponentModel.DataAnnotations;
 using UOWPatternLib;
 
 namespace EasyLinkBusiness.EntityServices.Job
 {
-    public class JobDocumentES : EntityServiceMC<EasyLinkBusiness.Models.DALDEFENJobViewDoc>
+    public class JobDocumentES : EntityServiceMC<EasyLinkBusiness.Models.EHAJobViewDoc>
     {
         public JobDocumentES(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobViewDoc Add(int jobID, int userID, string fileName, byte[] file, EasyLinkGlobals.Enums.JobAttachmentTypes docTypeID)
+        protected internal EasyLinkBusiness.Models.EHAJobViewDoc Add(int jobID, int userID, string fileName, byte[] file, EasyLinkGlobals.Enums.JobAttachmentTypes docTypeID)
         {
-            var newDoc = new EasyLinkBusiness.Models.DALDEFENJobViewDoc();
+            var newDoc = new EasyLinkBusiness.Models.EHAJobViewDoc();
             newDoc.AttachmentTypeID = (int)docTypeID;
             newDoc.FileAttachment = file;
             newDoc.FileLength = file.Length;

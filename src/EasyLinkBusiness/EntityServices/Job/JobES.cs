@@ -2,9 +2,7 @@ using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
-using EasyLinkGlobals.Extensions;
-using EasyLinkGlobals.Utilitites;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,10 +10,10 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.EntityServices.Job
 {
-    public class JobES : EntityServiceMC<EasyLinkBusiness.Models.DALDEFENJobView>
+    public class JobES : EntityServiceMC<EasyLinkBusiness.Models.EHAJobView>
     {
         #region local vars
-        private EasyLinkBusiness.Models.DALDEFENJobView mCacheJob;
+        private EasyLinkBusiness.Models.EHAJobView mCacheJob;
         #endregion
         #region constructor
         public JobES(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
@@ -25,7 +23,7 @@ namespace EasyLinkBusiness.EntityServices.Job
         }
         #endregion
 
-        public EasyLinkBusiness.Models.DALDEFENJobView SetJobStatus(int jobID, EasyLinkGlobals.Enums.JobStatus jobStatus, int userID)
+        public EasyLinkBusiness.Models.EHAJobView SetJobStatus(int jobID, EasyLinkGlobals.Enums.JobStatus jobStatus, int userID)
         {
             if (jobStatus == JobStatus.Complete || jobStatus == JobStatus.Completion_Code_Submitted)
                 throw new EasyLinkException("Cannot complete a job like this. Call the Complete Job method instead");
@@ -33,7 +31,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return this.SetJobStatusInternal(jobID, null, jobStatus, userID);
         }
         
-        public EasyLinkBusiness.Models.DALDEFENJobView SetLostJobComplete(int jobID, int userID)
+        public EasyLinkBusiness.Models.EHAJobView SetLostJobComplete(int jobID, int userID)
         {
             //Ensures job is in Lost - Awaiting Invoice, if not, this method wasn't fired in the appropriate context and job will not be set to complete
             var currentStatusID = this.GetJobQueryByID(jobID).Where(j => j.Status.HasValue).Select(j => j.Status.Value).FirstOrDefault();
@@ -43,7 +41,7 @@ namespace EasyLinkBusiness.EntityServices.Job
                 return null; //job isn't in the appropriate status to close
         }
 
-        private EasyLinkBusiness.Models.DALDEFENJobView SetJobStatusInternal(int jobID, EasyLinkBusiness.Models.DALDEFENJobView job, EasyLinkGlobals.Enums.JobStatus jobStatus, int userID)
+        private EasyLinkBusiness.Models.EHAJobView SetJobStatusInternal(int jobID, EasyLinkBusiness.Models.EHAJobView job, EasyLinkGlobals.Enums.JobStatus jobStatus, int userID)
         {
             if (job == null)
                 job = this.GetJobByID(jobID);
@@ -53,7 +51,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
             //Ensures entity is attached so it's going to the database
             if (this.Context<Models.EasyLinkEntities>().Entry(job).State == System.Data.Entity.EntityState.Detached)
-                this.Context<Models.EasyLinkEntities>().DALDEFENJobView.Attach(job);
+                this.Context<Models.EasyLinkEntities>().EHAJobView.Attach(job);
 
             if (job.Status.HasValue && job.Status.Value == (int)jobStatus)
                 return job; //Short circuits this method to ensure the status isn't the same and doesn't get re-written and therefore bloat the status history
@@ -63,12 +61,12 @@ namespace EasyLinkBusiness.EntityServices.Job
             var isWorkFlowStatus = statusRepo.GetIsWorkflowStep(jobStatus);
 
             //Add the status history record, but logic is dependent on the job being a non-workflow status
-            var st = new DALDEFENJobViewStatus();
-            st.DALDEFENJobView = job;
+            var st = new EHAJobViewStatus();
+            st.EHAJobView = job;
             st.InsertedByID = userID;
             st.InsertedDate = DateTime.Now;
             st.StatusID = (int)jobStatus;
-            unitOfWork.context<Models.EasyLinkEntities>().DALDEFENJobViewStatus.Add(st);
+            unitOfWork.context<Models.EasyLinkEntities>().EHAJobViewStatus.Add(st);
 
             if (isWorkFlowStatus)
                 job.Status = (int)jobStatus;
@@ -80,18 +78,18 @@ namespace EasyLinkBusiness.EntityServices.Job
             return job;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobView CompleteJob(int jobID, string completionCode, int userID)
+        protected internal EasyLinkBusiness.Models.EHAJobView CompleteJob(int jobID, string completionCode, int userID)
         {
             var job = this.GetJobByID(jobID);
             job.JC_Code = completionCode;
             job.Status = (int)JobStatus.Complete;
             job.JC_DateTime = DateTime.Now;
-            job.DALDEFENJobViewStatus.Add(new DALDEFENJobViewStatus() { InsertedByID = userID, InsertedDate = DateTime.Now, StatusID = (int)JobStatus.Complete });
+            job.EHAJobViewStatus.Add(new EHAJobViewStatus() { InsertedByID = userID, InsertedDate = DateTime.Now, StatusID = (int)JobStatus.Complete });
 
             return job;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobView UpdatePrice(int jobID, decimal amount, int userID, string reason)
+        protected internal EasyLinkBusiness.Models.EHAJobView UpdatePrice(int jobID, decimal amount, int userID, string reason)
         {
             if (Decimal.Compare(amount, 0) == 0) //i.e. amount is 0
                 return null;
@@ -108,7 +106,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return job;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobView UpdateCost(int jobID, decimal amount, int userID, string reason)
+        protected internal EasyLinkBusiness.Models.EHAJobView UpdateCost(int jobID, decimal amount, int userID, string reason)
         {
             if (Decimal.Compare(amount, 0) == 0) //i.e. amount is 0
                 return null;
@@ -125,7 +123,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return job;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobView UploadDummyJobSheet(EasyLinkBusiness.Models.DALDEFENJobView job, int jobID, string fileName, int userID, byte[] attachment)
+        protected internal EasyLinkBusiness.Models.EHAJobView UploadDummyJobSheet(EasyLinkBusiness.Models.EHAJobView job, int jobID, string fileName, int userID, byte[] attachment)
         {
             if(job == null)
                 job = this.GetJobByID(jobID);
@@ -135,7 +133,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
             //Ensures entity is attached so it's going to the database
             if (this.Context<Models.EasyLinkEntities>().Entry(job).State == System.Data.Entity.EntityState.Detached)
-                this.Context<Models.EasyLinkEntities>().DALDEFENJobView.Attach(job);
+                this.Context<Models.EasyLinkEntities>().EHAJobView.Attach(job);
 
             if (string.IsNullOrWhiteSpace(fileName))
                 fileName = string.Empty;
@@ -147,7 +145,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
             var now = DateTime.Now; //Going to use the same time
 
-            var newJobDoc = new EasyLinkBusiness.Models.DALDEFENJobViewDoc();
+            var newJobDoc = new EasyLinkBusiness.Models.EHAJobViewDoc();
             newJobDoc.Filename = fileName;
             newJobDoc.FileAttachment = attachment;
             newJobDoc.FileType = ".pdf";
@@ -166,7 +164,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return job;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobView UpdateJobAllocated(int jobID, EasyLinkBusiness.Models.DALDEFENJobView job, int vendorID, int technicanID, decimal vendorPrice)
+        protected internal EasyLinkBusiness.Models.EHAJobView UpdateJobAllocated(int jobID, EasyLinkBusiness.Models.EHAJobView job, int vendorID, int technicanID, decimal vendorPrice)
         {
             if (job == null)
                 job = this.GetJobByID(jobID);
@@ -176,7 +174,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
             //Ensures entity is attached so it's going to the database
             if (this.Context<Models.EasyLinkEntities>().Entry(job).State == System.Data.Entity.EntityState.Detached)
-                this.Context<Models.EasyLinkEntities>().DALDEFENJobView.Attach(job);
+                this.Context<Models.EasyLinkEntities>().EHAJobView.Attach(job);
 
             //allocated table
             if (vendorID == 0)
@@ -202,7 +200,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return job;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobView UpdateJobArrived(int jobID, EasyLinkBusiness.Models.DALDEFENJobView job, int? arrivingTechnicianID, int userID)
+        protected internal EasyLinkBusiness.Models.EHAJobView UpdateJobArrived(int jobID, EasyLinkBusiness.Models.EHAJobView job, int? arrivingTechnicianID, int userID)
         {
             if (job == null)
                 job = this.GetJobByID(jobID);
@@ -212,7 +210,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
             //Ensures entity is attached so it's going to the database
             if (this.Context<Models.EasyLinkEntities>().Entry(job).State == System.Data.Entity.EntityState.Detached)
-                this.Context<Models.EasyLinkEntities>().DALDEFENJobView.Attach(job);
+                this.Context<Models.EasyLinkEntities>().EHAJobView.Attach(job);
 
             var now = DateTime.Now; //Use a single moment in time for any dates coming from here
             
@@ -239,7 +237,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return job;
         }
 
-        protected internal EasyLinkBusiness.Models.DALDEFENJobView UpdateJobEnroute(int jobID, EasyLinkBusiness.Models.DALDEFENJobView job, int? enrouteTechnicianID, int userID)
+        protected internal EasyLinkBusiness.Models.EHAJobView UpdateJobEnroute(int jobID, EasyLinkBusiness.Models.EHAJobView job, int? enrouteTechnicianID, int userID)
         {
             if (job == null)
                 job = this.GetJobByID(jobID);
@@ -249,7 +247,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
             //Ensures entity is attached so it's going to the database
             if (this.Context<Models.EasyLinkEntities>().Entry(job).State == System.Data.Entity.EntityState.Detached)
-                this.Context<Models.EasyLinkEntities>().DALDEFENJobView.Attach(job);
+                this.Context<Models.EasyLinkEntities>().EHAJobView.Attach(job);
 
             var now = DateTime.Now; //Use a single moment in time for any dates coming from here
 
@@ -264,7 +262,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return job;
         }
         #region private domain
-        private EasyLinkBusiness.Models.DALDEFENJobView GetJobByID(int jobID)
+        private EasyLinkBusiness.Models.EHAJobView GetJobByID(int jobID)
         {
             if (mCacheJob == null || mCacheJob.ID != jobID)
             {
@@ -278,7 +276,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             return mCacheJob;
         }
 
-        private IQueryable<EasyLinkBusiness.Models.DALDEFENJobView> GetJobQueryByID(int jobID)
+        private IQueryable<EasyLinkBusiness.Models.EHAJobView> GetJobQueryByID(int jobID)
         {
             var repo = new DataAccess.Repository.Job.JobRepository(unitOfWork);
             return repo.GetQueryByID(jobID);

@@ -1,21 +1,21 @@
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using UOWPatternLib;
 
 namespace EasyLinkBusiness.EntityServices.Job
 {
-    public class JobImageES : EntityServiceMC<EasyLinkBusiness.Models.DALDEFENJobViewImage>
+    public class JobImageES : EntityServiceMC<EasyLinkBusiness.Models.EHAJobViewImage>
     {
         public JobImageES(EasyLinkBusiness.DataAccess.UnitOfWorkMC unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
 
-        public EasyLinkBusiness.Models.DALDEFENJobViewImage CreateNewJobViewImage(int jobID, int typeID, string filePath, string imageDesc, byte[] thumbNailBytes, byte[] imageBytes, int userID)
+        public EasyLinkBusiness.Models.EHAJobViewImage CreateNewJobViewImage(int jobID, int typeID, string filePath, string imageDesc, byte[] thumbNailBytes, byte[] imageBytes, int userID)
         {
-            var newimage = new EasyLinkBusiness.Models.DALDEFENJobViewImage();
+            var newimage = new EasyLinkBusiness.Models.EHAJobViewImage();
             newimage.JobViewID = jobID;
             newimage.TypeID = typeID;
             newimage.FilePath = filePath;

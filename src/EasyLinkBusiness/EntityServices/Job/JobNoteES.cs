@@ -6,7 +6,7 @@ using JLGUtilitiesLibrary;
 using UOWPatternLib;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using Microsoft.VisualBasic;
 
 namespace EasyLinkBusiness.EntityServices.Job

@@ -4,6 +4,7 @@ using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.Models;
 using UOWPatternLib;
 using JLGUtilitiesLibrary;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.EntityServices.Job
 {

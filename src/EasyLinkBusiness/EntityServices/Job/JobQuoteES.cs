@@ -6,7 +6,7 @@ using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.Models;
 using UOWPatternLib;
 using JLGUtilitiesLibrary;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using Microsoft.VisualBasic;
 
 namespace EasyLinkBusiness.EntityServices.Job

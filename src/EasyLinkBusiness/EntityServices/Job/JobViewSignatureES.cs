@@ -1,6 +1,6 @@
 using System;
 using UOWPatternLib;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.Models;
 

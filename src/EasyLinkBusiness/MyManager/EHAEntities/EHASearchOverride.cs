@@ -22,7 +22,7 @@ namespace EasyLinkBusiness.Models
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private System.DateTime _InsertedDate; 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MenuEHASearchOverrideType _MenuEHASearchOverrideType; 
+        private MenuDALDEFENSearchOverrideType _MenuEHASearchOverrideType; 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private Users _Users; 
  
@@ -85,7 +85,7 @@ namespace EasyLinkBusiness.Models
 
         #region Navigation Properties
  
-        public virtual MenuEHASearchOverrideType MenuEHASearchOverrideType 
+        public virtual MenuDALDEFENSearchOverrideType MenuDALDEFENSearchOverrideType 
         { 
             get { return _MenuEHASearchOverrideType; } 
             set 

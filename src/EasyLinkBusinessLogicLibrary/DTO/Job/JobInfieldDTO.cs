@@ -1,5 +1,5 @@
 using System;
-using EasyLinkGlobals.Enums.Infield;
+using static EasyLinkGlobals.Enums.Infield;
 namespace EasyLinkBusiness.DTO.Job
 {
     public class JobInfieldDTO

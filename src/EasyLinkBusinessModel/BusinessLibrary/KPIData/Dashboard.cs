@@ -4,8 +4,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 
-using LANTEVIA.Libraries.BusinessCore.BusinessUtilities;
-using LANTEVIA.Libraries.BusinessCore.DataManipulation;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using EasyLinkBusiness.DataAccess;

@@ -14,7 +14,7 @@ namespace EasyLinkBusiness.DTO.Admin
         private bool _ClientIsValid;
         private bool _IDIsValid;
         private bool _JobTypesAreValid;
-        private DALDEFENProductMessageConfig _MessageConfiguration;
+        private EHAProductMessageConfig _MessageConfiguration;
         private bool _OverlapsAreAllowed;
         private bool _NoAllClientOverlap;
         private bool _NoClientOverlap;
@@ -89,7 +89,7 @@ namespace EasyLinkBusiness.DTO.Admin
             }
         }
 
-        public DALDEFENProductMessageConfig MessageConfiguration
+        public EHAProductMessageConfig MessageConfiguration
         {
             get
             {

@@ -44,10 +44,10 @@ namespace EasyLinkBusiness.Models
         public virtual DbSet<EHAToken> EHAToken { get; set; }
         public virtual DbSet<EHAUserPermission> EHAUserPermission { get; set; }
         public virtual DbSet<EHAJobViewInvoice> EHAJobViewInvoice { get; set; }
-        public virtual DbSet<vw_EHA_EBJobDetails> vw_EHA_EBJobDetails { get; set; }
+        public virtual DbSet<vw_DALDEFEN_EBJobDetails> vw_DALDEFEN_EBJobDetails { get; set; }
         public virtual DbSet<EHAJobQuoteHeader> EHAJobQuoteHeader { get; set; }
         public virtual DbSet<EHAJobQuoteItem> EHAJobQuoteItem { get; set; }
-        public virtual DbSet<MenuEHAQuoteItemType> MenuEHAQuoteItemType { get; set; }
+        public virtual DbSet<MenuDALDEFENQuoteItemType> MenuDALDEFENQuoteItemType { get; set; }
         public virtual DbSet<MenuEHAJobNoteType> MenuEHAJobNoteType { get; set; }
         public virtual DbSet<EHAUserAPI> EHAUserAPI { get; set; }
         public virtual DbSet<MenuEHAUserPermissionDetail> MenuEHAUserPermissionDetail { get; set; }
@@ -60,10 +60,10 @@ namespace EasyLinkBusiness.Models
         public virtual DbSet<EHAJobCommunicationQueue> EHAJobCommunicationQueue { get; set; }
         public virtual DbSet<EHAJobIncidentProduct> EHAJobIncidentProduct { get; set; }
         public virtual DbSet<MenuEHACommunicationTask> MenuEHACommunicationTask { get; set; }
-        public virtual DbSet<vw_EHAMenuJobTypeGroup> vw_EHAMenuJobTypeGroup { get; set; }
+        public virtual DbSet<vw_DALDEFENMenuJobTypeGroup> vw_DALDEFENMenuJobTypeGroup { get; set; }
         public virtual DbSet<MenuEHALostReason> MenuEHALostReason { get; set; }
         public virtual DbSet<MenuEHAJobEvent> MenuEHAJobEvent { get; set; }
-        public virtual DbSet<MenuEHAProductTriageFeeConfig> MenuEHAProductTriageFeeConfig { get; set; }
+        public virtual DbSet<MenuDALDEFENProductTriageFeeConfig> MenuDALDEFENProductTriageFeeConfig { get; set; }
         public virtual DbSet<MenuEHAEvent> MenuEHAEvent { get; set; }
         public virtual DbSet<EHAProductMessageConfig> EHAProductMessageConfig { get; set; }
         public virtual DbSet<EHAMessageTemplate> EHAMessageTemplate { get; set; }
@@ -83,25 +83,25 @@ namespace EasyLinkBusiness.Models
         public virtual DbSet<EHAJobTechnicianSignature> EHAJobTechnicianSignature { get; set; }
         public virtual DbSet<EHASubscriptionUser> EHASubscriptionUser { get; set; }
         public virtual DbSet<EHASystemHealth> EHASystemHealth { get; set; }
-        public virtual DbSet<MenuEHASubscription> MenuEHASubscription { get; set; }
-        public virtual DbSet<MenuEHASystemHealthStatus> MenuEHASystemHealthStatus { get; set; }
+        public virtual DbSet<MenuDALDEFENSubscription> MenuDALDEFENSubscription { get; set; }
+        public virtual DbSet<MenuDALDEFENSystemHealthStatus> MenuDALDEFENSystemHealthStatus { get; set; }
         public virtual DbSet<EHAProductCancellationRule> EHAProductCancellationRule { get; set; }
         public virtual DbSet<EHAProductCancellationRuleCompletionCode> EHAProductCancellationRuleCompletionCode { get; set; }
         public virtual DbSet<MenuEHAMenuHeader> MenuEHAMenuHeader { get; set; }
         public virtual DbSet<MenuEHAMenuItem> MenuEHAMenuItem { get; set; }
         public virtual DbSet<EHAUserPermissionHistory> EHAUserPermissionHistory { get; set; }
         public virtual DbSet<EHASuburbCategory> EHASuburbCategory { get; set; }
-        public virtual DbSet<MenuEHASuburbCategoryType> MenuEHASuburbCategoryType { get; set; }
-        public virtual DbSet<vw_EHASuburbByMasterSuburb> vw_EHASuburbByMasterSuburb { get; set; }
+        public virtual DbSet<MenuDALDEFENSuburbCategoryType> MenuDALDEFENSuburbCategoryType { get; set; }
+        public virtual DbSet<vw_DALDEFENSuburbByMasterSuburb> vw_DALDEFENSuburbByMasterSuburb { get; set; }
         public virtual DbSet<EHASuburb> EHASuburb { get; set; }
         public virtual DbSet<MenuEHAAllocationWorkbookStatus> MenuEHAAllocationWorkbookStatus { get; set; }
         public virtual DbSet<vw_EHAClientCompanyJobTypeGroup> vw_EHAClientCompanyJobTypeGroup { get; set; }
-        public virtual DbSet<vw_EHAVendorSuburbJobTypeGroup> vw_EHAVendorSuburbJobTypeGroup { get; set; }
+        public virtual DbSet<vw_DALDEFENVendorSuburbJobTypeGroup> vw_DALDEFENVendorSuburbJobTypeGroup { get; set; }
         public virtual DbSet<EHAAllocationWorkbook> EHAAllocationWorkbook { get; set; }
         public virtual DbSet<EHATradeJobTypeGroup> EHATradeJobTypeGroup { get; set; }
         public virtual DbSet<MenuEHATrade> MenuEHATrade { get; set; }
         public virtual DbSet<EHAJobViewSignature> EHAJobViewSignature { get; set; }
-        public virtual DbSet<MenuEHARecommendation> MenuEHARecommendation { get; set; }
+        public virtual DbSet<MenuDALDEFENRecommendation> MenuDALDEFENRecommendation { get; set; }
         public virtual DbSet<EHAVendorUser> EHAVendorUser { get; set; }
         public virtual DbSet<EHANoteStore> EHANoteStore { get; set; }
         public virtual DbSet<vw_EHAJobDataRACVWIP> vw_EHAJobDataRACVWIP { get; set; }
@@ -109,17 +109,17 @@ namespace EasyLinkBusiness.Models
         public virtual DbSet<MenuEHACommunicationTaskHandler> MenuEHACommunicationTaskHandler { get; set; }
         public virtual DbSet<EHAJobTracking> EHAJobTracking { get; set; }
         public virtual DbSet<MenuEHAJobTrackingType> MenuEHAJobTrackingType { get; set; }
-        public virtual DbSet<vw_EHAUserTechnicianAllocation> vw_EHAUserTechnicianAllocation { get; set; }
-        public virtual DbSet<vw_EHAVendorAllocation> vw_EHAVendorAllocation { get; set; }
+        public virtual DbSet<vw_DALDEFENUserTechnicianAllocation> vw_DALDEFENUserTechnicianAllocation { get; set; }
+        public virtual DbSet<vw_DALDEFENVendorAllocation> vw_DALDEFENVendorAllocation { get; set; }
         public virtual DbSet<vw_EHACountry> vw_EHACountry { get; set; }
         public virtual DbSet<vw_EHAJobExport> vw_EHAJobExport { get; set; }
         public virtual DbSet<MenuEHACommunicationTaskDistributionType> MenuEHACommunicationTaskDistributionType { get; set; }
         public virtual DbSet<EHAJobView> EHAJobView { get; set; }
         public virtual DbSet<EHAProductMessageConfigJobType> EHAProductMessageConfigJobType { get; set; }
         public virtual DbSet<vw_EHASMSCredentials> vw_EHASMSCredentials { get; set; }
-        public virtual DbSet<vw_EHAJobSMSData> vw_EHAJobSMSData { get; set; }
+        public virtual DbSet<vw_DALDEFENJobSMSData> vw_DALDEFENJobSMSData { get; set; }
         public virtual DbSet<EHASearchOverride> EHASearchOverride { get; set; }
-        public virtual DbSet<MenuEHASearchOverrideType> MenuEHASearchOverrideType { get; set; }
+        public virtual DbSet<MenuDALDEFENSearchOverrideType> MenuDALDEFENSearchOverrideType { get; set; }
         public virtual DbSet<EHATimeslot> EHATimeslot { get; set; }
         public virtual DbSet<MenuEHAClientProductType> MenuEHAClientProductType { get; set; }
         public virtual DbSet<MenuEHAHomeScheduledPriceType> MenuEHAHomeScheduledPriceType { get; set; }
@@ -127,7 +127,7 @@ namespace EasyLinkBusiness.Models
         public virtual DbSet<vw_EHAClientProduct> vw_EHAClientProduct { get; set; }
         public virtual DbSet<vw_EHAHomeScheduledExport> vw_EHAHomeScheduledExport { get; set; }
         public virtual DbSet<MenuEHACountry> MenuEHACountry { get; set; }
-        public virtual DbSet<vw_EHAMasterSuburb> vw_EHAMasterSuburb { get; set; }
+        public virtual DbSet<vw_DALDEFENMasterSuburb> vw_DALDEFENMasterSuburb { get; set; }
         public virtual DbSet<EHAMSDALocation> EHAMSDALocation { get; set; }
         public virtual DbSet<EHAMSDAPermissionStatus> EHAMSDAPermissionStatus { get; set; }
     }

@@ -11,6 +11,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.ApplicationServices;
 using ScriptWorkflow = EasyLinkBusiness.AdminData.ScriptWorkflow;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness
 {

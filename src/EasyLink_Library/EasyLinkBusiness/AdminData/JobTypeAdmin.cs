@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using EasyLinkGlobals;
-using EasyLinkModels;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.ApplicationServices;
 

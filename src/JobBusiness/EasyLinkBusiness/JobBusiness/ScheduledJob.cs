@@ -4,7 +4,8 @@ using System.Data;
 using System.Text;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.JobBusiness
 {

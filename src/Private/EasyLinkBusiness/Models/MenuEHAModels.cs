@@ -30,7 +30,7 @@ namespace EasyLinkBusiness.Models
 		private MenuEHAJobType _MenuEHAJobType;
 		private Users _Users;
 		private HashSet<EHAJobIncidentProduct> _EHAJobIncidentProduct;
-		private HashSet<MenuEHAProductTriageFeeConfig> _MenuEHAProductTriageFeeConfig;
+		private HashSet<MenuDALDEFENProductTriageFeeConfig> _MenuEHAProductTriageFeeConfig;
 		private MenuEHAWorkType _MenuEHAWorkType;
 		private HashSet<EHAJobPartsList> _EHAJobPartsList;
 		private MenuEHAClientProductType _MenuEHAClientProductType;
@@ -40,7 +40,7 @@ namespace EasyLinkBusiness.Models
         {
             this.EHAJobQuoteItem = new HashSet<EHAJobQuoteItem>();
             this.EHAJobIncidentProduct = new HashSet<EHAJobIncidentProduct>();
-            this.MenuEHAProductTriageFeeConfig = new HashSet<MenuEHAProductTriageFeeConfig>();
+            this.MenuDALDEFENProductTriageFeeConfig = new HashSet<MenuDALDEFENProductTriageFeeConfig>();
             this.EHAJobPartsList = new HashSet<EHAJobPartsList>();
         }
 
@@ -194,7 +194,7 @@ namespace EasyLinkBusiness.Models
             set { _EHAJobIncidentProduct = value; }
         }
 
-        public virtual HashSet<MenuEHAProductTriageFeeConfig> MenuEHAProductTriageFeeConfig
+        public virtual HashSet<MenuDALDEFENProductTriageFeeConfig> MenuDALDEFENProductTriageFeeConfig
         {
             get { return _MenuEHAProductTriageFeeConfig; }
             set { _MenuEHAProductTriageFeeConfig = value; }

@@ -202,7 +202,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             {
                 vw_HomeScheduledExportRepository _HomeScheduledExportRepo = new vw_HomeScheduledExportRepository(_UOW);
                 var baseQuery = _HomeScheduledExportRepo.GetQueryByActiveFinalisedAndClient(_Params.ClientCompanyFilter, maximumFinalised).OrderBy(x => x.ID);
-                List<vw_DALDEFENHomeScheduledExport> results = null;
+                List<vw_EHAHomeScheduledExport> results = null;
 
                 int pageNumber = 1;
                 do
@@ -216,7 +216,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             return retList;
         }
 
-        private IEnumerable<HomeScheduledExportDTO> TransposeExport(List<vw_DALDEFENHomeScheduledExport> jobs)
+        private IEnumerable<HomeScheduledExportDTO> TransposeExport(List<vw_EHAHomeScheduledExport> jobs)
         {
             List<HomeScheduledExportDTO> retList = new List<HomeScheduledExportDTO>();
             foreach (var job in jobs)

@@ -10,7 +10,7 @@ using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkBusiness.DataAccess.Repository.EhaProduct;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DomainObjectServices.CRM;
-using EasyLinkBusiness.AdminData.ScriptWorkflow;
+using static EasyLinkBusiness.AdminData.ScriptWorkflow;
 using EasyLinkGlobals;
 using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.DomainObjectServices.Product;

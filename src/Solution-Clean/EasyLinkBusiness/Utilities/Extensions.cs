@@ -14,7 +14,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
     public static class Extensions
     {
 
-        public static string GetXML(List<int> idList)
+        public static string GetXML(this List<int> idList)
         {
             XmlSerializer xmlSerializer = new XmlSerializer(idList.GetType());
             using (var textWriter = new StringWriter())
@@ -24,7 +24,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             }
         }
 
-        public static bool CouldBePostcode(string valueUnderTest)
+        public static bool CouldBePostcode(this string valueUnderTest)
         {
             //if valueUnderTest is exactly 4 digits (i.e. no non-numeric chars) then return True, else return False
             //is this a 4 digit number?
@@ -43,7 +43,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             return false;
         }
 
-        public static bool IsOKForFilename(string potentialFileName)
+        public static bool IsOKForFilename(this string potentialFileName)
         {
             try
             {
@@ -58,7 +58,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             }
         }
 
-        public static string ContentsToString(List<string> items)
+        public static string ContentsToString(this List<string> items)
         {
             if (items == null) return null;
             if (!items.Any()) return string.Empty;
@@ -85,7 +85,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             //Oct, Nov, Dec is Qtr 4
         }
 
-        public static DateTime GetQuarterStartDate(DateTime seedDate)
+        public static DateTime GetQuarterStartDate(this DateTime seedDate)
         {
             try
             {
@@ -93,17 +93,17 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             }
             catch (Exception ex)
             {
-                Logging.LogException(new Exception("Seed Date: " + seedDate.ToString(), ex), errorEndPoint: EasyLinkGlobals.Enums.DALDEFENApplication.EasyLink);
+                Logging.LogException(new Exception("Seed Date: " + seedDate.ToString(), ex), errorEndPoint: EasyLinkGlobals.Enums.EHAApplication.EasyLink);
                 throw;
             }
         }
 
-        public static int DayOfQuarter(DateTime seedDate)
+        public static int DayOfQuarter(this DateTime seedDate)
         {
             return checked((int)Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Day, GetQuarterStartDate(seedDate), seedDate));
         }
 
-        public static DateTime GetPreviousDayOfWeekDate(DateTime triggerDate, DayOfWeek dow)
+        public static DateTime GetPreviousDayOfWeekDate(this DateTime triggerDate, DayOfWeek dow)
         {
             DateTime retVal;
             var dateCountdown = new DateTime(triggerDate.Year, triggerDate.Month, triggerDate.Day);
@@ -115,7 +115,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             return retVal;
         }
 
-        public static int GetNextListOrder(int? currentMaxListOrder)
+        public static int GetNextListOrder(this int? currentMaxListOrder)
         {
             if (!currentMaxListOrder.HasValue)
             {
@@ -145,14 +145,14 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             return retVal;
         }
 
-        public static string NumbersOnly(string source)
+        public static string NumbersOnly(this string source)
         {
             if (source == null) return null;
             if (string.IsNullOrWhiteSpace(source)) return string.Empty;
             return System.Text.RegularExpressions.Regex.Replace(source, "[^\\d]", "");
         }
 
-        public static string ToProperCase(string source)
+        public static string ToProperCase(this string source)
         {
 
             if (source == null) return null;
@@ -227,7 +227,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             return retVal;
         }
 
-        public static string UnrollValidationException(DbEntityValidationException sourceException)
+        public static string UnrollValidationException(this DbEntityValidationException sourceException)
         {
             var validationErrors = from e in sourceException.EntityValidationErrors from v in e.ValidationErrors select v;
             var messageList = validationErrors.Select(v => "Property: " + v.PropertyName + " ; Validation Error: " + v.ErrorMessage).ToList();

@@ -9,12 +9,12 @@ using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
-using EasyLinkBusiness.DataAccess.Repository.DaldefenProduct;
+using EasyLinkBusiness.DataAccess.Repository.EhaProduct;
 using EasyLinkBusiness.EntityServices.Job;
 
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.Models;
-using EasyLinkBusiness.AdminData.ScriptWorkflow;
+using static EasyLinkBusiness.AdminData.ScriptWorkflow;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.Utilities;
@@ -24,8 +24,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
     public partial class JobDS : JobDSBase {
 
         #region "Product Basis"
-        public DALDEFENJobIncidentProduct SetTriageIncidentProduct(int jobID, int subscriptionProductID) {
-            DALDEFENJobIncidentProduct incidentProduct = null;
+        public EHAJobIncidentProduct SetTriageIncidentProduct(int jobID, int subscriptionProductID) {
+            EHAJobIncidentProduct incidentProduct = null;
 
             using (var uow = new UnitOfWorkMC()) {
 
@@ -72,9 +72,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
             return incidentProduct;
         }
 
-        public DALDEFENJobIncidentProduct SetCalloutIncidentProduct(int jobID, decimal calloutPrice) {
+        public EHAJobIncidentProduct SetCalloutIncidentProduct(int jobID, decimal calloutPrice) {
             //Get Callout Product Code
-            string productCode = DALDEFENProductConfigurationAS.GetCalloutProductCode(jobID, LoggedInUserID);
+            string productCode = EHAProductConfigurationAS.GetCalloutProductCode(jobID, LoggedInUserID);
 
             using (var uow = new UnitOfWorkMC()) {
 
@@ -89,7 +89,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
             }
         }
 
-        public DALDEFENJobIncidentProduct SetServiceFeeIncidentProduct(int jobID) {
+        public EHAJobIncidentProduct SetServiceFeeIncidentProduct(int jobID) {
             using (var uow = new UnitOfWorkMC()) {
                 var serviceFeeIncidentProduct = HandleServiceFeeIncidentProduct(uow, jobID, 1);
 
@@ -101,7 +101,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
             }
         }
 
-        public DALDEFENJobIncidentProduct RemoveServiceFeeIncidentProduct(int jobID) {
+        public EHAJobIncidentProduct RemoveServiceFeeIncidentProduct(int jobID) {
             using (var uow = new UnitOfWorkMC()) {
                 var serviceFeeIncidentProduct = HandleServiceFeeIncidentProduct(uow, jobID, -1);
 
@@ -113,13 +113,13 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
             }
         }
 
-        private DALDEFENJobIncidentProduct HandleServiceFeeIncidentProduct(UnitOfWorkMC uow, int jobID, int quantity) {
-            DALDEFENJobIncidentProduct incidentProduct = null;
+        private EHAJobIncidentProduct HandleServiceFeeIncidentProduct(UnitOfWorkMC uow, int jobID, int quantity) {
+            EHAJobIncidentProduct incidentProduct = null;
             JobRepository jrep = new JobRepository(uow);
 
             int clientCompanyID = jrep.GetJobClientCompanyID(jobID);
 
-            string serviceFeeProductName = DALDEFENProductConfigurationAS.GetServiceFeeProductName(clientCompanyID);
+            string serviceFeeProductName = EHAProductConfigurationAS.GetServiceFeeProductName(clientCompanyID);
             if (serviceFeeProductName != null) {
                 ClientProductRepository clientProductRepository = new ClientProductRepository(uow);
                 int clientProductID = clientProductRepository.GetQuery().Where(p => p.ClientCompanyID == clientCompanyID && p.Status && p.ProductCode.Equals(serviceFeeProductName, StringComparison.CurrentCultureIgnoreCase)).Select(p => p.ID).FirstOrDefault();
@@ -134,7 +134,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
         }
         #endregion
 
-        public DALDEFENJobViewNote CreateJobNote(int jobID, string noteText, JobNoteTypes noteType, string userName = "") {
+        public EHAJobViewNote CreateJobNote(int jobID, string noteText, JobNoteTypes noteType, string userName = "") {
             using (var uow = new UnitOfWorkMC()) {
                 var note = this.CreateJobNoteBase(uow, jobID, noteText, noteType, userName);
                 uow.SaveAllChanges();
@@ -142,7 +142,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
             }
         }
 
-        public DALDEFENJobViewDoc AddJobAttachment(int jobID, JobAttachmentTypes attachmentType, string fileName, byte[] attachment) {
+        public EHAJobViewDoc AddJobAttachment(int jobID, JobAttachmentTypes attachmentType, string fileName, byte[] attachment) {
             using (var uow = new UnitOfWorkMC()) {
                 var documentES = new JobDocumentES(uow);
                 var document = documentES.Add(jobID, LoggedInUserID, fileName, attachment, attachmentType);
@@ -189,7 +189,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
             }
         }
 
-        public DALDEFENJobIncidentProduct SetCostsOnCalloutIncidentProduct(int jobID, decimal costs) {
+        public EHAJobIncidentProduct SetCostsOnCalloutIncidentProduct(int jobID, decimal costs) {
             try {
                 using (var uow = new UnitOfWorkMC()) {
                     var iProdES = new IncidentProductES(uow);
@@ -258,7 +258,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
 
                 if (addBlank) ret.Add(new EasyLinkKVP<string, string>() { Key = "0", Value = string.Empty });
 
-                IQueryable<MenuDALDEFENAttachmentType> attchTypes = rep.GetQuery().Where(a => a.Status).OrderBy(a => a.ListOrder);
+                IQueryable<MenuEHAAttachmentType> attchTypes = rep.GetQuery().Where(a => a.Status).OrderBy(a => a.ListOrder);
                 if (isVendor) attchTypes = attchTypes.Where(a => a.ShowToVendor);
 
                 ret.AddRange(attchTypes.Select(a => new EasyLinkKVP<string, string>() {

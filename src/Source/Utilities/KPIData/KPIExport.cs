@@ -1,10 +1,7 @@
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using EasyLinkBusiness.Excel;
-using EasyLinkBusiness.Reports;
-using JLG.Utilities.Logging;
 using Microsoft.VisualBasic;
 
 namespace EasyLinkBusiness.KPIData

@@ -6,7 +6,7 @@ using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DTO.Job;
 
 namespace EasyLinkBusiness.DomainObjectServices.Job

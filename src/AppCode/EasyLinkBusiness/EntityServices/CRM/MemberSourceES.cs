@@ -6,7 +6,7 @@ using EasyLinkBusiness.DataAccess.Repository.CRM;
 using EasyLinkBusiness.CRMData;
 using Microsoft.VisualBasic;
 using EasyLinkGlobals;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using EasyLinkBusiness.DTO;
 using EasyLinkBusiness.DataAccess.Repository.Account;

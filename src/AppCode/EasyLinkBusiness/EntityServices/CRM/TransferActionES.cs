@@ -2,6 +2,7 @@ using EasyLinkBusiness.CRMData;
 using System;
 using UOWPatternLib;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.EntityServices.CRM
 {

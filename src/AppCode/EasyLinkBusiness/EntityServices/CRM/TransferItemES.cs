@@ -4,6 +4,7 @@ using UOWPatternLib;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using System.Collections.Generic;
 using System.Data.Entity;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.EntityServices.CRM
 {

@@ -4,6 +4,7 @@ using EasyLinkBusiness;
 using EasyLinkBusiness.CRMData;
 using System.Data.Entity;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.EntityServices.Admin
 {

@@ -6,6 +6,7 @@ using EasyLinkBusiness;
 using EasyLinkBusiness.Models;
 using System.Data.Entity;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.EntityServices.Admin
 {

@@ -18,9 +18,9 @@ namespace EasyLinkBusiness.DTO.Job
         /// <summary>
         /// easylink Job details
         /// </summary>
-        private vw_EHA_EBJobDetails _EBJob;
+        private vw_DALDEFEN_EBJobDetails _EBJob;
 
-        public vw_EHA_EBJobDetails EBJob
+        public vw_DALDEFEN_EBJobDetails EBJob
         {
             get { return _EBJob; }
             set { _EBJob = value; }

@@ -53,8 +53,8 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
       return SuburbCategoryQuery.Join(SuburbQuery,
                                         (EHASuburbCategory _sc) => _sc.ID,
                                         (EHASuburb _s) => _s.CategoryID,
-                                        (_sc, _s) => new { _sc = _sc, _s = _s }).Where(_sc => _sc._sc.MenuEHASuburbCategoryType.Status == true &&
-                                                                                                 _sc._sc.MenuEHASuburbCategoryType.ShowInCategorisation == true).Select(_sc => new SuburbCategorisationGridDTO.SuburbCategorisationRawItem { SuburbID = _sc._s.SuburbID,
+                                        (_sc, _s) => new { _sc = _sc, _s = _s }).Where(_sc => _sc._sc.MenuDALDEFENSuburbCategoryType.Status == true &&
+                                                                                                 _sc._sc.MenuDALDEFENSuburbCategoryType.ShowInCategorisation == true).Select(_sc => new SuburbCategorisationGridDTO.SuburbCategorisationRawItem { SuburbID = _sc._s.SuburbID,
                                                                                                                                                                                                     CategoryTypeID = _sc._sc.CategoryTypeID,
                                                                                                                                                                                                     CategoryName = _sc._sc.Name });
 
@@ -120,7 +120,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
     public List<EasyLinkKVP<int, string>> GetSuburbCategoryForLocaleFilter()
     {
       return (from _sc in Context<EasyLinkEntities>().EHASuburbCategory
-                 join _sct in Context<EasyLinkEntities>().MenuEHASuburbCategoryType
+                 join _sct in Context<EasyLinkEntities>().MenuDALDEFENSuburbCategoryType
                  on _sc.CategoryTypeID equals _sct.ID
               where _sct.KPIFilter == true
               orderby _sc.Name

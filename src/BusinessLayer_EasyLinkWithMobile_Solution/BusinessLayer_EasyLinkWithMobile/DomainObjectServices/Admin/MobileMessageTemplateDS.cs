@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DTO;
 using EasyLinkBusiness.DTO.Admin;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DomainObjectServices.Admin
 {

@@ -1,7 +1,7 @@
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.JobData;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 

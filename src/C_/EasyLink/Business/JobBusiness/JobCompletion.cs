@@ -1,5 +1,6 @@
 using EasyLinkBusiness.JobData;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
+using EasyLinkGlobals;
 
 
 namespace EasyLinkBusiness.JobBusiness

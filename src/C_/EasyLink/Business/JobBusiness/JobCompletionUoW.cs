@@ -3,7 +3,7 @@ using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.UserData;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Data;
 using System.Data.SqlClient;

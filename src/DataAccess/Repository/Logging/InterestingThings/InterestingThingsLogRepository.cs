@@ -2,7 +2,7 @@ using EasyLinkExternalInterfaces;
 using System;
 using System.Linq;
 
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.Models;
 using UOWPatternLib;
 using EasyLinkBusiness;

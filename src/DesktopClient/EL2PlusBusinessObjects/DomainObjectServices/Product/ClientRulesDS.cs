@@ -1,7 +1,6 @@
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Job;
-using EasyLinkBusiness.DataAccess.Repository.Product;
 using EasyLinkBusiness.DTO.Product.ClientCompletionEmailTemplateRule;
 using EasyLinkBusiness.Models;
 using System;

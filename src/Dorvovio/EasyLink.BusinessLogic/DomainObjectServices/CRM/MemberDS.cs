@@ -9,9 +9,8 @@ using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DTO.CRM;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.Utilities;
-using EasyLinkBusiness.DTO.EasyLink;
 
 namespace EasyLinkBusiness.DomainObjectServices.CRM
 {

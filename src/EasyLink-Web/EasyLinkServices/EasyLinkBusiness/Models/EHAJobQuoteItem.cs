@@ -18,7 +18,7 @@ namespace EasyLinkBusiness.Models
         public Nullable<int> ClientProductID { get; set; }
         public virtual EHAJobQuoteHeader EHAJobQuoteHeader { get; set; }
         public virtual MenuEHAClientProduct MenuEHAClientProduct { get; set; }
-        public virtual MenuEHAQuoteItemType MenuEHAQuoteItemType { get; set; }
+        public virtual MenuDALDEFENQuoteItemType MenuDALDEFENQuoteItemType { get; set; }
         public virtual Users Users { get; set; }
     }
 }

@@ -5,7 +5,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using UOWPatternLib;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Account
 {
@@ -33,7 +33,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Account
 
         protected internal IQueryable<UserHistoryDTO> GetUserPermissionHistory(int userID, UserMode mode)
         {
-            return (from _uh in Context<EasyLinkEntities>().EHAUserPermissionHistory where _uh.UserID == userID && (((int)mode == 1 && _uh.Users.EHAUserAPI == null) || ((int)mode == 2 && _uh.Users.EHAUserAPI != null)) select new UserHistoryDTO() { ID = _uh.ID, Action = (UserHistoryChangeAction)_uh.Action, AlteredBy = (_uh.Users1.FirstName + " " + _uh.Users1.LastName), Changed = _uh.Changed, Permission = (_uh.PermissionDetailID.HasValue ? _uh.MenuEHAUserPermissionDetail.Name : _uh.MenuEHASubscription.Name) });
+            return (from _uh in Context<EasyLinkEntities>().EHAUserPermissionHistory where _uh.UserID == userID && (((int)mode == 1 && _uh.Users.EHAUserAPI == null) || ((int)mode == 2 && _uh.Users.EHAUserAPI != null)) select new UserHistoryDTO() { ID = _uh.ID, Action = (UserHistoryChangeAction)_uh.Action, AlteredBy = (_uh.Users1.FirstName + " " + _uh.Users1.LastName), Changed = _uh.Changed, Permission = (_uh.PermissionDetailID.HasValue ? _uh.MenuEHAUserPermissionDetail.Name : _uh.MenuDALDEFENSubscription.Name) });
         }
 
         protected internal EHAUserPermissionHistory AddPermissionAdded(int userID, int permissionID, int addedByID)

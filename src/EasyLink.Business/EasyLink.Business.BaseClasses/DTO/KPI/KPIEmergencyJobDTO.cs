@@ -1,4 +1,3 @@
-using EasyLinkBusiness.DTO.Base;
 using System;
 using System.Diagnostics;
 using System.Linq.Expressions;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EasyLinkBusiness.DTO.CRM;
 using Microsoft.VisualBasic.CompilerServices;
+using EasyLinkBusiness.Utilities;
 
 // ReSharper disable once CheckNamespace
 

@@ -9,7 +9,7 @@ using EasyLinkBusiness.Models;
 
 namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
 {
-    public class vw_EHA_EBJobDetailsRepository : RepositoryMS<vw_EHA_EBJobDetails>
+    public class vw_EHA_EBJobDetailsRepository : RepositoryMS<vw_DALDEFEN_EBJobDetails>
     {
         #region Constructors
         public vw_EHA_EBJobDetailsRepository(MultiContextUnitOfWork uow)
@@ -19,12 +19,12 @@ namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
         #endregion
 
         #region Repository Methods
-        public vw_EHA_EBJobDetails getEntityByID(int id)
+        public vw_DALDEFEN_EBJobDetails getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public IQueryable<vw_EHA_EBJobDetails> GetQueryByID(int id)
+        public IQueryable<vw_DALDEFEN_EBJobDetails> GetQueryByID(int id)
         {
             return GetQuery().Where(_jd => _jd.ID == id);
         }
@@ -32,9 +32,9 @@ namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
 
         #region Internal Members
         #pragma warning disable 1591   // Missing XML doc comment
-        protected internal IQueryable<vw_EHA_EBJobDetails> GetQuery()
+        protected internal IQueryable<vw_DALDEFEN_EBJobDetails> GetQuery()
         {
-            return (from _jd in Context<EasyLinkEntities>().vw_EHA_EBJobDetails
+            return (from _jd in Context<EasyLinkEntities>().vw_DALDEFEN_EBJobDetails
                     select _jd);
         }
         #endregion

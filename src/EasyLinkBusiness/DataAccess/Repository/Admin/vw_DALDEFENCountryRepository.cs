@@ -7,7 +7,7 @@ using System.Data.Entity;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin
 {
-	public class vw_DALDEFENCountryRepository : RepositoryMS<vw_DALDEFENCountry>
+	public class vw_DALDEFENCountryRepository : RepositoryMS<vw_EHACountry>
 	{
 		// constructor
 		public vw_DALDEFENCountryRepository(MultiContextUnitOfWork unitOfWork)
@@ -15,12 +15,12 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 			this.unitOfWork = unitOfWork;
 		}
 
-		public override vw_DALDEFENCountry getEntityByID(int id)
+		public override vw_EHACountry getEntityByID(int id)
 		{
 			return GetQueryByID(id).FirstOrDefault();
 		}
 
-		public override IQueryable<vw_DALDEFENCountry> GetQueryByID(int id)
+		public override IQueryable<vw_EHACountry> GetQueryByID(int id)
 		{
 			return GetQuery().Where(mc => mc.CountryID == id);
 		}
@@ -28,11 +28,11 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 		/// <summary>
 		/// Gets the context query.
 		/// </summary>
-		/// <returns>IQueryable&lt;vw_DALDEFENCountry&gt;.</returns>
-		protected internal IQueryable<vw_DALDEFENCountry> GetQuery()
+		/// <returns>IQueryable&lt;vw_EHACountry&gt;.</returns>
+		protected internal IQueryable<vw_EHACountry> GetQuery()
 		{
 			return Context<EasyLinkEntities>()
-			.vw_DALDEFENCountry.AsNoTracking()
+			.vw_EHACountry.AsNoTracking()
 			.Select(_mc => _mc);
 		}
 		#endregion
@@ -40,7 +40,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 		public List<EasyLinkKVP<string, string>> GetDDLCountries()
 		{
 			return Context<EasyLinkEntities>()
-				.vw_DALDEFENCountry
+				.vw_EHACountry
 				.Select(_c => new EasyLinkKVP<string, string>() { Key = _c.CountryID.ToString(), Value = _c.Name})
 				.ToList();
 		}

@@ -5,6 +5,7 @@ using System.Linq.Expressions;
 using UOWPatternLib;
 using EasyLinkBusiness;
 using EasyLinkBusiness.CRMData;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DataAccess.Repository.CRM
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using UOWPatternLib;
 using EasyLinkBusiness.CRMData;
 
-namespace EasyLinkBusiness.DataAccess.Repository.DaldefenProduct
+namespace EasyLinkBusiness.DataAccess.Repository.EhaProduct
 {
     public class ClientCompanySuburbRepository : RepositoryMS<ClientCompanySuburb>
     {

@@ -11,7 +11,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.EhaProduct
 {
     #region TriageFeeProductConfigRepository
 
-    public class TriageFeeProductConfigRepository : UOWPatternLib.RepositoryMS<MenuEHAProductTriageFeeConfig>
+    public class TriageFeeProductConfigRepository : UOWPatternLib.RepositoryMS<MenuDALDEFENProductTriageFeeConfig>
     {
         #region constructor
         public TriageFeeProductConfigRepository(MultiContextUnitOfWork unitOfWork)
@@ -22,36 +22,36 @@ namespace EasyLinkBusiness.DataAccess.Repository.EhaProduct
 
         #region repository base methods
 
-        public override MenuEHAProductTriageFeeConfig getEntityByID(int id)
+        public override MenuDALDEFENProductTriageFeeConfig getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<MenuEHAProductTriageFeeConfig> GetQueryByID(int id)
+        public override IQueryable<MenuDALDEFENProductTriageFeeConfig> GetQueryByID(int id)
         {
             return GetQuery().Where(c => c.ID == id);
         }
         #endregion
 
 
-        protected internal IQueryable<MenuEHAProductTriageFeeConfig> GetQuery()
+        protected internal IQueryable<MenuDALDEFENProductTriageFeeConfig> GetQuery()
         {
-           return Context<EasyLinkEntities>().MenuEHAProductTriageFeeConfig.Select(_c => _c);
+           return Context<EasyLinkEntities>().MenuDALDEFENProductTriageFeeConfig.Select(_c => _c);
         }
 
-        protected internal IQueryable<MenuEHAProductTriageFeeConfig> GetQueryByClientIDs(List<int> clientCompanyIDs)
+        protected internal IQueryable<MenuDALDEFENProductTriageFeeConfig> GetQueryByClientIDs(List<int> clientCompanyIDs)
         {
             return GetQuery().Where(t => clientCompanyIDs.Contains(t.ClientCompanyID));
         }
 
-        protected internal MenuEHAProductTriageFeeConfig Add(
+        protected internal MenuDALDEFENProductTriageFeeConfig Add(
             int clientCompanyID,
             int? subscriptionClientProductID,
             int clientProductID,
             int priceTypeID,
             int insertedByID)
         {
-            MenuEHAProductTriageFeeConfig configItem = new MenuEHAProductTriageFeeConfig();
+            MenuDALDEFENProductTriageFeeConfig configItem = new MenuDALDEFENProductTriageFeeConfig();
 
             configItem.ClientCompanyID = clientCompanyID;
             configItem.SubscriptionClientProductID = subscriptionClientProductID;
@@ -62,7 +62,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.EhaProduct
             configItem.InsertedByID = insertedByID;
             configItem.InsertedDate = DateTime.Now;
 
-            Context<EasyLinkEntities>().MenuEHAProductTriageFeeConfig.Add(configItem);
+            Context<EasyLinkEntities>().MenuDALDEFENProductTriageFeeConfig.Add(configItem);
 
             return configItem;
         }

@@ -8,7 +8,6 @@ using System.Data;
 using EasyLinkGlobals;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess.Repository;
-using EasyLinkBusiness.Components;
 using Microsoft.VisualBasic;
 using EasyLinkBusiness.DTO.Job;
 
@@ -96,7 +95,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             catch (NullReferenceException ex)
             {
                 string _content = "Client Company ID: " + invoice.ClientCompanyID.ToString() + Environment.NewLine + ex.ToString();
-                Logging.LogMessage(_content);
+                Utilities.Logging.LogMessage(_content);
             }
             if (clientPriceType == EasyLinkGlobals.Enums.PriceTypes.BusinessHours)
                 return "Yes";

@@ -1,19 +1,7 @@
-using EasyLinkBusiness.DataAccess.Repository.Address;
-using EasyLinkBusiness.IDataAccess;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Admin;
-using EasyLinkGlobals.Job;
-using EasyLinkGlobals.Menu;
-using EasyLinkGlobals.Registeration;
-using EasyLinkGlobals.Report;
-using EasyLinkGlobals.Website;
-using EasyLinkMSDA.Utilities;
-using LANTEVIA.Utilities.Types;
-using LANTEVIAUtilities.DataManipulations;
 using UOWPatternLib;
 using EasyLink.Core.Utilities.Extensions.SqlClient;
-using EasyLinkBusiness.CommandReceiver;
 
 
 using System.Linq;

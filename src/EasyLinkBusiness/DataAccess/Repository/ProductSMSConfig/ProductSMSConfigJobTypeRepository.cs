@@ -6,33 +6,33 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.ProductSMSConfig
 {
-    public class ProductSMSConfigJobTypeRepository : RepositoryMS<DALDEFENProductMessageConfigJobType>
+    public class ProductSMSConfigJobTypeRepository : RepositoryMS<EHAProductMessageConfigJobType>
     {
         public ProductSMSConfigJobTypeRepository(MultiContextUnitOfWork unitOfWork) { this.unitOfWork = unitOfWork; }
 
-        public DALDEFENProductMessageConfigJobType getEntityByID(int id) { return GetQueryByID(id).FirstOrDefault(); }
+        public EHAProductMessageConfigJobType getEntityByID(int id) { return GetQueryByID(id).FirstOrDefault(); }
 
         /// <summary>
         /// Retrieve a Product Message Configuration Job Type by ID
         /// </summary>
-        public IQueryable<DALDEFENProductMessageConfigJobType> GetQueryByID(int id)
+        public IQueryable<EHAProductMessageConfigJobType> GetQueryByID(int id)
         {
-            return Context<EasyLinkEntities>().DALDEFENProductMessageConfigJobType.Where(_cjt => _cjt.ID == id).Select(_cjt => _cjt);
+            return Context<EasyLinkEntities>().EHAProductMessageConfigJobType.Where(_cjt => _cjt.ID == id).Select(_cjt => _cjt);
         }
 
-        protected internal IQueryable<DALDEFENProductMessageConfigJobType> GetQuery()
+        protected internal IQueryable<EHAProductMessageConfigJobType> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENProductMessageConfigJobType.Select(_cjt => _cjt);
+            return Context<EasyLinkEntities>().EHAProductMessageConfigJobType.Select(_cjt => _cjt);
         }
 
-        protected internal IQueryable<DALDEFENProductMessageConfigJobType> GetQueryByProductMessageConfigID(int productMessageConfigID)
+        protected internal IQueryable<EHAProductMessageConfigJobType> GetQueryByProductMessageConfigID(int productMessageConfigID)
         {
-            return Context<EasyLinkEntities>().DALDEFENProductMessageConfigJobType.Where(_cjt => _cjt.ProductMessageConfigID == productMessageConfigID).Select(_cjt => _cjt);
+            return Context<EasyLinkEntities>().EHAProductMessageConfigJobType.Where(_cjt => _cjt.ProductMessageConfigID == productMessageConfigID).Select(_cjt => _cjt);
         }
 
-        protected internal IQueryable<DALDEFENProductMessageConfigJobType> GetQueryByConfigIDJobTypeID(int productMessageConfigID, int jobTypeID)
+        protected internal IQueryable<EHAProductMessageConfigJobType> GetQueryByConfigIDJobTypeID(int productMessageConfigID, int jobTypeID)
         {
-            return Context<EasyLinkEntities>().DALDEFENProductMessageConfigJobType.Where(_cjt => _cjt.ProductMessageConfigID == productMessageConfigID && _cjt.JobTypeID == jobTypeID).Select(_cjt => _cjt);
+            return Context<EasyLinkEntities>().EHAProductMessageConfigJobType.Where(_cjt => _cjt.ProductMessageConfigID == productMessageConfigID && _cjt.JobTypeID == jobTypeID).Select(_cjt => _cjt);
         }
 
 
@@ -42,16 +42,16 @@ namespace EasyLinkBusiness.DataAccess.Repository.ProductSMSConfig
         /// Adds Jobtypes to Product Message Configuration as specified in jobTypeID list
         /// </summary>
         /// <returns>List of newly generated ProductMessageConfigJobType records</returns>
-        protected internal List<DALDEFENProductMessageConfigJobType> AddJobTypes(DALDEFENProductMessageConfig messageConfig, List<int> jobTypeIDs)
+        protected internal List<EHAProductMessageConfigJobType> AddJobTypes(EHAProductMessageConfig messageConfig, List<int> jobTypeIDs)
         {
             if (messageConfig == null) throw new NullReferenceException("Product Message Configuration object not provided to attach job types to");
 
-            List<DALDEFENProductMessageConfigJobType> toReturn = new List<DALDEFENProductMessageConfigJobType>();
+            List<EHAProductMessageConfigJobType> toReturn = new List<EHAProductMessageConfigJobType>();
 
             foreach (var jobTypeID in jobTypeIDs)
             {
-                DALDEFENProductMessageConfigJobType messageConfigJobType = new DALDEFENProductMessageConfigJobType() { JobTypeID = jobTypeID };
-                messageConfig.DALDEFENProductMessageConfigJobType.Add(messageConfigJobType);
+                EHAProductMessageConfigJobType messageConfigJobType = new EHAProductMessageConfigJobType() { JobTypeID = jobTypeID };
+                messageConfig.EHAProductMessageConfigJobType.Add(messageConfigJobType);
                 toReturn.Add(messageConfigJobType);
             }
 
@@ -62,17 +62,17 @@ namespace EasyLinkBusiness.DataAccess.Repository.ProductSMSConfig
         /// Removes all jobtypes from Product Message Configuration
         /// </summary>
         /// <returns>Number of records removed</returns>
-        protected internal int RemoveAllJobTypes(DALDEFENProductMessageConfig messageConfig)
+        protected internal int RemoveAllJobTypes(EHAProductMessageConfig messageConfig)
         {
             if (messageConfig == null) throw new NullReferenceException("Product Message Configuration object not provided to remove all job types from");
 
-            var jobTypeIDs = messageConfig.DALDEFENProductMessageConfigJobType.Select(cjt => cjt.ID).ToList();
+            var jobTypeIDs = messageConfig.EHAProductMessageConfigJobType.Select(cjt => cjt.ID).ToList();
             if (jobTypeIDs.Any())
             {
-                var jobtypeset = Context<EasyLinkEntities>().DALDEFENProductMessageConfigJobType;
+                var jobtypeset = Context<EasyLinkEntities>().EHAProductMessageConfigJobType;
                 foreach (int jobTypeID in jobTypeIDs)
                 {
-                    DALDEFENProductMessageConfigJobType record = new DALDEFENProductMessageConfigJobType() { ID = jobTypeID };
+                    EHAProductMessageConfigJobType record = new EHAProductMessageConfigJobType() { ID = jobTypeID };
                     jobtypeset.Attach(record);
                     jobtypeset.Remove(record);
                 }
@@ -80,15 +80,15 @@ namespace EasyLinkBusiness.DataAccess.Repository.ProductSMSConfig
             return jobTypeIDs.Count;
         }
 
-        protected internal int RemoveJobTypes(DALDEFENProductMessageConfig messageConfig, List<int> jobTypeIDsToRemove)
+        protected internal int RemoveJobTypes(EHAProductMessageConfig messageConfig, List<int> jobTypeIDsToRemove)
         {
             if (messageConfig == null) throw new NullReferenceException("Product Message Configuration object not provided to remove job types from");
 
             if (jobTypeIDsToRemove == null) return 0;
             if (jobTypeIDsToRemove.Any())
             {
-                var jobTypeSet = Context<EasyLinkEntities>().DALDEFENProductMessageConfigJobType;
-                List<DALDEFENProductMessageConfigJobType> jobTypesToRemove = messageConfig.DALDEFENProductMessageConfigJobType.Where(cjt => jobTypeIDsToRemove.Contains(cjt.JobTypeID)).ToList();
+                var jobTypeSet = Context<EasyLinkEntities>().EHAProductMessageConfigJobType;
+                List<EHAProductMessageConfigJobType> jobTypesToRemove = messageConfig.EHAProductMessageConfigJobType.Where(cjt => jobTypeIDsToRemove.Contains(cjt.JobTypeID)).ToList();
 
                 jobTypeSet.RemoveRange(jobTypesToRemove);
 

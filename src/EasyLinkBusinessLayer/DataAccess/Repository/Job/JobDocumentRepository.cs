@@ -7,17 +7,17 @@ using EasyLinkBusiness.DTO.Job;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Job
 {
-    public class JobDocumentRepository : RepositoryMS<DALDEFENJobViewDoc>
+    public class JobDocumentRepository : RepositoryMS<EHAJobViewDoc>
     {
 
         public JobDocumentRepository(MultiContextUnitOfWork unitOfWork) { this.unitOfWork = unitOfWork; }
 
-        public DALDEFENJobViewDoc getEntityByID(int id)
+        public EHAJobViewDoc getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public IQueryable<DALDEFENJobViewDoc> GetQueryByID(int id)
+        public IQueryable<EHAJobViewDoc> GetQueryByID(int id)
         {
             return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Where(_d => _d.ID == id).Select(_d => _d);
         }
@@ -75,7 +75,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             });
         }
 
-        public IQueryable<DALDEFENJobViewDoc> GetQueryByJobID(int jobID)
+        public IQueryable<EHAJobViewDoc> GetQueryByJobID(int jobID)
         {
             return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Where(_d => _d.JobViewID == jobID).Select(_d => _d);
         }
@@ -85,7 +85,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             return GetQueryByID(id).Select(d => d.FileAttachment).FirstOrDefault();
         }
 
-        private IQueryable<DALDEFENJobViewDoc> GetQuery()
+        private IQueryable<EHAJobViewDoc> GetQuery()
         {
             return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Select(_d => _d);
         }

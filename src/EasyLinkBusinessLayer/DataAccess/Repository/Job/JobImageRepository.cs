@@ -7,16 +7,16 @@ using EasyLinkBusiness.DTO.Job;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Job
 {
-    public class JobImageRepository : RepositoryMS<DALDEFENJobViewImage>
+    public class JobImageRepository : RepositoryMS<EHAJobViewImage>
     {
         public JobImageRepository(MultiContextUnitOfWork unitOfWork) { this.unitOfWork = unitOfWork; }
 
-        public DALDEFENJobViewImage getEntityByID(int id)
+        public EHAJobViewImage getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public IQueryable<DALDEFENJobViewImage> GetQueryByID(int id)
+        public IQueryable<EHAJobViewImage> GetQueryByID(int id)
         {
             return Context<EasyBuildDocumentEntities>().DALDEFENJobViewImages.Where(_i => _i.ID == id).Select(_i => _i);
         }
@@ -66,7 +66,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             }).ToList();
         }
 
-        protected internal IQueryable<DALDEFENJobViewImage> GetQueryByJobID(int jobID)
+        protected internal IQueryable<EHAJobViewImage> GetQueryByJobID(int jobID)
         {
             return Context<EasyBuildDocumentEntities>().DALDEFENJobViewImages.Where(_i => _i.JobViewID == jobID).Select(_i => _i);
         }

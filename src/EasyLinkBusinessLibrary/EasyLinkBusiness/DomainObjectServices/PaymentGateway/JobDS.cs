@@ -1,18 +1,11 @@
 using EasyLinkBusiness.ApplicationServices;
-using EasyLinkBusiness.Constants;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkBusiness.DataAccess.Repository.Job;
-using EasyLinkBusiness.DataModels;
-using EasyLinkBusiness.DomainObjectServices.Finance;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.EntityServices.EasyBuild;
-using EasyLinkBusiness.EntityServices.Finance;
 using EasyLinkBusiness.EntityServices.Job;
-using EasyLinkBusiness.EntityServices.Messaging;
-using EasyLinkBusiness.EntityServices.PaymentGateway;
-using EasyLinkBusiness.EntityServices.Resource;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.Utilities;
 using EasyLinkExternalInterfaces.ExtCompositeServiceProxy;
@@ -22,7 +15,7 @@ using EasyLinkExternalInterfaces.ExtOACustomService;
 using EasyLinkExternalInterfaces.ExtPaymentGatewayService;
 using EasyLinkExternalInterfaces.ExtWebUMService;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;
@@ -33,7 +26,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using EasyLinkBusiness.DTO.Job;
 using Newtonsoft.Json;
-using EasyLinkBusiness.DTO.PaymentGateway;
 
 namespace EasyLinkBusiness.DomainObjectServices.Job
 {

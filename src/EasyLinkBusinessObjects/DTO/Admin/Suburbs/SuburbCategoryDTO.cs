@@ -7,7 +7,7 @@ namespace EasyLinkBusiness.DTO.Admin.Suburbs
     {
 
         #region Backing fields
-        private DALDEFENSuburbCategory _Category;
+        private EHASuburbCategory _Category;
         private int _SuburbCount;
         #endregion
 
@@ -17,7 +17,7 @@ namespace EasyLinkBusiness.DTO.Admin.Suburbs
 
         #region Properties
 
-        public DALDEFENSuburbCategory Category
+        public EHASuburbCategory Category
         {
             get
             {

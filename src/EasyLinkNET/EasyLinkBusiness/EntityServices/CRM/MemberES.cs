@@ -7,8 +7,6 @@ using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using UOWPatternLib;
 using EasyLinkGlobals;
-using EasyLinkBusiness.DataAccess.Repository.ExternalInterface;
-using EasyLinkBusiness.EntityServices.ExternalInterface;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 

@@ -5,16 +5,12 @@ using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkBusiness.DTO;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Lib_2010_or_higher.DateFunctions;
-using EasyLinkGlobals.Lib_2010_or_higher.ErrorHandling;
 using UOWPatternLib;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Linq;
 using EasyLinkBusiness.DataAccess.Repository.Account;
-using LANTEVIA.Libraries.Types.Lib_2010_or_higher.DateFunctions;
-using LANTEVIA.Libraries.Types.Lib_2010_or_higher.ErrorHandling;
 using LANTEVIA.Libraries.Types.Lib_2010_or_higher.StringFunctions;
 using HtmlAgilityPack;
 

@@ -1,4 +1,3 @@
-using EasyLinkBusiness.DataAccess.Repository.DBRepository;
 using EasyLinkBusiness.Models;
 using System.Linq;
 using System.Data.Entity;

@@ -1,10 +1,8 @@
-using EasyLinkBusiness.DataAccess.Repository.DBRepository;
 using EasyLinkBusiness.Models;
 using System.Linq;
 using System.Data.Entity;
 using System.Data;
 using EasyLinkBusiness.DataAccess.Repository;
-using EasyLinkBusiness.Exceptions;
 using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Job.Feedback

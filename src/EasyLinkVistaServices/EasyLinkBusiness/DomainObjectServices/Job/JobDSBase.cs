@@ -9,13 +9,11 @@ using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.EntityServices.Job;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
-using EasyLinkBusiness.MapManagement;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkExternalInterfaces.VistaService;
 using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.DomainObjectServices.Admin;
-using EasyLinkGlobals.FileHandling;
 using EasyLinkBusiness.DTO.Job;
 
 namespace EasyLinkBusiness.DomainObjectServices.Job

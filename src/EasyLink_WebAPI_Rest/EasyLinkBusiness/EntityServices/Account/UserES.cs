@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UOWPatternLib;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System;
 using Microsoft.VisualBasic;
 using EasyLinkBusiness.Models;
@@ -12,7 +12,8 @@ using EasyLinkBusiness.DTO.JSTree;
 using EasyLinkBusiness.ApplicationServices;
 using System.Data.Entity;
 using System.Reflection;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.EntityServices.Account
 {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkGlobals;
@@ -40,35 +40,35 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
 
                 //Add templates that apply to all clients
                 retVal.AddRange(_Repo.GetQuery()
-                    .Where(c => c.DALDEFENEventID == (int)DALDEFENEvent.CUSTOM_MESSAGE && c.ClientCompanyID.HasValue.Equals(false))
+                    .Where(c => c.EHAEventID == (int)EHAEvent.CUSTOM_MESSAGE && c.ClientCompanyID.HasValue.Equals(false))
                     .Select(c => new EasyLinkKVP<string, string>
                     {
                         Key = c.DALDEFENMessageTemplateID.ToString(),
-                        Value = c.DALDEFENMessageTemplate.TemplateName
+                        Value = c.EHAMessageTemplate.TemplateName
                     }).ToList());
 
                 if (clientCompanyID.HasValue)
                 {
                     //Add templates for the client that are not restricted to any job type
                     retVal.AddRange(_Repo.GetQuery()
-                        .Where(c => c.DALDEFENEventID == (int)DALDEFENEvent.CUSTOM_MESSAGE && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
-                            c.DALDEFENProductMessageConfigJobType.Any() == false)
+                        .Where(c => c.EHAEventID == (int)EHAEvent.CUSTOM_MESSAGE && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
+                            c.EHAProductMessageConfigJobType.Any() == false)
                         .Select(c => new EasyLinkKVP<string, string>
                         {
                             Key = c.DALDEFENMessageTemplateID.ToString(),
-                            Value = c.DALDEFENMessageTemplate.TemplateName
+                            Value = c.EHAMessageTemplate.TemplateName
                         }).ToList());
 
                     if (jobTypeID.HasValue)
                     {
                         //Add templates that exactly match the clientCompanyID and jobTypeID
                         retVal.AddRange(_Repo.GetQuery()
-                            .Where(c => c.DALDEFENEventID == (int)DALDEFENEvent.CUSTOM_MESSAGE && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
-                                c.DALDEFENProductMessageConfigJobType.Where(jt => jt.JobTypeID == jobTypeID.Value).Any())
+                            .Where(c => c.EHAEventID == (int)EHAEvent.CUSTOM_MESSAGE && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
+                                c.EHAProductMessageConfigJobType.Where(jt => jt.JobTypeID == jobTypeID.Value).Any())
                             .Select(c => new EasyLinkKVP<string, string>
                             {
                                 Key = c.DALDEFENMessageTemplateID.ToString(),
-                                Value = c.DALDEFENMessageTemplate.TemplateName
+                                Value = c.EHAMessageTemplate.TemplateName
                             }).ToList());
                     }
                 }
@@ -79,12 +79,12 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             return retVal;
         }
 
-        public string GetContactMobileNumber(int jobID, DALDEFENEvent eventID, int? clientCompanyID, int? jobTypeID)
+        public string GetContactMobileNumber(int jobID, EHAEvent eventID, int? clientCompanyID, int? jobTypeID)
         {
             string contactPhone = string.Empty;
 
             //Determine the message template that applies to this messaging event
-            DALDEFENMessageTemplate messageTemplate = GetMessageTemplateByEvent(eventID, clientCompanyID, jobTypeID);
+            EHAMessageTemplate messageTemplate = GetMessageTemplateByEvent(eventID, clientCompanyID, jobTypeID);
 
             if (messageTemplate != null)
                 contactPhone = GetContactMobileNumber(jobID, messageTemplate);
@@ -108,7 +108,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     //Determine the message template that applies to this messaging event
                     if (!argumentCache.TemplateID.HasValue || argumentCache.IsTokenisationRequired())
                     {
-                        DALDEFENMessageTemplate messageTemplate = GetMessageTemplateByEvent(argumentCache.SMSEvent, jobSmsData.CLIENTCOMPANY_ID, jobSmsData.JOBTYPE_ID);
+                        EHAMessageTemplate messageTemplate = GetMessageTemplateByEvent(argumentCache.SMSEvent, jobSmsData.CLIENTCOMPANY_ID, jobSmsData.JOBTYPE_ID);
                         if (messageTemplate != null && argumentCache.TemplateID.HasValue == false)
                             { argumentCache.TemplateID = messageTemplate.ID; }
 
@@ -239,33 +239,33 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
 
         #region Private Business Methods
 
-        private DALDEFENMessageTemplate GetMessageTemplateByEvent(DALDEFENEvent eventID, int? clientCompanyID, int? jobTypeID)
+        private EHAMessageTemplate GetMessageTemplateByEvent(EHAEvent eventID, int? clientCompanyID, int? jobTypeID)
         {
-            DALDEFENMessageTemplate messageTemplate = null;
+            EHAMessageTemplate messageTemplate = null;
             
             using (UnitOfWorkMC UOW = new UnitOfWorkMC())
             {
                 ProductSMSConfigRepository _Repo = new ProductSMSConfigRepository(UOW);
                 //Determine the message template that applies to this messaging event
                 messageTemplate = _Repo.GetQuery()
-                    .Where(c => c.DALDEFENEventID == (int)eventID && c.ClientCompanyID.HasValue.Equals(false))
-                    .Select(c => c.DALDEFENMessageTemplate)
+                    .Where(c => c.EHAEventID == (int)eventID && c.ClientCompanyID.HasValue.Equals(false))
+                    .Select(c => c.EHAMessageTemplate)
                     .FirstOrDefault();
 
                 if (messageTemplate == null && clientCompanyID.HasValue)
                 {
                     messageTemplate = _Repo.GetQuery()
-                        .Where(c => c.DALDEFENEventID == (int)eventID && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
-                            c.DALDEFENProductMessageConfigJobType.Any() == false)
-                        .Select(c => c.DALDEFENMessageTemplate)
+                        .Where(c => c.EHAEventID == (int)eventID && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
+                            c.EHAProductMessageConfigJobType.Any() == false)
+                        .Select(c => c.EHAMessageTemplate)
                         .FirstOrDefault();
 
                     if (messageTemplate == null && jobTypeID.HasValue)
                     {
                         messageTemplate = _Repo.GetQuery()
-                            .Where(c => c.DALDEFENEventID == (int)eventID && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
-                                c.DALDEFENProductMessageConfigJobType.Where(jt => jt.JobTypeID == jobTypeID.Value).Any())
-                            .Select(c => c.DALDEFENMessageTemplate)
+                            .Where(c => c.EHAEventID == (int)eventID && c.ClientCompanyID.HasValue && c.ClientCompanyID.Value == clientCompanyID.Value &&
+                                c.EHAProductMessageConfigJobType.Where(jt => jt.JobTypeID == jobTypeID.Value).Any())
+                            .Select(c => c.EHAMessageTemplate)
                             .FirstOrDefault();
                     }
                 }
@@ -279,7 +279,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
         /// 1) Where the caller may already have a jobSMSData object within their context and so don't want two database queries (for performance)
         /// 2) Where the calling code knows it won't need to get hold of the jobSMSData inside this function (for performance)
         /// </summary>
-        private string GetContactMobileNumber(int jobID, DALDEFENMessageTemplate messageTemplate, vw_DALDEFENJobSMSData jobSMSData = null)
+        private string GetContactMobileNumber(int jobID, EHAMessageTemplate messageTemplate, vw_DALDEFENJobSMSData jobSMSData = null)
         {
             string contactNumber = string.Empty;
 

@@ -2,7 +2,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
 {
     using System;
     using System.Linq; //Needed for Skip infoQollection
-    using System.Linq.Dynamic; //Needed for Sorting at the query VendorUser
+    using System.Linq.Dynamic.Core; //Needed for Sorting at the query VendorUser
     using System.Reflection;
 
     using EasyLinkBusiness;
@@ -10,7 +10,6 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
     using EasyLinkBusiness.DataAccess.Repository.Admin;
     using EasyLinkBusiness.Models;
     using EasyLinkBusiness.DTO.Admin;
-    using EasyLinkBusiness.DTO.Admin.SearchReturn;
     using EasyLinkBusiness.DomainObjectServices;
 
     public class VendorUserDS

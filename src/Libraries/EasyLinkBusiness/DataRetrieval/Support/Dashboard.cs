@@ -7,8 +7,6 @@ using System.Linq;
 
 using GlobalUtil = EasyLinkGlobals.clsUtility;
 using EasyLinkGlobals;
-using EasyLinkMSDA.Utilities;
-using EasyLinkBusiness.ReportRetrieval;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 #endregion

@@ -1,7 +1,7 @@
 using EasyLinkBusiness.Utilities.ExtensionMethods;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
-using EasyLinkGlobals.Enums.Infield;
+using static EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums.Infield;
 using System;
 using System.Collections.Generic;
 using System.Linq;

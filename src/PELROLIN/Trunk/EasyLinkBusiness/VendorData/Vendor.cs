@@ -12,7 +12,7 @@ using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkBusiness.EntityServices.Account;
 using EasyLinkBusiness.EntityServices.EasyBuild;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.VendorData
 {

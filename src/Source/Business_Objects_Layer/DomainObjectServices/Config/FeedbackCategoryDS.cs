@@ -64,9 +64,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
         /// <summary>
         /// Gets an FeedbackCategory item from the FeedbackCategoryID.
         /// </summary>
-        /// <param name="FeedbackCategoryID">The ID for the FeedbackCategory in the MenuDALDEFENJobFeedbackCategory Table.</param>
-        /// <returns>Job MenuDALDEFENJobFeedbackCategory item.</returns>
-        public ENT.MenuDALDEFENJobFeedbackCategory GetFeedbackCategory(int feedbackCategoryID)
+        /// <param name="FeedbackCategoryID">The ID for the FeedbackCategory in the MenuEHAJobFeedbackCategory Table.</param>
+        /// <returns>Job MenuEHAJobFeedbackCategory item.</returns>
+        public ENT.MenuEHAJobFeedbackCategory GetFeedbackCategory(int feedbackCategoryID)
         {
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
@@ -81,7 +81,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
         /// <summary>
         /// Checks to see if a feedbackCategory name already exists in the MenuDALDEFENFeedbackCategory table based on the name.
         /// </summary>
-        /// <param name="nameToCheck">The name to look for in the MenuDALDEFENJobFeedbackCategory table.</param>
+        /// <param name="nameToCheck">The name to look for in the MenuEHAJobFeedbackCategory table.</param>
         /// <param name="selectedFeedbackCategoryID">Passed only if the request is an update - ensures that the Name search doesn't return a false positive match.</param>
         /// <returns>Boolean value indicating if the name already exists.</returns>
         public bool CheckFeedbackCategoryNameExists(string nameToCheck, int? selectedFeedbackCategoryID)
@@ -104,19 +104,19 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
         #region Add Methods
 
         /// <summary>
-        /// Adds a new FeedbackCategory record to the MenuDALDEFENJobFeedbackCategory Table.
+        /// Adds a new FeedbackCategory record to the MenuEHAJobFeedbackCategory Table.
         /// </summary>
         /// <param name="name">The name of the FeedbackCategory being added to the table.</param>
         /// <param name="AttachToVendor">The value indicating whether the site is attached to a vendor.</param>
-        /// <returns>The MenuDALDEFENJobFeedbackCategory Object that was created.</returns>
-        public ENT.MenuDALDEFENJobFeedbackCategory AddNewFeedbackCategory(string name, bool attachToVendor)
+        /// <returns>The MenuEHAJobFeedbackCategory Object that was created.</returns>
+        public ENT.MenuEHAJobFeedbackCategory AddNewFeedbackCategory(string name, bool attachToVendor)
         {
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
                 DAC.Repository.Job.Feedback.MenuFeedbackCategoryRepository FeedbackCategoryRep =
                     new DAC.Repository.Job.Feedback.MenuFeedbackCategoryRepository(unitOfWork);
 
-                ENT.MenuDALDEFENJobFeedbackCategory returnThis = FeedbackCategoryRep.Add(name, attachToVendor, GetNextListOrder());
+                ENT.MenuEHAJobFeedbackCategory returnThis = FeedbackCategoryRep.Add(name, attachToVendor, GetNextListOrder());
                 unitOfWork.SaveAllChanges();
 
                 return returnThis;
@@ -130,19 +130,19 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
         /// <summary>
         /// Updates an existing FeedbackCategory record to the MenuDALDEFENFeedbackCategory Table.
         /// </summary>
-        /// <param name="FeedbackCategoryID">The ID of the FeedbackCategory to update in the MenuDALDEFENJobFeedbackCategory Table.</param>
+        /// <param name="FeedbackCategoryID">The ID of the FeedbackCategory to update in the MenuEHAJobFeedbackCategory Table.</param>
         /// <param name="name">The name to rename the existing FeedbackCategory to if it exists.</param>
-        /// <param name="status">The status for the FeedbackCategory in the MenuDALDEFENJobFeedbackCategory table.</param>
+        /// <param name="status">The status for the FeedbackCategory in the MenuEHAJobFeedbackCategory table.</param>
         /// <param name="AttachToVendor">The value indicating whether the site is attached to a vendor.</param>
-        /// <returns>The MenuDALDEFENJobFeedbackCategory object that was updated.</returns>
-        public ENT.MenuDALDEFENJobFeedbackCategory UpdateFeedbackCategory(int feedbackCategoryID, string name, bool attachToVendor, bool status, int listOrder)
+        /// <returns>The MenuEHAJobFeedbackCategory object that was updated.</returns>
+        public ENT.MenuEHAJobFeedbackCategory UpdateFeedbackCategory(int feedbackCategoryID, string name, bool attachToVendor, bool status, int listOrder)
         {
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
                 DAC.Repository.Job.Feedback.MenuFeedbackCategoryRepository FeedbackCategoryRep =
                     new DAC.Repository.Job.Feedback.MenuFeedbackCategoryRepository(unitOfWork);
 
-                ENT.MenuDALDEFENJobFeedbackCategory returnThis = FeedbackCategoryRep.Update(feedbackCategoryID, name, status, attachToVendor, listOrder);
+                ENT.MenuEHAJobFeedbackCategory returnThis = FeedbackCategoryRep.Update(feedbackCategoryID, name, status, attachToVendor, listOrder);
                 unitOfWork.SaveAllChanges();
 
                 return returnThis;

@@ -5,9 +5,8 @@ using DAC = EasyLinkBusiness.DataAccess;
 using ENT = EasyLinkBusiness.Models;
 using EasyLinkBusiness.DataAccess.Repository.Config;
 using EasyLinkBusiness.EntityServices.Config;
-using EasyLinkBusiness.EntityServices.EasyBuild.DataRetrieval;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 
 namespace EasyLinkBusiness.DomainObjectServices.Config
@@ -99,8 +98,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
         /// Returns the details about a specific menu option.
         /// </summary>
         /// <param name="menuOptionRecordID">The record ID of the menu option whose details to pull.</param>
-        /// <returns>MenuDALDEFENMenuItem</returns>
-        public ENT.MenuDALDEFENMenuItem GetMenuOption(int menuOptionRecordID)
+        /// <returns>MenuEHAMenuItem</returns>
+        public ENT.MenuEHAMenuItem GetMenuOption(int menuOptionRecordID)
         {
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
@@ -124,14 +123,14 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
         /// <param name="isDefault">the default flag of the menu option</param>
         /// <param name="onlyShowInPages">string for pages to show the menu option on</param>
         /// <param name="neverShowInSubMenu">should the menu option not show in a submenu</param>
-        /// <returns>MenuDALDEFENMenuItem</returns>
-        public ENT.MenuDALDEFENMenuItem SaveMenuOptionParams(int menuItemID, int headerID, string name, bool status, 
+        /// <returns>MenuEHAMenuItem</returns>
+        public ENT.MenuEHAMenuItem SaveMenuOptionParams(int menuItemID, int headerID, string name, bool status, 
             int listOrder, string link, UserPermissions? permissionID, int menuItemTypeID, bool isDefault, string onlyShowInPages, bool neverShowInSubMenu)
         {
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
                 MenuMenuItemRepository menuItemRep = new MenuMenuItemRepository(unitOfWork);
-                ENT.MenuDALDEFENMenuItem menuItem = menuItemRep.Update(
+                ENT.MenuEHAMenuItem menuItem = menuItemRep.Update(
                     menuItemID,
                     headerID, 
                     name,

@@ -5,7 +5,6 @@ using DAC = EasyLinkBusiness.DataAccess;
 using ENT = EasyLinkBusiness.Models;
 using EasyLinkBusiness.EntityServices.Config;
 using EasyLinkGlobals;
-using EasyLinkBusiness.Utility;
 using EasyLinkBusiness.DTO.Config;
 using EasyLinkBusiness.DataAccess.Repository.Config;
 
@@ -43,8 +42,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
 
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
-                MenuDALDEFENCommunicationTaskRepository messagePumpTaskRep =
-                    new MenuDALDEFENCommunicationTaskRepository(unitOfWork);
+                MenuEHACommunicationTaskRepository messagePumpTaskRep =
+                    new MenuEHACommunicationTaskRepository(unitOfWork);
 
                 holder.AddRange((from t in messagePumpTaskRep.GetQuery().OrderBy(t=>t.ListOrder)
                                  select new EasyLinkKVP<int, string>
@@ -91,8 +90,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
 
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
-                MenuDALDEFENCommunicationTaskHandlerRepository messagePumpTaskHandlerRep =
-                    new MenuDALDEFENCommunicationTaskHandlerRepository(unitOfWork);
+                MenuEHACommunicationTaskHandlerRepository messagePumpTaskHandlerRep =
+                    new MenuEHACommunicationTaskHandlerRepository(unitOfWork);
 
                 holder.AddRange((
                     from h in messagePumpTaskHandlerRep.GetQuery().Where(h => h.Status == true)
@@ -109,14 +108,14 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
         /// <summary>
         /// Gets a message pump task item from the messagePumpTaskID.
         /// </summary>
-        /// <param name="messagePumpTaskID">The ID for the task in the MenuDALDEFENCommunicationTask Table.</param>
-        /// <returns>Config MenuDALDEFENCommunicationTask item.</returns>
-        public ENT.MenuDALDEFENCommunicationTask GetMessagePumkTask(int messagePumpTaskID)
+        /// <param name="messagePumpTaskID">The ID for the task in the MenuEHACommunicationTask Table.</param>
+        /// <returns>Config MenuEHACommunicationTask item.</returns>
+        public ENT.MenuEHACommunicationTask GetMessagePumkTask(int messagePumpTaskID)
         {
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
-                DAC.Repository.Config.MenuDALDEFENCommunicationTaskRepository rep =
-                    new DAC.Repository.Config.MenuDALDEFENCommunicationTaskRepository(unitOfWork);
+                DAC.Repository.Config.MenuEHACommunicationTaskRepository rep =
+                    new DAC.Repository.Config.MenuEHACommunicationTaskRepository(unitOfWork);
 
                 return rep.getEntityByID(messagePumpTaskID);
             }
@@ -125,15 +124,15 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
 
         #region Update Methods
 
-        public ENT.MenuDALDEFENCommunicationTask UpdateMessagePumpTask(int messagePumpTaskID, bool status, int listOrder, string name, bool processInMessagePump, bool startOptimistic,
+        public ENT.MenuEHACommunicationTask UpdateMessagePumpTask(int messagePumpTaskID, bool status, int listOrder, string name, bool processInMessagePump, bool startOptimistic,
                    int? clientCompanyID, int jobEventID, int handlerID, int movePessimistic, int startBackoff, int maxRetries)
         {
             using (DAC.UnitOfWorkMC unitOfWork = new DAC.UnitOfWorkMC())
             {
-                DAC.Repository.Config.MenuDALDEFENCommunicationTaskRepository rep =
-                    new DAC.Repository.Config.MenuDALDEFENCommunicationTaskRepository(unitOfWork);
+                DAC.Repository.Config.MenuEHACommunicationTaskRepository rep =
+                    new DAC.Repository.Config.MenuEHACommunicationTaskRepository(unitOfWork);
 
-                ENT.MenuDALDEFENCommunicationTask returnThis = rep.Update(messagePumpTaskID, status, listOrder, name, processInMessagePump, startOptimistic, clientCompanyID, jobEventID, handlerID, movePessimistic, startBackoff, maxRetries);
+                ENT.MenuEHACommunicationTask returnThis = rep.Update(messagePumpTaskID, status, listOrder, name, processInMessagePump, startOptimistic, clientCompanyID, jobEventID, handlerID, movePessimistic, startBackoff, maxRetries);
                 unitOfWork.SaveAllChanges();
 
                 return returnThis;

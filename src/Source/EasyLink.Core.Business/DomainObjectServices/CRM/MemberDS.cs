@@ -6,7 +6,6 @@ using EasyLink.Core.DomainObjectServices.Base;
 using EasyLink.Core.FieldAttributes;
 using EasyLink.Core.Exceptions;
 using EasyLinkBusiness.DTO;
-using EasyLinkBusiness.DTO.DataGridView;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using Environment = EasyLink.Core.FieldAttributes.Environment;
 using EasyLinkGlobals;
@@ -16,7 +15,6 @@ using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using System.Linq.Expressions;
 using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.Models;
-using EasyLinkBusiness.Models.DisplayModels;
 
 namespace EasyLinkBusiness.DomainObjectServices.CRM
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using EasyLinkGlobals;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Account;
@@ -264,7 +264,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 lst.Add(new EasyLinkKVP<int, string>
                 {
                     Key = clientID,
-                    Value = ApplicationServices.DALDEFENProductConfigurationAS.GetClientColloquialName(clientID, true)
+                    Value = ApplicationServices.EHAProductConfigurationAS.GetClientColloquialName(clientID, true)
                 });
             }
 
@@ -272,7 +272,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
         }
 
         // Make this internal as used in controller to export
-        protected internal List<Models.vw_DALDEFENClientProduct> GetProductsForExportByClient(int clientCompanyID)
+        protected internal List<Models.vw_EHAClientProduct> GetProductsForExportByClient(int clientCompanyID)
         {
             using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
             {

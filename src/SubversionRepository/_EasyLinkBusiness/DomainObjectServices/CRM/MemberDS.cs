@@ -11,7 +11,7 @@ using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.DTO.CRM;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DomainObjectServices.CRM
 {
@@ -279,7 +279,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                     return AddMemberProductsOutcome.MemberIsOtherClientsInsufficientPermissions;
 
                 MenuClientMembershipStatus _status =
-                    ApplicationServices.DALDEFENProductConfigurationAS.GetDefaultActiveState(_member.ClientCompanyID);
+                    ApplicationServices.EHAProductConfigurationAS.GetDefaultActiveState(_member.ClientCompanyID);
 
                 if (_status == null)
                     throw new NullReferenceException("Default Active Client Status not configured for client: " +
@@ -287,7 +287,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
 
                 int defaultActiveStatusID = _status.ID;
 
-                _status = ApplicationServices.DALDEFENProductConfigurationAS.GetDefaultPendingState(_member.ClientCompanyID);
+                _status = ApplicationServices.EHAProductConfigurationAS.GetDefaultPendingState(_member.ClientCompanyID);
 
                 if (_status == null)
                     throw new NullReferenceException("Default Pending Client Status not configured for client: " +

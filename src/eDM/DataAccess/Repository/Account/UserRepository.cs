@@ -4,8 +4,7 @@ using System.Linq;
 using Microsoft.VisualBasic.CompilerServices;
 using UOWPatternLib;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
-using EasyLinkBusiness.Core;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DTO.Admin;
 using EasyLinkBusiness.ApplicationServices;
 

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using Microsoft.VisualBasic;
 using EasyLinkBusiness.CRMData;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.KPIData
 {

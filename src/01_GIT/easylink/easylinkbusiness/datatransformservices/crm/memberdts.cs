@@ -19,7 +19,6 @@ using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DataAccess.Repository.Account;
 using EasyLink.Core.ServiceLayer;
-using EasyLinkBusiness.ReportRuleEngine;
 using EasyLinkBusiness.DataTransformServices.ReportGeneration;
 using EasyLink.Core.DTO;
 

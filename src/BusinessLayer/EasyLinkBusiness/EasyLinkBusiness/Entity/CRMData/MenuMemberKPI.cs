@@ -6,7 +6,6 @@ using System.Data.SqlTypes;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Xml.Serialization;
-using EasyLinkBusiness.Validations;
 
 namespace EasyLinkBusiness.CRMData
 {

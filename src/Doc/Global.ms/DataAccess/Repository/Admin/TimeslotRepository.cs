@@ -5,7 +5,7 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin
 {
-    public class TimeslotRepository : RepositoryMS<DALDEFENTimeslot>
+    public class TimeslotRepository : RepositoryMS<EHATimeslot>
     {
         public TimeslotRepository(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
         {
@@ -14,24 +14,24 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 
         #region public IQueryables
 
-        public override DALDEFENTimeslot getEntityByID(int id)
+        public override EHATimeslot getEntityByID(int id)
         {
             return this.GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<DALDEFENTimeslot> GetQueryByID(int id)
+        public override IQueryable<EHATimeslot> GetQueryByID(int id)
         {
             return this.GetQuery().Where(_t => _t.ID == id);
         }
 
         #region protected internal IQueryables
 
-        protected internal IQueryable<DALDEFENTimeslot> GetQuery()
+        protected internal IQueryable<EHATimeslot> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENTimeslot.Select(_t => _t);
+            return Context<EasyLinkEntities>().EHATimeslot.Select(_t => _t);
         }
 
-        protected internal IQueryable<DALDEFENTimeslot> FindTimeslot(TimeSpan appointment)
+        protected internal IQueryable<EHATimeslot> FindTimeslot(TimeSpan appointment)
         {
             var ticks = appointment.Ticks;
 
@@ -54,7 +54,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
         /// </summary>
         /// <param name="ticks"></param>
         /// <returns></returns>
-        private IQueryable<DALDEFENTimeslot> FindTimeslotAggressive(long ticks)
+        private IQueryable<EHATimeslot> FindTimeslotAggressive(long ticks)
         {
             return this.GetQuery().Where(t => t.Status && t.StartTime == ticks);
         }

@@ -5,7 +5,7 @@ using EasyLinkBusiness.Models;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin
 {
-    public class VendorConfigurationRepository : RepositoryMS<DALDEFENVendorConfiguration>
+    public class VendorConfigurationRepository : RepositoryMS<EHAVendorConfiguration>
     {
         public VendorConfigurationRepository(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
         {
@@ -14,26 +14,26 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 
         #region public IQueryables
 
-        public override DALDEFENVendorConfiguration getEntityByID(int id)
+        public override EHAVendorConfiguration getEntityByID(int id)
         {
             return this.GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<DALDEFENVendorConfiguration> GetQueryByID(int id)
+        public override IQueryable<EHAVendorConfiguration> GetQueryByID(int id)
         {
             return this.GetQuery().Where(_p => _p.VendorID == id);
         }
 
         #region protected internal IQueryables
 
-        protected internal IQueryable<DALDEFENVendorConfiguration> GetQuery()
+        protected internal IQueryable<EHAVendorConfiguration> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENVendorConfiguration.Select(_p => _p);
+            return Context<EasyLinkEntities>().EHAVendorConfiguration.Select(_p => _p);
         }
 
-        protected internal DALDEFENVendorConfiguration AddNew(int vendorID, bool internalJALVIRENVendor, string instruction)
+        protected internal EHAVendorConfiguration AddNew(int vendorID, bool internalJALVIRENVendor, string instruction)
         {
-            DALDEFENVendorConfiguration config = new DALDEFENVendorConfiguration()
+            EHAVendorConfiguration config = new EHAVendorConfiguration()
             {
                 VendorID = vendorID,
                 InternalJALVIRENVendor = internalJALVIRENVendor,
@@ -41,7 +41,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
                 LastModifiedDateTime = DateTime.Now
             };
 
-            return unitOfWork.context<EasyLinkEntities>().DALDEFENVendorConfiguration.Add(config);
+            return unitOfWork.context<EasyLinkEntities>().EHAVendorConfiguration.Add(config);
         }
 
         /// <summary>
@@ -51,12 +51,12 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
         /// <param name="internalJALVIRENVendor"></param>
         /// <param name="instruction"></param>
         /// <returns></returns>
-        protected internal DALDEFENVendorConfiguration Update(int vendorID, bool internalJALVIRENVendor, string instruction)
+        protected internal EHAVendorConfiguration Update(int vendorID, bool internalJALVIRENVendor, string instruction)
         {
             VendorConfigurationRepository vendorConfigRepo = new VendorConfigurationRepository(unitOfWork);
 
             //Get the vendor configuration entry by the VendorID
-            DALDEFENVendorConfiguration config = vendorConfigRepo.getEntityByID(vendorID);
+            EHAVendorConfiguration config = vendorConfigRepo.getEntityByID(vendorID);
 
             //Assign new values to the EasyLink DALDEFENVendorConfig entry
             config.VendorID = vendorID;

@@ -5,7 +5,7 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin
 {
-    public class VendorUserRepository : RepositoryMS<DALDEFENVendorUser>
+    public class VendorUserRepository : RepositoryMS<EHAVendorUser>
     {
 
         public VendorUserRepository(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
@@ -15,26 +15,26 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 
         #region public IQueryables
 
-        public override DALDEFENVendorUser getEntityByID(int id)
+        public override EHAVendorUser getEntityByID(int id)
         {
             return this.GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<DALDEFENVendorUser> GetQueryByID(int id)
+        public override IQueryable<EHAVendorUser> GetQueryByID(int id)
         {
             return this.GetQuery().Where(_p => _p.UserID == id);
         }
 
         #region protected internal IQueryables
 
-        protected internal IQueryable<DALDEFENVendorUser> GetQuery()
+        protected internal IQueryable<EHAVendorUser> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENVendorUser.Select(_p => _p);
+            return Context<EasyLinkEntities>().EHAVendorUser.Select(_p => _p);
         }
 
-        protected internal DALDEFENVendorUser AddNew(int UserID, int? SuburbID, string BusinessDayInstruction, string NonBusinessDayInstruction)
+        protected internal EHAVendorUser AddNew(int UserID, int? SuburbID, string BusinessDayInstruction, string NonBusinessDayInstruction)
         {
-            DALDEFENVendorUser user = new DALDEFENVendorUser()
+            EHAVendorUser user = new EHAVendorUser()
             {
                 UserID = UserID,
                 StartSuburbID = SuburbID,
@@ -43,7 +43,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
                 LastModifiedDateTime = DateTime.Now
             };
 
-            return unitOfWork.context<EasyLinkEntities>().DALDEFENVendorUser.Add(user);
+            return unitOfWork.context<EasyLinkEntities>().EHAVendorUser.Add(user);
         }
         
         /// <summary>
@@ -54,14 +54,14 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
         /// <param name="BusinessDayInstruction"></param>
         /// <param name="NonBusinessDayInstruction"></param>
         /// <returns></returns>
-        protected internal DALDEFENVendorUser Update(int UserID, int? SuburbID, string BusinessDayInstruction, string NonBusinessDayInstruction)
+        protected internal EHAVendorUser Update(int UserID, int? SuburbID, string BusinessDayInstruction, string NonBusinessDayInstruction)
         {
             VendorUserRepository vendorUserRepo = new VendorUserRepository(unitOfWork);
 
             //Get the vendor user entry by the UserID
-            DALDEFENVendorUser user = vendorUserRepo.GetQueryByID(UserID).FirstOrDefault();
+            EHAVendorUser user = vendorUserRepo.GetQueryByID(UserID).FirstOrDefault();
 
-            //Assign new values to the EasyLink DALDEFENVendorUser entry
+            //Assign new values to the EasyLink EHAVendorUser entry
             user.StartSuburbID = SuburbID;
             user.BusinessDayInstruction = ValidateInstruction(BusinessDayInstruction);
             user.NonBusinessDayInstruction = ValidateInstruction(NonBusinessDayInstruction);

@@ -5,7 +5,7 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin
 {
-    public class vwClientProductRepository : RepositoryMS<vw_DALDEFENClientProduct>
+    public class vwClientProductRepository : RepositoryMS<vw_EHAClientProduct>
     {
         public vwClientProductRepository(UOWPatternLib.MultiContextUnitOfWork unitOfWork)
         {
@@ -14,29 +14,29 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 
         #region public IQueryables
 
-        public override vw_DALDEFENClientProduct getEntityByID(int id)
+        public override vw_EHAClientProduct getEntityByID(int id)
         {
             return this.GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<vw_DALDEFENClientProduct> GetQueryByID(int id)
+        public override IQueryable<vw_EHAClientProduct> GetQueryByID(int id)
         {
             return this.GetQuery().Where(_cp => _cp.ID == id);
         }
 
         #region protected internal IQueryables
 
-        protected internal IQueryable<vw_DALDEFENClientProduct> GetQuery()
+        protected internal IQueryable<vw_EHAClientProduct> GetQuery()
         {
-            return Context<EasyLinkEntities>().vw_DALDEFENClientProduct.Select(_cp => _cp);
+            return Context<EasyLinkEntities>().vw_EHAClientProduct.Select(_cp => _cp);
         }
 
-        protected internal IQueryable<vw_DALDEFENClientProduct> GetQueryByClient(int clientCompanyID)
+        protected internal IQueryable<vw_EHAClientProduct> GetQueryByClient(int clientCompanyID)
         {
             return this.GetQuery().Where(cp => cp.ClientCompanyID == clientCompanyID);
         }
 
-        protected internal IQueryable<vw_DALDEFENClientProduct> GetQueryByClientStatusTypeJobType(int clientCompanyID, bool? status, int? productTypeID, int? jobTypeID)
+        protected internal IQueryable<vw_EHAClientProduct> GetQueryByClientStatusTypeJobType(int clientCompanyID, bool? status, int? productTypeID, int? jobTypeID)
         {
             var query = this.GetQueryByClient(clientCompanyID);
 

@@ -1,5 +1,5 @@
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,34 +9,34 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Account
 {
-    public class MenuSubscriptionRepository : RepositoryMS<MenuEHASubscription>
+    public class MenuSubscriptionRepository : RepositoryMS<MenuDALDEFENSubscription>
     {
         public MenuSubscriptionRepository(MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
-        public override MenuEHASubscription getEntityByID(int id)
+        public override MenuDALDEFENSubscription getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<MenuEHASubscription> GetQueryByID(int id)
+        public override IQueryable<MenuDALDEFENSubscription> GetQueryByID(int id)
         {
             return GetQuery().Where(s => s.ID == id);
         }
-        protected internal IQueryable<MenuEHASubscription> GetQuery()
+        protected internal IQueryable<MenuDALDEFENSubscription> GetQuery()
         {
-            return Context<EasyLinkEntities>().MenuEHASubscription.Select(_s => _s);
+            return Context<EasyLinkEntities>().MenuDALDEFENSubscription.Select(_s => _s);
         }
 
-        protected internal IQueryable<MenuEHASubscription> GetQueryByPermissionIDList(List<int> permissionIDList)
+        protected internal IQueryable<MenuDALDEFENSubscription> GetQueryByPermissionIDList(List<int> permissionIDList)
         {
             return GetQuery().Where(s => s.Status).Where(s => !s.UserPermissionID.HasValue || permissionIDList.Contains(s.UserPermissionID.Value));
         }
 
-        protected internal MenuEHASubscription Update(int subscriptionID, string name, string description, bool status, int listOrder, UserPermissions? permissionID, string emailSubject)
+        protected internal MenuDALDEFENSubscription Update(int subscriptionID, string name, string description, bool status, int listOrder, UserPermissions? permissionID, string emailSubject)
         {
-            MenuEHASubscription sub = getEntityByID(subscriptionID);
+            MenuDALDEFENSubscription sub = getEntityByID(subscriptionID);
             if (sub == null)
                 throw new NullReferenceException("Could not find subscription for ID: " + subscriptionID);
 

@@ -25,7 +25,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Account
 
         public IQueryable<EHASubscriptionUser> GetSubscribersQuery(int subscriptionID, int? permissionID)
         {
-            IQueryable<EHASubscriptionUser> query = GetQuery().Where(su => su.SubscriptionID == subscriptionID && su.MenuEHASubscription.Status);
+            IQueryable<EHASubscriptionUser> query = GetQuery().Where(su => su.SubscriptionID == subscriptionID && su.MenuDALDEFENSubscription.Status);
             query = query.Where(su => su.Users1.Email != null && su.Users1.Status.HasValue && su.Users1.Status.Value == true);
             if (permissionID.HasValue)
                 query = query.Where(su => su.Users1.EHAUserPermission.Where(p => p.PermissionDetailID == permissionID.Value).Any());
@@ -40,7 +40,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Account
 
         protected internal IQueryable<EHASubscriptionUser> GetQueryByActiveUserID(int userID)
         {
-            return GetQuery().Where(su => su.MenuEHASubscription.Status && su.UserID == userID);
+            return GetQuery().Where(su => su.MenuDALDEFENSubscription.Status && su.UserID == userID);
         }
 
 

@@ -1,7 +1,6 @@
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.Utilities;
-using EasyLinkGlobals.Constants;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.IO;
 using System.Xml.Serialization;
@@ -220,7 +219,7 @@ namespace EasyLinkBusiness.DTO.Job
             }
         }
 
-        protected internal SMSMessageDTO RefreshJobInfo(vw_EHAJobSMSData jobData)
+        protected internal SMSMessageDTO RefreshJobInfo(vw_DALDEFENJobSMSData jobData)
         {
             this.CompanyID = jobData.COMPANY_ID;
             this.TechnicianID = jobData.TECHNICIAN_ID;

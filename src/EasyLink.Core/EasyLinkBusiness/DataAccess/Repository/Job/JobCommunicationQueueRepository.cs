@@ -5,27 +5,27 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using EasyLinkBusiness.Models;
     using System;
 
-    public class JobCommunicationQueueRepository : RepositoryMS<DALDEFENJobCommunicationQueue>
+    public class JobCommunicationQueueRepository : RepositoryMS<EHAJobCommunicationQueue>
     {
         public JobCommunicationQueueRepository(MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
 
-        public DALDEFENJobCommunicationQueue getEntityByID(int id)
+        public EHAJobCommunicationQueue getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public IQueryable<DALDEFENJobCommunicationQueue> GetQueryByID(int id)
+        public IQueryable<EHAJobCommunicationQueue> GetQueryByID(int id)
         {
-            return Context<EasyLinkEntities>().DALDEFENJobCommunicationQueue
+            return Context<EasyLinkEntities>().EHAJobCommunicationQueue
                 .Where(_i => _i.ID == id).Select(_i => _i);
         }
         
-        protected internal DALDEFENJobCommunicationQueue Add(int jobID, int taskID, int userID)
+        protected internal EHAJobCommunicationQueue Add(int jobID, int taskID, int userID)
         {
-            var newRetry = new DALDEFENJobCommunicationQueue();
+            var newRetry = new EHAJobCommunicationQueue();
             newRetry.JobID = jobID;
             newRetry.CommunicationTaskID = taskID;
             newRetry.IsCompleted = false;
@@ -35,25 +35,25 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             newRetry.Retries = 0;
 
             //add to job queue
-            Context<EasyLinkEntities>().DALDEFENJobCommunicationQueue.Add(newRetry);
+            Context<EasyLinkEntities>().EHAJobCommunicationQueue.Add(newRetry);
 
             return newRetry; // return the new item
         }
 
-        protected internal DALDEFENJobCommunicationQueue UpdateDetachedQueueCache(DALDEFENJobCommunicationQueue queueItem, string newCache)
+        protected internal EHAJobCommunicationQueue UpdateDetachedQueueCache(EHAJobCommunicationQueue queueItem, string newCache)
         {
             //attach back to dbcontext
-            unitOfWork.context<EasyLinkEntities>().DALDEFENJobCommunicationQueue.Attach(queueItem);
+            unitOfWork.context<EasyLinkEntities>().EHAJobCommunicationQueue.Attach(queueItem);
 
             queueItem.ArgumentCache = newCache; // update the cached parameters
 
             return queueItem;
         }
 
-        protected internal DALDEFENJobCommunicationQueue UpdateDetachedQueueCompleted(DALDEFENJobCommunicationQueue queueItem, string responseData)
+        protected internal EHAJobCommunicationQueue UpdateDetachedQueueCompleted(EHAJobCommunicationQueue queueItem, string responseData)
         {
             //attach back to dbcontext
-            unitOfWork.context<EasyLinkEntities>().DALDEFENJobCommunicationQueue.Attach(queueItem);
+            unitOfWork.context<EasyLinkEntities>().EHAJobCommunicationQueue.Attach(queueItem);
 
             queueItem.ArgumentCache = null; // clear the cache of arguments
             queueItem.IsCompleted = true; // complete it
@@ -64,9 +64,9 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             return queueItem;
         }
 
-        public IQueryable<DALDEFENJobCommunicationQueue> GetQuery()
+        public IQueryable<EHAJobCommunicationQueue> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENJobCommunicationQueue.Select(_i => _i);
+            return Context<EasyLinkEntities>().EHAJobCommunicationQueue.Select(_i => _i);
         }
     }
 

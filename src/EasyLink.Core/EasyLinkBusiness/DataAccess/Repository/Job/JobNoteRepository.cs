@@ -4,34 +4,34 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using UOWPatternLib;
     using EasyLinkBusiness.Models;
 
-    public class JobNoteRespository : RepositoryMS<DALDEFENJobViewNote>
+    public class JobNoteRespository : RepositoryMS<EHAJobViewNote>
     {
         public JobNoteRespository(MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
 
-        public override DALDEFENJobViewNote getEntityByID(int id)
+        public override EHAJobViewNote getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<DALDEFENJobViewNote> GetQueryByID(int id)
+        public override IQueryable<EHAJobViewNote> GetQueryByID(int id)
         {
             return GetQuery().Where(n => n.ID == id);
         }
 
-        protected internal IQueryable<DALDEFENJobViewNote> GetQuery()
+        protected internal IQueryable<EHAJobViewNote> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENJobViewNote.Select(_n => _n);
+            return Context<EasyLinkEntities>().EHAJobViewNote.Select(_n => _n);
         }
 
-        protected internal IQueryable<DALDEFENJobViewNote> GetQueryByJobID(int jobID)
+        protected internal IQueryable<EHAJobViewNote> GetQueryByJobID(int jobID)
         {
             return GetQuery().Where(n => n.JobViewID == jobID);
         }
 
-        protected internal IQueryable<DALDEFENJobViewNote> GetQueryByJobIDNoteType(int jobID, EasyLinkGlobals.Enums.JobNoteTypes noteType)
+        protected internal IQueryable<EHAJobViewNote> GetQueryByJobIDNoteType(int jobID, EasyLinkGlobals.Enums.JobNoteTypes noteType)
         {
             return GetQueryByJobID(jobID).Where(n => n.NoteTypeID.HasValue && n.NoteTypeID.Value == (int)noteType);
         }

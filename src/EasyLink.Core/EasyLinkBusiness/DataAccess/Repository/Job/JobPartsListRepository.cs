@@ -5,33 +5,33 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using UOWPatternLib;
     using EasyLinkBusiness.Models;
 
-    public class JobPartsListRepository : RepositoryMS<DALDEFENJobPartsList>
+    public class JobPartsListRepository : RepositoryMS<EHAJobPartsList>
     {
         public JobPartsListRepository(MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
 
-        public DALDEFENJobPartsList GetByID(int id)
+        public EHAJobPartsList GetByID(int id)
         {
-            return Context<EasyLinkEntities>().DALDEFENJobPartsList
+            return Context<EasyLinkEntities>().EHAJobPartsList
                 .Where(_j => _j.ID == id).Select(_j => _j).FirstOrDefault();
         }
 
-        public DALDEFENJobPartsList getEntityByID(int id)
+        public EHAJobPartsList getEntityByID(int id)
         {
             return GetByID(id);
         }
 
-        public List<DALDEFENJobPartsList> GetDALDEFENJobPartsListByJobID(int jobID)
+        public List<EHAJobPartsList> GetEHAJobPartsListByJobID(int jobID)
         {
-            return Context<EasyLinkEntities>().DALDEFENJobPartsList
+            return Context<EasyLinkEntities>().EHAJobPartsList
                .Where(_d => _d.JobID == jobID).Select(_d => _d).ToList();
         }
 
-        public DALDEFENJobPartsList GetDALDEFENJobPartsListByJobIDAndProductID(int jobID, int productID)
+        public EHAJobPartsList GetEHAJobPartsListByJobIDAndProductID(int jobID, int productID)
         {
-            return Context<EasyLinkEntities>().DALDEFENJobPartsList
+            return Context<EasyLinkEntities>().EHAJobPartsList
                .Where(_d => _d.JobID == jobID && _d.ClientProductID == productID).Select(_d => _d).FirstOrDefault();
         }
     }

@@ -4,29 +4,29 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using UOWPatternLib;
     using EasyLinkBusiness.Models;
 
-    public class JobQuoteHeaderRepository : RepositoryMS<DALDEFENJobQuoteHeader>
+    public class JobQuoteHeaderRepository : RepositoryMS<EHAJobQuoteHeader>
     {
         public JobQuoteHeaderRepository(MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
 
-        public override DALDEFENJobQuoteHeader getEntityByID(int id)
+        public override EHAJobQuoteHeader getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<DALDEFENJobQuoteHeader> GetQueryByID(int id)
+        public override IQueryable<EHAJobQuoteHeader> GetQueryByID(int id)
         {
             return GetQuery().Where(h => h.ID == id);
         }
 
-        protected internal IQueryable<DALDEFENJobQuoteHeader> GetQuery()
+        protected internal IQueryable<EHAJobQuoteHeader> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENJobQuoteHeader.Select(_h => _h);
+            return Context<EasyLinkEntities>().EHAJobQuoteHeader.Select(_h => _h);
         }
 
-        protected internal IQueryable<DALDEFENJobQuoteHeader> GetQueryByJobID(int jobID)
+        protected internal IQueryable<EHAJobQuoteHeader> GetQueryByJobID(int jobID)
         {
             return GetQuery().Where(h => h.JobID == jobID);
         }

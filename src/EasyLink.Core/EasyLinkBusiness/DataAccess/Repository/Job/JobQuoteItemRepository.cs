@@ -4,26 +4,26 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
     using UOWPatternLib;
     using EasyLinkBusiness.Models;
 
-    public class JobQuoteItemRepository : RepositoryMS<DALDEFENJobQuoteItem>
+    public class JobQuoteItemRepository : RepositoryMS<EHAJobQuoteItem>
     {
         public JobQuoteItemRepository(MultiContextUnitOfWork unitOfWork)
         {
             this.unitOfWork = unitOfWork;
         }
 
-        public override DALDEFENJobQuoteItem getEntityByID(int id)
+        public override EHAJobQuoteItem getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<DALDEFENJobQuoteItem> GetQueryByID(int id)
+        public override IQueryable<EHAJobQuoteItem> GetQueryByID(int id)
         {
             return GetQuery().Where(h => h.ID == id);
         }
 
-        protected internal IQueryable<DALDEFENJobQuoteItem> GetQuery()
+        protected internal IQueryable<EHAJobQuoteItem> GetQuery()
         {
-            return Context<EasyLinkEntities>().DALDEFENJobQuoteItem.Select(_h => _h);
+            return Context<EasyLinkEntities>().EHAJobQuoteItem.Select(_h => _h);
         }
     }
 

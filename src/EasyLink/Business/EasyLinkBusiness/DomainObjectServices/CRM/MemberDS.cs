@@ -7,7 +7,7 @@ using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DTO.CRM;
 using System.Data.Entity;
 using EasyLinkGlobals;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DomainObjectServices.CRM {
     public partial class MemberDS {

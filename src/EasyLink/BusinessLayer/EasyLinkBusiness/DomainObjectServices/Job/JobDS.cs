@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DTO.CRM;
@@ -11,13 +11,11 @@ using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.EntityServices.Job;
 using EasyLinkBusiness.DTO.Job;
 
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 using 
 EasyLinkBusiness.JobData;
 using System.Data.Entity;
-using EasyLinkBusiness.DTO.EHAProduct;
-using EasyLinkBusiness.ExternalInterface;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess.Repository.EhaProduct;
 using EasyLinkBusiness.DataAccess.Repository.Admin;

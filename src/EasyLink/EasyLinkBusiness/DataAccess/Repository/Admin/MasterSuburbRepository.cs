@@ -5,7 +5,7 @@ using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin
 {
-    public class MasterSuburbRepository : RepositoryMS<vw_EHAMasterSuburb>
+    public class MasterSuburbRepository : RepositoryMS<vw_DALDEFENMasterSuburb>
     {
         public const int NameFieldMaxLength = 30;
 
@@ -15,14 +15,14 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
             this.unitOfWork = unitOfWork;
         }
 
-        public override vw_EHAMasterSuburb getEntityByID(int id)
+        public override vw_DALDEFENMasterSuburb getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<vw_EHAMasterSuburb> GetQueryByID(int id)
+        public override IQueryable<vw_DALDEFENMasterSuburb> GetQueryByID(int id)
         {
-            IQueryable<vw_EHAMasterSuburb> query = GetQuery(); //ignore the active status fo EHA tables.
+            IQueryable<vw_DALDEFENMasterSuburb> query = GetQuery(); //ignore the active status fo EHA tables.
             query = query.Where(sc => sc.SuburbID == id);
             return query;
 
@@ -30,9 +30,9 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
 
 
 
-        protected internal IQueryable<vw_EHAMasterSuburb> GetQuery()
+        protected internal IQueryable<vw_DALDEFENMasterSuburb> GetQuery()
         {
-            return Context<EasyLinkEntities>().vw_EHAMasterSuburb.Select(_sc => _sc);
+            return Context<EasyLinkEntities>().vw_DALDEFENMasterSuburb.Select(_sc => _sc);
         }
     }
 }

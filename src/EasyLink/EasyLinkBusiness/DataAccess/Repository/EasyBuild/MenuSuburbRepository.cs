@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UOWPatternLib;
 using EasyLinkBusiness;
-using EasyLink.Globals;
 using System.Data.Entity;
 using EasyLinkBusiness.Models;
 using System.Linq.Expressions;

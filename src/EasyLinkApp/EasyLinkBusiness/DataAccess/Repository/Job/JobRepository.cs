@@ -1,7 +1,5 @@
 using EasyLinkGlobals;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
-using EasyLinkBusiness.DataAccess.Repository.Employee;
-using EasyLinkBusiness.DataAccess.Repository.Invoice;
 using EasyLinkBusiness.Models;
 using UOWPatternLib;
 using System.Data.Entity;

@@ -4,10 +4,8 @@ using System.Data.Entity;
 using System.Linq;
 
 using UOWPatternLib;
-using UOWPatternLib.Extensions;
-using UOWPatternLib.Exceptions;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DTO.Admin.Allocation;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Admin

@@ -1,6 +1,6 @@
 using EasyLinkGlobals;
 using EasyLinkBusiness.CRMData;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DTO.CRM
 {

@@ -6,7 +6,6 @@ using System.Transactions;
 using EasyLinkBusiness;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
-using LANTEVIAMethods.Utilities;
 using UOWPatternLib;
 
 namespace EasyLinkBusiness.DataAccess.Repository.Account
@@ -41,10 +40,10 @@ namespace EasyLinkBusiness.DataAccess.Repository.Account
             return this.GetQuery().Where(u => u.VendorID == vendorID);
         }
 
-        protected internal IQueryable<EasyLinkBusiness.DTO.Job.vw_DALDEFENUserTechnicianAllocationDTO> GetDTOQueryByVendorID(int vendorID)
+        protected internal IQueryable<EasyLinkBusiness.DTO.Job.vw_EHAUserTechnicianAllocationDTO> GetDTOQueryByVendorID(int vendorID)
         {
             return this.GetQuery().Where(u => u.VendorID == vendorID)
-                .Select(u => new EasyLinkBusiness.DTO.Job.vw_DALDEFENUserTechnicianAllocationDTO
+                .Select(u => new EasyLinkBusiness.DTO.Job.vw_EHAUserTechnicianAllocationDTO
                 {
                     BusinessDayInstruction = u.BusinessDayInstruction,
                     Complaint = u.Complaint,

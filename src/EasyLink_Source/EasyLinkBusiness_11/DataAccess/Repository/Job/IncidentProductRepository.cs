@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Data;
 using EasyLinkBusiness.Models;
-using EasyLinkBusiness.Models.Common;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using UOWPatternLib;

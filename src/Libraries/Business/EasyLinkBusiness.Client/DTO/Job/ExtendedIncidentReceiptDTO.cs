@@ -1,4 +1,4 @@
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.DTO.Job
 {

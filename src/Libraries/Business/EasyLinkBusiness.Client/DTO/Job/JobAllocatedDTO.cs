@@ -1,5 +1,5 @@
 using EasyLinkBusiness.DTO.JSON;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using System;
 using System.Collections.Generic;
 

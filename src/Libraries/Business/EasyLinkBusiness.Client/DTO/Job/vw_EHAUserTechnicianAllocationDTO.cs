@@ -3,7 +3,7 @@ using System;
 
 namespace EasyLinkBusiness.DTO.Job
 {
-    public class vw_EHAUserTechnicianAllocationDTO : vw_EHAUserTechnicianAllocation
+    public class vw_EHAUserTechnicianAllocationDTO : vw_DALDEFENUserTechnicianAllocation
     {
         private DateTime? _LoggedInToday;
 

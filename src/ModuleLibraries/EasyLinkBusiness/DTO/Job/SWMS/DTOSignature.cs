@@ -1,7 +1,6 @@
 namespace EasyLinkBusiness.DTO.Job.SWMS
 {
 	using System;
-	using EasyLinkBusiness.DataAccess.Repository.Job.SWMS;
 	using EasyLinkBusiness.Models;
 
 	/// <summary>

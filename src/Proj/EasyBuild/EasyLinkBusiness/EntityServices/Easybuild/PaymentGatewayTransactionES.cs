@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
-using EasyLinkGlobals.Enums;
+using static EasyLinkGlobals.Enums;
 using EasyLinkExternalInterfaces;
 using EasyLinkExternalInterfaces.BRARETRA;
 

@@ -3,8 +3,7 @@ using System.Linq.Expressions;
 using UOWPatternLib;
 using EasyLinkGlobals;
 using EasyLinkBusiness.Models;
-using EasyLinkGlobals.Enums;
-using EasyLinkGlobals.Globals.Settings;
+using static EasyLinkGlobals.Enums;
 
 namespace EasyLinkBusiness.UserData
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EasyLinkBusiness.DTO;
-using EasyLinkBusiness.Entity.Models.DevSQL;
-using EasyLinkBusiness.DataTransformServices.Scheduling;
 using EasyLinkBusiness.DTO.JSON;
 using EasyLinkBusiness.DataTransformServices.ReportGeneration;
 

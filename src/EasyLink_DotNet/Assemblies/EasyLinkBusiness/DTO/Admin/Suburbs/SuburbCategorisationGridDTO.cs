@@ -1,6 +1,4 @@
 using EasyLinkBusiness.DTO.EasyBuild;
-using EasyLinkBusiness.Management.Implementation;
-using EasyLinkBusiness.Management.Implementation.Admin;
 using System;
 using System.Collections.Generic;
 

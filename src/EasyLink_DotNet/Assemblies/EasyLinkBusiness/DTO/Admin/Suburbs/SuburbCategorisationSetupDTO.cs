@@ -1,6 +1,5 @@
 using EasyLinkBusiness.DTO.EasyBuild;
 using EasyLinkBusiness.DTO.JSON;
-using EasyLinkBusiness.DTO.Suburb;
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using EasyLinkData;
 using LANTEVIA.Libraries.Types;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Linq;
@@ -10,16 +9,11 @@ using EasyLinkBusiness.DataAccess.Repository;
 using System.Data;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkGlobals;
-using EasyLinkBusiness.Utilities.Error;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
-using EasyLinkBusiness.OutboundIntegration;
 using EasyLinkBusiness.Utilities;
-using EasyLinkBusiness.AdminData.VinLookup;
 using EasyLinkBusiness.DTO.EasyBuild;
-using EasyLinkBusiness.ApplicationServices.Integration.Services;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.EntityServices.CRM;
-using EasyLinkMSDA.Utilities;
 using EasyLinkBusiness.EntityServices;
 
 namespace EasyLinkBusiness.DomainObjectServices.Job

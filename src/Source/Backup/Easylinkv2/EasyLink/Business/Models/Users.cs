@@ -31,7 +31,7 @@ namespace EasyLinkBusiness.Models
             this.EHAJobCommunicationQueue = new HashSet<EHAJobCommunicationQueue>();
             this.EHAJobIncidentProduct = new HashSet<EHAJobIncidentProduct>();
             this.MenuEHALostReason = new HashSet<MenuEHALostReason>();
-            this.MenuEHAProductTriageFeeConfig = new HashSet<MenuEHAProductTriageFeeConfig>();
+            this.MenuDALDEFENProductTriageFeeConfig = new HashSet<MenuDALDEFENProductTriageFeeConfig>();
             this.EHANetworkLog = new HashSet<EHANetworkLog>();
             this.EHAZoneETA = new HashSet<EHAZoneETA>();
             this.EHAZoneETA1 = new HashSet<EHAZoneETA>();
@@ -45,7 +45,7 @@ namespace EasyLinkBusiness.Models
             this.EHAUserPermissionHistory = new HashSet<EHAUserPermissionHistory>();
             this.EHAUserPermissionHistory1 = new HashSet<EHAUserPermissionHistory>();
             this.EHASuburbCategory = new HashSet<EHASuburbCategory>();
-            this.MenuEHASuburbCategoryType = new HashSet<MenuEHASuburbCategoryType>();
+            this.MenuDALDEFENSuburbCategoryType = new HashSet<MenuDALDEFENSuburbCategoryType>();
             this.EHASuburb = new HashSet<EHASuburb>();
             this.EHAAllocationWorkbook = new HashSet<EHAAllocationWorkbook>();
             this.EHAAllocationWorkbook1 = new HashSet<EHAAllocationWorkbook>();
@@ -55,7 +55,7 @@ namespace EasyLinkBusiness.Models
             this.EHANoteStore = new HashSet<EHANoteStore>();
             this.EHAJobTracking = new HashSet<EHAJobTracking>();
             this.EHASearchOverride = new HashSet<EHASearchOverride>();
-            this.MenuEHASearchOverrideType = new HashSet<MenuEHASearchOverrideType>();
+            this.MenuDALDEFENSearchOverrideType = new HashSet<MenuDALDEFENSearchOverrideType>();
             this.EHATimeslot = new HashSet<EHATimeslot>();
             this.MenuEHAClientProductType = new HashSet<MenuEHAClientProductType>();
             this.MenuEHAHomeScheduledPriceType = new HashSet<MenuEHAHomeScheduledPriceType>();
@@ -452,10 +452,10 @@ namespace EasyLinkBusiness.Models
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     	private HashSet<MenuEHALostReason> _MenuEHALostReason;
 
-        public virtual System.Collections.Generic.HashSet<MenuEHAProductTriageFeeConfig> MenuEHAProductTriageFeeConfig { get { return _MenuEHAProductTriageFeeConfig; } set { _MenuEHAProductTriageFeeConfig = value; } }
+        public virtual System.Collections.Generic.HashSet<MenuDALDEFENProductTriageFeeConfig> MenuDALDEFENProductTriageFeeConfig { get { return _MenuEHAProductTriageFeeConfig; } set { _MenuEHAProductTriageFeeConfig = value; } }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    	private HashSet<MenuEHAProductTriageFeeConfig> _MenuEHAProductTriageFeeConfig;
+    	private HashSet<MenuDALDEFENProductTriageFeeConfig> _MenuEHAProductTriageFeeConfig;
 
         public virtual System.Collections.Generic.HashSet<EHANetworkLog> EHANetworkLog { get { return _EHANetworkLog; } set { _EHANetworkLog = value; } }
 
@@ -522,10 +522,10 @@ namespace EasyLinkBusiness.Models
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     	private HashSet<EHASuburbCategory> _EHASuburbCategory;
 
-        public virtual System.Collections.Generic.HashSet<MenuEHASuburbCategoryType> MenuEHASuburbCategoryType { get { return _MenuEHASuburbCategoryType; } set { _MenuEHASuburbCategoryType = value; } }
+        public virtual System.Collections.Generic.HashSet<MenuDALDEFENSuburbCategoryType> MenuDALDEFENSuburbCategoryType { get { return _MenuEHASuburbCategoryType; } set { _MenuEHASuburbCategoryType = value; } }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    	private HashSet<MenuEHASuburbCategoryType> _MenuEHASuburbCategoryType;
+    	private HashSet<MenuDALDEFENSuburbCategoryType> _MenuEHASuburbCategoryType;
 
         public virtual System.Collections.Generic.HashSet<EHASuburb> EHASuburb { get { return _EHASuburb; } set { _EHASuburb = value; } }
 
@@ -577,10 +577,10 @@ namespace EasyLinkBusiness.Models
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     	private HashSet<EHASearchOverride> _EHASearchOverride;
 
-        public virtual System.Collections.Generic.HashSet<MenuEHASearchOverrideType> MenuEHASearchOverrideType { get { return _MenuEHASearchOverrideType; } set { _MenuEHASearchOverrideType = value; } }
+        public virtual System.Collections.Generic.HashSet<MenuDALDEFENSearchOverrideType> MenuDALDEFENSearchOverrideType { get { return _MenuEHASearchOverrideType; } set { _MenuEHASearchOverrideType = value; } }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    	private HashSet<MenuEHASearchOverrideType> _MenuEHASearchOverrideType;
+    	private HashSet<MenuDALDEFENSearchOverrideType> _MenuEHASearchOverrideType;
 
         public virtual System.Collections.Generic.HashSet<EHATimeslot> EHATimeslot { get { return _EHATimeslot; } set { _EHATimeslot = value; } }
 

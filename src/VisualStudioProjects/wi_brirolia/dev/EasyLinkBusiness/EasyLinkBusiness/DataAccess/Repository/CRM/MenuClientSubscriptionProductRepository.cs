@@ -5,7 +5,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Utilities = EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.CRMData;
-using EasyLinkBusiness.StoredProcedures;
+using EasyLinkGlobals;
 
 namespace EasyLinkBusiness.DataAccess.Repository.CRM
 {

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using Utilities = EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.CRMData;
 using System.Data.SqlClient;
-using EasyLinkMSCustomContext;
 using LANTEVIA.Libraries;
 using EasyLinkGlobals;
 

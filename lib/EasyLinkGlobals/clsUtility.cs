@@ -1,0 +1,9 @@
+namespace EasyLinkGlobals
+{
+    /// <summary>
+    /// General utility module (only referenced through an alias; no member is used)
+    /// </summary>
+    public static class clsUtility
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using UOWPatternLib;
+
+namespace EasyLinkBusiness.Models
+{
+    public class VendorJobType : EntityBase
+    {
+        public int ID { get; set; }
+        public Nullable<int> VendorID { get; set; }
+        public Nullable<int> JobTypeID { get; set; }
+        public Nullable<int> CompanyID { get; set; }
+        public Nullable<int> InsertedByID { get; set; }
+        public Nullable<System.DateTime> InsertedDate { get; set; }
+    
+        public virtual Employees Employees { get; set; }
+        public virtual VendorCompany VendorCompany { get; set; }
+        public virtual Company Company { get; set; }
+    }
+}
