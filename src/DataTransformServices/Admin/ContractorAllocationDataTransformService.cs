@@ -367,7 +367,7 @@ namespace EasyLinkBusiness.DataTransformServices.Admin
                 //allow only those client who actually have suburbs - suburbing them all isn't really practical
                 List<int> ClientsWithSuburbs = CCSRepo.GetQuery().AsNoTracking().Select(s => s.ClientCompanyID).Distinct().ToList();
 
-                var clientQuery = CCRepo.GetJALVIRENClientQueryByClientIDList(ClientsWithSuburbs).AsNoTracking()
+                var clientQuery = CCRepo.GetGHRClientQueryByClientIDList(ClientsWithSuburbs).AsNoTracking()
                                 .Select(cc => new { ID = cc.ID, Name = cc.Name })
                                 .ToDictionary(cc => cc.ID, cc => cc.Name);
 

@@ -386,7 +386,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             if (args != null && args.Length > 0)
                 int.TryParse(Convert.ToString(args[0]), out memberState);
 
-            return EasyLinkBusiness.ApplicationServices.ClientCompanyAS.GetGHRClientListForDDL(memberState, true);
+            return EasyLinkBusiness.ApplicationServices.ClientCompanyAS.GetJALVIRENClientListForDDL(memberState, true);
         }
 
         #endregion

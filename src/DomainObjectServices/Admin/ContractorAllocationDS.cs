@@ -237,8 +237,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 VendorJobTypeRepository vendorJobTypeRepo = new VendorJobTypeRepository(u);
 
                 EasyLinkKVP<int,DateTime> lastBooklet = repo.GetQueryByStatusID(AllocationWorkbookStatus.AllocationBookletGenerated).OrderByDescending(w => w.ID).Select(w => new EasyLinkKVP<int, DateTime>() { Key = w.ID, Value = w.Downloaded }).FirstOrDefault();
-                DateTime? lastSuburbAllocChange = vendorSuburbRepo.GetQueryByGHR().Select(a => a.InsertedDate).Max();
-                DateTime? lastJobTypeAllocChange = vendorJobTypeRepo.GetQueryByGHR().Select(a => a.InsertedDate).Max();
+                DateTime? lastSuburbAllocChange = vendorSuburbRepo.GetQueryByJALVIREN().Select(a => a.InsertedDate).Max();
+                DateTime? lastJobTypeAllocChange = vendorJobTypeRepo.GetQueryByJALVIREN().Select(a => a.InsertedDate).Max();
 
                 if (IsNewBookletRequired(lastBooklet, lastSuburbAllocChange, lastJobTypeAllocChange))
                 {
@@ -599,7 +599,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 if (settings.JobTypeGroups != null && settings.JobTypeGroups.Any())
                 {
                     JobTypeGroupRepository repo = new JobTypeGroupRepository(u);
-                    returnVal.JobTypeGroups = repo.GetQueryByGHR().Where(g => settings.JobTypeGroups.Contains(g.ID))
+                    returnVal.JobTypeGroups = repo.GetQueryByJALVIREN().Where(g => settings.JobTypeGroups.Contains(g.ID))
                         .Select(g => new WorkbookDownloadSettingsExternalDTO.DownloadSettingAttributeValue()
                         {
                             SettingAttributeValue = g.Code

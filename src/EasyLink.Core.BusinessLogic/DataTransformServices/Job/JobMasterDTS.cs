@@ -84,7 +84,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             if (args != null && args.Length > 0)
                 Int32.TryParse(Convert.ToString(args[0]), out id);
 
-            return ClientCompanyAS.GetGHRClientListForDDL(id, false);
+            return ClientCompanyAS.GetJALVIRENClientListForDDL(id, false);
         }
 
         public List<EasyLinkKVP<string, string>> GetVendorsFilter(params object[] args)

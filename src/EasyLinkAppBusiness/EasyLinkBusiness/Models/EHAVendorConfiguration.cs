@@ -27,7 +27,7 @@ namespace EasyLinkBusiness.Models
             set { _VendorID = value; }
         }
 
-        public bool InternalGHRVendor
+        public bool InternalJALVIRENVendor
         {
             get { return _InternalGHRVendor; }
             set { _InternalGHRVendor = value; }

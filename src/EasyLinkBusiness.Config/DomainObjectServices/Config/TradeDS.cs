@@ -48,7 +48,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 JobTypeGroupRepository repGHP = new JobTypeGroupRepository(uow);
-                listOfGHPs.AddRange((from g in repGHP.GetQueryByActiveGHR()
+                listOfGHPs.AddRange((from g in repGHP.GetQueryByActiveJALVIREN()
                                      orderby g.ListOrder
                                      select new EasyLinkKVP<int, string>() { Key = g.ID, Value = g.Code }).ToList());
             }
@@ -64,7 +64,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
                 JobTypeGroupRepository repJTG = new JobTypeGroupRepository(uow);
                 dto.Trade = repTrade.getEntityByID(tradeID);
                 List<int> pJTG = dto.Trade.EHATradeJobTypeGroup.Select(tjtg => tjtg.JobTypeGroupID).ToList();
-                dto.JobTypeGroups = (from g in repJTG.GetQueryByActiveGHR()
+                dto.JobTypeGroups = (from g in repJTG.GetQueryByActiveJALVIREN()
                                      where pJTG.Contains(g.ID)
                                      orderby g.ListOrder
                                      select new EasyLinkKVP<int, string>() { Key = g.ID, Value = g.Code }).ToList();

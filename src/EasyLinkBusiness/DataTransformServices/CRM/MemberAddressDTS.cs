@@ -173,7 +173,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
             if (args != null && args.Length > 0)
                 int.TryParse(Conversions.ToString(args[0]), out filter);
 
-            return EasyLinkBusiness.ApplicationServices.ClientCompanyAS.GetGHRClientListForDDL(filter, true);
+            return EasyLinkBusiness.ApplicationServices.ClientCompanyAS.GetJALVIRENClientListForDDL(filter, true);
         }
 
         public List<EasyLinkKVP<string, string>> GetExportTypeFilter(params object[] args)

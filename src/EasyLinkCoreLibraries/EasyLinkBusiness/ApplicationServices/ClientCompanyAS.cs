@@ -36,7 +36,7 @@ namespace EasyLinkBusiness.ApplicationServices
 
         public static int GetNominatedJALVIRENClientContact(int ClientID)
         {
-            return ClientContact.GetNominatedJALVIRENContact(ClientID);
+            return ClientData.ClientContact.GetNominatedJALVIRENContact(ClientID);
         }
 
         public static bool DoesClientOperateJobType(int clientID, int companyID, int jobTypeID)
@@ -125,7 +125,7 @@ namespace EasyLinkBusiness.ApplicationServices
                 using (UnitOfWorkMC uow = new UnitOfWorkMC())
                 {
                     ClientCompanyRepository r = new ClientCompanyRepository(uow);
-                    kvpList.AddRange(r.GetJALVIRENClientQuery()
+                    kvpList.AddRange(r.GetGHRClientQuery()
                         .Where(c => !blockedClientIDs.Contains(c.ID))
                         .OrderBy(c => c.Name)
                         .Select(c => new EasyLinkKVP<string, string> { Key = c.ID.ToString(), Value = c.Name })

@@ -121,7 +121,7 @@ namespace EasyLinkBusiness.DTO.Job.JALREBEX
         {
             if (IsDataDifferent(dbData, jalrebexData))
             {
-                var jobTypeID = JobTypeAS.GetJobTypeIDForGHRByCode(jalrebexData);
+                var jobTypeID = JobTypeAS.GetJobTypeIDForJALVIRENByCode(jalrebexData);
                 if (jobTypeID.HasValue)
                     return new JALREBEXJobChangeDetectorItemDTO(UpdateRule.Job_Type, dbData, jalrebexData, jobTypeID.Value);
             }

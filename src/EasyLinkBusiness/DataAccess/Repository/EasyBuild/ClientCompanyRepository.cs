@@ -93,6 +93,15 @@ namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
         }
 
         /// <summary>
+        /// Gets query over the clients of the JALVIREN internal company (29)
+        /// </summary>
+        /// <returns></returns>
+        protected internal IQueryable<ClientCompany> GetGHRClientQuery()
+        {
+            return GetQuery().Where(c => c.ClientCompanyInternalCompany.Any(ic => ic.CompanyID == 29));
+        }
+
+        /// <summary>
         /// Get general client query filtered by a list of client ids
         /// </summary>
         /// <param name="clientIDs"></param>
@@ -209,7 +218,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
              join _co in Context<EasyBuildCoreEntities>().ClientOffice
              on _cc.ClientOfficeID equals _co.ID
              select new {ClientContact= _cc, ClientOffice=_co})
-             .Where(_a => _a.ClientContact.NominatedGHRContact.HasValue && _a.ClientContact.NominatedGHRContact.Value == true
+             .Where(_a => _a.ClientContact.NominatedJALVIRENContact.HasValue && _a.ClientContact.NominatedJALVIRENContact.Value == true
                             && _a.ClientOffice.ClientCompanyID == clientCompanyID)
              .Select(_a => _a.ClientContact.ClientOfficeID).First();
             return ids;

@@ -177,7 +177,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
 
             if (args != null && args.Length > 0) int.TryParse(Convert.ToString(args[0]), out clientID);
 
-            return ClientCompanyAS.GetGHRClientListForDDL(clientID, true);
+            return ClientCompanyAS.GetJALVIRENClientListForDDL(clientID, true);
         }
 
         public List<EasyLinkKVP<string, string>> GetProductFilter(params object[] args)
