@@ -20,8 +20,8 @@ namespace EasyLinkBusiness.Models
             throw new UnintentionalCodeFirstException();
         }
     
-        public virtual DbSet<EHAJobViewDoc> EHAJobViewDocs { get; set; }
-        public virtual DbSet<EHAJobViewImage> EHAJobViewImages { get; set; }
+        public virtual DbSet<EHAJobViewDoc> DALDEFENJobViewDocs { get; set; }
+        public virtual DbSet<EHAJobViewImage> DALDEFENJobViewImages { get; set; }
         public virtual DbSet<EHAUserPhoto> EHAUserPhotoes { get; set; }
         public virtual DbSet<EHAReportFile> EHAReportFiles { get; set; }
     }

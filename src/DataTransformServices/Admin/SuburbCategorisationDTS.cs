@@ -159,7 +159,7 @@ namespace EasyLinkBusiness.DataTransformServices.Admin
 						using (var uow = UnitOfWorkMC.CreateUOWinExportMode())
 						{
 							var suburbCategoryRepo = new SuburbCategoryRepository(uow);
-							var clientCompanySuburbRepo = new DataAccess.Repository.DaldefenProduct.ClientCompanySuburbRepository(uow);
+							var clientCompanySuburbRepo = new DataAccess.Repository.EhaProduct.ClientCompanySuburbRepository(uow);
 							var clientCompanyRepo = new DataAccess.Repository.EasyBuild.ClientCompanyRepository(uow);
 
 							var batchIDs = batch.Select(s => s.ID).ToList();

@@ -100,7 +100,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             {
                 AllocationWorkbookRepository repo = new AllocationWorkbookRepository(u);
                 returnVal.Workbook = repo.getEntityByID(workbookID);
-                returnVal.StatusName = returnVal.Workbook.MenuDALDEFENAllocationWorkbookStatus.Name;
+                returnVal.StatusName = returnVal.Workbook.MenuEHAAllocationWorkbookStatus.Name;
                 returnVal.DownloadedBy = UserAS.GetFullName(returnVal.Workbook.DownloadedByID);
                 if (returnVal.Workbook.UploadedByID.HasValue)
                     returnVal.UploadedBy = UserAS.GetFullName(returnVal.Workbook.UploadedByID.Value);
