@@ -58,6 +58,12 @@ namespace EasyLinkGlobals
         {
         }
 
+        public enum Company
+        {
+            // the internal company whose client hours the job exports read (29 in the other export versions)
+            ZenlaTra = 29
+        }
+
         public enum ContactType
         {
             PersonIndividual = 1,

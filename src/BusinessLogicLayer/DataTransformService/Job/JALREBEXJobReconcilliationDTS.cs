@@ -12,6 +12,7 @@ using EasyLinkGlobals;
 using System.ComponentModel.DataAnnotations.Schema;
 using static EasyLinkGlobals.Enums;
 using EasyLinkBusiness.DataTransformServices.ReportGeneration;
+using System.Data.Entity;
 
 namespace EasyLinkBusiness.DataTransformServices.Job
 {
@@ -87,7 +88,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             get { return true; }
         }
 
-        private List<PublicHoliday> _PublicHols;
+        private List<Models.PublicHoliday> _PublicHols;
         private List<ClientCompanyInternalCompany> _ClientHours;
         private SortedList<int, EasyLinkKVP<int, string>> _ProductManagerLookup;
         private IncidentProductHelper _IncidentProducts;
@@ -391,7 +392,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
 
         #region Lookup
 
-        private List<PublicHoliday> LoadPublicHolidays()
+        private List<Models.PublicHoliday> LoadPublicHolidays()
         {
             using (EasyLinkBusiness.DataAccess.UnitOfWorkMC ctx = EasyLinkBusiness.DataAccess.UnitOfWorkMC.CreateUOWinExportMode())
             {
@@ -434,7 +435,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             //public holiday - direct compare on date
             DateTime crtdDate = new DateTime(created.Value.Year, created.Value.Month, created.Value.Day);
 
-            PublicHoliday holiday = _PublicHols.Where(p => p.StateID.HasValue && p.StateID.Value == stateID.Value && DateTime.Compare(p.HolidayDate, crtdDate) == 0).FirstOrDefault();
+            Models.PublicHoliday holiday = _PublicHols.Where(p => p.StateID.HasValue && p.StateID.Value == stateID.Value && DateTime.Compare(p.HolidayDate, crtdDate) == 0).FirstOrDefault();
             if (holiday != null)
                 return "PH";
 

@@ -73,6 +73,11 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             return this.GetExcelExportByParams();
         }
 
+        public string GenerateTransformAsCSV(IDataTransformParameters @params)
+        {
+            throw new NotSupportedException("CSV Export not written");
+        }
+
         public Type GetParameterType()
         {
             return typeof(JobMasterParameters);
@@ -347,7 +352,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
 
             private List<MenuEHAJobSource> _Sources;
 
-            private List<PublicHoliday> _PublicHols;
+            private List<Models.PublicHoliday> _PublicHols;
 
             public List<MenuEHAJobType> JobTypes
             {
@@ -385,7 +390,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
                 set { _Sources = value; }
             }
 
-            public List<PublicHoliday> PublicHols
+            public List<Models.PublicHoliday> PublicHols
             {
                 get { return _PublicHols; }
                 set { _PublicHols = value; }
@@ -492,7 +497,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
 
             private List<ClientCompanyInternalCompany> _ClientHours;
 
-            private List<PublicHoliday> _PublicHols;
+            private List<Models.PublicHoliday> _PublicHols;
 
             private List<EasyLinkKVP<int, int>> _MemberJobs;
             private List<EasyLinkKVP<int, string>> _Members;
@@ -527,7 +532,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
                 set { _ClientHours = value; }
             }
 
-            public List<PublicHoliday> PublicHols
+            public List<Models.PublicHoliday> PublicHols
             {
                 get { return _PublicHols; }
                 set { _PublicHols = value; }
@@ -548,7 +553,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             private LookupData()
             { }
 
-            public static LookupData CreateLookupData(List<PublicHoliday> hols, List<EHAJobView> jobData, JobMasterParameters @params)
+            public static LookupData CreateLookupData(List<Models.PublicHoliday> hols, List<EHAJobView> jobData, JobMasterParameters @params)
             {
                 var lookUps = new LookupData();
 
@@ -587,7 +592,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
                             Value = c.Name
                         }).ToList();
 
-                    lookUps.ClientHours = clientRepo.GetInternalCompanyQueryByCompanyID((int)Company.ZenlaTra).Where(ch => clientIDs.Contains(ch.ClientCompanyID)).AsNoTracking().ToList();
+                    lookUps.ClientHours = clientRepo.GetInternalCompanyQueryByCompanyID((int)Enums.Company.ZenlaTra).Where(ch => clientIDs.Contains(ch.ClientCompanyID)).AsNoTracking().ToList();
 
                     var techIDs = jobData.Where(j => j.UserID.HasValue)
                         .Select(j => j.UserID.Value).Distinct().ToList();

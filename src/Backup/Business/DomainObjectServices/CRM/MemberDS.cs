@@ -15,7 +15,7 @@ using System.Data.Entity;
 
 namespace EasyLinkBusiness.DomainObjectServices.CRM
 {
-    public class MemberDS
+    public partial class MemberDS
     {
         private int? mUserID;
         private int? mSessionID;

@@ -71,28 +71,28 @@ namespace EasyLinkBusiness.DTO.Job.JALREBEX
         {
             if (_JobData == null) throw new NullReferenceException("No Job Data to compare changes");
 
-            var change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.Address, this._JobData.Address, this._JobData.JALREBEX_Address);
+            var change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.Address, this._JobData.Address, this._JobData.JALREBEX_Address);
             Add(change);
 
-            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.Caller_Name, this._JobData.CallerName, this._JobData.JALREBEX_CallerName);
+            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.Caller_Name, this._JobData.CallerName, this._JobData.JALREBEX_CallerName);
             Add(change);
 
-            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.Caller_Phone, this._JobData.CallerPhone, this._JobData.JALREBEX_CallerPhone);
+            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.Caller_Phone, this._JobData.CallerPhone, this._JobData.JALREBEX_CallerPhone);
             Add(change);
 
-            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.Member_No, this._JobData.Member_No, this._JobData.JALREBEX_MemberNo);
+            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.Member_No, this._JobData.Member_No, this._JobData.JALREBEX_MemberNo);
             Add(change);
 
-            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.Completion_Code, this._JobData.JC_Code, this._JobData.JALREBEX_JCCode);
+            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.Completion_Code, this._JobData.JC_Code, this._JobData.JALREBEX_JCCode);
             Add(change);
 
-            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.Job_Type, this._JobData.JobType, this._JobData.JALREBEX_JobType);
+            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.Job_Type, this._JobData.JobType, this._JobData.JALREBEX_JobType);
             Add(change);
 
-            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.MDT_Comment, this._JobData.MDTComment, this._JobData.JALREBEX_MDTComment);
+            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.MDT_Comment, this._JobData.MDTComment, this._JobData.JALREBEX_MDTComment);
             Add(change);
 
-            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(Models.UpdateRule.Join_At_Incident, this._JobData.JoinedAtIncident.ToString(), this._JobData.JALREBEX_JoinAtIncident.ToString());
+            change = JALREBEXJobChangeDetectorItemDTO.DetectChange(UpdateRule.Join_At_Incident, this._JobData.JoinedAtIncident.ToString(), this._JobData.JALREBEX_JoinAtIncident.ToString());
             Add(change);
 
             var meta = new SuburbUpdateRuleData
@@ -101,7 +101,7 @@ namespace EasyLinkBusiness.DTO.Job.JALREBEX
                 DbPostcode = this._JobData.PostCode,
                 JalrebexPostcode = this._JobData.JALREBEX_Postcode
             };
-            change = JALREBEXJobChangeDetectorItemDTO.DetectSuburbChange(Models.UpdateRule.Suburb, this._JobData.Suburb, this._JobData.JALREBEX_Suburb, meta);
+            change = JALREBEXJobChangeDetectorItemDTO.DetectSuburbChange(UpdateRule.Suburb, this._JobData.Suburb, this._JobData.JALREBEX_Suburb, meta);
             Add(change);
             Add(meta.PostcodeChange);
 

@@ -257,7 +257,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
 
         private JobReconcilliationParameters _Params;
         private List<int> _MemberIDList;
-        private List<PublicHoliday> _PublicHols;
+        private List<Models.PublicHoliday> _PublicHols;
         private List<ClientCompanyInternalCompany> _ClientHours;
         private SortedList<int, EasyLinkKVP<int, string>> _ProductManagerLookup;
         private IncidentProductHelper _IncidentProducts;
@@ -506,7 +506,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             return retVal.ToString();
         }
 
-        private List<PublicHoliday> LoadPublicHolidays()
+        private List<Models.PublicHoliday> LoadPublicHolidays()
         {
             using (var uow = UnitOfWorkMC.CreateUOWinExportMode())
             {

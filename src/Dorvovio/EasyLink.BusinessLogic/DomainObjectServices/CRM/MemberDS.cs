@@ -63,7 +63,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
             }
         }
 
-        public MemberCancelOutcome CancelMemberSubscription(int memberID, ref List<EasyLinkKVP<int, string>> memberProductIDs, int userClientID, MemberSource sourceID,
+        public MemberCancelOutcome CancelMemberSubscription(int memberID, ref List<EasyLinkKVP<int, string>> memberProductIDs, int userClientID, Enums.MemberSource sourceID,
             bool validateUserClient = true)
         {
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
@@ -124,7 +124,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
             }
         }
 
-        public MemberUnRenewOutcome UnRenewMemberSubscription(int memberID, ref List<EasyLinkKVP<int, string>> memberProductIDs, int userClientID, MemberSource sourceID)
+        public MemberUnRenewOutcome UnRenewMemberSubscription(int memberID, ref List<EasyLinkKVP<int, string>> memberProductIDs, int userClientID, Enums.MemberSource sourceID)
         {
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {

@@ -7,7 +7,7 @@ using EasyLinkBusiness.Models;
 
 namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
 {
-    public class PublicHolidayRepository : RepositoryMS<PublicHoliday>
+    public class PublicHolidayRepository : RepositoryMS<Models.PublicHoliday>
     {
         public PublicHolidayRepository(MultiContextUnitOfWork unitOfWork)
         {
@@ -16,29 +16,29 @@ namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
 
         #region Get Methods
 
-        public override PublicHoliday getEntityByID(int id)
+        public override Models.PublicHoliday getEntityByID(int id)
         {
             return GetQueryByID(id).FirstOrDefault();
         }
 
-        public override IQueryable<PublicHoliday> GetQueryByID(int id)
+        public override IQueryable<Models.PublicHoliday> GetQueryByID(int id)
         {
             return this.GetQuery().Where(p => p.ID == id);
         }
 
-        protected internal IQueryable<PublicHoliday> GetQuery()
+        protected internal IQueryable<Models.PublicHoliday> GetQuery()
         {
             return Context<EasyBuildCoreEntities>().PublicHoliday.Select(_p => _p);
         }
 
-        protected internal IQueryable<PublicHoliday> GetQueryByDateRange(DateTime startDate, DateTime endDate)
+        protected internal IQueryable<Models.PublicHoliday> GetQueryByDateRange(DateTime startDate, DateTime endDate)
         {
             DateTime fixedEndDate = new DateTime(endDate.Year, endDate.Month, endDate.Day).AddDays(1);
             var phQ = GetQuery().Where(p => p.HolidayDate > startDate && p.HolidayDate < fixedEndDate);
             return phQ;
         }
 
-        protected internal IQueryable<PublicHoliday> GetQueryByDateRange(DateTime? startDate, DateTime? endDate)
+        protected internal IQueryable<Models.PublicHoliday> GetQueryByDateRange(DateTime? startDate, DateTime? endDate)
         {
             var phQ = GetQuery();
             if (startDate.HasValue)

@@ -23,7 +23,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
         public MemberUpdateOutcome UpdateMemberSubscription(int memberID,
                                                             ref UpdateMemberDeetsDTO memberDataToUpdate,
                                                             int userClientID,
-                                                            MemberSource sourceID)
+                                                            Enums.MemberSource sourceID)
         {
             using (UnitOfWorkMC unitOfWorkMC = new UnitOfWorkMC())
             {
@@ -52,7 +52,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                 if (_mes.UpdateMember(_member,
                                                     _member.ID,
                                                     (int)mUserID,
-                                                    (MemberSource)sourceID,
+                                                    (Enums.MemberSource)sourceID,
                                                     memberDataToUpdate.SalutationID,
                                                     memberDataToUpdate.FirstName,
                                                     memberDataToUpdate.LastName,
@@ -130,7 +130,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                             else
                             {
                                 MemberAddress _mai =
-                                    _mes.UpdateMemberAddress(_ma, _ma.ID, (int)mUserID, (MemberSource)sourceID, memberDataToUpdate.BillingAddress, ref _lastUpdateWasSession);
+                                    _mes.UpdateMemberAddress(_ma, _ma.ID, (int)mUserID, (Enums.MemberSource)sourceID, memberDataToUpdate.BillingAddress, ref _lastUpdateWasSession);
 
                                 if (_mai != null)
                                     _anyChanges = true;
@@ -166,7 +166,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                         MemberProduct currentMemberProductUpdated = _mpes.UpdateMemberProduct(_memberProduct,
                                                                                               _memberProduct.ID,
                                                                                               (int)mUserID,
-                                                                                              (MemberSource)sourceID,
+                                                                                              (Enums.MemberSource)sourceID,
                                                                                               currentProductUpdate);
 
                         if (currentMemberProductUpdated != null)
@@ -194,7 +194,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
 
                         MemberAddress _candidateUpdate = _mes.UpdateMemberAddress(_memberAddress, _memberAddress.ID,
                                                                                   (int)mUserID,
-                                                                                  (MemberSource)sourceID,
+                                                                                  (Enums.MemberSource)sourceID,
                                                                                   _updateMADs[_memberAddress.ID],
                                                                                   ref _lastUpdateWasSession);
 
@@ -262,7 +262,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                                                             ref List<AddMemberProductDTO> memberProducts,
                                                             bool activateNow,
                                                             int userClientID,
-                                                            MemberSource sourceID)
+                                                            Enums.MemberSource sourceID)
         {
             using (UnitOfWorkMC unitOfWorkMC = new UnitOfWorkMC())
             {
