@@ -130,7 +130,7 @@ namespace EasyLinkBusiness.KPIData
                             break;
 
                         case EasyLinkGlobals.Enums.KPIFrequency.Quarterly:
-                            result = quotedWorksList.GroupBy(JV => GetQuarter(JV.JRCVD_DateTime.Value),
+                            result = quotedWorksList.GroupBy(JV => GetQuarter(JV.JRCVD_DateTime.Value.Month),
                                                              (k, j) => new { k, Total = j })
                                                              .Select(r => new { Label = r.k, Count = r.Total.Count() })
                                                              .OrderBy(r => r.Label).ToList()
@@ -138,7 +138,7 @@ namespace EasyLinkBusiness.KPIData
                                                              {
                                                                  Label = JV.Label.ToString(),
                                                                  ItemCount = JV.Count,
-                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => GetQuarter(q.JRCVD_DateTime.Value) == JV.Label).Count() / JV.Count)
+                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => GetQuarter(q.JRCVD_DateTime.Value.Month) == JV.Label).Count() / JV.Count)
                                                              });
                             break;
                     }
