@@ -189,13 +189,13 @@ namespace EasyLinkBusiness.KPIData
             Dates cachedDates = new Dates();
             cachedDates.Load();
 
-            int todayCount = BaseQuery.Where(dt => dt.Date == cachedDates.dCache.DATE.Date).Count();
-            int yesterdayCount = BaseQuery.Where(dt => dt.Date == cachedDates.dCache.YESTERDAY.Date).Count();
-            int weekTodayCount = BaseQuery.Where(dt => dt.Date >= cachedDates.dCache.BEGINWEEK.Date && dt <= cachedDates.dCache.DATE).Count();
-            int lastWeekCount = BaseQuery.Where(dt => dt.Date >= cachedDates.dCache.LASTBEGINWEEK.Date && dt.Date <= cachedDates.dCache.LASTENDWEEK).Count();
-            int monthTodayCount = BaseQuery.Where(dt => dt.Month == cachedDates.dCache.DATE.Month && dt.Year == cachedDates.dCache.DATE.Year).Count();
-            int lastMonthCount = BaseQuery.Where(dt => dt.Month == cachedDates.dCache.LASTMONTH.Month).Count();
-            int ytdCount = BaseQuery.Where(dt => dt.Date >= cachedDates.dCache.BEGINYEAR && dt.Date <= cachedDates.dCache.DATE).Count();
+            int todayCount = BaseQuery.Where(dt => dt.Date == cachedDates.Today.Date).Count();
+            int yesterdayCount = BaseQuery.Where(dt => dt.Date == cachedDates.Yesterday.Date).Count();
+            int weekTodayCount = BaseQuery.Where(dt => dt.Date >= cachedDates.WeekStart.Date && dt <= cachedDates.Today).Count();
+            int lastWeekCount = BaseQuery.Where(dt => dt.Date >= cachedDates.PreviousWeekStart.Date && dt.Date <= cachedDates.WeekStart.AddDays(-1)).Count();
+            int monthTodayCount = BaseQuery.Where(dt => dt.Month == cachedDates.Today.Month && dt.Year == cachedDates.Today.Year).Count();
+            int lastMonthCount = BaseQuery.Where(dt => dt.Month == cachedDates.PreviousMonthStart.Month).Count();
+            int ytdCount = BaseQuery.Where(dt => dt.Date >= cachedDates.YearStart && dt.Date <= cachedDates.Today).Count();
 
             // Today
             if (flipDivision && todayCount == 0)
