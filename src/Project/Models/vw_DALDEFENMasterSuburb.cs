@@ -3,8 +3,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics;
 using UOWPatternLib;
 using EasyLinkBusiness.Models;
-using EasyLinkExternalInterfaces;
-using LANTEVIAUtilitiesLibrary;
 using System.Data.Entity;
 
 namespace EasyLinkBusiness.Models

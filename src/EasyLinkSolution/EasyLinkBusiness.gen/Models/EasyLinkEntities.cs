@@ -95,7 +95,7 @@ namespace EasyLinkBusiness.Models
         public virtual DbSet<vw_DALDEFENSuburbByMasterSuburb> vw_DALDEFENSuburbByMasterSuburb { get; set; }
         public virtual DbSet<EHASuburb> EHASuburb { get; set; }
         public virtual DbSet<MenuEHAAllocationWorkbookStatus> MenuEHAAllocationWorkbookStatus { get; set; }
-        public virtual DbSet<vw_EHAClientCompanyJobTypeGroup> vw_EHAClientCompanyJobTypeGroup { get; set; }
+        public virtual DbSet<vw_DALDEFENClientCompanyJobTypeGroup> vw_DALDEFENClientCompanyJobTypeGroup { get; set; }
         public virtual DbSet<vw_DALDEFENVendorSuburbJobTypeGroup> vw_DALDEFENVendorSuburbJobTypeGroup { get; set; }
         public virtual DbSet<EHAAllocationWorkbook> EHAAllocationWorkbook { get; set; }
         public virtual DbSet<EHATradeJobTypeGroup> EHATradeJobTypeGroup { get; set; }

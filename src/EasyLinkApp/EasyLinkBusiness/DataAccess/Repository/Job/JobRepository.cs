@@ -211,7 +211,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             if (groupID.HasValue)
             {
                 JobTypeRepository JTRepo = new JobTypeRepository(unitOfWork);
-                List<int> jobTypeList = JTRepo.GetQueryForCompanyGHR().Where(jt => jt.JobTypeGroupID.HasValue && jt.JobTypeGroupID.Value == groupID.Value).Select(jt => jt.ID).ToList();
+                List<int> jobTypeList = JTRepo.GetQueryForCompanyJALVIREN().Where(jt => jt.JobTypeGroupID.HasValue && jt.JobTypeGroupID.Value == groupID.Value).Select(jt => jt.ID).ToList();
                 query = query.Where(j => j.JobTypeID.HasValue && jobTypeList.Contains(j.JobTypeID.Value));
             }
 
@@ -234,7 +234,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
             if (groupID.HasValue)
             {
                 JobTypeRepository JTRepo = new JobTypeRepository(unitOfWork);
-                List<int> jobTypeList = JTRepo.GetQueryForCompanyGHR().Where(jt => jt.JobTypeGroupID.HasValue && jt.JobTypeGroupID.Value == groupID.Value).Select(jt => jt.ID).ToList();
+                List<int> jobTypeList = JTRepo.GetQueryForCompanyJALVIREN().Where(jt => jt.JobTypeGroupID.HasValue && jt.JobTypeGroupID.Value == groupID.Value).Select(jt => jt.ID).ToList();
                 query = query.Where(j => j.JobTypeID.HasValue && jobTypeList.Contains(j.JobTypeID.Value));
             }
 
