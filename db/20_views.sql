@@ -1,0 +1,45 @@
+-- Views read through the EF models (entity sets vw_*), written from what their callers read. The other vw_* entity
+-- sets of the models, whose definitions cannot be told from the code, are plain tables in 10_schema.sql.
+SET search_path = dbo, public;
+
+-- active client companies for filters and names (ScriptDS, CompletionCodeDS, InvoiceRuleDS; EHAProductMessageConfig)
+CREATE VIEW vw_ehaclientcompany AS
+SELECT cc.id, cc.name, cc.status
+FROM clientcompany cc;
+
+-- feedback with the client of its job, filtered by client, vendor, category, type and severity (vw_ActiveFeedbackRepository)
+CREATE VIEW vw_ehaactivefeedback AS
+SELECT f.id, j.clientcompanyid, f.vendorid, f.categoryid, f.typeid, f.severityid
+FROM ehajobfeedback f
+JOIN ehajobview j ON j.id = f.jobid
+JOIN menuehajobfeedbackstatus s ON s.id = f.statusid
+WHERE s.status;
+
+-- the job type groups each client company operates (vw_ClientCompanyJobTypeGroupRepository)
+CREATE VIEW vw_daldefenclientcompanyjobtypegroup AS
+SELECT DISTINCT cj.clientcompanyid, g.id AS jobtypegroupid, cc.name AS clientname, g.listorder AS jobtypegrouporder,
+       g.externalname AS jobtypegroupname
+FROM clientcompanyjobtype cj
+JOIN clientcompany cc ON cc.id = cj.clientcompanyid
+JOIN menuehajobtype jt ON jt.id = cj.jobtypeid
+JOIN menujobtypegroup g ON g.id = jt.jobtypegroupid;
+
+-- the job type groups (MenuJobTypeGroup of EasyBuild core)
+CREATE VIEW vw_daldefenmenujobtypegroup AS
+SELECT g.id, g.code, g.externalname, g.companyid, g.insertedbyid, g.inserteddate, g.listorder, g.status
+FROM menujobtypegroup g;
+
+-- countries with their EasyLink calling-code settings
+CREATE VIEW vw_ehacountry AS
+SELECT c.id AS countryid, c.name, COALESCE(ec.usecallingcode, false) AS usecallingcode, c.callingcode, ec.countrycode, c.gst
+FROM menucountry c
+LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
+
+-- suburbs with their state and country
+CREATE VIEW vw_daldefenmastersuburb AS
+SELECT s.id AS suburbid, s.name AS suburbname, st.name AS statename, s.postcode, st.id AS stateid, c.id AS countryid,
+       c.name AS countryname, COALESCE(ec.usecallingcode, false) AS usecallingcode, c.callingcode, ec.countrycode
+FROM menucountrystatecitysuburb s
+JOIN menucountrystate st ON st.id = s.stateid
+JOIN menucountry c ON c.id = st.countryid
+LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
