@@ -111,5 +111,19 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal(new byte[] { 1, 2, 3 }, new ReportFilesES(uow).GetByID(file.ID).ReportData);
             }
         }
+
+        [Fact]
+        public void BulkImporterContext_SavesAndCountsAnImportRow()
+        {
+            string contractID = "EF-" + Guid.NewGuid().ToString("N").ToUpper();
+            using (UnitOfWorkMC uow = new UnitOfWorkMC())
+            {
+                uow.AddBulkImporterContext();
+                uow.context<BulkImporterContext>().TempSubscriptionBulkImport.Add(new TempSubscriptionBulkImport { CONTRACT_ID = contractID, FIRST_NAME = "Ada" });
+                uow.SaveAllChanges();
+                string lowerID = contractID.ToLower();
+                Assert.Equal(1, uow.context<BulkImporterContext>().TempSubscriptionBulkImport.Count(t => t.CONTRACT_ID == lowerID));
+            }
+        }
     }
 }
