@@ -43,3 +43,8 @@ FROM menucountrystatecitysuburb s
 JOIN menucountrystate st ON st.id = s.stateid
 JOIN menucountry c ON c.id = st.countryid
 LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
+
+-- EasyBuild core jobs as EasyLink reads them (EasyBuildJobRepository, vw_EHA_EBJobDetailsRepository)
+CREATE VIEW vw_daldefen_ebjobdetails AS
+SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.insurancecontactid, jd.insertedbyid, jd.inserteddate
+FROM jobdetails jd;
