@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EasyLink.Core.ServiceLayer;
 using System.Data.Entity.Validation;
 using System.Data;
 using System.Data.Entity;

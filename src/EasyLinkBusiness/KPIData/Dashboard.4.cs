@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using EasyLinkBusiness.Models;
 using System.Data.Entity.Migrations;
 using EasyLinkBusiness.DataAccess;
-using LANTEVIAUtilitiesLibrary.Serialization;
 using System.Data.Sql;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity.Spatial;
 using UOWPatternLib;
 using LANTEVIAUtilitiesLibrary;
-using LANTEVIAUtilitiesLibrary.EnumHelper;
 using System.Linq.Expressions;
 using System.Resources;
 using EasyLinkBusiness.Models;

@@ -319,7 +319,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             return dataTransfer;
         }
 
-        public JobDS(int? userID, int? sessionID)
+        public JobDS(int? userID, int? sessionID = null)
             : base(userID, sessionID)
         {
         }

@@ -16,7 +16,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
 		int _UserID;
 		int? _SessionID;
 		const string JoinedAtIncidentContractorNoteTest = "Please note that this is the first time this member has used the product. Take extra care to give the best experience possible.";
-		public JobNoteDS(int userID, int? sessionID) {
+		public JobNoteDS(int userID, int? sessionID = null) {
 			_UserID = userID;
 			_SessionID = sessionID;
 		}

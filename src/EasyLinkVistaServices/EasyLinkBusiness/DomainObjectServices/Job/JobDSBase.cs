@@ -11,7 +11,6 @@ using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkGlobals;
 using static EasyLinkGlobals.Enums;
-using EasyLinkExternalInterfaces.VistaService;
 using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.DomainObjectServices.Admin;
 using EasyLinkBusiness.DTO.Job;

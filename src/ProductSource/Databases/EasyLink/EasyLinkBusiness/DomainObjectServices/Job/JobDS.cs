@@ -2,7 +2,7 @@ using System;
 using LANTEVIA.Libraries.Types;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Linq;
-using EasyLinkExternalInterfaces.BRARETRA.BRARETRAPaymentGateway;
+using static EasyLinkExternalInterfaces.BRARETRA.BRARETRAPaymentGateway;
 using System.Data.Entity;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository;

@@ -18,7 +18,6 @@ using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.VendorData;
-using EasyLinkExternalInterfaces.ExternalInterface.JobCompletion.Utilities;
 using EasyLinkGlobals;
 using static EasyLinkGlobals.Enums;
 using static EasyLinkGlobals.Enums.Infield;
@@ -35,7 +34,6 @@ using System.Linq.Expressions;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 using EasyLink.Core.ServiceLayer.Services;
-using EasyLinkExternalInterfaces.ExternalInterface.JobCompletion.Models;
 using System.Drawing.Imaging;
 using Newtonsoft.Json.Linq;
 
