@@ -241,6 +241,18 @@ namespace EasyLinkGlobals
             Qoted = (int)JobStatus.Quoted
         }
 
+        /// <summary>
+        /// The columns of the job list views (vw_EHAJobList, vw_EHAJobListHeld) that the job grid selects
+        /// </summary>
+        public static class JobListConsts
+        {
+            public static readonly string[] Fields =
+            {
+                "ID", "JobID", "Job_No", "JRCVD_DateTime", "CallerName", "Address", "Suburb", "JobType", "JobTypeID",
+                "StatusID", "Status", "VendorID", "Vendor", "ClientCompanyID", "ClientName", "ETA"
+            };
+        }
+
         public enum JobNoteTypes
         {
             Job = 1,

@@ -374,8 +374,8 @@ namespace EasyLinkBusiness.DataTransformServices.Job
 
             Initialise();
 
-            return ExcelFunctions.GetExcel(worksheetTitle: "Incident Reconcilliation Export",
-                                           worksheetName: "Incidents",
+            return ExcelFunctions.GetExcel(title: "Incident Reconcilliation Export",
+                                           workSheetName: "Incidents",
                                            data: GetExportDTO());
         }
 

@@ -53,7 +53,7 @@ namespace EasyLinkBusiness.KPIData
                     //Current implementation will show the proportion for each JobType as % of total for all job types, but separated into individual items
                     foreach (var group in allQuotedJobs.GroupBy(jt => jt.JobTypeID, JV => JV).ToList().Select(gr => new { JobTypeID = gr.Key, Total = gr.Count() }))
                     {
-                        var jobType = jobRepository.GetJobTypeByID(group.JobTypeID);
+                        var jobType = jobRepository.GetJobTypeByID(group.JobTypeID ?? 0);
                         var jobTypeCode = (jobType == null ? "NO JOB TYPE" : jobType.Code);
 
                         KPIReport.ReportStatistics.Add(new KPIReportItem
@@ -148,7 +148,7 @@ namespace EasyLinkBusiness.KPIData
                     KPIReport.ReportStatistics.AddRange(dateResults);
 
                     //for zones
-                    var dayOfWeekResults = allQuotedJobs.Join(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb.DefaultIfEmpty(), JobView => JobView.SuburbMenuID, Suburb => (int?)Suburb.ID, (JobView, Suburb) => new { JobView = JobView, Suburb = Suburb }).Join(unitOfWork.context<EasyBuildCoreEntities>().MenuZone.DefaultIfEmpty(), JobView_Suburb => JobView_Suburb.Suburb.ZoneID, Zone => (int?)Zone.ZoneID, (JobView_Suburb, Zone) => new { YearWeek = JobView_Suburb.JobView.JRCVD_DateTime_Week.Value, Zone = Zone.Zone ?? "None" });
+                    var dayOfWeekResults = allQuotedJobs.Join(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb.DefaultIfEmpty(), JobView => JobView.SuburbID, Suburb => (int?)Suburb.ID, (JobView, Suburb) => new { JobView = JobView, Suburb = Suburb }).Join(unitOfWork.context<EasyBuildCoreEntities>().MenuZone.DefaultIfEmpty(), JobView_Suburb => JobView_Suburb.Suburb.ZoneID, Zone => (int?)Zone.ID, (JobView_Suburb, Zone) => new { YearWeek = JobView_Suburb.JobView.JRCVD_DateTime_Week.Value, Zone = Zone.Name ?? "None" });
 
                     var dowRes2 = from dwRes in dayOfWeekResults.GroupBy(DW => DW.Zone, gr => gr).Select(gr => new { Zone = gr.Key, Total = gr.Count() }).ToList()
                                   select new KPIReportItem

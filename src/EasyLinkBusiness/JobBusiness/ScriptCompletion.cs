@@ -67,7 +67,7 @@ namespace EasyLinkBusiness.JobBusiness
                 {
                     j.JobTypeID = mCompleteArgs.CompleteActionParameterID;
 
-                        AdminData.JobTypeAdmin.JobType jobType = new JobType(j.JobTypeID, companyID);
+                        AdminData.JobTypeAdmin.JobType jobType = new AdminData.JobTypeAdmin.JobType(j.JobTypeID, companyID);
                         e = jobType.LoadJobType();
                         if (!e.Equals(String.Empty))
                         {
@@ -145,7 +145,7 @@ namespace EasyLinkBusiness.JobBusiness
                 {
                     j.JobTypeID = mCompleteArgs.CompleteActionParameterID;
 
-                        AdminData.JobTypeAdmin.JobType jobType = new JobType(j.JobTypeID, companyID);
+                        AdminData.JobTypeAdmin.JobType jobType = new AdminData.JobTypeAdmin.JobType(j.JobTypeID, companyID);
                         e = jobType.LoadJobType();
                         if (!e.Equals(String.Empty))
                         {

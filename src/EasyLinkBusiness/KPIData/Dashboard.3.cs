@@ -130,7 +130,7 @@ namespace EasyLinkBusiness.KPIData
                             break;
 
                         case EasyLinkGlobals.Enums.KPIFrequency.Quarterly:
-                            result = quotedWorksList.GroupBy(JV => GetQuarter(JV.JRCVD_DateTime.Value),
+                            result = quotedWorksList.GroupBy(JV => GetQuarter(JV.JRCVD_DateTime.Value.Month),
                                                              (k, j) => new { k, Total = j })
                                                              .Select(r => new { Label = r.k, Count = r.Total.Count() })
                                                              .OrderBy(r => r.Label).ToList()
@@ -138,7 +138,7 @@ namespace EasyLinkBusiness.KPIData
                                                              {
                                                                  Label = JV.Label.ToString(),
                                                                  ItemCount = JV.Count,
-                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => GetQuarter(q.JRCVD_DateTime.Value) == JV.Label).Count() / JV.Count)
+                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => GetQuarter(q.JRCVD_DateTime.Value.Month) == JV.Label).Count() / JV.Count)
                                                              });
                             break;
                     }
@@ -149,12 +149,12 @@ namespace EasyLinkBusiness.KPIData
 
                     IEnumerable<KPIReportItem> providedBy = quotedWorksList.Join(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb.DefaultIfEmpty(),
                                     j => (int?)j.SuburbID,
-                                    c => (int?)c.SuburbID,
+                                    c => (int?)c.ID,
                                     (eh, co) => new { MenEHAJobView = eh, MenuCountryStateCitySuburb = co })
                                     .Join(unitOfWork.context<EasyBuildCoreEntities>().MenuZone.DefaultIfEmpty(),
-                                               jc => (int?)jc.MenuCountryStateCitySuburb.ZoneTypeID,
-                                               z => (int?)z.ZoneTypeID,
-                                               (mc, mz) => new { mz.ZoneTypeID, Zone = mz.Code + " - " + mz.Description })
+                                               jc => (int?)jc.MenuCountryStateCitySuburb.ZoneID,
+                                               z => (int?)z.ID,
+                                               (mc, mz) => new { mz.ID, Zone = mz.Name })
                                     .GroupBy(mc => mc.Zone, c => c)
                                     .Select(c => new { Labelgrp = c.Key, Total = c.Count() }).ToList()
                                     .Select(jv => new KPIReportItem
@@ -163,12 +163,12 @@ namespace EasyLinkBusiness.KPIData
                                         ItemCount = jv.Total,
                                         KPIMeasure = jv.Total == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Join(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb,
                                                                                                                         q => (int?)q.SuburbID,
-                                                                                                                        s => (int?)s.SuburbID,
+                                                                                                                        s => (int?)s.ID,
                                                                                                                         (q, s) => s)
                                                                                                                   .Join(unitOfWork.context<EasyBuildCoreEntities>().MenuZone,
-                                                                                                                        s => (int?)s.ZoneTypeID,
-                                                                                                                        z => (int?)z.ZoneTypeID,
-                                                                                                                        (s, z) => z.Code + " - " + z.Description)
+                                                                                                                        s => (int?)s.ZoneID,
+                                                                                                                        z => (int?)z.ID,
+                                                                                                                        (s, z) => z.Name)
                                                                                                                   .Count(zone => zone == jv.Labelgrp) / jv.Total)
                                     });
 

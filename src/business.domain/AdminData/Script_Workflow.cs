@@ -43,7 +43,8 @@ namespace EasyLinkBusiness.AdminData {
             ScheduleBookingEmail = 23,
             ScheduleBookingSMS = 24,
             ReminderBookingSMS = 25,
-            jalmeBexRating = 26
+            jalmeBexRating = 26,
+            SignOff = 27
         }
 
         public enum FormatVariables {

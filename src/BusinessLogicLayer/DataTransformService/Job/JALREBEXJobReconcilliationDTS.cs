@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Data.Entity;
 using System.Text;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.ApplicationServices;

@@ -45,7 +45,7 @@ namespace EasyLinkBusiness.EntityServices.Job
 
                     userRepo.GetUserVendorClientByUserID(userID, ref vendorId, ref clientId);
 
-                    DataTable jobDetails = invoiceRepo.GetInvoiceExportSource(invoiceID, vendorId, clientId);
+                    DataTable jobDetails = invoiceRepo.GetInvoiceExportSource(invoiceID, clientId, vendorId);
 
                     var ws = package.Workbook.Worksheets.Add("Invoiced Jobs");
                     ws.Name = "Invoiced Jobs";

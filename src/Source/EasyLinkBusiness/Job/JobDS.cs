@@ -41,7 +41,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job {
                     throw new NullReferenceException("Job Data not in acceptable state to determine the Triage Incident Product. Job ID: " + jobID.ToString());
                 }
 
-                int? priceType = PricingAS.GetPriceType(jobData.ClientCompanyID.Value, GlobalFunctions.ConvertTimestampToAnotherTimezone(jobData.JRCVD_DateTime.Value, jobData.TimezoneInfoID), jobData.StateID.Value);
+                int? priceType = (int)PricingAS.GetPriceType(jobData.ClientCompanyID.Value, GlobalFunctions.ConvertTimestampToAnotherTimezone(jobData.JRCVD_DateTime.Value, jobData.TimezoneInfoID), jobData.StateID.Value);
 
                 var productRepo = new MenuClientSubscriptionProductRepository(uow);
                 var clientProductID = productRepo.GetQueryByID(subscriptionProductID).Select(p => p.ClientProductID).FirstOrDefault();

@@ -272,5 +272,80 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
                 Context<EasyLinkEntities>().EHAJobView.Attach(job);
             return job;
         }
+
+        /// <summary>
+        /// A client's jobs for the member search grid: those matching the search text (job number, member number or
+        /// address, spaces removed) when searching, otherwise those of the member
+        /// </summary>
+        public IQueryable<DTO.Job.JobMemberSearchGridDTO.JobMemberSearchItemDTO> GetQueryMemberSearch(int clientCompanyID, bool searching, string searchQry, string clientMemberNumber)
+        {
+            var jobs = GetQuery().Where(j => j.ClientCompanyID == clientCompanyID);
+            if (searching)
+                jobs = jobs.Where(j => j.Job_No.Contains(searchQry) || j.Member_No.Contains(searchQry) || j.Address.Replace(" ", "").Contains(searchQry));
+            else
+                jobs = jobs.Where(j => j.Member_No == clientMemberNumber);
+
+            return from j in jobs
+                   join s in Context<EasyLinkEntities>().MenuEHAJobViewStatus on j.Status equals (int?)s.ID into statuses
+                   from s in statuses.DefaultIfEmpty()
+                   select new DTO.Job.JobMemberSearchGridDTO.JobMemberSearchItemDTO
+                   {
+                       JobID = j.ID,
+                       JobNo = j.Job_No,
+                       Address = j.Address + " " + j.Suburb,
+                       Status = s.Description
+                   };
+        }
+
+        /// <summary>
+        /// Scheduled jobs with their appointment and time slot, for the infield app: optionally limited to an
+        /// appointment day, a vendor, a technician and a job, and to jobs not completed yet
+        /// </summary>
+        public IQueryable<DTO.Job.JobInfieldDTO> GetJobsScheduled(DateTime? appointmentDate, int? vendorID, int? userID, int? jobID, bool openOnly)
+        {
+            DateTime? day = appointmentDate.HasValue ? appointmentDate.Value.Date : (DateTime?)null;
+            DateTime? nextDay = day.HasValue ? day.Value.AddDays(1) : (DateTime?)null;
+
+            return from j in GetQuery()
+                   from s in j.EHAJobViewScheduled
+                   join t in Context<EasyLinkEntities>().EHATimeslot on s.AppointmentTimeslotID equals (int?)t.ID into slots
+                   from t in slots.DefaultIfEmpty()
+                   where s.AppointmentDate != null
+                       && (vendorID == null || j.VendorID == vendorID)
+                       && (userID == null || j.UserID == userID)
+                       && (jobID == null || j.ID == jobID)
+                       && (day == null || (s.AppointmentDate >= day && s.AppointmentDate < nextDay))
+                       && (!openOnly || j.JC_DateTime == null)
+                   select new DTO.Job.JobInfieldDTO
+                   {
+                       JobID = j.ID,
+                       Job_No = j.Job_No,
+                       EasyBuildJobID = j.EasyBuildID,
+                       JobTypeID = j.JobTypeID,
+                       JobTypeName = j.JobType,
+                       ClientCompanyID = j.ClientCompanyID,
+                       Address = j.Address,
+                       SuburbName = j.Suburb,
+                       Postcode = j.PostCode,
+                       CallerName = j.CallerName,
+                       SiteContactName = j.SiteContactName,
+                       SiteContactPhone = j.SiteContactPhone,
+                       SiteContactMobile = j.SiteContactMobile,
+                       SiteContactEmail = j.SiteContactEmail,
+                       AssignedTechnicianID = j.UserID,
+                       ETA = j.ETA,
+                       JobAmount = j.JobAmount,
+                       AppointmentDate = s.AppointmentDate,
+                       StartTicks = (long?)t.StartTime,
+                       EndTicks = (long?)t.EndTime,
+                       JobWorkType = j.WorkTypeID,
+                       SOW = s.ScopeOfWork,
+                       Inclusions = s.Inclusions,
+                       Exclusions = s.Exclusions,
+                       GSTRate = s.GSTRate,
+                       TimezoneInfoID = j.TimezoneInfoID,
+                       InfieldWorkType = Enums.Infield.WorkType.ManualScheduled
+                   };
+        }
     }
 }

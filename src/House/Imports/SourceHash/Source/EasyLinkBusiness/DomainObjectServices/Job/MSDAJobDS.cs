@@ -252,7 +252,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     {
                         JobRepository jRepo = new JobRepository(unitOfWorkMC);
                         List<EHAJobView> jobs = (from x in jRepo.GetQuery().AsNoTracking()
-                                                 where (x.Status.Value == 1 && x.DP_DateTime != null && x.JC_DateTime == null && ((x.JC_Code != null && Operators.CompareString(x.JC_Code, "", false) != 0) || x.VendorID == vendorID) && x.AR_DateTime == null && x.UserID == base.LoggedInUserID)
+                                                 where (x.Status.Value == 1 && x.DP_DateTime != null && x.JC_DateTime == null && ((x.JC_Code != null && Operators.CompareString(x.JC_Code, "", false) != 0) || x.VendorID == vendorID) && x.AR_DateTime == null && x.UserID == LoggedInUserID)
                                                  select x).ToList();
                         result.BuildSummary(jobs, WorkType.JobComplete);
                     }
@@ -294,7 +294,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     JobRepository jRepo = new JobRepository(unitOfWorkMC);
 
                     var jobsConfirmed = jRepo.GetQuery().AsNoTracking().
-                            Where(x => (x.Status.Value == 9 || x.Status.Value == 10) && x.JC_DateTime == null && (( x.JC_Code != null && !x.JC_Code.Equals("") ) || x.VendorID == vendorID) && x.AR_DateTime == null && x.UserID == base.LoggedInUserID &&
+                            Where(x => (x.Status.Value == 9 || x.Status.Value == 10) && x.JC_DateTime == null && (( x.JC_Code != null && !x.JC_Code.Equals("") ) || x.VendorID == vendorID) && x.AR_DateTime == null && x.UserID == LoggedInUserID &&
                             x.EHAJobViewScheduled.Any(z => z.ScopeTypeID != null && z.ScopeTypeID == 10)).ToList();
                     result.BuildSummary(jobsConfirmed, WorkType.JobRebook);
                 }
@@ -452,7 +452,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
 
                 JobQuoteDS PR2DS = new JobQuoteDS();
 
-                dtPR2 = PR2DS.AddNewVariation(base.LoggedInUserID, variationModel.JobID, LaborList, PartsList, variationModel.VariationLabel, LoggedInSessionID);
+                dtPR2 = PR2DS.AddNewVariation(base.LoggedInUserID, variationModel.JobID, LaborList, PartsList, variationModel.VariationLabel, LoggedInSessionID, new QuoteIntegrationMode());
                 result.VariationResult = variationModel;
                 result.QuoteHeaderID = int.Parse(dtPR2.Data["QUOTEHEADERID"].ToString());
                 result.Status = true;
@@ -499,7 +499,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     {
                         throw new Exception("Quote and Job consistency error");
                     }
-                    result = PR2DS.AcceptVariation(JobID, QuoteHeaderID, base.LoggedInUserID, base.LoggedInSessionID);
+                    result = PR2DS.AcceptVariation(JobID, QuoteHeaderID, base.LoggedInUserID, base.LoggedInSessionID, QuoteIntegrationMode.Accept, QuoteIntegrationSource.Variation);
                 }
             }
             catch (Exception ex)
