@@ -352,6 +352,8 @@ namespace EasyLinkGlobals
 
         public enum JobType
         {
+            // MenuEHAJobType ID of the planned-lost job type (KPI lost job reports)
+            PlannedLost = 6
         }
 
         public enum JobTypeAdminObject

@@ -94,7 +94,7 @@ namespace EasyLinkBusiness.KPIData
 							Label = code,
 							ItemCount = new int?(entry.Total),
 							PercentOfTotalOrTarget = new decimal((double)entry.Total / (double)count),
-							KPIMeasure = Conversions.ToDecimal(Interaction.IIf((entry.Total == 0), 0, (double)JobList.Where(((EasyLinkBusiness.Models.EHAJobView n) => ((n.JSCH_Ind != null) ? n.JSCH_Ind.Value : false) == (entry.JobTypeID == (int)JobType.PlannedLost) && n.ID != 0)).Count<EasyLinkBusiness.Models.EHAJobView>() / (double)entry.Total))
+							KPIMeasure = Conversions.ToDecimal(Interaction.IIf((entry.Total == 0), 0, (double)JobList.Where(((EasyLinkBusiness.Models.EHAJobView n) => ((n.JSCH_Ind != null) ? n.JSCH_Ind.Value : false) == (entry.JobTypeID == (int)Enums.JobType.PlannedLost) && n.ID != 0)).Count<EasyLinkBusiness.Models.EHAJobView>() / (double)entry.Total))
 						});
 					}
 					List<Dashboard.KPIReportItem> ReportData = null;

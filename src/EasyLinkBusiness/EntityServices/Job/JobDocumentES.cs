@@ -28,7 +28,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             newDoc.InsertedDate = DateTime.Now;
             newDoc.JobViewID = jobID;
 
-            this.Context<Models.EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Add(newDoc);
+            this.Context<Models.EasyBuildDocumentEntities>().EHAJobViewDocs.Add(newDoc);
 
             return newDoc;
         }

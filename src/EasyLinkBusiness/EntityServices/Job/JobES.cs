@@ -157,7 +157,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             newJobDoc.ExternalUploadByID = userID;
             newJobDoc.ExternalUploadDate = now;
 
-            unitOfWork.context<Models.EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Add(newJobDoc);
+            unitOfWork.context<Models.EasyBuildDocumentEntities>().EHAJobViewDocs.Add(newJobDoc);
 
             job.DocumentationAttached = true;
 

@@ -25,7 +25,7 @@ namespace EasyLinkBusiness.EntityServices.Job
             newimage.InsertedByID = userID;
             newimage.InsertedDate = DateTime.Now;
 
-            unitOfWork.context<EasyLinkBusiness.Models.EasyBuildDocumentEntities>().DALDEFENJobViewImages.Add(newimage);
+            unitOfWork.context<EasyLinkBusiness.Models.EasyBuildDocumentEntities>().EHAJobViewImages.Add(newimage);
 
             return newimage;
         }

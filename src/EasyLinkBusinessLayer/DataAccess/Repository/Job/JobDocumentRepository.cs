@@ -19,7 +19,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
 
         public IQueryable<EHAJobViewDoc> GetQueryByID(int id)
         {
-            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Where(_d => _d.ID == id).Select(_d => _d);
+            return Context<EasyBuildDocumentEntities>().EHAJobViewDocs.Where(_d => _d.ID == id).Select(_d => _d);
         }
 
         protected internal JobDocumentNoBinary GetMetaDataByID(int id)
@@ -77,7 +77,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
 
         public IQueryable<EHAJobViewDoc> GetQueryByJobID(int jobID)
         {
-            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Where(_d => _d.JobViewID == jobID).Select(_d => _d);
+            return Context<EasyBuildDocumentEntities>().EHAJobViewDocs.Where(_d => _d.JobViewID == jobID).Select(_d => _d);
         }
 
         protected internal byte[] GetDocumentByID(int id)
@@ -87,7 +87,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
 
         private IQueryable<EHAJobViewDoc> GetQuery()
         {
-            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Select(_d => _d);
+            return Context<EasyBuildDocumentEntities>().EHAJobViewDocs.Select(_d => _d);
         }
 
 

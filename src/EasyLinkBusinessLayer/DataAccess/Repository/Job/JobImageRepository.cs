@@ -18,7 +18,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
 
         public IQueryable<EHAJobViewImage> GetQueryByID(int id)
         {
-            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewImages.Where(_i => _i.ID == id).Select(_i => _i);
+            return Context<EasyBuildDocumentEntities>().EHAJobViewImages.Where(_i => _i.ID == id).Select(_i => _i);
         }
 
         protected internal JobImageNoBinary GetMetaDataByID(int id)
@@ -68,7 +68,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Job
 
         protected internal IQueryable<EHAJobViewImage> GetQueryByJobID(int jobID)
         {
-            return Context<EasyBuildDocumentEntities>().DALDEFENJobViewImages.Where(_i => _i.JobViewID == jobID).Select(_i => _i);
+            return Context<EasyBuildDocumentEntities>().EHAJobViewImages.Where(_i => _i.JobViewID == jobID).Select(_i => _i);
         }
 
         protected internal byte[] GetImageByID(int id)

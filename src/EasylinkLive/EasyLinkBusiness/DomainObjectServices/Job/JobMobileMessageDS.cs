@@ -43,7 +43,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     .Where(c => c.EHAEventID == (int)EHAEvent.CUSTOM_MESSAGE && c.ClientCompanyID.HasValue.Equals(false))
                     .Select(c => new EasyLinkKVP<string, string>
                     {
-                        Key = c.DALDEFENMessageTemplateID.ToString(),
+                        Key = c.EHAMessageTemplateID.ToString(),
                         Value = c.EHAMessageTemplate.TemplateName
                     }).ToList());
 
@@ -55,7 +55,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                             c.EHAProductMessageConfigJobType.Any() == false)
                         .Select(c => new EasyLinkKVP<string, string>
                         {
-                            Key = c.DALDEFENMessageTemplateID.ToString(),
+                            Key = c.EHAMessageTemplateID.ToString(),
                             Value = c.EHAMessageTemplate.TemplateName
                         }).ToList());
 
@@ -67,7 +67,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                                 c.EHAProductMessageConfigJobType.Where(jt => jt.JobTypeID == jobTypeID.Value).Any())
                             .Select(c => new EasyLinkKVP<string, string>
                             {
-                                Key = c.DALDEFENMessageTemplateID.ToString(),
+                                Key = c.EHAMessageTemplateID.ToString(),
                                 Value = c.EHAMessageTemplate.TemplateName
                             }).ToList());
                     }
