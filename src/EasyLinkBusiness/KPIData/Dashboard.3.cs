@@ -149,12 +149,12 @@ namespace EasyLinkBusiness.KPIData
 
                     IEnumerable<KPIReportItem> providedBy = quotedWorksList.Join(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb.DefaultIfEmpty(),
                                     j => (int?)j.SuburbID,
-                                    c => (int?)c.SuburbID,
+                                    c => (int?)c.ID,
                                     (eh, co) => new { MenEHAJobView = eh, MenuCountryStateCitySuburb = co })
                                     .Join(unitOfWork.context<EasyBuildCoreEntities>().MenuZone.DefaultIfEmpty(),
-                                               jc => (int?)jc.MenuCountryStateCitySuburb.ZoneTypeID,
-                                               z => (int?)z.ZoneTypeID,
-                                               (mc, mz) => new { mz.ZoneTypeID, Zone = mz.Code + " - " + mz.Description })
+                                               jc => (int?)jc.MenuCountryStateCitySuburb.ZoneID,
+                                               z => (int?)z.ID,
+                                               (mc, mz) => new { mz.ID, Zone = mz.Name })
                                     .GroupBy(mc => mc.Zone, c => c)
                                     .Select(c => new { Labelgrp = c.Key, Total = c.Count() }).ToList()
                                     .Select(jv => new KPIReportItem
@@ -163,12 +163,12 @@ namespace EasyLinkBusiness.KPIData
                                         ItemCount = jv.Total,
                                         KPIMeasure = jv.Total == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Join(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb,
                                                                                                                         q => (int?)q.SuburbID,
-                                                                                                                        s => (int?)s.SuburbID,
+                                                                                                                        s => (int?)s.ID,
                                                                                                                         (q, s) => s)
                                                                                                                   .Join(unitOfWork.context<EasyBuildCoreEntities>().MenuZone,
-                                                                                                                        s => (int?)s.ZoneTypeID,
-                                                                                                                        z => (int?)z.ZoneTypeID,
-                                                                                                                        (s, z) => z.Code + " - " + z.Description)
+                                                                                                                        s => (int?)s.ZoneID,
+                                                                                                                        z => (int?)z.ID,
+                                                                                                                        (s, z) => z.Name)
                                                                                                                   .Count(zone => zone == jv.Labelgrp) / jv.Total)
                                     });
 
