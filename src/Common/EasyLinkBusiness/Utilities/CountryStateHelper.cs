@@ -1,6 +1,5 @@
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
-using EasyLink.Core.DTO.Job;
 using EasyLink.Core.ServiceLayer.Job;
 using System.Linq;
 using System.Data.Entity;

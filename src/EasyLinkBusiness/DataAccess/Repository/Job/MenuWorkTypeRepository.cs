@@ -1,7 +1,6 @@
 using EasyLinkBusiness.Models;
 using EasyLinkGlobals;
 using UOWPatternLib;
-using EasyLink.Core.Utilities.Extensions.SqlClient;
 
 
 using System;

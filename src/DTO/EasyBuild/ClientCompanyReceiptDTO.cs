@@ -1,0 +1,18 @@
+namespace EasyLinkBusiness.DTO.EasyBuild
+{
+    /// <summary>
+    /// A client company's name, ABN and the physical address of its nominated office, as printed on a receipt
+    /// </summary>
+    public class ClientCompanyReceiptDTO
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public string ABN { get; set; }
+        public int OfficeID { get; set; }
+        public string StreetAddress { get; set; }
+        public int SuburbID { get; set; }
+        public string Suburb { get; set; }
+        public string Postcode { get; set; }
+        public string State { get; set; }
+    }
+}
