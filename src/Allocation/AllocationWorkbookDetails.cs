@@ -1,4 +1,3 @@
-using LANTEVIAUtilitiesLibrary;
 using System;
 
 namespace EasyLinkBusiness.DTO.Admin.Allocation

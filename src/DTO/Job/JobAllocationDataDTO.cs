@@ -3,7 +3,6 @@ using EasyLinkBusiness.Models;
 using EasyLinkBusiness.Utilities;
 using EasyLinkBusiness.Utilities.ExtensionMethods;
 using static EasyLinkGlobals.Enums;
-using LANTEVIAUtilitiesLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -18,8 +18,8 @@ using EasyLinkBusiness.DTO.Admin.Suburbs;
 using EasyLinkBusiness.DTO.EasyBuild;
 using EasyLinkBusiness.Utilities;
 using EasyLinkGlobals;
-using LANTEVIAUtilitiesLibrary;
 using System.Data.SqlClient;
+using EasyLinkBusiness.Utilities.Comparers;
 
 namespace EasyLinkBusiness.DataTransformServices.Admin
 {

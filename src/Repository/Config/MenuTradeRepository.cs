@@ -1,5 +1,4 @@
 using EasyLinkBusiness.Models;
-using LANTEVIAUtilitiesLibrary;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,6 @@
 using EasyLinkBusiness.DTO.Config;
 using EasyLinkBusiness.Models;
 using static EasyLinkGlobals.Enums;
-using LANTEVIAUtilitiesLibrary;
 using System;
 using System.Data;
 using System.Linq;

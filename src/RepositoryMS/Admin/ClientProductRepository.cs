@@ -4,7 +4,6 @@ using EasyLinkBusiness.DataAccess.Repository;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
 using EasyLinkBusiness.DTO;
 using JLG.Libraries.Types;
-using JLGUtilitiesLibrary;
 using Microsoft.SqlServer.Server;
 using System;
 using System.Collections.Generic;

@@ -273,8 +273,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Product
                         // find all countries whose code contains the country code
                         var countryQuery = cRepo.GetQuery().Where(s => s.CountryCode.IndexOf(searchHelper.CountryCode) >= 0);
                         // get the ids
-                        var countryIDList = countryQuery.Select(s => s.CountryID).ToList();
-                        query = query.Where(s => countryIDList.Contains(s.CountryID));                            
+                        var countryCodeList = countryQuery.Select(s => s.CountryCode).ToList();
+                        query = query.Where(s => countryCodeList.Contains(s.CountryCode));                            
                         break;
                 }
             }

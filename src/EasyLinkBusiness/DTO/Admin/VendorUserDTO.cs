@@ -1,4 +1,3 @@
-using LANTEVIAUtilitiesLibrary.Parsing;
 using System;
 using System.Collections.Generic;
 

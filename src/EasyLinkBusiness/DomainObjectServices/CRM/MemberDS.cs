@@ -3,7 +3,6 @@ using System.Linq;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DTO.CRM;
-using EasyLinkExternalInterfaces.BUILD.TransferIntegration;
 using EasyLinkBusiness.CRMData;
 using EasyLinkGlobals;
 using System.Data.Entity;

@@ -402,7 +402,7 @@ namespace EasyLinkBusiness.ApplicationServices
 
         public static int GetJoinCalloutEmbargoHours(int clientCompanyID, int clientProductID)
         {
-            var crmDomainObject = new CRMDS();
+            var crmDomainObject = new CRMDS(null, null);
 
             switch (clientCompanyID)
             {
@@ -791,7 +791,7 @@ namespace EasyLinkBusiness.ApplicationServices
             GetCompletionEmailTemplateByJobID(int userID, int jobID, string defaultEmailTemplate, string defaultEmailFooterImageName,
             string defaultFromAddress, string defaultSubject)
         {
-            var productRuleDS = new ClientRulesDS(userID);
+            var productRuleDS = new ClientRulesDS(userID, null);
             return productRuleDS.GetCompletionEmailTemplateByJobID(defaultEmailTemplate, defaultEmailFooterImageName, defaultFromAddress, defaultSubject, jobID);
         }
 

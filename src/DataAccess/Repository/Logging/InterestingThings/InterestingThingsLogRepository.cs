@@ -1,4 +1,3 @@
-using EasyLinkExternalInterfaces;
 using System;
 using System.Linq;
 
@@ -8,7 +7,6 @@ using UOWPatternLib;
 using EasyLinkBusiness;
 using System.Data.Entity;
 using System.Data.SqlClient;
-using LANTEVIAUtilitiesLibrary;
 
 
 namespace EasyLinkBusiness.DataAccess.Repository.Logging

@@ -4,6 +4,7 @@ using System.Linq;
 using EasyLinkBusiness.DTO.CRM;
 using Microsoft.VisualBasic.CompilerServices;
 using EasyLinkBusiness.Utilities;
+using System.Data.Entity;
 
 // ReSharper disable once CheckNamespace
 

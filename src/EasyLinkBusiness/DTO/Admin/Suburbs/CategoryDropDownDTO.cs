@@ -1,6 +1,5 @@
 using EasyLinkBusiness.DTO.JSON;
 using EasyLinkGlobals;
-using LANTEVIAUtilitiesLibrary.Parsing;
 using System;
 using System.Collections.Generic;
 

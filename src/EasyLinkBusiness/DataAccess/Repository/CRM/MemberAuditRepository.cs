@@ -49,6 +49,18 @@ namespace EasyLinkBusiness.DataAccess.Repository.CRM
             return Context<EasyLinkBusiness.CRMData.EasyBuildClientEntities>().MemberAudit.Where(a => addressIDs.Contains(a.PrimaryKeyValue)).Where(_a => _a.TableName.Equals("Member Billing Address")).Select(_a => _a);
         }
 
+        protected internal System.Collections.Generic.List<int> GetMemberAddressAuditListForExport(int clientID, System.DateTime startDate, System.DateTime endDate)
+        {
+            var ctx = Context<EasyLinkBusiness.CRMData.EasyBuildClientEntities>();
+            return (from _ma in ctx.MemberAudit
+                    join _a in ctx.MemberAddress on _ma.PrimaryKeyValue equals _a.ID
+                    join _mp in ctx.MemberProduct on _a.MemberProductID equals _mp.ID
+                    join _csp in ctx.MenuClientSubscriptionProduct on _mp.ClientSubscriptionProductID equals _csp.ID
+                    where _ma.TableName.ToLower().StartsWith("member address") && _ma.InsertedDate >= startDate && _ma.InsertedDate <= endDate
+                        && _csp.ClientCompanyID == clientID
+                    select _ma.PrimaryKeyValue).Distinct().ToList();
+        }
+
         protected internal System.Collections.Generic.List<int> GetMemberAddressColumnNameAuditListForExport(System.DateTime startDate, System.DateTime endDate, string columnName, System.Collections.Generic.List<int> auditTrail)
         {
             return unitOfWork.context<EasyLinkBusiness.CRMData.EasyBuildClientEntities>().MemberAudit.Where(x => auditTrail.Contains(x.PrimaryKeyValue)).Select(_ma => _ma).Where(_ma => _ma.TableName.ToLower().StartsWith("member address") && Microsoft.VisualBasic.CompilerServices.Operators.CompareString(_ma.ColumnName.ToLower(), columnName.ToLower(), false) == 0 && _ma.InsertedDate >= startDate && _ma.InsertedDate <= endDate).Select(_ma => _ma.PrimaryKeyValue).GroupBy(PrimaryKeyValue => PrimaryKeyValue, (PrimaryKeyValue, Group) => new

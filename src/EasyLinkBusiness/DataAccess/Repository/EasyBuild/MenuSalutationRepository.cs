@@ -34,7 +34,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
         public List<EasyLinkKVP<String, String>> GetSalutationDDL()
         {
             return Context<EasyBuildCoreEntities>().MenuSalutation
-                .Where(_m => _m.Status == false || (bool?)(_m.ID == 11) ?? false)
+                .Where(_m => _m.Status == false || ((bool?)(_m.ID == 11) ?? false))
                 .OrderBy(_m => _m.ListOrder)
                 .Select(_m => new EasyLinkKVP<String, String>
                 {
@@ -51,7 +51,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
                 .Where(
                        _m => _m.Status == false
                    &&
-                   (bool?)(_m.Name.Trim().Equals(salutationName, StringComparison.CurrentCultureIgnoreCase)) ?? false
+                   ((bool?)(_m.Name.Trim().Equals(salutationName, StringComparison.CurrentCultureIgnoreCase)) ?? false)
                  )
                .Select(_m => _m);
 

@@ -7,7 +7,6 @@ using EasyLinkBusiness.DTO.CRM;
 using EasyLinkBusiness.DTO.JSON;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkGlobals;
-using LANTEVIAUtilitiesLibrary;
 using System;
 using System.Data;
 using System.Data.Entity;

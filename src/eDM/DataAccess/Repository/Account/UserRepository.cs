@@ -169,11 +169,24 @@ namespace EasyLinkBusiness.DataAccess.Repository.Account
             return query.ToList();
         }
 
+        /// <summary>
+        /// Every assignable permission of the mode, granted where the user holds it
+        /// </summary>
+        protected internal List<UserPermissionDTO> GetUserAssignedPermissions(int userID, UserMode mode)
+        {
+            List<int> assigned = GetUserAssignedPermissionIDList(userID, mode);
+            List<UserPermissionDTO> permissions = new MenuUserPermissionRepository(this.unitOfWork).GetAssignablePermissions(mode);
+            foreach (UserPermissionDTO permission in permissions)
+                permission.Granted = assigned.Contains(permission.PermissionID);
+
+            return permissions;
+        }
+
         protected internal IQueryable<Users> GetQueryByActiveUsername(string username)
         {
             var query = from _u in Context<EasyLinkEntities>().Users
                         where
-                        (_u.Status && Operators.CompareString(_u.UserID, username, false) == 0)
+                        (_u.Status == true && Operators.CompareString(_u.UserID, username, false) == 0)
                         select (_u);
             return query;
         }

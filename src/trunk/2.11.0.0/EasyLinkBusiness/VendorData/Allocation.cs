@@ -71,7 +71,7 @@ namespace EasyLinkBusiness.VendorData
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogES.LogErrorUtility("Unable to get job external mode : " + ex.Message, Enums.EHAApplication.EasyBuild, mUserID);
+                    ErrorLogES.LogErrorUtility("Unable to get job external mode : " + ex.Message, Enums.EHAApplication.EasyBuild, mUserID, null);
                 }
             }
             catch (Exception ex)

@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using EasyLinkBusiness.Utilities;
 using EasyLinkGlobals;
 using EasyLinkBusiness;
-using EasyLinkExternalInterfaces;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
@@ -197,7 +196,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
                             .ToList();
 
                 ddlList.AddRange(products.Select(p => new EasyLinkKVP<string, string> { Key = p.ProductID.ToString(),
-                     Value = ClientCompanyAS.GetClientColloquialName(p.ClientCompanyID) + " - " + p.Name }).ToList());
+                     Value = EHAProductConfigurationAS.GetClientColloquialName(p.ClientCompanyID) + " - " + p.Name }).ToList());
             }
 
             ret = ddlList;
@@ -1300,7 +1299,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
                         JobRepository eaJobRepo = new JobRepository(uow);
                         IQueryable<EHAJobView> eaJobQuery = eaJobRepo.GetQuery().AsNoTracking();
                         List<int> callJobIDs = eaJobQuery.Where(j => jobIDList.Contains(j.ID) &&
-                                                                     j.Status.HasValue && j.Status.Value != (int)JobStatus.Cancel && j.JC_Code != "CANCEL" &&
+                                                                     j.Status.HasValue && j.Status.Value != (int)Enums.JobStatus.Cancel && j.JC_Code != "CANCEL" &&
                                                                      j.JC_Code != "DROPOUT" && j.JC_Code != "DROPOUT-DRATERIO").Select(j => j.ID).ToList();
 
                         this.MemberJobList = jobQuery.Where(mj => callJobIDs.Contains(mj.JobID)).ToList();

@@ -2,7 +2,6 @@ using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess.Repository.CRM;
 using EasyLinkBusiness.DTO;
 using EasyLinkGlobals;
-using LANTEVIAUtilitiesLibrary.DataValidation;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using EasyLinkBusiness.DataAccess.Repository.Account;
 using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 using EasyLinkBusiness.Models;
-using EasyLinkExternalInterfaces;
 using EasyLinkGlobals;
 using LANTEVIA.Libraries.Types;
 using System;

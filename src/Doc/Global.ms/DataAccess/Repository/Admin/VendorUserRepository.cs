@@ -1,4 +1,5 @@
 using EasyLinkBusiness.Models;
+using EasyLinkBusiness.DTO.Admin;
 using System;
 using System.Linq;
 using UOWPatternLib;
@@ -30,6 +31,29 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
         protected internal IQueryable<EHAVendorUser> GetQuery()
         {
             return Context<EasyLinkEntities>().EHAVendorUser.Select(_p => _p);
+        }
+
+        /// <summary>
+        /// The vendor's users with their start suburb and instructions, for the vendor user grid
+        /// </summary>
+        protected internal IQueryable<VendorUserDTO.VendorUserGridItemDTO> GetQueryForVendorUserGrid(int vendorID)
+        {
+            var ctx = Context<EasyLinkEntities>();
+            return from _u in ctx.Users
+                   where _u.VendorID == vendorID
+                   join _vu in ctx.EHAVendorUser on _u.ID equals _vu.UserID into _vug
+                   from _vu in _vug.DefaultIfEmpty()
+                   join _s in ctx.vw_DALDEFENMasterSuburb on _vu.StartSuburbID equals (int?)_s.SuburbID into _sg
+                   from _s in _sg.DefaultIfEmpty()
+                   select new VendorUserDTO.VendorUserGridItemDTO
+                   {
+                       UserID = _u.ID,
+                       UserName = _u.UserID,
+                       StartSuburbID = _vu.StartSuburbID,
+                       StartSuburb = _s.SuburbName,
+                       BusinessDayInstruction = _vu.BusinessDayInstruction,
+                       NonBusinessDayInstruction = _vu.NonBusinessDayInstruction
+                   };
         }
 
         protected internal EHAVendorUser AddNew(int UserID, int? SuburbID, string BusinessDayInstruction, string NonBusinessDayInstruction)

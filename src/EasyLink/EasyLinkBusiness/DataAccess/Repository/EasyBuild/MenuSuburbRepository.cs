@@ -7,7 +7,6 @@ using System.Data.Entity;
 using EasyLinkBusiness.Models;
 using System.Linq.Expressions;
 using EasyLinkBusiness.DTO.EasyBuild;
-using LANTEVIAUtilitiesLibrary;
 
 namespace EasyLinkBusiness.DataAccess.Repository.EasyBuild
 {

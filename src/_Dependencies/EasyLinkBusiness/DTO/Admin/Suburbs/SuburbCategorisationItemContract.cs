@@ -1,4 +1,3 @@
-using LANTEVIAUtilitiesLibrary.Parsing;
 using System;
 
 namespace EasyLinkBusiness.DTO.Admin.Suburbs

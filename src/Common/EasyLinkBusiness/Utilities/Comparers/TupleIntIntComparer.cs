@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace EasyLinkBusiness.DataTransformServices.Admin
+namespace EasyLinkBusiness.Utilities.Comparers
 {
     /// <summary>
     /// Orders (int, int) tuples by the first item, then the second
