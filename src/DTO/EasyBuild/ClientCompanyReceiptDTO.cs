@@ -1,7 +1,7 @@
 namespace EasyLinkBusiness.DTO.EasyBuild
 {
     /// <summary>
-    /// A client company's name, ABN and the physical address of its nominated office, as printed on a receipt
+    /// The client company details printed on a receipt
     /// </summary>
     public class ClientCompanyReceiptDTO
     {
