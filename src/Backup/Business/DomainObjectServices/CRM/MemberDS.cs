@@ -92,7 +92,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
 
         public Enums.MemberRenewalOutcome RenewMember(int memberID, int userClientID, Enums.MemberSource sourceID, List<EasyLinkBusiness.DTO.CRM.RenewMemberProductDTO> renewingMemberProducts, string membershipLevel)
         {
-            var renewingMemberProductIDs = renewingMemberProducts.Select(x => x.ID).Distinct().ToList();
+            var renewingMemberProductIDs = renewingMemberProducts.Select(x => x.MemberProductID).Distinct().ToList();
             bool renewed = false;
 
             var applicationID = ConfigurationAS.GetApplicationIDFromSourceID(sourceID);
@@ -100,9 +100,9 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
 
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
-                IMemberRepository memberRepository = new MemberRepository(unitOfWork);
-                IMemberProductRepository memberProductRepository = new MemberProductRepository(unitOfWork);
-                IMemberES memberES = new EasyLinkBusiness.EntityServices.CRM.MemberES(unitOfWork);
+                MemberRepository memberRepository = new MemberRepository(unitOfWork);
+                MemberProductRepository memberProductRepository = new MemberProductRepository(unitOfWork);
+                EasyLinkBusiness.EntityServices.CRM.MemberES memberES = new EasyLinkBusiness.EntityServices.CRM.MemberES(unitOfWork);
 
                 var member = memberRepository.GetQueryByID(memberID).FirstOrDefault();
                 if (member == null) return Enums.MemberRenewalOutcome.MemberNotFound;
@@ -123,7 +123,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                 {
                     if (memberProduct.MemberID == member.ID)
                     {
-                        var renewingMemberProduct = renewingMemberProducts.Where(y => y.ID == memberProduct.ID).First();
+                        var renewingMemberProduct = renewingMemberProducts.Where(y => y.MemberProductID == memberProduct.ID).First();
 
                         //Check whether we have enough info to renew subscription
                         if (!memberProduct.JoinDate.HasValue || !memberProduct.MembershipRenewalDate.HasValue)
@@ -140,7 +140,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                         //Check whether product qualifies for renewal given its current client status
                         if (EHAProductConfigurationAS.IsInRenewalState(memberProduct.ClientStatusID.Value, member.ClientCompanyID))
                         {
-                            memberES.RenewMember(member, member.ID, memberProduct, memberProduct.ID, renewingMemberProduct.ActivateNow, mUserID.Value, sourceID, applicationID.Value, renewingMemberProduct.PassedInRenewalDate, Enums.MemberRenewalAddressChangeType.PostUpdateRenewalAddress, false, subscriptionPeriodMonths, clientStatus, sourceNameAndApplicationID, renewingMemberProduct.NewRenewalDate);
+                            memberES.RenewMember(member, member.ID, memberProduct, memberProduct.ID, renewingMemberProduct.ActivateNow, mUserID.Value, sourceID, (Enums.Application)applicationID.Value, renewingMemberProduct.PassedInRenewalDate, Enums.MemberRenewalAddressChangeType.PostUpdateRenewalAddress, false, subscriptionPeriodMonths, clientStatus, sourceNameAndApplicationID, renewingMemberProduct.NewRenewalDate);
                             renewingMemberProduct.ChangeStatus = "Renew";
                             renewed = true;
                         }
