@@ -24,7 +24,7 @@ namespace EasyLink.Core.ServiceLayer.Job.InternalCompanyService
         {
             using (SqlConnection cn = new SqlConnection(_settings.EasyLinkConnectionString))
             {
-                using (SqlCommand cmd = new SqlCommand("SELECT TOP 1 CompanyID FROM ClientCompanyInternalCompany WHERE ClientCompanyID = @ClientCompanyID ORDER BY ID", cn))
+                using (SqlCommand cmd = new SqlCommand("SELECT CompanyID FROM ClientCompanyInternalCompany WHERE ClientCompanyID = @ClientCompanyID ORDER BY ID", cn))
                 {
                     cmd.Parameters.AddWithValue("@ClientCompanyID", clientCompanyID);
                     cn.Open();
