@@ -1,0 +1,113 @@
+-- JOB-1
+-- job sources whose job numbers the system gives (JobDetails.GetJobSourcesForNextJobNo)
+CREATE OR REPLACE FUNCTION prsel_menuehajobsourceidsbyautono()
+RETURNS TABLE ("ID" int) LANGUAGE sql AS $$
+    SELECT s.id FROM menuehajobsource s WHERE s.isautojobno AND s.status ORDER BY s.id;
+$$;
+
+-- JOB-1
+-- next job number of the day a job is created: yyMMdd and a four-digit running number over the auto-numbered sources
+CREATE OR REPLACE FUNCTION prsel_ehanextjobno(jobcreated datetime DEFAULT NULL, jobsources json DEFAULT NULL, newjobno citext DEFAULT NULL)
+RETURNS TABLE ("NewJobNo" citext) LANGUAGE sql AS $$
+    SELECT (to_char($1, 'YYMMDD') || lpad((COALESCE(max(substr(j.job_no, 7, 4)::int), 0) + 1)::text, 4, '0'))::citext
+    FROM ehajobview j
+    WHERE j.job_no ~ ('^' || to_char($1, 'YYMMDD') || '[0-9]{4}$')
+      AND j.jobsource IN (SELECT s.id FROM json_to_recordset($2) AS s(id int));
+$$;
+
+-- JOB-1
+-- the EasyBuild core job behind an emergency job
+CREATE OR REPLACE FUNCTION prins_job(title citext DEFAULT NULL, companyid int DEFAULT NULL, divisionid int DEFAULT NULL, statusid int DEFAULT NULL, scopeid int DEFAULT NULL, producttypeid int DEFAULT NULL,
+    covertypeid int DEFAULT NULL, buildingtypeid int DEFAULT NULL, originatorid int DEFAULT NULL, onselltoid int DEFAULT NULL, reportfee numeric DEFAULT NULL, jobdescription citext DEFAULT NULL,
+    flashnotes citext DEFAULT NULL, excessstatusid int DEFAULT NULL, excessamount numeric DEFAULT NULL, referencenumber citext DEFAULT NULL, policynumber citext DEFAULT NULL,
+    claimnumber citext DEFAULT NULL, purchaseorder citext DEFAULT NULL, quoteduedate datetime DEFAULT NULL, streetnumber citext DEFAULT NULL, streetname citext DEFAULT NULL,
+    streettypeid int DEFAULT NULL, suburbid int DEFAULT NULL, stateid int DEFAULT NULL, postcode citext DEFAULT NULL, countryid int DEFAULT NULL, coordinatorid int DEFAULT NULL, estimatorid int DEFAULT NULL,
+    estimatoradminid int DEFAULT NULL, managerid int DEFAULT NULL, opportunityownerid int DEFAULT NULL, supervisorid int DEFAULT NULL, inheritedfromid int DEFAULT NULL, addedbyid int DEFAULT NULL,
+    adjustercontactid int DEFAULT NULL, insurancecontactid int DEFAULT NULL, dateofloss datetime DEFAULT NULL, cateventid int DEFAULT NULL)
+RETURNS TABLE ("NewJobID" int) LANGUAGE plpgsql AS $$
+DECLARE newid int;
+BEGIN
+    INSERT INTO jobdetails (companyid, statusid, insurancecontactid, insertedbyid, inserteddate, title, claimnumber,
+        streetnumber, streetname, streettypeid, suburbid, stateid, postcode, countryid)
+    VALUES ($2, $4, $37, $35, getdate(), $1, $18, $21, $22, $23, $24, $25, $26, $27)
+    RETURNING id INTO newid;
+    UPDATE jobdetails SET projectid = newid::text WHERE id = newid;
+    RETURN QUERY SELECT newid;
+END $$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prupd_ehajobbudgetquote(jobid int DEFAULT NULL, quotedamount numeric DEFAULT NULL, revisedquotedamount numeric DEFAULT NULL, expectedmarkup numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE jobdetails SET quotedamount = $2, revisedquotedamount = $3, expectedmarkup = $4 WHERE id = $1;
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_jobcontact(jobid int DEFAULT NULL, typeid int DEFAULT NULL, indcomp citext DEFAULT NULL, abn citext DEFAULT NULL, clientcontactid int DEFAULT NULL, notes citext DEFAULT NULL,
+    addedbyid int DEFAULT NULL, fax citext DEFAULT NULL, phone2 citext DEFAULT NULL, streetnumber citext DEFAULT NULL, streetname citext DEFAULT NULL, streettypeid int DEFAULT NULL, suburbid int DEFAULT NULL,
+    stateid int DEFAULT NULL, postcode citext DEFAULT NULL, countryid int DEFAULT NULL, companyname citext DEFAULT NULL, primarycontact boolean DEFAULT NULL, jobcontact boolean DEFAULT NULL,
+    salutationid int DEFAULT NULL, firstname citext DEFAULT NULL, lastname citext DEFAULT NULL, phone1 citext DEFAULT NULL, mobile citext DEFAULT NULL, email citext DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO jobcontact (jobid, typeid, addedbyid, streetnumber, streetname, streettypeid, suburbid, stateid, postcode,
+        countryid, companyname, primarycontact, jobcontact, salutationid, firstname, lastname, phone1, mobile, email, inserteddate)
+    VALUES ($1, $2, $7, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22, $23, $24, $25, getdate());
+$$;
+
+-- JOB-1
+-- the emergency job (EHAJobView); a scheduled job gets its vendor and tradesman at once
+CREATE OR REPLACE FUNCTION prins_ehajob(callername citext DEFAULT NULL, callerphone citext DEFAULT NULL, callermobile citext DEFAULT NULL, calleremail citext DEFAULT NULL,
+    sitecontactname citext DEFAULT NULL, sitecontactphone citext DEFAULT NULL, sitecontactmobile citext DEFAULT NULL, sitecontactemail citext DEFAULT NULL, clientid int DEFAULT NULL,
+    memberno citext DEFAULT NULL, jobtypeid int DEFAULT NULL, jobtype citext DEFAULT NULL, address citext DEFAULT NULL, suburbid int DEFAULT NULL, suburb citext DEFAULT NULL, postcode citext DEFAULT NULL, eta int DEFAULT NULL,
+    stateid int DEFAULT NULL, easybuildid int DEFAULT NULL, job_no citext DEFAULT NULL, jrcvd_datetime datetime DEFAULT NULL, jobamount double precision DEFAULT NULL, status int DEFAULT NULL,
+    jobsource int DEFAULT NULL, worktypeid int DEFAULT NULL, kpistarttime datetime DEFAULT NULL, gstrate numeric DEFAULT NULL, vendorid int DEFAULT NULL, tradesmanid int DEFAULT NULL)
+RETURNS TABLE ("NewJobID" int) LANGUAGE sql AS $$
+    INSERT INTO ehajobview (callername, callerphone, callermobile, calleremail, sitecontactname, sitecontactphone,
+        sitecontactmobile, sitecontactemail, clientcompanyid, member_no, jobtypeid, jobtype, address, suburbid, suburb,
+        postcode, eta, stateid, easybuildid, job_no, jrcvd_datetime, jobamount, status, jobsource, worktypeid,
+        kpistart_datetime, gstrate, vendorid, userid, joinedatincident)
+    VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22, $23, $24,
+        $25, $26, $27, $28, $29, false)
+    RETURNING id;
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_ehajobviewscheduled(jobid int DEFAULT NULL, insertedbyid int DEFAULT NULL, referrerclientcompanyid int DEFAULT NULL, referrerjobtypeid int DEFAULT NULL, gstrate numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewscheduled (jobid, insertedbyid, inserteddate, referrerclientcompanyid, referrerjobtypeid, gstrate,
+        scopeattached, quoteattached, emergencyid, certificaterequired)
+    VALUES ($1, $2, getdate(), $3, $4, $5, false, false, 0, false);
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_ehajobviewstatus(jobid int DEFAULT NULL, statusid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_ehajobviewnote(jobviewid int DEFAULT NULL, notes citext DEFAULT NULL, internal boolean DEFAULT NULL, notetypeid int DEFAULT NULL, addedby citext DEFAULT NULL, mnemonic citext DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewnote (jobviewid, notes, internal, notetypeid, addedby, addeddate, mnemonic)
+    VALUES ($1, $2, $3, $4, $5, getdate(), NULLIF($6, ''));
+$$;
+
+-- JOB-1
+-- the client's in-hours start and finish (ticks) with its internal company (ClientHours.GetNormalHours)
+CREATE OR REPLACE FUNCTION prsel_clientcompanynormalhours(clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("InHoursStartTime" bigint, "InHoursFinishTime" bigint) LANGUAGE sql AS $$
+    SELECT ci.inhoursstarttime, ci.inhoursfinishtime FROM clientcompanyinternalcompany ci WHERE ci.clientcompanyid = $1 ORDER BY ci.id LIMIT 1;
+$$;
+
+-- JOB-1
+-- the markup % on a client's job price: the estimate markup default of the client's internal company (ClientPricing.GetMarkup)
+CREATE OR REPLACE FUNCTION prsel_clientcompanymarkup(clientcompanyid int DEFAULT NULL, price double precision DEFAULT NULL)
+RETURNS TABLE ("Markup" numeric) LANGUAGE sql AS $$
+    SELECT c.estimatemarkupdefault FROM clientcompanyinternalcompany ci JOIN company c ON c.id = ci.companyid
+    WHERE ci.clientcompanyid = $1 ORDER BY ci.id LIMIT 1;
+$$;
+
+-- JOB-1
+-- the EasyBuild employee of an EasyLink user: the employee with the user's login name (AdminUser.GetEasyBuildUserID)
+CREATE OR REPLACE FUNCTION prsel_daldefenusereasybuildid(userid int DEFAULT NULL)
+RETURNS TABLE ("EasyBuildID" int) LANGUAGE sql AS $$
+    SELECT e.recordid FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1 ORDER BY e.recordid LIMIT 1;
+$$;

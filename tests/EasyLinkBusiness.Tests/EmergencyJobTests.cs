@@ -1,0 +1,95 @@
+using System;
+using System.Data.SqlClient;
+using EasyLinkBusiness.JobData;
+using EasyLinkGlobals;
+using Xunit;
+
+namespace EasyLinkBusiness.Tests
+{
+    /// <summary>
+    /// Emergency jobs from creation to dispatch (issue 9, JOB-1 to JOB-9) against the PostgreSQL stand-in. Every test
+    /// makes its own client, state, suburb, job type and user with unique names.
+    /// </summary>
+    public class EmergencyJobTests
+    {
+        internal static object Sql(string text, params object[] args)
+        {
+            using (var cn = new SqlConnection(DatabaseCore.EasyBuild))
+            {
+                cn.Open();
+                using (var cmd = new SqlCommand(text, cn))
+                {
+                    for (int i = 0; i < args.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        internal static int Id(string text, params object[] args) => Convert.ToInt32(Sql(text + " RETURNING id", args));
+
+        /// <summary>A client with a nominated contact and in-hours times, a state with a timezone, a suburb, a job type and a user</summary>
+        internal sealed class World
+        {
+            public readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            public int CountryID, StateID, SuburbID, CompanyID, ClientID, ContactID, GroupID, JobTypeID, UserID;
+
+            public World(bool nominatedContact = true)
+            {
+                CountryID = Id("INSERT INTO menucountry (name, rowguid, gst) VALUES (@p0, newid(), 0.1)", "Country " + Tag);
+                StateID = Id("INSERT INTO menucountrystate (name, countryid, rowguid, timezoneinfoid) VALUES (@p0, @p1, newid(), 'Australia/Sydney')", "ST" + Tag, CountryID);
+                SuburbID = Id("INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES (@p0, @p1, '2000', newid())", StateID, "Suburb " + Tag);
+                CompanyID = Id("INSERT INTO company (name, status, rowguid, countryid, addresscountryid, lanteviabrandingcompany, estimatemarkupdefault) VALUES (@p0, true, newid(), @p1, @p1, false, 12.5)", "Company " + Tag, CountryID);
+                ClientID = Id("INSERT INTO clientcompany (name, groupcompany, status, rowguid, sendauthorisationcontract, allowassessmentdownload, removeadjusterreference) VALUES (@p0, false, true, newid(), false, false, false)", "Client " + Tag);
+                Sql("INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, inhoursstarttime, inhoursfinishtime, insertedbyid, inserteddate) VALUES (@p0, @p1, @p2, @p3, 1, getdate())",
+                    ClientID, CompanyID, TimeSpan.FromHours(8).Ticks, TimeSpan.FromHours(17).Ticks);
+                int officeID = Id("INSERT INTO clientoffice (clientcompanyid, title, status, rowguid) VALUES (@p0, 'Head office', true, newid())", ClientID);
+                ContactID = Id("INSERT INTO clientcontact (clientofficeid, firstname, lastname, nominatedjalvirencontact, status, internaladjuster, keycontact, rowguid) VALUES (@p0, 'Nora', @p1, @p2, true, false, true, newid())",
+                    officeID, "Contact " + Tag, nominatedContact);
+                GroupID = Id("INSERT INTO menujobtypegroup (code, externalname, status, insertedbyid, inserteddate, listorder) VALUES (@p0, @p0, true, 1, getdate(), 1)", "PL" + Tag);
+                JobTypeID = Id("INSERT INTO menuehajobtype (code, description, jobtypegroupid, status, listorder) VALUES (@p0, 'Burst pipe', @p1, 1, 1)", "BP" + Tag, GroupID);
+                UserID = Id("INSERT INTO users (userid, firstname, lastname, status, imageclearedforrelease) VALUES (@p0, 'Olive', 'Operator', true, false)", "olive" + Tag);
+            }
+
+            public NewJobData NewJob(string street = "12 Pitt Street", int workType = 1)
+            {
+                return new NewJobData
+                {
+                    ClientID = ClientID, CompanyID = CompanyID, JobTypeID = JobTypeID, JobType = "BP" + Tag, WorkTypeID = workType,
+                    CallerFirstName = "Carl", CallerLastName = "Caller", FullCallerName = "Carl Caller", CallerPhone = "0299990000",
+                    CallerMobile = "0400000001", CallerEmail = "carl@example.com", MemberNo = "M" + Tag,
+                    Address = street, StreetNo = street.Split(' ')[0], StreetName = "Pitt", SuburbID = SuburbID, Suburb = "Suburb " + Tag,
+                    Postcode = "2000", StateID = StateID, StateName = "ST" + Tag, CountryID = CountryID,
+                    FullSiteAddress = street + " Suburb " + Tag, Description = "Water through the ceiling", ETA = 90,
+                    UserID = UserID, UserName = "olive" + Tag, GSTRate = 0.1m,
+                };
+            }
+
+            public JobDetails Create(string street = "12 Pitt Street", int workType = 1)
+            {
+                string err = "";
+                JobDetails job = JobDetails.FactoryCreateJob(NewJob(street, workType), ref err, Enums.JobCreationSource.EasyBuild);
+                return job;
+            }
+        }
+
+        // JOB-1
+        [Fact]
+        public void FactoryCreateJob_CreatesTheEasyBuildJobTheJobViewItsStatusAndNote()
+        {
+            var w = new World();
+            JobDetails first = w.Create("12 Pitt Street");
+            JobDetails second = w.Create("14 Pitt Street");
+
+            Assert.True(second.JobID > first.JobID);
+            Assert.Equal("12 Pitt Street", first.Address);
+            Assert.Equal("Client " + w.Tag, first.ClientCompany);
+            Assert.Equal("Dispatched", first.Status);
+            Assert.Equal(DateTime.Now.ToString("yyMMdd"), first.JobNo.Substring(0, 6));
+            Assert.NotEqual(first.JobNo, second.JobNo);
+            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewstatus WHERE jobid = @p0 AND statusid = 1", first.JobID)));
+            Assert.Contains("Water through the ceiling", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 13", first.JobID));
+            Assert.Equal(first.EasyBuildNo, Sql("SELECT projectid FROM jobdetails WHERE id = @p0", JobDetails.GetEasyBuildJobID(first.JobID)).ToString());
+        }
+    }
+}
