@@ -111,3 +111,26 @@ CREATE OR REPLACE FUNCTION prsel_daldefenusereasybuildid(userid int DEFAULT NULL
 RETURNS TABLE ("EasyBuildID" int) LANGUAGE sql AS $$
     SELECT e.recordid FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1 ORDER BY e.recordid LIMIT 1;
 $$;
+-- JOB-1
+CREATE OR REPLACE FUNCTION prsel_jobdetailssiteaddressbyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("StreetNumber" citext, "StreetName" citext, "StreetTypeID" int, "SuburbID" int, "StateID" int, "PostCode" citext, "CountryID" int)
+LANGUAGE sql AS $$
+    SELECT jd.streetnumber, jd.streetname, jd.streettypeid, jd.suburbid, jd.stateid, jd.postcode, jd.countryid FROM jobdetails jd WHERE jd.id = $1;
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prsel_jobdetailsbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "ProjectID" citext, "CompanyID" int, "StatusID" int, "SubStatusID" int, "Title" citext, "ClaimNumber" citext)
+LANGUAGE sql AS $$
+    SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.title, jd.claimnumber FROM jobdetails jd WHERE jd.id = $1;
+$$;
+
+-- JOB-1
+-- the job's contacts: the primary (key) contact is the caller, the job contact is the nominated site contact
+CREATE OR REPLACE FUNCTION prsel_jobcontactsbyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "KeyContact" boolean, "NominatedContact" boolean, "SalutationID" int, "FirstName" citext, "LastName" citext,
+    "CompanyName" citext, "Phone1" citext, "Mobile" citext, "Email" citext)
+LANGUAGE sql AS $$
+    SELECT c.id, c.primarycontact, c.jobcontact, c.salutationid, c.firstname, c.lastname, c.companyname, c.phone1, c.mobile, c.email
+    FROM jobcontact c WHERE c.jobid = $1 ORDER BY c.id;
+$$;

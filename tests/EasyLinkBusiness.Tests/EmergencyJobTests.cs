@@ -91,5 +91,31 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains("Water through the ceiling", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 13", first.JobID));
             Assert.Equal(first.EasyBuildNo, Sql("SELECT projectid FROM jobdetails WHERE id = @p0", JobDetails.GetEasyBuildJobID(first.JobID)).ToString());
         }
+
+        // JOB-1: a copy takes the parent's site and caller and gets a number of its own; without a nominated client contact nothing is created
+        [Fact]
+        public void CopyJob_MakesANewJobFromTheParent()
+        {
+            var w = new World();
+            JobDetails parent = w.Create();
+            string err = "";
+            JobDetails copy = parent.CopyJob(new NewJobData { Description = "Second trade" }, Enums.JobCreationSource.EasyBuild, ref err);
+
+            Assert.NotEqual(parent.JobID, copy.JobID);
+            Assert.NotEqual(parent.JobNo, copy.JobNo);
+            Assert.Equal(parent.Address, copy.Address);
+            Assert.Equal(parent.CallerName, copy.CallerName);
+            Assert.Equal(parent.ClientCompanyID, copy.ClientCompanyID);
+        }
+
+        [Fact]
+        public void FactoryCreateJob_RefusesAClientWithoutANominatedContact()
+        {
+            var w = new World(nominatedContact: false);
+            long before = Convert.ToInt64(Sql("SELECT count(*) FROM ehajobview WHERE clientcompanyid = @p0", w.ClientID));
+            var ex = Assert.Throws<Exception>(() => w.Create());
+            Assert.Contains("nominated", ex.Message);
+            Assert.Equal(before, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobview WHERE clientcompanyid = @p0", w.ClientID)));
+        }
     }
 }
