@@ -48,3 +48,25 @@ LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
 CREATE VIEW vw_daldefen_ebjobdetails AS
 SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.insurancecontactid, jd.insertedbyid, jd.inserteddate
 FROM jobdetails jd;
+
+-- JOB-2
+-- the job grid (JobList.GetJobGridSelect; columns Enums.JobListConsts.Fields): ID is the job, JobID its EasyBuild core job,
+-- a job without a job type has JobTypeID -1
+CREATE VIEW vw_ehajoblist AS
+SELECT j.id, j.easybuildid AS jobid, j.job_no, j.jrcvd_datetime, j.callername, j.address, j.suburb, j.jobtype,
+       COALESCE(j.jobtypeid, -1) AS jobtypeid, j.status AS statusid, s.description AS status, j.vendorid, v.name AS vendor,
+       j.clientcompanyid, cc.name AS clientname, j.eta
+FROM ehajobview j
+LEFT JOIN menuehajobviewstatus s ON s.id = j.status
+LEFT JOIN vendorcompany v ON v.id = j.vendorid
+LEFT JOIN clientcompany cc ON cc.id = j.clientcompanyid;
+
+-- JOB-2
+-- the held jobs: jobs held from processing show as Held (6); jobs without a job type are listed here too
+CREATE VIEW vw_ehajoblistheld AS
+SELECT l.id, l.jobid, l.job_no, l.jrcvd_datetime, l.callername, l.address, l.suburb, l.jobtype, l.jobtypeid,
+       CASE WHEN j.processheld THEN 6 ELSE l.statusid END AS statusid, CASE WHEN j.processheld THEN 'Held'::citext ELSE l.status END AS status,
+       l.vendorid, l.vendor, l.clientcompanyid, l.clientname, l.eta
+FROM vw_ehajoblist l
+JOIN ehajobview j ON j.id = l.id
+WHERE j.processheld OR l.jobtypeid = -1 OR l.statusid = 6;

@@ -134,3 +134,36 @@ LANGUAGE sql AS $$
     SELECT c.id, c.primarycontact, c.jobcontact, c.salutationid, c.firstname, c.lastname, c.companyname, c.phone1, c.mobile, c.email
     FROM jobcontact c WHERE c.jobid = $1 ORDER BY c.id;
 $$;
+
+-- JOB-2
+-- edits of a job; a job type is only changed when one is sent, SuburbID/StateID/JobHeld only when sent
+CREATE OR REPLACE FUNCTION prupd_ehajobview(id int DEFAULT NULL, address citext DEFAULT NULL, suburb citext DEFAULT NULL, postcode citext DEFAULT NULL,
+    callername citext DEFAULT NULL, callerphone citext DEFAULT NULL, memberno citext DEFAULT NULL, jobtype citext DEFAULT NULL,
+    certificate boolean DEFAULT NULL, callermobile citext DEFAULT NULL, calleremail citext DEFAULT NULL, sitecontactname citext DEFAULT NULL,
+    sitecontactphone citext DEFAULT NULL, sitecontactmobile citext DEFAULT NULL, sitecontactemail citext DEFAULT NULL, jai boolean DEFAULT NULL,
+    suburbid int DEFAULT NULL, stateid int DEFAULT NULL, jobtypeid int DEFAULT NULL, jobheld boolean DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobview SET address = $2, suburb = $3, postcode = $4, callername = $5, callerphone = $6, member_no = $7,
+        jobtype = COALESCE($8, jobtype), certificate = $9, callermobile = $10, calleremail = $11, sitecontactname = $12,
+        sitecontactphone = $13, sitecontactmobile = $14, sitecontactemail = $15, joinedatincident = COALESCE($16, joinedatincident),
+        suburbid = COALESCE($17, suburbid), stateid = COALESCE($18, stateid), jobtypeid = COALESCE($19, jobtypeid),
+        processheld = COALESCE($20, processheld)
+    WHERE ehajobview.id = $1;
+$$;
+
+-- JOB-2
+CREATE OR REPLACE FUNCTION prsel_menuehajobviewstatus(status boolean DEFAULT NULL, viewable boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Description" citext, "ListOrder" int, "Status" boolean, "Viewable" boolean) LANGUAGE sql AS $$
+    SELECT s.id, s.description, s.listorder, s.status, s.viewable FROM menuehajobviewstatus s
+    WHERE ($1 IS NULL OR s.status = $1) AND ($2 IS NULL OR s.viewable = $2)
+    ORDER BY s.listorder, s.id;
+$$;
+
+-- JOB-2
+-- the client companies seen with a client company: itself and its emergency/scheduled works partners (ClientCompanyMappingService)
+CREATE OR REPLACE FUNCTION prsel_clientcompanymapping(clientcompanyid int DEFAULT NULL, company citext DEFAULT NULL)
+RETURNS TABLE ("ClientCompanyID" int) LANGUAGE sql AS $$
+    SELECT $1
+    UNION SELECT m.scheduledclientid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1
+    UNION SELECT m.emergencyclientid FROM ehaclientcompanyworktypemap m WHERE m.scheduledclientid = $1;
+$$;

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Data.SqlClient;
 using EasyLinkBusiness.JobData;
 using EasyLinkGlobals;
@@ -116,6 +118,68 @@ namespace EasyLinkBusiness.Tests
             var ex = Assert.Throws<Exception>(() => w.Create());
             Assert.Contains("nominated", ex.Message);
             Assert.Equal(before, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobview WHERE clientcompanyid = @p0", w.ClientID)));
+        }
+
+        internal static DataTable Query(string sql)
+        {
+            using (var cn = new SqlConnection(DatabaseCore.EasyBuild))
+            using (var da = new SqlDataAdapter(sql, cn))
+            {
+                var dt = new DataTable();
+                da.Fill(dt);
+                return dt;
+            }
+        }
+
+        // JOB-2
+        [Fact]
+        public void LoadEditSave_ChangesTheSiteAndCallerButKeepsTheJobTypeUnlessAsked()
+        {
+            var w = new World();
+            JobDetails job = w.Create();
+            var edit = new JobDetails(job.JobID);
+            Assert.Equal("", edit.Load());
+            edit.Address = "99 Edited Road";
+            edit.CallerPhone = "";
+            edit.JobType = "Other";
+            Assert.Equal("", edit.Save(false));
+
+            var again = new JobDetails(job.JobID);
+            again.Load();
+            Assert.Equal("99 Edited Road", again.Address);
+            Assert.Equal("", again.CallerPhone);
+            Assert.Equal("BP" + w.Tag, again.JobType);
+            Assert.Equal(job.JobNo, JobDetails.GetJobNumber(job.JobID));
+            Assert.Equal(w.CompanyID, JobDetails.GetJobCompanyID(job.JobID));
+            Assert.StartsWith("Error loading job details", new JobDetails(0).Load());
+        }
+
+        [Theory]
+        [InlineData("Pitt", 2)]
+        [InlineData("14 Pitt", 1)]
+        [InlineData("Nowhere", 0)]
+        public void JobGrid_FindsTheClientsJobsByKeyword(string keyword, int found)
+        {
+            var w = new World();
+            w.Create("12 Pitt Street");
+            w.Create("14 Pitt Street");
+            string sql = JobList.GetJobGridSelect(0, keyword + " " + w.Tag, w.UserID, Enums.JobListModes.AllJobsDetailMode, w.ClientID);
+            DataTable rows = Query(sql);
+
+            Assert.Equal(found, rows.Rows.Count);
+            foreach (DataRow r in rows.Rows)
+                Assert.Equal("Client " + w.Tag, r["ClientName"]);
+        }
+
+        [Fact]
+        public void JobGrid_ListsReceivedJobsOfAClientAndTheStatusList()
+        {
+            var w = new World();
+            JobDetails job = w.Create();
+            DataTable rows = Query(JobList.GetJobGridSelect((int)Enums.JobListStatuses.Received, null, w.UserID, 0, w.ClientID));
+
+            Assert.Equal(job.JobNo, Assert.Single(rows.Rows.Cast<DataRow>())["Job_No"]);
+            Assert.Contains(JobList.GetJobListStatus(true, true), i => i.Text == "Dispatched");
         }
     }
 }
