@@ -167,3 +167,18 @@ RETURNS TABLE ("ClientCompanyID" int) LANGUAGE sql AS $$
     UNION SELECT m.scheduledclientid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1
     UNION SELECT m.emergencyclientid FROM ehaclientcompanyworktypemap m WHERE m.scheduledclientid = $1;
 $$;
+
+-- JOB-4
+CREATE OR REPLACE FUNCTION prupd_ehajobvieweta(id int DEFAULT NULL, eta int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobview SET eta = $2 WHERE ehajobview.id = $1;
+$$;
+
+-- JOB-4
+-- a user of the EasyLink sites (AdminUser.LoadUser)
+CREATE OR REPLACE FUNCTION prsel_daldefenuserbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "UserID" citext, "FirstName" citext, "LastName" citext, "Mobile" citext, "Phone" citext, "Email" citext,
+    "VendorID" int, "ClientCompanyID" int, "Status" boolean) LANGUAGE sql AS $$
+    SELECT u.id, u.userid, u.firstname, u.lastname, u.mobile, u.phone, u.email, u.vendorid, u.clientcompanyid, u.status
+    FROM users u WHERE u.id = $1;
+$$;

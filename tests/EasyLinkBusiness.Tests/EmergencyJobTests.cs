@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Data.SqlClient;
+using EasyLinkBusiness.DomainObjectServices.Job;
 using EasyLinkBusiness.JobData;
 using EasyLinkGlobals;
 using Xunit;
@@ -34,7 +35,7 @@ namespace EasyLinkBusiness.Tests
         internal sealed class World
         {
             public readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-            public int CountryID, StateID, SuburbID, CompanyID, ClientID, ContactID, GroupID, JobTypeID, UserID;
+            public int CountryID, StateID, SuburbID, CompanyID, ClientID, ContactID, GroupID, JobTypeID, UserID, VendorID, TechID;
 
             public World(bool nominatedContact = true)
             {
@@ -50,6 +51,8 @@ namespace EasyLinkBusiness.Tests
                     officeID, "Contact " + Tag, nominatedContact);
                 GroupID = Id("INSERT INTO menujobtypegroup (code, externalname, status, insertedbyid, inserteddate, listorder) VALUES (@p0, @p0, true, 1, getdate(), 1)", "PL" + Tag);
                 JobTypeID = Id("INSERT INTO menuehajobtype (code, description, jobtypegroupid, status, listorder) VALUES (@p0, 'Burst pipe', @p1, 1, 1)", "BP" + Tag, GroupID);
+                VendorID = Id("INSERT INTO vendorcompany (name, commercialterms, lanteviasuper, lanteviaworkcover, hidevendor, agreereleaseinformation, iskudosmember, status, rowguid) VALUES (@p0, false, false, false, false, false, false, 1, newid())", "Vendor " + Tag);
+                TechID = Id("INSERT INTO users (userid, firstname, lastname, status, imageclearedforrelease, vendorid) VALUES (@p0, 'Terry', 'Tech', true, false, @p1)", "terry" + Tag, VendorID);
                 UserID = Id("INSERT INTO users (userid, firstname, lastname, status, imageclearedforrelease) VALUES (@p0, 'Olive', 'Operator', true, false)", "olive" + Tag);
             }
 
@@ -72,6 +75,14 @@ namespace EasyLinkBusiness.Tests
                 string err = "";
                 JobDetails job = JobDetails.FactoryCreateJob(NewJob(street, workType), ref err, Enums.JobCreationSource.EasyBuild);
                 return job;
+            }
+
+            /// <summary>A new job dispatched to the vendor</summary>
+            public int Dispatched()
+            {
+                int id = Create().JobID;
+                Sql("UPDATE ehajobview SET vendorid = @p0 WHERE id = @p1", VendorID, id);
+                return id;
             }
         }
 
@@ -180,6 +191,67 @@ namespace EasyLinkBusiness.Tests
 
             Assert.Equal(job.JobNo, Assert.Single(rows.Rows.Cast<DataRow>())["Job_No"]);
             Assert.Contains(JobList.GetJobListStatus(true, true), i => i.Text == "Dispatched");
+        }
+
+        internal static object Col(string column, int jobID) => Sql("SELECT " + column + " FROM ehajobview WHERE id = @p0", jobID);
+
+        // JOB-4
+        [Fact]
+        public void Accept_StampsAcceptanceAndEnRouteOnceAndNotesWhoAccepted()
+        {
+            var w = new World();
+            int jobID = w.Dispatched();
+            var ds = new JobDS(w.TechID);
+
+            Assert.True(ds.UpdateJobAcceptanceOrDecline(jobID, true));
+            Assert.False(ds.UpdateJobAcceptanceOrDecline(jobID, false));
+            Assert.IsType<DateTime>(Col("ja_datetime", jobID));
+            Assert.IsType<DateTime>(Col("er_datetime", jobID));
+            Assert.Equal(w.TechID, Col("userid", jobID));
+            Assert.Equal("Terry Tech of Vendor " + w.Tag + " accepted the job.", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 6", jobID));
+        }
+
+        [Fact]
+        public void Decline_ReleasesTheVendor()
+        {
+            var w = new World();
+            int jobID = w.Dispatched();
+            Assert.True(new JobDS(w.TechID).UpdateJobAcceptanceOrDecline(jobID, false));
+
+            Assert.IsType<DateTime>(Col("jr_datetime", jobID));
+            Assert.IsType<DBNull>(Col("vendorid", jobID));
+            Assert.IsType<DBNull>(Col("ja_datetime", jobID));
+        }
+
+        [Fact]
+        public void Arrival_IsStampedOnce()
+        {
+            var w = new World();
+            int jobID = w.Dispatched();
+            var ds = new JobDS(w.TechID);
+
+            Assert.True(ds.UpdateJobArrival(jobID, w.TechID));
+            Assert.False(ds.UpdateJobArrival(jobID, w.TechID));
+            Assert.IsType<DateTime>(Col("ar_datetime", jobID));
+            Assert.Throws<NullReferenceException>(() => ds.UpdateJobArrival(-jobID, null));
+            Assert.Throws<NullReferenceException>(() => ds.UpdateJobAcceptanceOrDecline(-jobID, true));
+        }
+
+        [Fact]
+        public void EnRoute_StampsSentAndEnRouteTimes_AndOldSettersStampDispatchAndEta()
+        {
+            var w = new World();
+            int jobID = w.Dispatched();
+
+            Assert.Equal("", new JobDS(w.TechID).SetJobEnroute(jobID, w.TechID));
+            Assert.IsType<DateTime>(Col("es_datetime", jobID));
+            Assert.IsType<DateTime>(Col("er_datetime", jobID));
+            Assert.NotNull(JobDetails.GetEnRouteSentTime(jobID));
+
+            Assert.Equal("", JobDetails.UpdateDispatchTime(jobID));
+            Assert.Equal("", JobDetails.UpdateETA(jobID, 45));
+            Assert.IsType<DateTime>(Col("dp_datetime", jobID));
+            Assert.Equal(45, Col("eta", jobID));
         }
     }
 }
