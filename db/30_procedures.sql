@@ -182,3 +182,103 @@ RETURNS TABLE ("ID" int, "UserID" citext, "FirstName" citext, "LastName" citext,
     SELECT u.id, u.userid, u.firstname, u.lastname, u.mobile, u.phone, u.email, u.vendorid, u.clientcompanyid, u.status
     FROM users u WHERE u.id = $1;
 $$;
+
+-- JOB-5
+-- a note type, or all of them (ID; @Status filters active ones)
+CREATE OR REPLACE FUNCTION prsel_menuehajobnotetype(id int DEFAULT NULL, status boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Internal" boolean, "SystemNote" boolean, "Status" boolean, "ListOrder" int, "DisplayType" int)
+LANGUAGE sql AS $$
+    SELECT t.id, t.name, t.internal, t.system, t.status, t.listorder, t.displaytype FROM menuehajobnotetype t
+    WHERE ($1 IS NULL OR t.id = $1) AND ($2 IS NULL OR t.status = $2) ORDER BY t.listorder, t.id;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prsel_menuehajobnotetypebydisplaytype(displaytypes json DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext) LANGUAGE sql AS $$
+    SELECT t.id, t.name FROM menuehajobnotetype t
+    WHERE t.status AND t.displaytype IN (SELECT d.id FROM json_to_recordset($1) AS d(id int)) ORDER BY t.listorder, t.id;
+$$;
+
+-- JOB-5
+-- a job's notes of the given types, newest first; without @Internal = false internal notes are left out, without
+-- @ViewCosts = false the job amount and vendor price notes, in vendor mode the job amount notes
+CREATE OR REPLACE FUNCTION prsel_ehajobviewnote(jobviewid int DEFAULT NULL, internal boolean DEFAULT NULL, viewcosts boolean DEFAULT NULL,
+    vendormode boolean DEFAULT NULL, notetypeids json DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobViewID" int, "Notes" citext, "Internal" boolean, "NoteTypeID" int, "NoteType" citext, "AddedBy" citext,
+    "AddedDate" datetime, "Mnemonic" citext) LANGUAGE sql AS $$
+    SELECT n.id, n.jobviewid, n.notes, n.internal, n.notetypeid, t.name, n.addedby, n.addeddate, n.mnemonic
+    FROM ehajobviewnote n LEFT JOIN menuehajobnotetype t ON t.id = n.notetypeid
+    WHERE n.jobviewid = $1
+      AND ($2 IS NULL OR $2 OR NOT COALESCE(n.internal, false))
+      AND ($3 IS NULL OR $3 OR n.notetypeid NOT IN (7, 8))
+      AND (NOT COALESCE($4, false) OR n.notetypeid <> 7)
+      AND ($5 IS NULL OR n.notetypeid IN (SELECT k.id FROM json_to_recordset($5) AS k(id int)))
+    ORDER BY n.addeddate DESC, n.id DESC;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prdel_ehajobviewnotesbyjobandtype(jobviewid int DEFAULT NULL, notetypeid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ehajobviewnote n WHERE n.jobviewid = $1 AND n.notetypeid = $2;
+$$;
+
+-- JOB-5
+-- status and sub-status history of the EasyBuild core job; the job takes the new status
+CREATE OR REPLACE FUNCTION prins_jobstatus(jobid int DEFAULT NULL, statusid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO jobstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+    UPDATE jobdetails SET statusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prins_jobsubstatus(jobid int DEFAULT NULL, substatusid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO jobsubstatus (jobid, substatusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+    UPDATE jobdetails SET substatusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-5
+-- attachments of a job (old JobDocs); the file name first, so that ExecuteScalar with @ID gives a document's name
+CREATE OR REPLACE FUNCTION prsel_ehajobviewdoc(jobid int DEFAULT NULL, id int DEFAULT NULL)
+RETURNS TABLE ("FileName" citext, "ID" int, "JobViewID" int, "FileType" citext, "FileLength" int, "AttachmentTypeID" int,
+    "InsertedByID" int, "InsertedDate" datetime, "ExternalUploadByID" int, "ExternalUploadDate" datetime) LANGUAGE sql AS $$
+    SELECT d.filename, d.id, d.jobviewid, d.filetype, d.filelength, d.attachmenttypeid, d.insertedbyid, d.inserteddate,
+           d.externaluploadbyid, d.externaluploaddate
+    FROM ehajobviewdoc d WHERE d.jobviewid = $1 AND ($2 IS NULL OR d.id = $2) ORDER BY d.inserteddate DESC, d.id DESC;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prins_ehajobdoc(jobviewid int DEFAULT NULL, filename citext DEFAULT NULL, fileattachment bytea DEFAULT NULL,
+    filetype citext DEFAULT NULL, filelength int DEFAULT NULL, attachmenttypeid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS TABLE ("NewJobDocID" int) LANGUAGE sql AS $$
+    INSERT INTO ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
+    VALUES ($1, $2, $3, $4, $5, $6, $7, getdate())
+    RETURNING id;
+$$;
+
+-- JOB-5
+-- deletes an attachment and gives back its job (none when there was no such attachment)
+CREATE OR REPLACE FUNCTION prdel_ehajobviewdoc(attachmentid int DEFAULT NULL)
+RETURNS TABLE ("JobViewID" int) LANGUAGE sql AS $$
+    DELETE FROM ehajobviewdoc d WHERE d.id = $1 RETURNING d.jobviewid;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prsel_ehajobviewdocattachment(docid int DEFAULT NULL)
+RETURNS TABLE ("FileAttachment" bytea, "FileType" citext, "FileLength" int, "FileName" citext) LANGUAGE sql AS $$
+    SELECT d.fileattachment, d.filetype, d.filelength, d.filename FROM ehajobviewdoc d WHERE d.id = $1;
+$$;
+
+-- JOB-5
+-- marks attachments as uploaded to the external (insurer) system by a user
+CREATE OR REPLACE FUNCTION prupd_ehajobviewdocexternalupload(docid json DEFAULT NULL, userid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobviewdoc SET externaluploadbyid = $2, externaluploaddate = getdate()
+    WHERE id IN (SELECT k.id FROM json_to_recordset($1) AS k(id int));
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prsel_ehajobviewimagebyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobViewID" int, "FilePath" citext, "JobImage" bytea, "Description" citext) LANGUAGE sql AS $$
+    SELECT i.id, i.jobviewid, i.filepath, i.jobimage, i.description FROM ehajobviewimage i WHERE i.id = $1;
+$$;

@@ -1,8 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Data.SqlClient;
+using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DomainObjectServices.Job;
+using EasyLinkBusiness.EntityServices.Job;
+using EasyLinkBusiness.Models;
 using EasyLinkBusiness.JobData;
 using EasyLinkGlobals;
 using Xunit;
@@ -252,6 +258,111 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", JobDetails.UpdateETA(jobID, 45));
             Assert.IsType<DateTime>(Col("dp_datetime", jobID));
             Assert.Equal(45, Col("eta", jobID));
+        }
+
+        // JOB-5
+        [Fact]
+        public void Notes_NewAndOldEntryPointsWriteNotesTheNoteGridShowsByVisibility()
+        {
+            var w = new World();
+            int jobID = w.Create().JobID;
+            using (var uow = new UnitOfWorkMC())
+            {
+                EHAJobView job = new JobRepository(uow).getEntityByID(jobID);
+                new JobNoteES(uow).CreateNewNote(job, new string('x', 1200), "olive", Enums.JobNoteTypes.Job);
+                uow.SaveAllChanges();
+            }
+            new JobDS(w.UserID).CreateJobNote(jobID, "Price agreed", Enums.JobNoteTypes.JOB_AMOUNT);
+            Assert.Equal("", new JobNotes(jobID, "Customer rang back", "olive", Enums.JobNoteTypes.Audit).SaveNotes());
+
+            DataTable all = JobNotes.GetNoteGridSource(jobID, true, true, false, true, true, null);
+            DataTable outside = JobNotes.GetNoteGridSource(jobID, false, false, false, true, true, null);
+            DataTable jobNotes = JobNotes.GetNoteGridSource(jobID, true, true, false, false, false, null);
+
+            Assert.Equal(4, all.Rows.Count);
+            Assert.Equal(1000, all.Select("NoteTypeID = 1")[0]["Notes"].ToString().Length);
+            Assert.Equal("olive" + w.Tag, all.Select("NoteTypeID = 7")[0]["AddedBy"]);
+            Assert.Equal(new[] { 1, 13 }, outside.Rows.Cast<DataRow>().Select(r => (int)r["NoteTypeID"]).OrderBy(i => i));
+            Assert.Equal(1, (int)Assert.Single(jobNotes.Rows.Cast<DataRow>())["NoteTypeID"]);
+        }
+
+        [Fact]
+        public void OldNotes_UpdateSwitchVisibilityAndDeleteByType()
+        {
+            var w = new World();
+            int jobID = w.Create().JobID;
+            new JobNotes(jobID, "First", "olive", Enums.JobNoteTypes.Job).SaveNotes();
+            int noteID = Convert.ToInt32(Sql("SELECT id FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 1", jobID));
+
+            new JobNotes(noteID, "Audited", Enums.JobNoteTypes.Audit).UpdateNotes();
+            bool isInternal = false;
+            Assert.Equal("Audited", JobNotes.GetNote(noteID, ref isInternal));
+            Assert.True(isInternal);
+            Assert.Equal("", JobNotes.SetNoteExternal(noteID));
+            JobNotes.GetNote(noteID, ref isInternal);
+            Assert.False(isInternal);
+
+            using (var cn = new SqlConnection(DatabaseCore.EasyBuild))
+            {
+                cn.Open();
+                JobNotes.DeleteNotes(jobID, (int)Enums.JobNoteTypes.Audit, cn, null);
+            }
+            Assert.Equal(13, Convert.ToInt32(Sql("SELECT notetypeid FROM ehajobviewnote WHERE jobviewid = @p0", jobID)));
+        }
+
+        [Fact]
+        public void OldNotes_AddEasyBuildJobStatusAndSubStatus()
+        {
+            var w = new World();
+            int ebID = JobDetails.GetEasyBuildJobID(w.Create().JobID);
+            Assert.Equal("", JobNotes.AddEasyBuildJobStatus(ebID, 9, w.UserID));
+            Assert.Equal("", JobNotes.AddEasyBuildJobSubStatus(ebID, 4, w.UserID));
+            Assert.Equal(9, Sql("SELECT statusid FROM jobdetails WHERE id = @p0", ebID));
+            Assert.Equal(4, Sql("SELECT substatusid FROM jobdetails WHERE id = @p0", ebID));
+        }
+
+        [Fact]
+        public void OldDocs_SaveListOpenMarkUploadedAndDelete()
+        {
+            var w = new World();
+            int jobID = w.Create().JobID;
+            byte[] pdf = { 37, 80, 68, 70, 45 };
+            var docs = new JobDocs(jobID, w.UserID, 1);
+            int first = docs.SaveDoc("report.v2.pdf", pdf.Length, new MemoryStream(pdf));
+            int second = docs.SaveDoc("photo.jpg", 3, new MemoryStream(new byte[] { 1, 2, 3 }));
+
+            Assert.Equal(2, JobDocs.GetDocGridDT(jobID).Rows.Count);
+            JobDocs.FileDetails file = JobDocs.OpenFile(first);
+            Assert.Equal("reportv2", file.FileName);
+            Assert.Equal(".pdf", file.FileType);
+            Assert.Equal(pdf, file.FileAtt.Take(pdf.Length));
+
+            JobDocs.UpdateExternalUpload(new List<int> { second }, w.UserID);
+            Assert.Equal(w.UserID, Sql("SELECT externaluploadbyid FROM ehajobviewdoc WHERE id = @p0", second));
+
+            Assert.Equal("", new JobDocs(first, "olive", jobID).DeleteDoc());
+            Assert.Single(JobDocs.GetDocGridDT(jobID).Rows);
+            Assert.Equal("olive deleted attachment reportv2", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 4", jobID));
+        }
+
+        [Fact]
+        public void Evidence_AttachmentImageAndSignatureThroughJobDS()
+        {
+            var w = new World();
+            int jobID = w.Create().JobID;
+            var ds = new JobDS(w.UserID);
+
+            EHAJobViewDoc doc = ds.AddJobAttachment(jobID, (Enums.JobAttachmentTypes)1, "quote.pdf", new byte[] { 1, 2, 3, 4 });
+            EHAJobViewSignature sig = ds.AddSignatureToEHAJobViewSignature(jobID, 1, new byte[] { 9, 9 });
+            var png = new System.Drawing.Bitmap(40, 30);
+            var ms = new MemoryStream();
+            png.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            EHAJobViewImage image = ds.InsertJobImage(jobID, "Leak under sink", ms.ToArray());
+
+            Assert.True(doc.ID > 0 && sig.ID > 0 && image.ID > 0);
+            Assert.Equal(4, doc.FileLength);
+            Assert.NotNull(image.Thumbnail);
+            Assert.Null(ds.InsertJobImage(jobID, "nothing", null));
         }
     }
 }
