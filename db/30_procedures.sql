@@ -282,3 +282,71 @@ CREATE OR REPLACE FUNCTION prsel_ehajobviewimagebyid(id int DEFAULT NULL)
 RETURNS TABLE ("ID" int, "JobViewID" int, "FilePath" citext, "JobImage" bytea, "Description" citext) LANGUAGE sql AS $$
     SELECT i.id, i.jobviewid, i.filepath, i.jobimage, i.description FROM ehajobviewimage i WHERE i.id = $1;
 $$;
+
+-- JOB-6
+CREATE OR REPLACE FUNCTION prins_eharelatedjobs(parentjobid int DEFAULT NULL, relatedjobid int DEFAULT NULL, relationshiptypeid int DEFAULT NULL,
+    insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO eharelatedjobs (parentjobid, relatedjobid, relationshiptypeid, insertedbyid, inserteddate) VALUES ($1, $2, $3, $4, getdate());
+$$;
+
+-- JOB-6
+-- a job and its siblings (the other jobs of its parent by the relationship), with the number of its parents and the first parent
+-- (RelatedJobs.Load reads Count, ParentJobID and ParentJobNo as output parameters)
+CREATE OR REPLACE FUNCTION prsel_eharelatedjobsbycountparent(jobid int DEFAULT NULL, relationshiptypeid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Status" int, "Job_No" citext, "Count" int, "ParentJobID" int, "ParentJobNo" citext) LANGUAGE sql AS $$
+    WITH parents AS (
+        SELECT r.parentjobid, r.id FROM eharelatedjobs r WHERE r.relatedjobid = $1 AND r.relationshiptypeid = $2
+    ), parent AS (
+        SELECT p.parentjobid, pj.job_no FROM parents p JOIN ehajobview pj ON pj.id = p.parentjobid ORDER BY p.id LIMIT 1
+    )
+    SELECT j.id, j.status, j.job_no, (SELECT count(*) FROM parents)::int, COALESCE((SELECT parentjobid FROM parent), 0),
+           (SELECT job_no FROM parent)
+    FROM ehajobview j
+    WHERE j.id = $1
+       OR j.id IN (SELECT r.relatedjobid FROM eharelatedjobs r WHERE r.relationshiptypeid = $2 AND r.parentjobid = (SELECT parentjobid FROM parent))
+    ORDER BY j.id <> $1, j.id;
+$$;
+
+-- JOB-6
+-- the jobs a job was re-allocated to
+CREATE OR REPLACE FUNCTION prsel_ehajobviewbyreallocation(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JobType" citext, "JobTypeID" int, "StatusID" int, "Status" citext, "VendorID" int,
+    "JRCVD_DateTime" datetime) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jobtype, j.jobtypeid, j.status, s.description, j.vendorid, j.jrcvd_datetime
+    FROM eharelatedjobs r JOIN ehajobview j ON j.id = r.relatedjobid LEFT JOIN menuehajobviewstatus s ON s.id = j.status
+    WHERE r.parentjobid = $1 AND r.relationshiptypeid = 5
+    ORDER BY j.id;
+$$;
+
+-- JOB-6
+-- the scheduled works client and company an emergency works client maps to (ClientWorkTypeMapping)
+CREATE OR REPLACE FUNCTION prsel_ehaclientcompanyworktypemapbyemergencyclientid(emergencyclientid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "EmergencyClientID" int, "ScheduledClientID" int, "CompanyID" int) LANGUAGE sql AS $$
+    SELECT m.id, m.emergencyclientid, m.scheduledclientid, m.companyid FROM ehaclientcompanyworktypemap m
+    WHERE m.emergencyclientid = $1 ORDER BY m.id LIMIT 1;
+$$;
+
+-- JOB-7
+-- the number of public holidays on a date in a state (a holiday without a state is national)
+CREATE OR REPLACE FUNCTION prsel_publicholidaycheckdate(checkdate datetime DEFAULT NULL, stateid int DEFAULT NULL)
+RETURNS TABLE ("HolidayCount" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM publicholiday h
+    WHERE h.holidaydate::date = $1::date AND (h.stateid IS NULL OR h.stateid = $2);
+$$;
+
+-- JOB-7
+-- a client's callout prices for a job type group (ClientPricing.GetPrice)
+CREATE OR REPLACE FUNCTION prsel_clientcompanyprice(clientcompanyid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL)
+RETURNS TABLE ("InHoursPrice" numeric, "OutHoursPrice" numeric, "PublicHolidayPrice" numeric) LANGUAGE sql AS $$
+    SELECT p.inhoursprice, p.outhoursprice, p.publicholidayprice FROM clientcompanyprice p
+    WHERE p.clientcompanyid = $1 AND p.jobtypegroupid = $2 ORDER BY p.id DESC LIMIT 1;
+$$;
+
+-- JOB-7
+-- a client's hourly rates for a job type group (ClientPricing.GetHourlyRate)
+CREATE OR REPLACE FUNCTION prsel_clientcompanyhourlyrate(clientcompanyid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL)
+RETURNS TABLE ("InHoursHourlyRate" numeric, "OutHoursHourlyRate" numeric, "PublicHolidayHourlyRate" numeric) LANGUAGE sql AS $$
+    SELECT r.inhourshourlyrate, r.outhourshourlyrate, r.publicholidayhourlyrate FROM clientcompanyhourlyrate r
+    WHERE r.clientcompanyid = $1 AND r.jobtypegroupid = $2 ORDER BY r.id DESC LIMIT 1;
+$$;

@@ -364,5 +364,43 @@ namespace EasyLinkBusiness.Tests
             Assert.NotNull(image.Thumbnail);
             Assert.Null(ds.InsertJobImage(jobID, "nothing", null));
         }
+
+        // JOB-6
+        [Fact]
+        public void Reallocate_CopiesACompletedJobToAnotherTradeAndRelatesThem()
+        {
+            var w = new World();
+            JobDetails seed = w.Create();
+            Sql("UPDATE ehajobview SET status = 2 WHERE id = @p0", seed.JobID);
+            int newJobID = new JobDS(w.UserID).ReallocateJob(seed.JobID, w.JobTypeID, "Electrical", "Needs an electrician");
+
+            Assert.NotEqual(seed.JobID, newJobID);
+            Assert.Equal(seed.JobNo + "R", JobDetails.GetJobNumber(newJobID));
+            Assert.Equal("REALLOC", Col("jc_code", seed.JobID));
+            Assert.IsType<DateTime>(Col("dp_datetime", newJobID));
+            DataTable realloc = null;
+            Assert.True(RelatedJobsList.GetJobReallocationDT(seed.JobID, ref realloc));
+            Assert.Equal(newJobID, Assert.Single(realloc.Rows.Cast<DataRow>())["ID"]);
+            Assert.Equal(newJobID, new JobDS(w.UserID).ReallocateJob(newJobID, w.JobTypeID, "Electrical"));
+        }
+
+        [Fact]
+        public void RelateJobs_ParentAndSiblingsDecideWhetherTheParentCanComplete()
+        {
+            var w = new World();
+            int parent = w.Create().JobID, first = w.Create().JobID, second = w.Create().JobID;
+            JobDetails.RelateJobs(parent, first, Enums.JobRelationshipTypes.ChildToParent, w.UserID);
+            JobDetails.RelateJobs(parent, second, Enums.JobRelationshipTypes.ChildToParent, w.UserID);
+
+            var child = new RelatedJobs(first, Enums.JobRelationshipTypes.ChildToParent);
+            Assert.True(child.DoIHaveAParent());
+            Assert.Equal(parent, child.ParentJobID);
+            Assert.Equal(2, child.SiblingJobs.Count);
+            Assert.True(child.CanParentComplete());
+            Sql("UPDATE ehajobview SET status = 14 WHERE id = @p0", second);
+            child.Load();
+            Assert.False(child.CanParentComplete());
+            Assert.False(new RelatedJobs(parent, Enums.JobRelationshipTypes.ChildToParent).DoIHaveAParent());
+        }
     }
 }
