@@ -350,3 +350,19 @@ RETURNS TABLE ("InHoursHourlyRate" numeric, "OutHoursHourlyRate" numeric, "Publi
     SELECT r.inhourshourlyrate, r.outhourshourlyrate, r.publicholidayhourlyrate FROM clientcompanyhourlyrate r
     WHERE r.clientcompanyid = $1 AND r.jobtypegroupid = $2 ORDER BY r.id DESC LIMIT 1;
 $$;
+
+-- JOB-7
+-- the amounts of a job (JobPricing.Load)
+CREATE OR REPLACE FUNCTION prsel_ehajobviewbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JobAmount" double precision, "MaterialSpend" numeric, "GSTRate" numeric, "StatusID" int,
+    "VendorPrice" numeric, "ClientCompanyID" int, "VendorID" int) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jobamount, j.materialspend, j.gstrate, j.status, j.vendorprice, j.clientcompanyid, j.vendorid
+    FROM ehajobview j WHERE j.id = $1;
+$$;
+
+-- JOB-7
+-- the job type group of a job type (JobTypeGroup.GetGroupIDByJobTypeID)
+CREATE OR REPLACE FUNCTION prsel_menujobtypegroupbyjobtypeid(jobtypeid int DEFAULT NULL)
+RETURNS TABLE ("JobTypeGroupID" int, "Code" citext) LANGUAGE sql AS $$
+    SELECT g.id, g.code FROM menuehajobtype t JOIN menujobtypegroup g ON g.id = t.jobtypegroupid WHERE t.id = $1;
+$$;

@@ -402,5 +402,87 @@ namespace EasyLinkBusiness.Tests
             Assert.False(child.CanParentComplete());
             Assert.False(new RelatedJobs(parent, Enums.JobRelationshipTypes.ChildToParent).DoIHaveAParent());
         }
+
+        // JOB-7
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void NewJob_IsPricedByTheClientsTierForTheDay(bool publicHoliday)
+        {
+            var w = new World();
+            Sql("UPDATE clientcompanyinternalcompany SET inhoursstarttime = 0, inhoursfinishtime = @p0 WHERE clientcompanyid = @p1", TimeSpan.FromHours(24).Ticks, w.ClientID);
+            Sql("INSERT INTO clientcompanyprice (clientcompanyid, jobtypegroupid, inhoursprice, outhoursprice, publicholidayprice) VALUES (@p0, @p1, 120, 150, 200)", w.ClientID, w.GroupID);
+            DateTime today = TimeZoneInfo.ConvertTime(DateTime.Now, TimeZoneInfo.FindSystemTimeZoneById("Australia/Sydney"));
+            if (publicHoliday)
+                Sql("INSERT INTO publicholiday (holidaydate, stateid, insertedby, inserteddate, name, rowguid) VALUES (@p0, @p1, 1, getdate(), 'Test day', newid())", today.Date, w.StateID);
+            bool weekend = today.DayOfWeek == DayOfWeek.Saturday || today.DayOfWeek == DayOfWeek.Sunday;
+
+            JobDetails job = w.Create();
+
+            Assert.Equal(publicHoliday || weekend ? 200d : 120d, job.JobAmount);
+            Assert.Equal(12.5m, Sql("SELECT expectedmarkup FROM jobdetails WHERE id = @p0", JobDetails.GetEasyBuildJobID(job.JobID)));
+        }
+
+        [Fact]
+        public void CalloutProduct_IsCodedByClientGroupAndTierAndAddedOnce()
+        {
+            var w = new World();
+            int jobID = w.Create().JobID;
+            var ds = new JobDS(w.UserID);
+
+            EHAJobIncidentProduct callout = ds.SetCalloutIncidentProduct(jobID, 135m);
+            Assert.Matches("^EHA" + w.ClientID.ToString("D4") + "J" + w.GroupID.ToString("D4") + "[DNP]$", callout.ProductCode);
+            Assert.Equal(135m, callout.Price);
+            Assert.True(callout.IsCalloutProduct);
+            Assert.Throws<EasyLinkException>(() => ds.SetCalloutIncidentProduct(jobID, 135m));
+            Assert.Equal(40m, ds.SetCostsOnCalloutIncidentProduct(jobID, 40m).Cost);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TriageProduct_ComesFromTheClientsTriageFeeConfigForTheSubscription(bool configured)
+        {
+            var w = new World();
+            int jobID = w.Create().JobID;
+            int triageProductID = Id("INSERT INTO menuehaclientproduct (clientcompanyid, productcode, description, salesprice, contractorcost, status, insertedbyid, inserteddate, zeropricejob, clientproducttypeid) VALUES (@p0, 'TRIAGE', 'Triage fee', 55, 0, true, 1, getdate(), false, 1)", w.ClientID);
+            int subscribedProductID = triageProductID + 100000;
+            int subscriptionProductID;
+            using (var cn = new SqlConnection(DatabaseCore.CRMConnectionString))
+            {
+                cn.Open();
+                var cmd = new SqlCommand("INSERT INTO menuclientsubscriptionproduct (clientproductid, clientcompanyid, name, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES (@p0, @p1, 'Home plan', 1, true, false, 1, 1, getdate()) RETURNING id", cn);
+                cmd.Parameters.AddWithValue("@p0", subscribedProductID);
+                cmd.Parameters.AddWithValue("@p1", w.ClientID);
+                subscriptionProductID = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            if (configured)
+                for (int tier = 1; tier <= 3; tier++)
+                    Sql("INSERT INTO menudaldefenproducttriagefeeconfig (clientcompanyid, subscriptionclientproductid, clientproductid, pricetypeid, status, insertedbyid, inserteddate) VALUES (@p0, @p1, @p2, @p3, true, 1, getdate())", w.ClientID, subscribedProductID, triageProductID, tier);
+
+            EHAJobIncidentProduct triage = new JobDS(w.UserID).SetTriageIncidentProduct(jobID, subscriptionProductID);
+
+            if (configured)
+                Assert.Equal(triageProductID, triage.ClientProductID);
+            else
+                Assert.Null(triage);
+        }
+
+        [Fact]
+        public void JobPricing_UpdatesTheAmountAndMaterialsAndAuditsIt()
+        {
+            var w = new World();
+            int jobID = w.Create().JobID;
+            Assert.Equal("", new JobPricing(jobID, 250.456, 80, "olive", 0).UpdateJobAmount());
+            Assert.Equal("No username supplied.", new JobPricing(jobID, 260, "", 250.46).UpdateJobAmount());
+
+            var pricing = new JobPricing(jobID);
+            pricing.Load();
+            Assert.Equal(260m, pricing.JobAmount);
+            Assert.Equal(80m, pricing.MaterialSpend);
+            Assert.Equal(0.1m, pricing.GSTRate);
+            Assert.Equal(1, pricing.JobStatus);
+            Assert.StartsWith("olive updated job amount from ", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 3", jobID));
+        }
     }
 }
