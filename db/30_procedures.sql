@@ -366,3 +366,69 @@ CREATE OR REPLACE FUNCTION prsel_menujobtypegroupbyjobtypeid(jobtypeid int DEFAU
 RETURNS TABLE ("JobTypeGroupID" int, "Code" citext) LANGUAGE sql AS $$
     SELECT g.id, g.code FROM menuehajobtype t JOIN menujobtypegroup g ON g.id = t.jobtypegroupid WHERE t.id = $1;
 $$;
+
+-- JOB-3
+-- call-script workflows, one or all, with their job type code and client (ScriptWorkflow.GetScriptData, GetWorkflowsForDDL, Workflow.Load)
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflow(status boolean DEFAULT NULL, clientcompanyid int DEFAULT NULL, requiresjob boolean DEFAULT NULL,
+    id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Title" citext, "JobTypeID" int, "Code" citext, "JobEvent" int, "Status" boolean, "StartNodeID" int,
+    "ClientCompanyID" int, "ClientName" citext, "RequiresJob" boolean, "CancelJobOnCancelScript" boolean) LANGUAGE sql AS $$
+    SELECT w.id, w.title, w.jobtypeid, t.code, w.jobevent, w.status, w.startnodeid, w.clientcompanyid, cc.name, w.requiresjob,
+           w.canceljoboncancelscript
+    FROM ehascriptworkflow w
+    LEFT JOIN menuehajobtype t ON t.id = w.jobtypeid
+    LEFT JOIN clientcompany cc ON cc.id = w.clientcompanyid
+    WHERE ($1 IS NULL OR w.status = $1) AND ($2 IS NULL OR w.clientcompanyid = $2)
+      AND ($3 IS NULL OR COALESCE(w.requiresjob, true) = $3) AND ($4 IS NULL OR w.id = $4)
+    ORDER BY w.title, w.id;
+$$;
+
+-- JOB-3
+-- the active workflow a client runs for a job event (ScriptWorkflow.IsClientScriptEvent)
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflowbyclientid(jobeventid int DEFAULT NULL, clientid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Title" citext, "JobTypeID" int, "JobEvent" int, "Status" boolean, "StartNodeID" int, "ClientCompanyID" int,
+    "ClientName" citext, "RequiresJob" boolean) LANGUAGE sql AS $$
+    SELECT w.id, w.title, w.jobtypeid, w.jobevent, w.status, w.startnodeid, w.clientcompanyid, cc.name, w.requiresjob
+    FROM ehascriptworkflow w LEFT JOIN clientcompany cc ON cc.id = w.clientcompanyid
+    WHERE w.status AND w.jobevent = $1 AND w.clientcompanyid = $2
+    ORDER BY w.id LIMIT 1;
+$$;
+
+-- JOB-3
+-- the active workflow of a job's client for a job event, the one for the job's own job type before a general one, with the
+-- job's details (ScriptWorkflow.IsScriptedJob)
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflowbyjobid(jobid int DEFAULT NULL, jobevent int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JobType" citext, "JobTypeID" int, "JobEvent" int, "Title" citext, "StartNodeID" int,
+    "Suburb" citext, "ETA" int, "JRCVD_DateTime" datetime, "MemberContact" citext, "WorkflowID" int) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jobtype, j.jobtypeid, w.jobevent, w.title, w.startnodeid, j.suburb, j.eta, j.jrcvd_datetime,
+           (COALESCE(j.callername, '') || ' ' || COALESCE(j.callerphone, j.callermobile, ''))::citext, w.id
+    FROM ehajobview j
+    JOIN ehascriptworkflow w ON w.clientcompanyid = j.clientcompanyid AND w.jobevent = $2 AND w.status
+                             AND (w.jobtypeid IS NULL OR w.jobtypeid = j.jobtypeid) AND COALESCE(w.requiresjob, true)
+    WHERE j.id = $1
+    ORDER BY w.jobtypeid IS NULL, w.id LIMIT 1;
+$$;
+
+-- JOB-3
+CREATE OR REPLACE FUNCTION prins_ehajobviewquestionanswer(jobviewid int DEFAULT NULL, question citext DEFAULT NULL, answer citext DEFAULT NULL,
+    insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewquestionanswer (jobviewid, question, answer, insertedbyid, inserteddate) VALUES ($1, $2, $3, $4, getdate());
+$$;
+
+-- JOB-3
+CREATE OR REPLACE FUNCTION prdel_ehajobviewquestionanswerbyjobid(jobviewid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ehajobviewquestionanswer q WHERE q.jobviewid = $1;
+$$;
+
+-- JOB-3
+-- a job type with its group, of a company or of any (JobTypeAdmin.JobType.LoadJobType)
+CREATE OR REPLACE FUNCTION prsel_menuehajobtypeall(id int DEFAULT NULL, companyid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Code" citext, "Description" citext, "Status" boolean, "ListOrder" int, "MaterialSpend" boolean,
+    "JobTypeGroupID" int, "CompanyID" int) LANGUAGE sql AS $$
+    SELECT t.id, t.code, t.description, t.status <> 0, t.listorder, t.materialspend <> 0, t.jobtypegroupid, t.companyid
+    FROM menuehajobtype t
+    WHERE ($1 IS NULL OR t.id = $1) AND ($2 IS NULL OR $2 = 0 OR t.companyid IS NULL OR t.companyid = $2)
+    ORDER BY t.listorder, t.code;
+$$;

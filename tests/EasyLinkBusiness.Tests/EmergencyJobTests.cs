@@ -4,10 +4,12 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Data.SqlClient;
+using EasyLinkBusiness.AdminData;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DomainObjectServices.Job;
 using EasyLinkBusiness.EntityServices.Job;
+using EasyLinkBusiness.JobBusiness;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.JobData;
 using EasyLinkGlobals;
@@ -483,6 +485,87 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0.1m, pricing.GSTRate);
             Assert.Equal(1, pricing.JobStatus);
             Assert.StartsWith("olive updated job amount from ", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 3", jobID));
+        }
+
+        // JOB-3
+        internal static int Workflow(World w, ScriptWorkflow.JobEvents jobEvent, int? jobTypeID, string title) =>
+            Id("INSERT INTO ehascriptworkflow (jobtypeid, jobevent, startnodeid, title, status, insertedbyid, inserteddate, clientcompanyid, requiresjob, canceljoboncancelscript) VALUES (@p0, @p1, 7, @p2, true, 1, getdate(), @p3, true, false)",
+                jobTypeID, (int)jobEvent, title, w.ClientID);
+
+        [Theory]
+        [InlineData(ScriptWorkflow.JobEvents.Create, true, "Burst pipe script")]
+        [InlineData(ScriptWorkflow.JobEvents.Triage, true, "General triage")]
+        [InlineData(ScriptWorkflow.JobEvents.Dispatch, false, "")]
+        public void IsScriptedJob_PicksTheWorkflowOfTheJobsTypeBeforeTheGeneralOne(ScriptWorkflow.JobEvents jobEvent, bool scripted, string title)
+        {
+            var w = new World();
+            Workflow(w, ScriptWorkflow.JobEvents.Create, null, "General create");
+            Workflow(w, ScriptWorkflow.JobEvents.Create, w.JobTypeID, "Burst pipe script");
+            Workflow(w, ScriptWorkflow.JobEvents.Triage, null, "General triage");
+            JobDetails job = w.Create();
+
+            var wf = new ScriptWorkflow.Workflow();
+            Assert.Equal(scripted, ScriptWorkflow.IsScriptedJob(job.JobID, jobEvent, ref wf));
+            Assert.Equal(title, wf.Title ?? "");
+            if (scripted)
+            {
+                Assert.Equal(job.JobNo, wf.JobNo);
+                Assert.Equal("Carl Caller 0299990000", wf.MemberContact);
+                Assert.Equal(ScriptWorkflow.ScriptMode.JobBased, wf.Mode);
+            }
+            Assert.Equal(jobEvent != ScriptWorkflow.JobEvents.Dispatch, ScriptWorkflow.IsClientScriptEvent(null, jobEvent, w.ClientID, ref wf));
+        }
+
+        [Fact]
+        public void ScriptCompletion_SetsTheJobTypeItsPriceAndCallout()
+        {
+            var w = new World();
+            int electrical = Id("INSERT INTO menuehajobtype (code, description, jobtypegroupid, status, listorder) VALUES (@p0, 'Electrical', @p1, 1, 2)", "EL" + w.Tag, w.GroupID);
+            Sql("INSERT INTO clientcompanyprice (clientcompanyid, jobtypegroupid, inhoursprice, outhoursprice, publicholidayprice) VALUES (@p0, @p1, 130, 130, 130)", w.ClientID, w.GroupID);
+            int jobID = w.Create().JobID;
+            Sql("UPDATE ehajobview SET jobamount = 0 WHERE id = @p0", jobID);
+            var args = new ScriptWorkflow.UserScriptCompletedEventArgs(jobID, ScriptWorkflow.CompleteActionTypes.JobType, electrical.ToString(), ScriptWorkflow.JobEvents.Triage, null, w.ClientID);
+            int eta = 0;
+
+            new ScriptCompletion(args, w.UserID, "olive").UpdateJobType(ref eta, w.CompanyID);
+
+            var job = new JobDetails(jobID);
+            job.Load();
+            Assert.Equal(electrical, job.JobTypeID);
+            Assert.Equal("EL" + w.Tag, job.JobType);
+            Assert.Equal(130d, job.JobAmount);
+            Assert.Equal(130m, Sql("SELECT price FROM ehajobincidentproduct WHERE jobid = @p0 AND iscalloutproduct", jobID));
+            Assert.Equal("olive changed job type from unknown to EL" + w.Tag + " via Triage script", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 21", jobID));
+
+            var wrong = new ScriptWorkflow.UserScriptCompletedEventArgs(jobID, ScriptWorkflow.CompleteActionTypes.JobType, "EL", ScriptWorkflow.JobEvents.Triage, null, w.ClientID);
+            Assert.Equal("Incorrect data type to set Job Type.", Assert.Throws<EasyLinkException>(() => new ScriptCompletion(wrong, w.UserID, "olive").UpdateJobTypeOnly(ref eta, w.CompanyID)).Message);
+        }
+
+        [Fact]
+        public void ScriptSteps_LoadTheWorkflowAndRecordQuestionsAnswersAndStepNotes()
+        {
+            var w = new World();
+            int wfID = Workflow(w, ScriptWorkflow.JobEvents.Triage, null, "General triage");
+            int jobID = w.Create().JobID;
+            var args = new ScriptWorkflow.UserScriptCompletedEventArgs(jobID, ScriptWorkflow.CompleteActionTypes.WorkFlow, wfID.ToString(), ScriptWorkflow.JobEvents.Triage, null, w.ClientID);
+
+            ScriptWorkflow.Workflow wf = new ScriptCompletion(args, w.UserID, "olive").GetWorkflow();
+            Assert.Equal("General triage", wf.Title);
+            Assert.Equal(7, wf.StartNode);
+            Assert.Equal("Client " + w.Tag, wf.ClientCompany);
+            Assert.Equal("Suburb " + w.Tag, wf.Suburb);
+
+            using (var cn = new SqlConnection(DatabaseCore.EasyBuild))
+            {
+                cn.Open();
+                ScriptWorkflow.SaveQuestionAndAnswer(jobID, "Is water running?", "Yes", w.UserID, cn, null);
+                ScriptWorkflow.SaveQuestionAndAnswer(jobID, "Mains off?", null, w.UserID, cn, null);
+                Assert.Equal(2L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewquestionanswer WHERE jobviewid = @p0", jobID)));
+                ScriptWorkflow.DeleteQuestionAndAnswers(jobID, cn, null);
+                ScriptWorkflow.SaveWorkflowStepNote(jobID, (int)ScriptWorkflow.JobEvents.Triage, new ScriptWorkflow.WorkflowStep { IsDecision = true }, "Ask about water", "", "Yes", "", "", "olive", cn, null);
+            }
+            Assert.Equal(0L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewquestionanswer WHERE jobviewid = @p0", jobID)));
+            Assert.Equal("Triage Script: Ask about water\r\nDecision: Yes", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 20", jobID));
         }
     }
 }
