@@ -432,3 +432,104 @@ RETURNS TABLE ("ID" int, "Code" citext, "Description" citext, "Status" boolean, 
     WHERE ($1 IS NULL OR t.id = $1) AND ($2 IS NULL OR $2 = 0 OR t.companyid IS NULL OR t.companyid = $2)
     ORDER BY t.listorder, t.code;
 $$;
+
+-- JOB-9
+-- the scheduled works details of a job with its referrer client and job type and the job's timezone
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduledbyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobID" int, "QuoteAttached" boolean, "ScopeAttached" boolean, "EmergencyID" int, "AppointmentDate" datetime,
+    "AppointmentTimeslotID" int, "VendorQuoteText" citext, "ScopeOfWork" citext, "AdminHours" numeric, "AdminRate" numeric, "AdminUser" int,
+    "ScopeTypeID" int, "QuotePrice" numeric, "QuoteMarkup" numeric, "HourlyRate" numeric, "MaterialsMarkup" numeric, "PaymentTypeID" int,
+    "LostReasonID" int, "InsertedByID" int, "InsertedDate" datetime, "SalesPrice" numeric, "GSTRate" numeric, "TimezoneInfoID" citext,
+    "ReferrerClientCompanyID" int, "ReferrerClient" citext, "ReferrerJobTypeID" int, "ReferrerJobType" citext,
+    "CustomerMarkupRate" numeric, "CustomerDiscountRate" numeric) LANGUAGE sql AS $$
+    SELECT s.id, s.jobid, s.quoteattached, s.scopeattached, s.emergencyid, s.appointmentdate, s.appointmenttimeslotid, s.vendorquotetext,
+           s.scopeofwork, s.adminhours, s.adminrate, s.adminuser, s.scopetypeid, s.quoteprice, s.quotemarkup, s.hourlyrate,
+           s.materialsmarkup, s.paymenttypeid, s.lostreasonid, s.insertedbyid, s.inserteddate, s.salesprice, s.gstrate, j.timezoneinfoid,
+           s.referrerclientcompanyid, rc.name, s.referrerjobtypeid, rt.code, s.customermarkuprate, s.customerdiscountrate
+    FROM ehajobviewscheduled s
+    JOIN ehajobview j ON j.id = s.jobid
+    LEFT JOIN clientcompany rc ON rc.id = s.referrerclientcompanyid
+    LEFT JOIN menuehajobtype rt ON rt.id = s.referrerjobtypeid
+    WHERE s.jobid = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prupd_ehajobviewscheduled(id int DEFAULT NULL, emergencyid int DEFAULT NULL, quoteattached boolean DEFAULT NULL,
+    scopeattached boolean DEFAULT NULL, appointment datetime DEFAULT NULL, appointmenttimeslotid int DEFAULT NULL, vendorquotetext citext DEFAULT NULL,
+    scopeofwork citext DEFAULT NULL, scopetypeid int DEFAULT NULL, adminhours numeric DEFAULT NULL, adminrate numeric DEFAULT NULL,
+    adminuser int DEFAULT NULL, quoteprice numeric DEFAULT NULL, salesprice numeric DEFAULT NULL, quotemarkup numeric DEFAULT NULL,
+    hourlyrate numeric DEFAULT NULL, materialsmarkup numeric DEFAULT NULL, paymenttypeid int DEFAULT NULL, lostreasonid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobviewscheduled SET emergencyid = COALESCE($2, emergencyid), quoteattached = COALESCE($3, quoteattached),
+        scopeattached = COALESCE($4, scopeattached), appointmentdate = $5, appointmenttimeslotid = $6, vendorquotetext = $7, scopeofwork = $8,
+        scopetypeid = $9, adminhours = $10, adminrate = $11, adminuser = $12, quoteprice = $13, salesprice = $14, quotemarkup = $15,
+        hourlyrate = $16, materialsmarkup = $17, paymenttypeid = $18, lostreasonid = $19
+    WHERE ehajobviewscheduled.id = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prupd_jobdetailsstatus(jobid int DEFAULT NULL, statusid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE jobdetails SET statusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prupd_jobdetailssubstatus(jobid int DEFAULT NULL, substatusid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE jobdetails SET substatusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-9
+-- appointment time slots (start and end as TimeSpan ticks)
+CREATE OR REPLACE FUNCTION prsel_ehatimeslotbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "StartTime" bigint, "EndTime" bigint, "Status" boolean) LANGUAGE sql AS $$
+    SELECT t.id, t.starttime, t.endtime, t.status FROM ehatimeslot t WHERE t.id = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prsel_ehatimeslot(status boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "StartTime" bigint, "EndTime" bigint, "Status" boolean) LANGUAGE sql AS $$
+    SELECT t.id, t.starttime, t.endtime, t.status FROM ehatimeslot t WHERE $1 IS NULL OR t.status = $1 ORDER BY t.starttime, t.id;
+$$;
+
+-- JOB-9
+-- scheduled works jobs in the given statuses: booked today, on a date and/or in a time slot, of a client or vendor
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduled(status json DEFAULT NULL, todayonly boolean DEFAULT NULL, selecteddate datetime DEFAULT NULL,
+    selectedtimeslotid int DEFAULT NULL, clientid int DEFAULT NULL, vendorid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JRCVD_DateTime" datetime, "CallerName" citext, "Address" citext, "Suburb" citext,
+    "JobType" citext, "StatusID" int, "Status" citext, "ClientCompanyID" int, "ClientName" citext, "VendorID" int, "Vendor" citext,
+    "AppointmentDate" datetime, "AppointmentTimeslotID" int) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jrcvd_datetime, j.callername, j.address, j.suburb, j.jobtype, j.status, st.description, j.clientcompanyid,
+           cc.name, j.vendorid, v.name, s.appointmentdate, s.appointmenttimeslotid
+    FROM ehajobview j
+    JOIN ehajobviewscheduled s ON s.jobid = j.id
+    LEFT JOIN menuehajobviewstatus st ON st.id = j.status
+    LEFT JOIN clientcompany cc ON cc.id = j.clientcompanyid
+    LEFT JOIN vendorcompany v ON v.id = j.vendorid
+    WHERE j.status IN (SELECT k.id FROM json_to_recordset($1) AS k(id int))
+      AND (NOT COALESCE($2, false) OR s.appointmentdate::date = getdate()::date)
+      AND ($3 IS NULL OR s.appointmentdate::date = $3::date)
+      AND ($4 IS NULL OR s.appointmenttimeslotid = $4)
+      AND ($5 IS NULL OR j.clientcompanyid = $5) AND ($6 IS NULL OR j.vendorid = $6)
+    ORDER BY s.appointmentdate, j.id;
+$$;
+
+-- JOB-9
+-- when each of the given jobs reached each status (the latest time per status)
+CREATE OR REPLACE FUNCTION prsel_ehajobviewstatus(joblist json DEFAULT NULL)
+RETURNS TABLE ("JobID" int, "StatusID" int, "Happened" datetime) LANGUAGE sql AS $$
+    SELECT s.jobid, s.statusid, max(s.inserteddate)::datetime FROM ehajobviewstatus s
+    WHERE s.jobid IN (SELECT k.id FROM json_to_recordset($1) AS k(id int))
+    GROUP BY s.jobid, s.statusid ORDER BY s.jobid, s.statusid;
+$$;
+
+-- JOB-9
+-- the number of appointments per time slot and day of the week (0 Sunday) in the week from a date
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduledbytimeslot(startdate datetime DEFAULT NULL, clientid int DEFAULT NULL, vendorid int DEFAULT NULL)
+RETURNS TABLE ("AppointmentTimeslotID" int, "DayValue" int, "Jobs" int) LANGUAGE sql AS $$
+    SELECT s.appointmenttimeslotid, extract(dow FROM s.appointmentdate)::int, count(*)::int
+    FROM ehajobviewscheduled s JOIN ehajobview j ON j.id = s.jobid
+    WHERE s.appointmentdate >= $1::date AND s.appointmentdate < $1::date + 7 AND s.appointmenttimeslotid IS NOT NULL
+      AND ($2 IS NULL OR j.clientcompanyid = $2) AND ($3 IS NULL OR j.vendorid = $3)
+    GROUP BY 1, 2;
+$$;

@@ -567,5 +567,76 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewquestionanswer WHERE jobviewid = @p0", jobID)));
             Assert.Equal("Triage Script: Ask about water\r\nDecision: Yes", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 20", jobID));
         }
+
+        // JOB-9
+        internal static int ScheduledWorksJob(World emergency, World scheduled, out JobDetails original)
+        {
+            Sql("INSERT INTO ehaclientcompanyworktypemap (emergencyclientid, scheduledclientid, insertedbyid, inserteddate, companyid) VALUES (@p0, @p1, 1, getdate(), @p2)",
+                emergency.ClientID, scheduled.ClientID, scheduled.CompanyID);
+            original = emergency.Create();
+            Sql("UPDATE ehajobview SET quote = true WHERE id = @p0", original.JobID);
+            Sql("INSERT INTO ehajobquotedetail (jobviewid, details) VALUES (@p0, 'Replace hot water unit')", original.JobID);
+            Assert.True(ScheduledJob.CreateScheduledWorksJob(original.JobID, original.JobNo, emergency.UserID, "olive", Enums.JobCreationSource.EasyBuild));
+            return Convert.ToInt32(Sql("SELECT max(id) FROM ehajobview WHERE clientcompanyid = @p0", scheduled.ClientID));
+        }
+
+        [Fact]
+        public void ScheduledWorks_AreCreatedForTheMappedClientWhenTheJobNeedsMoreWork()
+        {
+            var emergency = new World();
+            var scheduled = new World();
+            int jobID = ScheduledWorksJob(emergency, scheduled, out JobDetails original);
+
+            var job = new JobDetails(jobID);
+            job.Load();
+            Assert.Equal(2, job.workTypeID);
+            Assert.Equal(original.Address, job.Address);
+            Assert.Equal(scheduled.CompanyID, JobDetails.GetJobCompanyID(jobID));
+            Assert.Equal(15, Sql("SELECT statusid FROM ehajobviewstatus WHERE jobid = @p0", jobID));
+            Assert.Equal(emergency.ClientID, Sql("SELECT referrerclientcompanyid FROM ehajobviewscheduled WHERE jobid = @p0", jobID));
+            Assert.Equal("Job " + original.JobNo + " recommendations: Replace hot water unit", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 19", jobID));
+
+            JobDetails plain = emergency.Create();
+            Assert.True(ScheduledJob.CreateScheduledWorksJob(plain.JobID, plain.JobNo, emergency.UserID, "olive", Enums.JobCreationSource.EasyBuild));
+            Assert.Equal(jobID, Convert.ToInt32(Sql("SELECT max(id) FROM ehajobview WHERE clientcompanyid = @p0", scheduled.ClientID)));
+        }
+
+        [Fact]
+        public void ScheduleUoW_BooksAndReschedulesTheAppointment()
+        {
+            var emergency = new World();
+            var scheduled = new World();
+            int jobID = ScheduledWorksJob(emergency, scheduled, out _);
+            int morning = Id("INSERT INTO ehatimeslot (starttime, endtime, status, insertedbyid, inserteddate) VALUES (@p0, @p1, true, 1, getdate())", TimeSpan.FromHours(8).Ticks, TimeSpan.FromHours(12).Ticks);
+            int afternoon = Id("INSERT INTO ehatimeslot (starttime, endtime, status, insertedbyid, inserteddate) VALUES (@p0, @p1, true, 1, getdate())", TimeSpan.FromHours(12).Ticks, TimeSpan.FromHours(17).Ticks);
+            DateTime day = new DateTime(2031, 3, 4);
+
+            var book = new ScheduledJobScheduleUoW(jobID, emergency.UserID, "olive");
+            book.AddAppointment(day, morning);
+            book.AddPaymentType(2);
+            book.AddStatus();
+            book.AddEmail("See you Tuesday", "Booking", "carl@example.com", "ops@example.com", "");
+            Assert.True(book.Save());
+
+            var booked = new ScheduledJobDetails(jobID);
+            booked.Load();
+            Assert.Equal(day, booked.AppointmentDate);
+            Assert.Equal(morning, booked.AppointmentDateID);
+            Assert.Equal(2, booked.PaymentTypeID);
+            Assert.Equal(6, Sql("SELECT statusid FROM jobdetails WHERE id = @p0", JobDetails.GetEasyBuildJobID(jobID)));
+            Assert.StartsWith("From: ops@example.com", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 23", jobID));
+
+            var move = new ScheduledJobScheduleUoW(jobID, emergency.UserID, "olive");
+            move.AddAppointment(day.AddDays(1), afternoon);
+            Assert.True(move.Save());
+            Assert.Equal("olive changed Appointment from Tuesday 4 March 2031 8:00 AM - 12:00 PM to Wednesday 5 March 2031 12:00 PM - 5:00 PM.",
+                Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 21", jobID));
+
+            DataTable week = JobList.GetWeeklyScheduledJobs(day, scheduled.ClientID, null);
+            Assert.Equal(1, week.Select("ID = " + afternoon)[0]["Wednesday"]);
+            Assert.Equal(0, week.Select("ID = " + morning)[0]["Tuesday"]);
+            DataTable list = JobList.GetScheduledJobList(day.AddDays(1), scheduled.ClientID, null);
+            Assert.Equal(jobID, Assert.Single(list.Rows.Cast<DataRow>())["ID"]);
+        }
     }
 }
