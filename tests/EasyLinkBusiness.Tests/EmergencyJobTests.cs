@@ -8,6 +8,7 @@ using EasyLinkBusiness.AdminData;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DomainObjectServices.Job;
+using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.EntityServices.Job;
 using EasyLinkBusiness.JobBusiness;
 using EasyLinkBusiness.Models;
@@ -637,6 +638,52 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0, week.Select("ID = " + morning)[0]["Tuesday"]);
             DataTable list = JobList.GetScheduledJobList(day.AddDays(1), scheduled.ClientID, null);
             Assert.Equal(jobID, Assert.Single(list.Rows.Cast<DataRow>())["ID"]);
+        }
+
+        // JOB-8
+        [Fact]
+        public void InfieldFeed_ListsTheTechniciansOpenDispatchedJobsOnlyWithAppAccess()
+        {
+            var w = new World();
+            int open = w.Dispatched(), arrived = w.Dispatched(), other = w.Dispatched();
+            Sql("UPDATE ehajobview SET dp_datetime = getdate(), userid = @p0 WHERE id IN (@p1, @p2)", w.TechID, open, arrived);
+            Sql("UPDATE ehajobview SET ar_datetime = getdate() WHERE id = @p0", arrived);
+            var feed = new MSDAJobDS(w.TechID, null);
+
+            Assert.Empty(feed.GetJobListByUserID());
+            Sql("INSERT INTO ehauserpermission (userid, permissiondetailid) VALUES (@p0, @p1)", w.TechID, (int)Enums.UserPermissions.InfieldAppAccess);
+            Assert.Equal(new[] { open }, feed.GetJobListByUserID().Select(j => j.JobID));
+
+            JobInfieldDTO details = feed.GetJobDetailsForInfield(open);
+            Assert.Equal(JobDetails.GetJobNumber(open), details.Job_No);
+            Assert.Null(feed.GetJobDetailsForInfield(-open).Job_No);
+        }
+
+        [Fact]
+        public void InfieldEnRoute_AcceptsAndStampsEnRouteWithNotes()
+        {
+            var w = new World();
+            int jobID = w.Dispatched();
+            Assert.True(new MSDAJobDS(w.TechID, null).UpdateJobEnroute(jobID, w.TechID));
+
+            Assert.IsType<DateTime>(Col("ja_datetime", jobID));
+            Assert.IsType<DateTime>(Col("er_datetime", jobID));
+            Assert.Equal(2L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 28", jobID)));
+            Assert.Throws<NullReferenceException>(() => new MSDAJobDS(w.TechID, null).UpdateJobEnroute(-jobID, null));
+        }
+
+        [Fact]
+        public void Tracking_RecordsInspectionReportAndRescheduleAgainstTheJobsVendor()
+        {
+            var w = new World();
+            int jobID = w.Dispatched();
+            var ds = new JobDS(w.TechID);
+            EHAJobTracking sent = ds.SetInspectionReportSentTracking(jobID);
+            EHAJobTracking moved = ds.SetRescheduleEventTracking(jobID);
+
+            Assert.Equal(w.VendorID, sent.VendorID);
+            Assert.Equal(new[] { 1, 2 }, new[] { sent.JobTrackingTypeID, moved.JobTrackingTypeID });
+            Assert.Null(ds.SetRescheduleEventTracking(-jobID));
         }
     }
 }
