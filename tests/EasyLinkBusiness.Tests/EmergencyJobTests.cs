@@ -346,6 +346,11 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", new JobDocs(first, "olive", jobID).DeleteDoc());
             Assert.Single(JobDocs.GetDocGridDT(jobID).Rows);
             Assert.Equal("olive deleted attachment reportv2", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 4", jobID));
+
+            var image = new JobImage(Id("INSERT INTO ehajobviewimage (jobviewid, typeid, filepath, jobimage) VALUES (@p0, 1, 'Image.jpg', @p1)", jobID, pdf));
+            Assert.Equal("", image.Load());
+            Assert.Equal("Image.jpg", image.FileName);
+            Assert.Equal(pdf, image.JobImagePhoto);
         }
 
         [Fact]

@@ -29,13 +29,14 @@ namespace EasyLinkBusiness.JobData
             string msg = "";
             try
             {
-                string strSQL = "prSEL_EHAJobViewImageByID @ID";
+                string strSQL = "prSEL_EHAJobViewImageByID";
 
                 using (SqlConnection myConnection = new SqlConnection(DatabaseCore.EasyBuild))
                 {
                     using (SqlCommand myCommand = new SqlCommand(strSQL, myConnection))
                     {
                         myCommand.Connection.Open();
+                        myCommand.CommandType = CommandType.StoredProcedure;
                         myCommand.Parameters.Add("@ID", SqlDbType.Int);
                         myCommand.Parameters["@ID"].Value = JobImageID;
 
