@@ -204,6 +204,23 @@ namespace EasyLinkBusiness.Tests
 
         internal static object Col(string column, int jobID) => Sql("SELECT " + column + " FROM ehajobview WHERE id = @p0", jobID);
 
+        [Fact]
+        public void JobLookups_GiveTheJobsClientStatusAndCaller()
+        {
+            var w = new World();
+            JobDetails job = w.Create();
+            var ds = new JobDS(w.UserID);
+            var source = Enums.JobCreationSource.Import;
+
+            Assert.Equal(w.ClientID, JobDetails.GetJobClientCompany(job.JobNo, ref source));
+            Assert.Equal(Enums.JobCreationSource.EasyBuild, source);
+            Assert.Equal(w.ClientID, ds.GetJobClientCompanyID(job.JobID));
+            Assert.Equal(w.ClientID, ApplicationServices.ClientCompanyAS.GetClientFromJob(job.JobID));
+            Assert.Equal("1", JobDetails.GetJobStatus(job.JobID));
+            Assert.Equal("carl@example.com", ds.GetJobCallerEmail(job.JobID));
+            Assert.False(JobDetails.CheckAddReallocateCompletionCode(job.JobID));
+        }
+
         // JOB-4
         [Fact]
         public void Accept_StampsAcceptanceAndEnRouteOnceAndNotesWhoAccepted()
@@ -261,6 +278,16 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", JobDetails.UpdateETA(jobID, 45));
             Assert.IsType<DateTime>(Col("dp_datetime", jobID));
             Assert.Equal(45, Col("eta", jobID));
+
+            using (var uow = new UnitOfWorkMC())
+            {
+                var jobES = new JobES(uow);
+                jobES.SetJobStatus(jobID, Enums.JobStatus.OnSite, w.UserID);
+                uow.SaveAllChanges();
+                Assert.Throws<EasyLinkException>(() => jobES.SetJobStatus(jobID, Enums.JobStatus.Complete, w.UserID));
+            }
+            Assert.Equal(7, Col("status", jobID));
+            Assert.True(JobBusiness.EmergencyJob.GetJobStatusEventList(jobID).ContainsKey(Enums.JobStatus.OnSite));
         }
 
         // JOB-5
