@@ -204,6 +204,8 @@ namespace EasyLinkBusiness.Tests
 
         internal static object Col(string column, int jobID) => Sql("SELECT " + column + " FROM ehajobview WHERE id = @p0", jobID);
 
+        internal static string Note(int jobID, int noteType) => (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = @p1", jobID, noteType);
+
         [Fact]
         public void JobLookups_GiveTheJobsClientStatusAndCaller()
         {
@@ -234,7 +236,7 @@ namespace EasyLinkBusiness.Tests
             Assert.IsType<DateTime>(Col("ja_datetime", jobID));
             Assert.IsType<DateTime>(Col("er_datetime", jobID));
             Assert.Equal(w.TechID, Col("userid", jobID));
-            Assert.Equal("Terry Tech of Vendor " + w.Tag + " accepted the job.", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 6", jobID));
+            Assert.Equal("Terry Tech of Vendor " + w.Tag + " accepted the job.", Note(jobID, 6));
         }
 
         [Fact]
@@ -372,7 +374,7 @@ namespace EasyLinkBusiness.Tests
 
             Assert.Equal("", new JobDocs(first, "olive", jobID).DeleteDoc());
             Assert.Single(JobDocs.GetDocGridDT(jobID).Rows);
-            Assert.Equal("olive deleted attachment reportv2", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 4", jobID));
+            Assert.Equal("olive deleted attachment reportv2", Note(jobID, 4));
 
             var image = new JobImage(Id("INSERT INTO ehajobviewimage (jobviewid, typeid, filepath, jobimage) VALUES (@p0, 1, 'Image.jpg', @p1)", jobID, pdf));
             Assert.Equal("", image.Load());
@@ -517,7 +519,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(80m, pricing.MaterialSpend);
             Assert.Equal(0.1m, pricing.GSTRate);
             Assert.Equal(1, pricing.JobStatus);
-            Assert.StartsWith("olive updated job amount from ", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 3", jobID));
+            Assert.StartsWith("olive updated job amount from ", Note(jobID, 3));
         }
 
         // JOB-3
@@ -568,7 +570,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("EL" + w.Tag, job.JobType);
             Assert.Equal(130d, job.JobAmount);
             Assert.Equal(130m, Sql("SELECT price FROM ehajobincidentproduct WHERE jobid = @p0 AND iscalloutproduct", jobID));
-            Assert.Equal("olive changed job type from unknown to EL" + w.Tag + " via Triage script", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 21", jobID));
+            Assert.Equal("olive changed job type from unknown to EL" + w.Tag + " via Triage script", Note(jobID, 21));
 
             var wrong = new ScriptWorkflow.UserScriptCompletedEventArgs(jobID, ScriptWorkflow.CompleteActionTypes.JobType, "EL", ScriptWorkflow.JobEvents.Triage, null, w.ClientID);
             Assert.Equal("Incorrect data type to set Job Type.", Assert.Throws<EasyLinkException>(() => new ScriptCompletion(wrong, w.UserID, "olive").UpdateJobTypeOnly(ref eta, w.CompanyID)).Message);
@@ -598,7 +600,7 @@ namespace EasyLinkBusiness.Tests
                 ScriptWorkflow.SaveWorkflowStepNote(jobID, (int)ScriptWorkflow.JobEvents.Triage, new ScriptWorkflow.WorkflowStep { IsDecision = true }, "Ask about water", "", "Yes", "", "", "olive", cn, null);
             }
             Assert.Equal(0L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewquestionanswer WHERE jobviewid = @p0", jobID)));
-            Assert.Equal("Triage Script: Ask about water\r\nDecision: Yes", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 20", jobID));
+            Assert.Equal("Triage Script: Ask about water\r\nDecision: Yes", Note(jobID, 20));
         }
 
         // JOB-9
@@ -627,7 +629,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(scheduled.CompanyID, JobDetails.GetJobCompanyID(jobID));
             Assert.Equal(15, Sql("SELECT statusid FROM ehajobviewstatus WHERE jobid = @p0", jobID));
             Assert.Equal(emergency.ClientID, Sql("SELECT referrerclientcompanyid FROM ehajobviewscheduled WHERE jobid = @p0", jobID));
-            Assert.Equal("Job " + original.JobNo + " recommendations: Replace hot water unit", Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 19", jobID));
+            Assert.Equal("Job " + original.JobNo + " recommendations: Replace hot water unit", Note(jobID, 19));
 
             JobDetails plain = emergency.Create();
             Assert.True(ScheduledJob.CreateScheduledWorksJob(plain.JobID, plain.JobNo, emergency.UserID, "olive", Enums.JobCreationSource.EasyBuild));
@@ -657,13 +659,13 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(morning, booked.AppointmentDateID);
             Assert.Equal(2, booked.PaymentTypeID);
             Assert.Equal(6, Sql("SELECT statusid FROM jobdetails WHERE id = @p0", JobDetails.GetEasyBuildJobID(jobID)));
-            Assert.StartsWith("From: ops@example.com", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 23", jobID));
+            Assert.StartsWith("From: ops@example.com", Note(jobID, 23));
 
             var move = new ScheduledJobScheduleUoW(jobID, emergency.UserID, "olive");
             move.AddAppointment(day.AddDays(1), afternoon);
             Assert.True(move.Save());
             Assert.Equal("olive changed Appointment from Tuesday 4 March 2031 8:00 AM - 12:00 PM to Wednesday 5 March 2031 12:00 PM - 5:00 PM.",
-                Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 21", jobID));
+                Note(jobID, 21));
 
             DataTable week = JobList.GetWeeklyScheduledJobs(day, scheduled.ClientID, null);
             Assert.Equal(1, week.Select("ID = " + afternoon)[0]["Wednesday"]);
