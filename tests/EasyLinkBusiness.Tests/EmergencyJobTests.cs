@@ -18,10 +18,7 @@ using Xunit;
 
 namespace EasyLinkBusiness.Tests
 {
-    /// <summary>
-    /// Emergency jobs from creation to dispatch (issue 9, JOB-1 to JOB-9) against the PostgreSQL stand-in. Every test
-    /// makes its own client, state, suburb, job type and user with unique names.
-    /// </summary>
+    // Emergency jobs from creation to dispatch (JOB-1 to JOB-9); every test makes its own client, state, suburb, job type, users
     public class EmergencyJobTests
     {
         internal static object Sql(string text, params object[] args)
@@ -37,6 +34,8 @@ namespace EasyLinkBusiness.Tests
                 }
             }
         }
+
+        internal static long Count(string fromWhere, int id) => Convert.ToInt64(Sql("SELECT count(*) FROM " + fromWhere, id));
 
         internal static int Id(string text, params object[] args) => Convert.ToInt32(Sql(text + " RETURNING id", args));
 
@@ -109,7 +108,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Dispatched", first.Status);
             Assert.Equal(DateTime.Now.ToString("yyMMdd"), first.JobNo.Substring(0, 6));
             Assert.NotEqual(first.JobNo, second.JobNo);
-            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewstatus WHERE jobid = @p0 AND statusid = 1", first.JobID)));
+            Assert.Equal(1L, Count("ehajobviewstatus WHERE jobid = @p0 AND statusid = 1", first.JobID));
             Assert.Contains("Water through the ceiling", (string)Sql("SELECT notes FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 13", first.JobID));
             Assert.Equal(first.EasyBuildNo, Sql("SELECT projectid FROM jobdetails WHERE id = @p0", JobDetails.GetEasyBuildJobID(first.JobID)).ToString());
         }
@@ -134,10 +133,10 @@ namespace EasyLinkBusiness.Tests
         public void FactoryCreateJob_RefusesAClientWithoutANominatedContact()
         {
             var w = new World(nominatedContact: false);
-            long before = Convert.ToInt64(Sql("SELECT count(*) FROM ehajobview WHERE clientcompanyid = @p0", w.ClientID));
+            long before = Count("ehajobview WHERE clientcompanyid = @p0", w.ClientID);
             var ex = Assert.Throws<Exception>(() => w.Create());
             Assert.Contains("nominated", ex.Message);
-            Assert.Equal(before, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobview WHERE clientcompanyid = @p0", w.ClientID)));
+            Assert.Equal(before, Count("ehajobview WHERE clientcompanyid = @p0", w.ClientID));
         }
 
         internal static DataTable Query(string sql)
@@ -595,11 +594,11 @@ namespace EasyLinkBusiness.Tests
                 cn.Open();
                 ScriptWorkflow.SaveQuestionAndAnswer(jobID, "Is water running?", "Yes", w.UserID, cn, null);
                 ScriptWorkflow.SaveQuestionAndAnswer(jobID, "Mains off?", null, w.UserID, cn, null);
-                Assert.Equal(2L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewquestionanswer WHERE jobviewid = @p0", jobID)));
+                Assert.Equal(2L, Count("ehajobviewquestionanswer WHERE jobviewid = @p0", jobID));
                 ScriptWorkflow.DeleteQuestionAndAnswers(jobID, cn, null);
                 ScriptWorkflow.SaveWorkflowStepNote(jobID, (int)ScriptWorkflow.JobEvents.Triage, new ScriptWorkflow.WorkflowStep { IsDecision = true }, "Ask about water", "", "Yes", "", "", "olive", cn, null);
             }
-            Assert.Equal(0L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewquestionanswer WHERE jobviewid = @p0", jobID)));
+            Assert.Equal(0L, Count("ehajobviewquestionanswer WHERE jobviewid = @p0", jobID));
             Assert.Equal("Triage Script: Ask about water\r\nDecision: Yes", Note(jobID, 20));
         }
 
@@ -672,6 +671,12 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0, week.Select("ID = " + morning)[0]["Tuesday"]);
             DataTable list = JobList.GetScheduledJobList(day.AddDays(1), scheduled.ClientID, null);
             Assert.Equal(jobID, Assert.Single(list.Rows.Cast<DataRow>())["ID"]);
+
+            // JOB-8 trades feed
+            Sql("UPDATE ehajobview SET vendorid = @p0, userid = @p1 WHERE id = @p2", emergency.VendorID, emergency.TechID, jobID);
+            JobInfieldDTO slot = Assert.Single(new MSDAJobDS(emergency.TechID, null).GetJobListTradesByUserID(day.AddDays(1)));
+            Assert.Equal(TimeSpan.FromHours(12).Ticks, slot.StartTicks);
+            Assert.Empty(new MSDAJobDS(emergency.TechID, null).GetJobListTradesByUserID(day));
         }
 
         // JOB-8
@@ -702,7 +707,7 @@ namespace EasyLinkBusiness.Tests
 
             Assert.IsType<DateTime>(Col("ja_datetime", jobID));
             Assert.IsType<DateTime>(Col("er_datetime", jobID));
-            Assert.Equal(2L, Convert.ToInt64(Sql("SELECT count(*) FROM ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 28", jobID)));
+            Assert.Equal(2L, Count("ehajobviewnote WHERE jobviewid = @p0 AND notetypeid = 28", jobID));
             Assert.Throws<NullReferenceException>(() => new MSDAJobDS(w.TechID, null).UpdateJobEnroute(-jobID, null));
         }
 
