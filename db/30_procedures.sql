@@ -1,0 +1,535 @@
+-- JOB-1
+-- job sources whose job numbers the system gives (JobDetails.GetJobSourcesForNextJobNo)
+CREATE OR REPLACE FUNCTION prsel_menuehajobsourceidsbyautono()
+RETURNS TABLE ("ID" int) LANGUAGE sql AS $$
+    SELECT s.id FROM menuehajobsource s WHERE s.isautojobno AND s.status ORDER BY s.id;
+$$;
+
+-- JOB-1
+-- next job number of the day a job is created: yyMMdd and a four-digit running number over the auto-numbered sources
+CREATE OR REPLACE FUNCTION prsel_ehanextjobno(jobcreated datetime DEFAULT NULL, jobsources json DEFAULT NULL, newjobno citext DEFAULT NULL)
+RETURNS TABLE ("NewJobNo" citext) LANGUAGE sql AS $$
+    SELECT (to_char($1, 'YYMMDD') || lpad((COALESCE(max(substr(j.job_no, 7, 4)::int), 0) + 1)::text, 4, '0'))::citext
+    FROM ehajobview j
+    WHERE j.job_no ~ ('^' || to_char($1, 'YYMMDD') || '[0-9]{4}$')
+      AND j.jobsource IN (SELECT s.id FROM json_to_recordset($2) AS s(id int));
+$$;
+
+-- JOB-1
+-- the EasyBuild core job behind an emergency job
+CREATE OR REPLACE FUNCTION prins_job(title citext DEFAULT NULL, companyid int DEFAULT NULL, divisionid int DEFAULT NULL, statusid int DEFAULT NULL, scopeid int DEFAULT NULL, producttypeid int DEFAULT NULL,
+    covertypeid int DEFAULT NULL, buildingtypeid int DEFAULT NULL, originatorid int DEFAULT NULL, onselltoid int DEFAULT NULL, reportfee numeric DEFAULT NULL, jobdescription citext DEFAULT NULL,
+    flashnotes citext DEFAULT NULL, excessstatusid int DEFAULT NULL, excessamount numeric DEFAULT NULL, referencenumber citext DEFAULT NULL, policynumber citext DEFAULT NULL,
+    claimnumber citext DEFAULT NULL, purchaseorder citext DEFAULT NULL, quoteduedate datetime DEFAULT NULL, streetnumber citext DEFAULT NULL, streetname citext DEFAULT NULL,
+    streettypeid int DEFAULT NULL, suburbid int DEFAULT NULL, stateid int DEFAULT NULL, postcode citext DEFAULT NULL, countryid int DEFAULT NULL, coordinatorid int DEFAULT NULL, estimatorid int DEFAULT NULL,
+    estimatoradminid int DEFAULT NULL, managerid int DEFAULT NULL, opportunityownerid int DEFAULT NULL, supervisorid int DEFAULT NULL, inheritedfromid int DEFAULT NULL, addedbyid int DEFAULT NULL,
+    adjustercontactid int DEFAULT NULL, insurancecontactid int DEFAULT NULL, dateofloss datetime DEFAULT NULL, cateventid int DEFAULT NULL)
+RETURNS TABLE ("NewJobID" int) LANGUAGE plpgsql AS $$
+DECLARE newid int;
+BEGIN
+    INSERT INTO jobdetails (companyid, statusid, insurancecontactid, insertedbyid, inserteddate, title, claimnumber,
+        streetnumber, streetname, streettypeid, suburbid, stateid, postcode, countryid)
+    VALUES ($2, $4, $37, $35, getdate(), $1, $18, $21, $22, $23, $24, $25, $26, $27)
+    RETURNING id INTO newid;
+    UPDATE jobdetails SET projectid = newid::text WHERE id = newid;
+    RETURN QUERY SELECT newid;
+END $$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prupd_ehajobbudgetquote(jobid int DEFAULT NULL, quotedamount numeric DEFAULT NULL, revisedquotedamount numeric DEFAULT NULL, expectedmarkup numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE jobdetails SET quotedamount = $2, revisedquotedamount = $3, expectedmarkup = $4 WHERE id = $1;
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_jobcontact(jobid int DEFAULT NULL, typeid int DEFAULT NULL, indcomp citext DEFAULT NULL, abn citext DEFAULT NULL, clientcontactid int DEFAULT NULL, notes citext DEFAULT NULL,
+    addedbyid int DEFAULT NULL, fax citext DEFAULT NULL, phone2 citext DEFAULT NULL, streetnumber citext DEFAULT NULL, streetname citext DEFAULT NULL, streettypeid int DEFAULT NULL, suburbid int DEFAULT NULL,
+    stateid int DEFAULT NULL, postcode citext DEFAULT NULL, countryid int DEFAULT NULL, companyname citext DEFAULT NULL, primarycontact boolean DEFAULT NULL, jobcontact boolean DEFAULT NULL,
+    salutationid int DEFAULT NULL, firstname citext DEFAULT NULL, lastname citext DEFAULT NULL, phone1 citext DEFAULT NULL, mobile citext DEFAULT NULL, email citext DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO jobcontact (jobid, typeid, addedbyid, streetnumber, streetname, streettypeid, suburbid, stateid, postcode,
+        countryid, companyname, primarycontact, jobcontact, salutationid, firstname, lastname, phone1, mobile, email, inserteddate)
+    VALUES ($1, $2, $7, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22, $23, $24, $25, getdate());
+$$;
+
+-- JOB-1
+-- the emergency job (EHAJobView); a scheduled job gets its vendor and tradesman at once
+CREATE OR REPLACE FUNCTION prins_ehajob(callername citext DEFAULT NULL, callerphone citext DEFAULT NULL, callermobile citext DEFAULT NULL, calleremail citext DEFAULT NULL,
+    sitecontactname citext DEFAULT NULL, sitecontactphone citext DEFAULT NULL, sitecontactmobile citext DEFAULT NULL, sitecontactemail citext DEFAULT NULL, clientid int DEFAULT NULL,
+    memberno citext DEFAULT NULL, jobtypeid int DEFAULT NULL, jobtype citext DEFAULT NULL, address citext DEFAULT NULL, suburbid int DEFAULT NULL, suburb citext DEFAULT NULL, postcode citext DEFAULT NULL, eta int DEFAULT NULL,
+    stateid int DEFAULT NULL, easybuildid int DEFAULT NULL, job_no citext DEFAULT NULL, jrcvd_datetime datetime DEFAULT NULL, jobamount double precision DEFAULT NULL, status int DEFAULT NULL,
+    jobsource int DEFAULT NULL, worktypeid int DEFAULT NULL, kpistarttime datetime DEFAULT NULL, gstrate numeric DEFAULT NULL, vendorid int DEFAULT NULL, tradesmanid int DEFAULT NULL)
+RETURNS TABLE ("NewJobID" int) LANGUAGE sql AS $$
+    INSERT INTO ehajobview (callername, callerphone, callermobile, calleremail, sitecontactname, sitecontactphone,
+        sitecontactmobile, sitecontactemail, clientcompanyid, member_no, jobtypeid, jobtype, address, suburbid, suburb,
+        postcode, eta, stateid, easybuildid, job_no, jrcvd_datetime, jobamount, status, jobsource, worktypeid,
+        kpistart_datetime, gstrate, vendorid, userid, joinedatincident)
+    VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22, $23, $24,
+        $25, $26, $27, $28, $29, false)
+    RETURNING id;
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_ehajobviewscheduled(jobid int DEFAULT NULL, insertedbyid int DEFAULT NULL, referrerclientcompanyid int DEFAULT NULL, referrerjobtypeid int DEFAULT NULL, gstrate numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewscheduled (jobid, insertedbyid, inserteddate, referrerclientcompanyid, referrerjobtypeid, gstrate,
+        scopeattached, quoteattached, emergencyid, certificaterequired)
+    VALUES ($1, $2, getdate(), $3, $4, $5, false, false, 0, false);
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_ehajobviewstatus(jobid int DEFAULT NULL, statusid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prins_ehajobviewnote(jobviewid int DEFAULT NULL, notes citext DEFAULT NULL, internal boolean DEFAULT NULL, notetypeid int DEFAULT NULL, addedby citext DEFAULT NULL, mnemonic citext DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewnote (jobviewid, notes, internal, notetypeid, addedby, addeddate, mnemonic)
+    VALUES ($1, $2, $3, $4, $5, getdate(), NULLIF($6, ''));
+$$;
+
+-- JOB-1
+-- the client's in-hours start and finish (ticks) with its internal company (ClientHours.GetNormalHours)
+CREATE OR REPLACE FUNCTION prsel_clientcompanynormalhours(clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("InHoursStartTime" bigint, "InHoursFinishTime" bigint) LANGUAGE sql AS $$
+    SELECT ci.inhoursstarttime, ci.inhoursfinishtime FROM clientcompanyinternalcompany ci WHERE ci.clientcompanyid = $1 ORDER BY ci.id LIMIT 1;
+$$;
+
+-- JOB-1
+-- the markup % on a client's job price: the estimate markup default of the client's internal company (ClientPricing.GetMarkup)
+CREATE OR REPLACE FUNCTION prsel_clientcompanymarkup(clientcompanyid int DEFAULT NULL, price double precision DEFAULT NULL)
+RETURNS TABLE ("Markup" numeric) LANGUAGE sql AS $$
+    SELECT c.estimatemarkupdefault FROM clientcompanyinternalcompany ci JOIN company c ON c.id = ci.companyid
+    WHERE ci.clientcompanyid = $1 ORDER BY ci.id LIMIT 1;
+$$;
+
+-- JOB-1
+-- the EasyBuild employee of an EasyLink user: the employee with the user's login name (AdminUser.GetEasyBuildUserID)
+CREATE OR REPLACE FUNCTION prsel_daldefenusereasybuildid(userid int DEFAULT NULL)
+RETURNS TABLE ("EasyBuildID" int) LANGUAGE sql AS $$
+    SELECT e.recordid FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1 ORDER BY e.recordid LIMIT 1;
+$$;
+-- JOB-1
+CREATE OR REPLACE FUNCTION prsel_jobdetailssiteaddressbyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("StreetNumber" citext, "StreetName" citext, "StreetTypeID" int, "SuburbID" int, "StateID" int, "PostCode" citext, "CountryID" int)
+LANGUAGE sql AS $$
+    SELECT jd.streetnumber, jd.streetname, jd.streettypeid, jd.suburbid, jd.stateid, jd.postcode, jd.countryid FROM jobdetails jd WHERE jd.id = $1;
+$$;
+
+-- JOB-1
+CREATE OR REPLACE FUNCTION prsel_jobdetailsbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "ProjectID" citext, "CompanyID" int, "StatusID" int, "SubStatusID" int, "Title" citext, "ClaimNumber" citext)
+LANGUAGE sql AS $$
+    SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.title, jd.claimnumber FROM jobdetails jd WHERE jd.id = $1;
+$$;
+
+-- JOB-1
+-- the job's contacts: the primary (key) contact is the caller, the job contact is the nominated site contact
+CREATE OR REPLACE FUNCTION prsel_jobcontactsbyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "KeyContact" boolean, "NominatedContact" boolean, "SalutationID" int, "FirstName" citext, "LastName" citext,
+    "CompanyName" citext, "Phone1" citext, "Mobile" citext, "Email" citext)
+LANGUAGE sql AS $$
+    SELECT c.id, c.primarycontact, c.jobcontact, c.salutationid, c.firstname, c.lastname, c.companyname, c.phone1, c.mobile, c.email
+    FROM jobcontact c WHERE c.jobid = $1 ORDER BY c.id;
+$$;
+
+-- JOB-2
+-- edits of a job; a job type is only changed when one is sent, SuburbID/StateID/JobHeld only when sent
+CREATE OR REPLACE FUNCTION prupd_ehajobview(id int DEFAULT NULL, address citext DEFAULT NULL, suburb citext DEFAULT NULL, postcode citext DEFAULT NULL,
+    callername citext DEFAULT NULL, callerphone citext DEFAULT NULL, memberno citext DEFAULT NULL, jobtype citext DEFAULT NULL,
+    certificate boolean DEFAULT NULL, callermobile citext DEFAULT NULL, calleremail citext DEFAULT NULL, sitecontactname citext DEFAULT NULL,
+    sitecontactphone citext DEFAULT NULL, sitecontactmobile citext DEFAULT NULL, sitecontactemail citext DEFAULT NULL, jai boolean DEFAULT NULL,
+    suburbid int DEFAULT NULL, stateid int DEFAULT NULL, jobtypeid int DEFAULT NULL, jobheld boolean DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobview SET address = $2, suburb = $3, postcode = $4, callername = $5, callerphone = $6, member_no = $7,
+        jobtype = COALESCE($8, jobtype), certificate = $9, callermobile = $10, calleremail = $11, sitecontactname = $12,
+        sitecontactphone = $13, sitecontactmobile = $14, sitecontactemail = $15, joinedatincident = COALESCE($16, joinedatincident),
+        suburbid = COALESCE($17, suburbid), stateid = COALESCE($18, stateid), jobtypeid = COALESCE($19, jobtypeid),
+        processheld = COALESCE($20, processheld)
+    WHERE ehajobview.id = $1;
+$$;
+
+-- JOB-2
+CREATE OR REPLACE FUNCTION prsel_menuehajobviewstatus(status boolean DEFAULT NULL, viewable boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Description" citext, "ListOrder" int, "Status" boolean, "Viewable" boolean) LANGUAGE sql AS $$
+    SELECT s.id, s.description, s.listorder, s.status, s.viewable FROM menuehajobviewstatus s
+    WHERE ($1 IS NULL OR s.status = $1) AND ($2 IS NULL OR s.viewable = $2)
+    ORDER BY s.listorder, s.id;
+$$;
+
+-- JOB-2
+-- the client companies seen with a client company: itself and its emergency/scheduled works partners (ClientCompanyMappingService)
+CREATE OR REPLACE FUNCTION prsel_clientcompanymapping(clientcompanyid int DEFAULT NULL, company citext DEFAULT NULL)
+RETURNS TABLE ("ClientCompanyID" int) LANGUAGE sql AS $$
+    SELECT $1
+    UNION SELECT m.scheduledclientid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1
+    UNION SELECT m.emergencyclientid FROM ehaclientcompanyworktypemap m WHERE m.scheduledclientid = $1;
+$$;
+
+-- JOB-4
+CREATE OR REPLACE FUNCTION prupd_ehajobvieweta(id int DEFAULT NULL, eta int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobview SET eta = $2 WHERE ehajobview.id = $1;
+$$;
+
+-- JOB-4
+-- a user of the EasyLink sites (AdminUser.LoadUser)
+CREATE OR REPLACE FUNCTION prsel_daldefenuserbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "UserID" citext, "FirstName" citext, "LastName" citext, "Mobile" citext, "Phone" citext, "Email" citext,
+    "VendorID" int, "ClientCompanyID" int, "Status" boolean) LANGUAGE sql AS $$
+    SELECT u.id, u.userid, u.firstname, u.lastname, u.mobile, u.phone, u.email, u.vendorid, u.clientcompanyid, u.status
+    FROM users u WHERE u.id = $1;
+$$;
+
+-- JOB-5
+-- a note type, or all of them (ID; @Status filters active ones)
+CREATE OR REPLACE FUNCTION prsel_menuehajobnotetype(id int DEFAULT NULL, status boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Internal" boolean, "SystemNote" boolean, "Status" boolean, "ListOrder" int, "DisplayType" int)
+LANGUAGE sql AS $$
+    SELECT t.id, t.name, t.internal, t.system, t.status, t.listorder, t.displaytype FROM menuehajobnotetype t
+    WHERE ($1 IS NULL OR t.id = $1) AND ($2 IS NULL OR t.status = $2) ORDER BY t.listorder, t.id;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prsel_menuehajobnotetypebydisplaytype(displaytypes json DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext) LANGUAGE sql AS $$
+    SELECT t.id, t.name FROM menuehajobnotetype t
+    WHERE t.status AND t.displaytype IN (SELECT d.id FROM json_to_recordset($1) AS d(id int)) ORDER BY t.listorder, t.id;
+$$;
+
+-- JOB-5
+-- a job's notes of the given types, newest first; without @Internal = false internal notes are left out, without
+-- @ViewCosts = false the job amount and vendor price notes, in vendor mode the job amount notes
+CREATE OR REPLACE FUNCTION prsel_ehajobviewnote(jobviewid int DEFAULT NULL, internal boolean DEFAULT NULL, viewcosts boolean DEFAULT NULL,
+    vendormode boolean DEFAULT NULL, notetypeids json DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobViewID" int, "Notes" citext, "Internal" boolean, "NoteTypeID" int, "NoteType" citext, "AddedBy" citext,
+    "AddedDate" datetime, "Mnemonic" citext) LANGUAGE sql AS $$
+    SELECT n.id, n.jobviewid, n.notes, n.internal, n.notetypeid, t.name, n.addedby, n.addeddate, n.mnemonic
+    FROM ehajobviewnote n LEFT JOIN menuehajobnotetype t ON t.id = n.notetypeid
+    WHERE n.jobviewid = $1
+      AND ($2 IS NULL OR $2 OR NOT COALESCE(n.internal, false))
+      AND ($3 IS NULL OR $3 OR n.notetypeid NOT IN (7, 8))
+      AND (NOT COALESCE($4, false) OR n.notetypeid <> 7)
+      AND ($5 IS NULL OR n.notetypeid IN (SELECT k.id FROM json_to_recordset($5) AS k(id int)))
+    ORDER BY n.addeddate DESC, n.id DESC;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prdel_ehajobviewnotesbyjobandtype(jobviewid int DEFAULT NULL, notetypeid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ehajobviewnote n WHERE n.jobviewid = $1 AND n.notetypeid = $2;
+$$;
+
+-- JOB-5
+-- status and sub-status history of the EasyBuild core job; the job takes the new status
+CREATE OR REPLACE FUNCTION prins_jobstatus(jobid int DEFAULT NULL, statusid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO jobstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+    UPDATE jobdetails SET statusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prins_jobsubstatus(jobid int DEFAULT NULL, substatusid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO jobsubstatus (jobid, substatusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+    UPDATE jobdetails SET substatusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-5
+-- attachments of a job (old JobDocs); the file name first, so that ExecuteScalar with @ID gives a document's name
+CREATE OR REPLACE FUNCTION prsel_ehajobviewdoc(jobid int DEFAULT NULL, id int DEFAULT NULL)
+RETURNS TABLE ("FileName" citext, "ID" int, "JobViewID" int, "FileType" citext, "FileLength" int, "AttachmentTypeID" int,
+    "InsertedByID" int, "InsertedDate" datetime, "ExternalUploadByID" int, "ExternalUploadDate" datetime) LANGUAGE sql AS $$
+    SELECT d.filename, d.id, d.jobviewid, d.filetype, d.filelength, d.attachmenttypeid, d.insertedbyid, d.inserteddate,
+           d.externaluploadbyid, d.externaluploaddate
+    FROM ehajobviewdoc d WHERE d.jobviewid = $1 AND ($2 IS NULL OR d.id = $2) ORDER BY d.inserteddate DESC, d.id DESC;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prins_ehajobdoc(jobviewid int DEFAULT NULL, filename citext DEFAULT NULL, fileattachment bytea DEFAULT NULL,
+    filetype citext DEFAULT NULL, filelength int DEFAULT NULL, attachmenttypeid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
+RETURNS TABLE ("NewJobDocID" int) LANGUAGE sql AS $$
+    INSERT INTO ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
+    VALUES ($1, $2, $3, $4, $5, $6, $7, getdate())
+    RETURNING id;
+$$;
+
+-- JOB-5
+-- deletes an attachment and gives back its job (none when there was no such attachment)
+CREATE OR REPLACE FUNCTION prdel_ehajobviewdoc(attachmentid int DEFAULT NULL)
+RETURNS TABLE ("JobViewID" int) LANGUAGE sql AS $$
+    DELETE FROM ehajobviewdoc d WHERE d.id = $1 RETURNING d.jobviewid;
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prsel_ehajobviewdocattachment(docid int DEFAULT NULL)
+RETURNS TABLE ("FileAttachment" bytea, "FileType" citext, "FileLength" int, "FileName" citext) LANGUAGE sql AS $$
+    SELECT d.fileattachment, d.filetype, d.filelength, d.filename FROM ehajobviewdoc d WHERE d.id = $1;
+$$;
+
+-- JOB-5
+-- marks attachments as uploaded to the external (insurer) system by a user
+CREATE OR REPLACE FUNCTION prupd_ehajobviewdocexternalupload(docid json DEFAULT NULL, userid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobviewdoc SET externaluploadbyid = $2, externaluploaddate = getdate()
+    WHERE id IN (SELECT k.id FROM json_to_recordset($1) AS k(id int));
+$$;
+
+-- JOB-5
+CREATE OR REPLACE FUNCTION prsel_ehajobviewimagebyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobViewID" int, "FilePath" citext, "JobImage" bytea, "Description" citext) LANGUAGE sql AS $$
+    SELECT i.id, i.jobviewid, i.filepath, i.jobimage, i.description FROM ehajobviewimage i WHERE i.id = $1;
+$$;
+
+-- JOB-6
+CREATE OR REPLACE FUNCTION prins_eharelatedjobs(parentjobid int DEFAULT NULL, relatedjobid int DEFAULT NULL, relationshiptypeid int DEFAULT NULL,
+    insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO eharelatedjobs (parentjobid, relatedjobid, relationshiptypeid, insertedbyid, inserteddate) VALUES ($1, $2, $3, $4, getdate());
+$$;
+
+-- JOB-6
+-- a job and its siblings (the other jobs of its parent by the relationship), with the number of its parents and the first parent
+-- (RelatedJobs.Load reads Count, ParentJobID and ParentJobNo as output parameters)
+CREATE OR REPLACE FUNCTION prsel_eharelatedjobsbycountparent(jobid int DEFAULT NULL, relationshiptypeid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Status" int, "Job_No" citext, "Count" int, "ParentJobID" int, "ParentJobNo" citext) LANGUAGE sql AS $$
+    WITH parents AS (
+        SELECT r.parentjobid, r.id FROM eharelatedjobs r WHERE r.relatedjobid = $1 AND r.relationshiptypeid = $2
+    ), parent AS (
+        SELECT p.parentjobid, pj.job_no FROM parents p JOIN ehajobview pj ON pj.id = p.parentjobid ORDER BY p.id LIMIT 1
+    )
+    SELECT j.id, j.status, j.job_no, (SELECT count(*) FROM parents)::int, COALESCE((SELECT parentjobid FROM parent), 0),
+           (SELECT job_no FROM parent)
+    FROM ehajobview j
+    WHERE j.id = $1
+       OR j.id IN (SELECT r.relatedjobid FROM eharelatedjobs r WHERE r.relationshiptypeid = $2 AND r.parentjobid = (SELECT parentjobid FROM parent))
+    ORDER BY j.id <> $1, j.id;
+$$;
+
+-- JOB-6
+-- the jobs a job was re-allocated to
+CREATE OR REPLACE FUNCTION prsel_ehajobviewbyreallocation(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JobType" citext, "JobTypeID" int, "StatusID" int, "Status" citext, "VendorID" int,
+    "JRCVD_DateTime" datetime) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jobtype, j.jobtypeid, j.status, s.description, j.vendorid, j.jrcvd_datetime
+    FROM eharelatedjobs r JOIN ehajobview j ON j.id = r.relatedjobid LEFT JOIN menuehajobviewstatus s ON s.id = j.status
+    WHERE r.parentjobid = $1 AND r.relationshiptypeid = 5
+    ORDER BY j.id;
+$$;
+
+-- JOB-6
+-- the scheduled works client and company an emergency works client maps to (ClientWorkTypeMapping)
+CREATE OR REPLACE FUNCTION prsel_ehaclientcompanyworktypemapbyemergencyclientid(emergencyclientid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "EmergencyClientID" int, "ScheduledClientID" int, "CompanyID" int) LANGUAGE sql AS $$
+    SELECT m.id, m.emergencyclientid, m.scheduledclientid, m.companyid FROM ehaclientcompanyworktypemap m
+    WHERE m.emergencyclientid = $1 ORDER BY m.id LIMIT 1;
+$$;
+
+-- JOB-7
+-- the number of public holidays on a date in a state (a holiday without a state is national)
+CREATE OR REPLACE FUNCTION prsel_publicholidaycheckdate(checkdate datetime DEFAULT NULL, stateid int DEFAULT NULL)
+RETURNS TABLE ("HolidayCount" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM publicholiday h
+    WHERE h.holidaydate::date = $1::date AND (h.stateid IS NULL OR h.stateid = $2);
+$$;
+
+-- JOB-7
+-- a client's callout prices for a job type group (ClientPricing.GetPrice)
+CREATE OR REPLACE FUNCTION prsel_clientcompanyprice(clientcompanyid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL)
+RETURNS TABLE ("InHoursPrice" numeric, "OutHoursPrice" numeric, "PublicHolidayPrice" numeric) LANGUAGE sql AS $$
+    SELECT p.inhoursprice, p.outhoursprice, p.publicholidayprice FROM clientcompanyprice p
+    WHERE p.clientcompanyid = $1 AND p.jobtypegroupid = $2 ORDER BY p.id DESC LIMIT 1;
+$$;
+
+-- JOB-7
+-- a client's hourly rates for a job type group (ClientPricing.GetHourlyRate)
+CREATE OR REPLACE FUNCTION prsel_clientcompanyhourlyrate(clientcompanyid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL)
+RETURNS TABLE ("InHoursHourlyRate" numeric, "OutHoursHourlyRate" numeric, "PublicHolidayHourlyRate" numeric) LANGUAGE sql AS $$
+    SELECT r.inhourshourlyrate, r.outhourshourlyrate, r.publicholidayhourlyrate FROM clientcompanyhourlyrate r
+    WHERE r.clientcompanyid = $1 AND r.jobtypegroupid = $2 ORDER BY r.id DESC LIMIT 1;
+$$;
+
+-- JOB-7
+-- the amounts of a job (JobPricing.Load)
+CREATE OR REPLACE FUNCTION prsel_ehajobviewbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JobAmount" double precision, "MaterialSpend" numeric, "GSTRate" numeric, "StatusID" int,
+    "VendorPrice" numeric, "ClientCompanyID" int, "VendorID" int) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jobamount, j.materialspend, j.gstrate, j.status, j.vendorprice, j.clientcompanyid, j.vendorid
+    FROM ehajobview j WHERE j.id = $1;
+$$;
+
+-- JOB-7
+-- the job type group of a job type (JobTypeGroup.GetGroupIDByJobTypeID)
+CREATE OR REPLACE FUNCTION prsel_menujobtypegroupbyjobtypeid(jobtypeid int DEFAULT NULL)
+RETURNS TABLE ("JobTypeGroupID" int, "Code" citext) LANGUAGE sql AS $$
+    SELECT g.id, g.code FROM menuehajobtype t JOIN menujobtypegroup g ON g.id = t.jobtypegroupid WHERE t.id = $1;
+$$;
+
+-- JOB-3
+-- call-script workflows, one or all, with their job type code and client (ScriptWorkflow.GetScriptData, GetWorkflowsForDDL, Workflow.Load)
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflow(status boolean DEFAULT NULL, clientcompanyid int DEFAULT NULL, requiresjob boolean DEFAULT NULL,
+    id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Title" citext, "JobTypeID" int, "Code" citext, "JobEvent" int, "Status" boolean, "StartNodeID" int,
+    "ClientCompanyID" int, "ClientName" citext, "RequiresJob" boolean, "CancelJobOnCancelScript" boolean) LANGUAGE sql AS $$
+    SELECT w.id, w.title, w.jobtypeid, t.code, w.jobevent, w.status, w.startnodeid, w.clientcompanyid, cc.name, w.requiresjob,
+           w.canceljoboncancelscript
+    FROM ehascriptworkflow w
+    LEFT JOIN menuehajobtype t ON t.id = w.jobtypeid
+    LEFT JOIN clientcompany cc ON cc.id = w.clientcompanyid
+    WHERE ($1 IS NULL OR w.status = $1) AND ($2 IS NULL OR w.clientcompanyid = $2)
+      AND ($3 IS NULL OR COALESCE(w.requiresjob, true) = $3) AND ($4 IS NULL OR w.id = $4)
+    ORDER BY w.title, w.id;
+$$;
+
+-- JOB-3
+-- the active workflow a client runs for a job event (ScriptWorkflow.IsClientScriptEvent)
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflowbyclientid(jobeventid int DEFAULT NULL, clientid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Title" citext, "JobTypeID" int, "JobEvent" int, "Status" boolean, "StartNodeID" int, "ClientCompanyID" int,
+    "ClientName" citext, "RequiresJob" boolean) LANGUAGE sql AS $$
+    SELECT w.id, w.title, w.jobtypeid, w.jobevent, w.status, w.startnodeid, w.clientcompanyid, cc.name, w.requiresjob
+    FROM ehascriptworkflow w LEFT JOIN clientcompany cc ON cc.id = w.clientcompanyid
+    WHERE w.status AND w.jobevent = $1 AND w.clientcompanyid = $2
+    ORDER BY w.id LIMIT 1;
+$$;
+
+-- JOB-3
+-- the active workflow of a job's client for a job event, the one for the job's own job type before a general one, with the
+-- job's details (ScriptWorkflow.IsScriptedJob)
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflowbyjobid(jobid int DEFAULT NULL, jobevent int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JobType" citext, "JobTypeID" int, "JobEvent" int, "Title" citext, "StartNodeID" int,
+    "Suburb" citext, "ETA" int, "JRCVD_DateTime" datetime, "MemberContact" citext, "WorkflowID" int) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jobtype, j.jobtypeid, w.jobevent, w.title, w.startnodeid, j.suburb, j.eta, j.jrcvd_datetime,
+           (COALESCE(j.callername, '') || ' ' || COALESCE(j.callerphone, j.callermobile, ''))::citext, w.id
+    FROM ehajobview j
+    JOIN ehascriptworkflow w ON w.clientcompanyid = j.clientcompanyid AND w.jobevent = $2 AND w.status
+                             AND (w.jobtypeid IS NULL OR w.jobtypeid = j.jobtypeid) AND COALESCE(w.requiresjob, true)
+    WHERE j.id = $1
+    ORDER BY w.jobtypeid IS NULL, w.id LIMIT 1;
+$$;
+
+-- JOB-3
+CREATE OR REPLACE FUNCTION prins_ehajobviewquestionanswer(jobviewid int DEFAULT NULL, question citext DEFAULT NULL, answer citext DEFAULT NULL,
+    insertedbyid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewquestionanswer (jobviewid, question, answer, insertedbyid, inserteddate) VALUES ($1, $2, $3, $4, getdate());
+$$;
+
+-- JOB-3
+CREATE OR REPLACE FUNCTION prdel_ehajobviewquestionanswerbyjobid(jobviewid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ehajobviewquestionanswer q WHERE q.jobviewid = $1;
+$$;
+
+-- JOB-3
+-- a job type with its group, of a company or of any (JobTypeAdmin.JobType.LoadJobType)
+CREATE OR REPLACE FUNCTION prsel_menuehajobtypeall(id int DEFAULT NULL, companyid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Code" citext, "Description" citext, "Status" boolean, "ListOrder" int, "MaterialSpend" boolean,
+    "JobTypeGroupID" int, "CompanyID" int) LANGUAGE sql AS $$
+    SELECT t.id, t.code, t.description, t.status <> 0, t.listorder, t.materialspend <> 0, t.jobtypegroupid, t.companyid
+    FROM menuehajobtype t
+    WHERE ($1 IS NULL OR t.id = $1) AND ($2 IS NULL OR $2 = 0 OR t.companyid IS NULL OR t.companyid = $2)
+    ORDER BY t.listorder, t.code;
+$$;
+
+-- JOB-9
+-- the scheduled works details of a job with its referrer client and job type and the job's timezone
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduledbyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobID" int, "QuoteAttached" boolean, "ScopeAttached" boolean, "EmergencyID" int, "AppointmentDate" datetime,
+    "AppointmentTimeslotID" int, "VendorQuoteText" citext, "ScopeOfWork" citext, "AdminHours" numeric, "AdminRate" numeric, "AdminUser" int,
+    "ScopeTypeID" int, "QuotePrice" numeric, "QuoteMarkup" numeric, "HourlyRate" numeric, "MaterialsMarkup" numeric, "PaymentTypeID" int,
+    "LostReasonID" int, "InsertedByID" int, "InsertedDate" datetime, "SalesPrice" numeric, "GSTRate" numeric, "TimezoneInfoID" citext,
+    "ReferrerClientCompanyID" int, "ReferrerClient" citext, "ReferrerJobTypeID" int, "ReferrerJobType" citext,
+    "CustomerMarkupRate" numeric, "CustomerDiscountRate" numeric) LANGUAGE sql AS $$
+    SELECT s.id, s.jobid, s.quoteattached, s.scopeattached, s.emergencyid, s.appointmentdate, s.appointmenttimeslotid, s.vendorquotetext,
+           s.scopeofwork, s.adminhours, s.adminrate, s.adminuser, s.scopetypeid, s.quoteprice, s.quotemarkup, s.hourlyrate,
+           s.materialsmarkup, s.paymenttypeid, s.lostreasonid, s.insertedbyid, s.inserteddate, s.salesprice, s.gstrate, j.timezoneinfoid,
+           s.referrerclientcompanyid, rc.name, s.referrerjobtypeid, rt.code, s.customermarkuprate, s.customerdiscountrate
+    FROM ehajobviewscheduled s
+    JOIN ehajobview j ON j.id = s.jobid
+    LEFT JOIN clientcompany rc ON rc.id = s.referrerclientcompanyid
+    LEFT JOIN menuehajobtype rt ON rt.id = s.referrerjobtypeid
+    WHERE s.jobid = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prupd_ehajobviewscheduled(id int DEFAULT NULL, emergencyid int DEFAULT NULL, quoteattached boolean DEFAULT NULL,
+    scopeattached boolean DEFAULT NULL, appointment datetime DEFAULT NULL, appointmenttimeslotid int DEFAULT NULL, vendorquotetext citext DEFAULT NULL,
+    scopeofwork citext DEFAULT NULL, scopetypeid int DEFAULT NULL, adminhours numeric DEFAULT NULL, adminrate numeric DEFAULT NULL,
+    adminuser int DEFAULT NULL, quoteprice numeric DEFAULT NULL, salesprice numeric DEFAULT NULL, quotemarkup numeric DEFAULT NULL,
+    hourlyrate numeric DEFAULT NULL, materialsmarkup numeric DEFAULT NULL, paymenttypeid int DEFAULT NULL, lostreasonid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobviewscheduled SET emergencyid = COALESCE($2, emergencyid), quoteattached = COALESCE($3, quoteattached),
+        scopeattached = COALESCE($4, scopeattached), appointmentdate = $5, appointmenttimeslotid = $6, vendorquotetext = $7, scopeofwork = $8,
+        scopetypeid = $9, adminhours = $10, adminrate = $11, adminuser = $12, quoteprice = $13, salesprice = $14, quotemarkup = $15,
+        hourlyrate = $16, materialsmarkup = $17, paymenttypeid = $18, lostreasonid = $19
+    WHERE ehajobviewscheduled.id = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prupd_jobdetailsstatus(jobid int DEFAULT NULL, statusid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE jobdetails SET statusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prupd_jobdetailssubstatus(jobid int DEFAULT NULL, substatusid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE jobdetails SET substatusid = $2 WHERE id = $1;
+$$;
+
+-- JOB-9
+-- appointment time slots (start and end as TimeSpan ticks)
+CREATE OR REPLACE FUNCTION prsel_ehatimeslotbyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "StartTime" bigint, "EndTime" bigint, "Status" boolean) LANGUAGE sql AS $$
+    SELECT t.id, t.starttime, t.endtime, t.status FROM ehatimeslot t WHERE t.id = $1;
+$$;
+
+-- JOB-9
+CREATE OR REPLACE FUNCTION prsel_ehatimeslot(status boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "StartTime" bigint, "EndTime" bigint, "Status" boolean) LANGUAGE sql AS $$
+    SELECT t.id, t.starttime, t.endtime, t.status FROM ehatimeslot t WHERE $1 IS NULL OR t.status = $1 ORDER BY t.starttime, t.id;
+$$;
+
+-- JOB-9
+-- scheduled works jobs in the given statuses: booked today, on a date and/or in a time slot, of a client or vendor
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduled(status json DEFAULT NULL, todayonly boolean DEFAULT NULL, selecteddate datetime DEFAULT NULL,
+    selectedtimeslotid int DEFAULT NULL, clientid int DEFAULT NULL, vendorid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JRCVD_DateTime" datetime, "CallerName" citext, "Address" citext, "Suburb" citext,
+    "JobType" citext, "StatusID" int, "Status" citext, "ClientCompanyID" int, "ClientName" citext, "VendorID" int, "Vendor" citext,
+    "AppointmentDate" datetime, "AppointmentTimeslotID" int) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, j.jrcvd_datetime, j.callername, j.address, j.suburb, j.jobtype, j.status, st.description, j.clientcompanyid,
+           cc.name, j.vendorid, v.name, s.appointmentdate, s.appointmenttimeslotid
+    FROM ehajobview j
+    JOIN ehajobviewscheduled s ON s.jobid = j.id
+    LEFT JOIN menuehajobviewstatus st ON st.id = j.status
+    LEFT JOIN clientcompany cc ON cc.id = j.clientcompanyid
+    LEFT JOIN vendorcompany v ON v.id = j.vendorid
+    WHERE j.status IN (SELECT k.id FROM json_to_recordset($1) AS k(id int))
+      AND (NOT COALESCE($2, false) OR s.appointmentdate::date = getdate()::date)
+      AND ($3 IS NULL OR s.appointmentdate::date = $3::date)
+      AND ($4 IS NULL OR s.appointmenttimeslotid = $4)
+      AND ($5 IS NULL OR j.clientcompanyid = $5) AND ($6 IS NULL OR j.vendorid = $6)
+    ORDER BY s.appointmentdate, j.id;
+$$;
+
+-- JOB-9
+-- when each of the given jobs reached each status (the latest time per status)
+CREATE OR REPLACE FUNCTION prsel_ehajobviewstatus(joblist json DEFAULT NULL)
+RETURNS TABLE ("JobID" int, "StatusID" int, "Happened" datetime) LANGUAGE sql AS $$
+    SELECT s.jobid, s.statusid, max(s.inserteddate)::datetime FROM ehajobviewstatus s
+    WHERE s.jobid IN (SELECT k.id FROM json_to_recordset($1) AS k(id int))
+    GROUP BY s.jobid, s.statusid ORDER BY s.jobid, s.statusid;
+$$;
+
+-- JOB-9
+-- the number of appointments per time slot and day of the week (0 Sunday) in the week from a date
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduledbytimeslot(startdate datetime DEFAULT NULL, clientid int DEFAULT NULL, vendorid int DEFAULT NULL)
+RETURNS TABLE ("AppointmentTimeslotID" int, "DayValue" int, "Jobs" int) LANGUAGE sql AS $$
+    SELECT s.appointmenttimeslotid, extract(dow FROM s.appointmentdate)::int, count(*)::int
+    FROM ehajobviewscheduled s JOIN ehajobview j ON j.id = s.jobid
+    WHERE s.appointmentdate >= $1::date AND s.appointmentdate < $1::date + 7 AND s.appointmenttimeslotid IS NOT NULL
+      AND ($2 IS NULL OR j.clientcompanyid = $2) AND ($3 IS NULL OR j.vendorid = $3)
+    GROUP BY 1, 2;
+$$;
