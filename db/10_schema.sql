@@ -1073,18 +1073,6 @@ CREATE TABLE vw_daldefenusertechnicianallocation (
     discriminator citext NOT NULL,
     PRIMARY KEY (userid)
 );
-CREATE TABLE vw_daldefenvendorallocation (
-    vendorid int NOT NULL,
-    jobtypeid int NOT NULL,
-    suburbid int NOT NULL,
-    vendorname citext,
-    bypassohscheck boolean,
-    priorityid int NOT NULL,
-    complaint boolean NOT NULL,
-    internaljalvirenvendor boolean,
-    instruction citext,
-    PRIMARY KEY (vendorid, jobtypeid, suburbid)
-);
 CREATE TABLE vw_ehajobexport (
     id int NOT NULL,
     job_no citext,

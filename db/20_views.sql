@@ -48,3 +48,16 @@ LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
 CREATE VIEW vw_daldefen_ebjobdetails AS
 SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.insurancecontactid, jd.insertedbyid, jd.inserteddate
 FROM jobdetails jd;
+
+-- VEN-1: the available active vendors of company 29 (EasyLink) by job type and suburb, with priority, open complaint
+-- and configuration (VendorAS.GetVendorListForDDL through vw_VendorAllocationRepository)
+CREATE VIEW vw_daldefenvendorallocation AS
+SELECT vj.vendorid, vj.jobtypeid, vs.suburbid, v.name AS vendorname, v.bypassohscheck, vs.priorityid,
+       EXISTS (SELECT 1 FROM ehajobfeedback f WHERE f.vendorid = v.id AND f.statusid <> 5 AND (f.typeid IS NULL OR f.typeid <> 1)) AS complaint,
+       c.internalghrvendor AS internaljalvirenvendor, c.instruction
+FROM vendorjobtype vj
+JOIN vendorsuburb vs ON vs.vendorid = vj.vendorid AND vs.companyid = vj.companyid
+JOIN vendorcompany v ON v.id = vj.vendorid
+JOIN vendoravailable va ON va.vendorid = v.id AND va.companyid = vj.companyid AND va.isavailable = 1
+LEFT JOIN ehavendorconfiguration c ON c.vendorid = v.id
+WHERE vj.companyid = 29 AND v.status = 1;

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.VendorData;
 using Npgsql;
@@ -116,6 +117,32 @@ namespace EasyLinkBusiness.Tests
             var saved = new JobVendor(w.JobID);
             Assert.Equal("", saved.Load());
             Assert.Equal((w.V2, "Beta " + w.Tag, w.T1, 135.50m), (saved.VendorID, saved.VendorName, saved.UserID, saved.VendorPrice));
+        }
+
+        [Fact]
+        public void CheckVendorForAllocation_ReportsEachCheck()
+        {
+            World w = MakeWorld();
+
+            var alpha = VendorAS.CheckVendorForAllocation(w.V1);
+            var gamma = VendorAS.CheckVendorForAllocation(w.V3);
+
+            // Alpha: active job vendor, available, inducted employee, but an open complaint
+            Assert.Equal(new[] { true, true, false, true, true, true }, alpha.OrderBy(c => c.Key).Select(c => c.Value).ToArray());
+            // Gamma: no inducted employee and an expired certificate
+            Assert.Equal(new[] { true, true, true, true, false, false }, gamma.OrderBy(c => c.Key).Select(c => c.Value).ToArray());
+        }
+
+        [Fact]
+        public void GetVendorListForDDL_GivesAVendorsTechnicianOnlyTheirVendor_OthersAllAllocatableVendors()
+        {
+            World w = MakeWorld();
+            int office = Id($"INSERT INTO users (userid, firstname, status, imageclearedforrelease) VALUES ('office{w.Tag}', 'Office', true, false)");
+
+            Assert.Equal(new[] { w.V1.ToString() }, VendorAS.GetVendorListForDDL(w.T1, true).Select(v => v.Key).ToArray());
+            var all = VendorAS.GetVendorListForDDL(office, true);
+            Assert.Equal("", all[0].Key);
+            Assert.Equal(new[] { "Alpha " + w.Tag, "Beta " + w.Tag, "Gamma " + w.Tag }, all.Where(v => v.Value.EndsWith(w.Tag)).Select(v => v.Value).ToArray());
         }
     }
 }
