@@ -57,7 +57,7 @@ LANGUAGE sql STABLE AS $$
 SELECT u.id, u.userid, u.firstname, u.lastname, u.mobile, u.phone, u.email FROM users u WHERE u.id = $1 $$;
 
 -- VEN-2
-CREATE OR REPLACE FUNCTION prsel_daldefenusereasybuildid(id int)
+CREATE OR REPLACE FUNCTION prsel_daldefenusereasybuildid(userid int)
 RETURNS TABLE ("RecordID" int)
 LANGUAGE sql STABLE AS $$
 SELECT e.recordid FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1 ORDER BY e.recordid LIMIT 1 $$;

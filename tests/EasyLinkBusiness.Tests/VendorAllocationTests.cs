@@ -5,6 +5,7 @@ using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.VendorData;
 using Npgsql;
+using static EasyLinkGlobals.Enums;
 using Xunit;
 
 namespace EasyLinkBusiness.Tests
@@ -143,6 +144,122 @@ namespace EasyLinkBusiness.Tests
             var all = VendorAS.GetVendorListForDDL(office, true);
             Assert.Equal("", all[0].Key);
             Assert.Equal(new[] { "Alpha " + w.Tag, "Beta " + w.Tag, "Gamma " + w.Tag }, all.Where(v => v.Value.EndsWith(w.Tag)).Select(v => v.Value).ToArray());
+        }
+
+        // VEN-2
+
+        /// <summary>An office user with an EasyBuild employee account (by login name)</summary>
+        static int AddOfficeUser(string tag)
+        {
+            Sql($"INSERT INTO employees (firstname, loginname, status, loggedin, terminatesession, carmfullaccess, treeviewsearchmode, rowguid, autopay) VALUES ('Office', 'off{tag}', true, false, false, false, false, gen_random_uuid(), false)");
+            return Id($"INSERT INTO users (userid, firstname, status, imageclearedforrelease) VALUES ('off{tag}', 'Office', true, false)");
+        }
+
+        [Fact]
+        public void OldVendor_AddsMovesAndDeletesCoverage()
+        {
+            World w = MakeWorld();
+            int office = AddOfficeUser(w.Tag);
+            int v4 = AddVendor("Delta " + w.Tag, Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, rowguid) VALUES (1, 'Other{w.Tag}', gen_random_uuid())"), w.JobTypeID, 1);
+
+            Assert.Equal("", Vendor.SaveNewSuburb(v4, w.SuburbID, 4, office, Company));
+            Assert.True(Vendor.HasSuburb(v4, w.SuburbID, Company));
+            Assert.Equal(4, Vendor.GetSuburbPriority(v4, w.SuburbID, Company));
+            int id = Convert.ToInt32(Sql($"SELECT id FROM vendorsuburb WHERE vendorid = {v4} AND suburbid = {w.SuburbID}"));
+            Assert.Equal("", Vendor.SaveSuburb(id, v4, w.SuburbID, 5));
+            Assert.Equal(5, Vendor.GetSuburbPriority(v4, w.SuburbID, Company));
+            Assert.Equal("", Vendor.DeleteSuburb(id, office, v4, "Moved out"));
+            Assert.False(Vendor.HasSuburb(v4, w.SuburbID, Company));
+            Assert.Equal("Moved out", Sql($"SELECT note FROM vendornote WHERE vendorid = {v4}")?.ToString());
+
+            int jobType = Id($"INSERT INTO menuehajobtype (code, description, status, companyid) VALUES ('E{w.Tag}', 'Electrical {w.Tag}', 1, {Company})");
+            Assert.False(Vendor.HasJobType(v4, jobType, Company));
+            Assert.Equal("", Vendor.SaveNewJobType(v4, jobType, office, Company));
+            Assert.True(Vendor.HasJobType(v4, jobType, Company));
+        }
+
+        [Fact]
+        public void OldVendor_ChangesNeedAnEasyBuildAccount()
+        {
+            World w = MakeWorld();
+            const string noAccount = "You must have an EasyBuild user account to perform this action.";
+
+            Assert.Equal(noAccount, Vendor.SaveNewSuburb(w.V2, w.SuburbID, 4, w.T1, Company));
+            Assert.Equal(noAccount, Vendor.SaveNewJobType(w.V2, w.JobTypeID, w.T1, Company));
+            Assert.Equal("An error occurred deleting Vendor Suburb : " + noAccount, Vendor.DeleteSuburb(1, w.T1, w.V2, "x"));
+        }
+
+        [Fact]
+        public void OldVendor_CheckAdd_NamesTheVendorsAlreadyHoldingThatPriority()
+        {
+            World w = MakeWorld();
+            int v4 = AddVendor("Delta " + w.Tag, w.SuburbID, w.JobTypeID, 2);
+            string holders = null;
+
+            Assert.False(Vendor.CheckAddSuburb(v4, w.SuburbID, 1, Company, ref holders));
+            Assert.Equal("Alpha " + w.Tag, holders);
+            Assert.True(Vendor.CheckAddSuburb(v4, w.SuburbID, 4, Company, ref holders));
+            Assert.False(Vendor.CheckAddJobType(v4, w.JobTypeID, Company, ref holders));
+            Assert.Equal("Beta " + w.Tag, holders);
+            Assert.Equal(4, Vendor.GetNextAvailableSuburbPriority(w.SuburbID, Company));
+        }
+
+        [Fact]
+        public void OldVendor_VendorsFromSuburbJobType_MarksTheValidOnes()
+        {
+            World w = MakeWorld();
+            Sql($"UPDATE vendoravailable SET isavailable = 0 WHERE vendorid = {w.V2}");
+
+            DataTable dt = Vendor.GetVendorsFromSuburbJobType(w.SuburbID, w.JobTypeID, Company);
+
+            Assert.Equal(new[] { true, false, false }, dt.Rows.Cast<DataRow>().Select(r => (bool)r["IsValid"]).ToArray());
+        }
+
+        [Fact]
+        public void OldVendor_SearchByKeyword_ExcludingInvalidCertificates()
+        {
+            World w = MakeWorld();
+            string sql = Vendor.GetVendorGridSelect(w.Tag);
+
+            Assert.Equal(new[] { "Alpha " + w.Tag, "Beta " + w.Tag, "Gamma " + w.Tag }, Vendor.GetVendorSearchList(sql, false).Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToArray());
+            Assert.Equal(new[] { "Alpha " + w.Tag, "Beta " + w.Tag }, Vendor.GetVendorSearchList(sql, true).Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToArray());
+            Assert.Equal(new[] { "Beta " + w.Tag }, Vendor.GetVendorSearchList(Vendor.GetVendorGridSelect("beta " + w.Tag), true).Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToArray());
+        }
+
+        [Fact]
+        public void OldVendor_SaveVendorAvailable_SavesAvailabilityNoteConfigurationAndTechnicians()
+        {
+            World w = MakeWorld();
+            int office = AddOfficeUser(w.Tag);
+            var employees = new DataTable();
+            employees.Columns.Add("employeeID", typeof(int));
+            employees.Columns.Add("available", typeof(bool));
+            employees.Columns.Add("externalID", typeof(string));
+            employees.Rows.Add(w.T1, false, "SF-" + w.Tag);
+
+            Assert.Equal("", Vendor.SaveVendorAvailable(w.V1, false, true, "Call first", office, employees, "Away", Company, "EXT-" + w.Tag));
+
+            Assert.False(Vendor.GetVendorAvailable(w.V1));
+            Assert.Equal("EXT-" + w.Tag, Sql($"SELECT externalid FROM vendoravailable WHERE vendorid = {w.V1}")?.ToString());
+            Assert.Equal("Call first", Sql($"SELECT instruction FROM ehavendorconfiguration WHERE vendorid = {w.V1} AND internalghrvendor")?.ToString());
+            Assert.Equal("Away", Sql($"SELECT note FROM vendornote WHERE vendorid = {w.V1}")?.ToString());
+            Assert.Equal("0 SF-" + w.Tag, Sql($"SELECT available || ' ' || externalid FROM users WHERE id = {w.T1}")?.ToString());
+        }
+
+        [Theory]
+        [InlineData(true, PriceTypes.InHours, 100)]
+        [InlineData(true, PriceTypes.PublicHoliday, 300)]
+        [InlineData(false, PriceTypes.OutHours, 20)]
+        public void OldVendor_PricesComeFromTheClientPriceElseTheVendorDefault(bool clientHasPrices, PriceTypes type, decimal expected)
+        {
+            World w = MakeWorld();
+            int client = w.SuburbID;
+            Sql($"UPDATE vendoravailable SET defaultinhoursprice = 10, defaultouthoursprice = 20, defaultinhourshourlyrate = 1, defaultouthourshourlyrate = 2 WHERE vendorid = {w.V1}");
+            if (clientHasPrices)
+                Sql($"INSERT INTO vendorclientprice (vendorid, clientid, inhoursprice, outhoursprice, publicholidayprice, inhourshourlyrate) VALUES ({w.V1}, {client}, 100, 200, 300, 50)");
+
+            Assert.Equal(expected, Vendor.GetVendorJobPrice(w.V1, client, type));
+            Assert.Equal(clientHasPrices ? (type == PriceTypes.InHours ? 50 : 0) : 2, Vendor.GetVendorHourlyRate(w.V1, client, type));
         }
     }
 }
