@@ -227,3 +227,16 @@ CREATE OR REPLACE FUNCTION prsel_menucountrystatecitysuburbbyname(name text, pos
 RETURNS TABLE ("ID" int, "StateID" int)
 LANGUAGE sql STABLE AS $$
 SELECT s.id, s.stateid FROM menucountrystatecitysuburb s WHERE s.name = $1::citext AND s.postcode = $2::citext ORDER BY s.id $$;
+
+-- VEN-2: a client's in-hours window (ticks), the EasyLink company's (29) setting first
+CREATE OR REPLACE FUNCTION prsel_clientcompanynormalhours(clientcompanyid int)
+RETURNS TABLE ("InHoursStartTime" bigint, "InHoursFinishTime" bigint)
+LANGUAGE sql STABLE AS $$
+SELECT c.inhoursstarttime, c.inhoursfinishtime FROM clientcompanyinternalcompany c
+WHERE c.clientcompanyid = $1 ORDER BY (c.companyid = 29) DESC, c.id LIMIT 1 $$;
+
+-- VEN-2: 1 when the date is a public holiday of the state (or of every state)
+CREATE OR REPLACE FUNCTION prsel_publicholidaycheckdate(checkdate timestamp, stateid int)
+RETURNS TABLE ("IsPublicHoliday" int)
+LANGUAGE sql STABLE AS $$
+SELECT count(*)::int FROM publicholiday h WHERE h.holidaydate::date = $1::date AND (h.stateid IS NULL OR h.stateid = $2) $$;

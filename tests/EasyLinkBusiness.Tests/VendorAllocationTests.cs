@@ -2,6 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using EasyLinkBusiness.ApplicationServices;
+using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.DomainObjectServices.Admin;
+using EasyLinkBusiness.EntityServices.EasyBuild;
 using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.VendorData;
 using Npgsql;
@@ -260,6 +263,79 @@ namespace EasyLinkBusiness.Tests
 
             Assert.Equal(expected, Vendor.GetVendorJobPrice(w.V1, client, type));
             Assert.Equal(clientHasPrices ? (type == PriceTypes.InHours ? 50 : 0) : 2, Vendor.GetVendorHourlyRate(w.V1, client, type));
+        }
+
+        [Theory]
+        [InlineData("2026-06-02 10:00", 100)]    // Tuesday in hours
+        [InlineData("2026-06-02 20:00", 200)]    // Tuesday after hours
+        [InlineData("2026-06-06 10:00", 300)]    // Saturday
+        [InlineData("2026-06-08 10:00", 300)]    // public holiday
+        public void VendorAS_GetVendorPrice_UsesTheClientsHoursOnTheJobDate(string received, decimal expected)
+        {
+            World w = MakeWorld();
+            int client = w.SuburbID;
+            Sql($"INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, inhoursstarttime, inhoursfinishtime, insertedbyid, inserteddate) VALUES ({client}, {Company}, {TimeSpan.FromHours(8).Ticks}, {TimeSpan.FromHours(17).Ticks}, 1, now())");
+            Sql($"INSERT INTO publicholiday (holidaydate, stateid, insertedby, inserteddate, name, rowguid) VALUES ('2026-06-08', {w.SuburbID}, 1, now(), 'Holiday', gen_random_uuid())");
+            Sql($"INSERT INTO vendorclientprice (vendorid, clientid, inhoursprice, outhoursprice, publicholidayprice, outhourshourlyrate) VALUES ({w.V1}, {client}, 100, 200, 300, 80)");
+
+            Assert.Equal(expected, VendorAS.GetVendorPrice(w.V1, client, DateTime.Parse(received), w.SuburbID));
+            Assert.Equal(expected == 200 ? 80 : 0, VendorAS.GetVendorHourlyRate(w.V1, client, DateTime.Parse(received), w.SuburbID));
+            Assert.Equal(0, VendorAS.GetVendorPrice(w.V1, client + 1, DateTime.Parse(received), w.SuburbID));    // no client hours
+            Assert.Equal("Alpha " + w.Tag, VendorAS.GetName(w.V1));
+        }
+
+        [Fact]
+        public void VendorES_SetsAvailabilityExternalIDAndNotes()
+        {
+            World w = MakeWorld();
+            int v4 = Id($"INSERT INTO vendorcompany (name, status, commercialterms, lanteviasuper, lanteviaworkcover, hidevendor, agreereleaseinformation, iskudosmember, rowguid) VALUES ('Delta {w.Tag}', 1, false, false, false, false, false, false, gen_random_uuid())");
+            using (var uow = new UnitOfWorkMC())
+            {
+                var es = new VendorES(uow);
+                es.AddVendorAvailable(v4, true, 7, Company);
+                es.UpdateVendorAvailable(Company, w.V1, false);
+                es.UpdateVendorAvailableExternalID(Company, w.V1, "X" + w.Tag);
+                es.AddVendorNote(v4, 1, "Joined", 7);
+                uow.SaveAllChanges();
+            }
+
+            Assert.True(Vendor.GetVendorAvailable(v4));
+            Assert.False(Vendor.GetVendorAvailable(w.V1));
+            Assert.Equal("X" + w.Tag, Sql($"SELECT externalid FROM vendoravailable WHERE vendorid = {w.V1}")?.ToString());
+            Assert.Equal("Joined", Sql($"SELECT note FROM vendornote WHERE vendorid = {v4}")?.ToString());
+        }
+
+        [Fact]
+        public void VendorES_DDLVendorsFromUsers_GivesTheUsersVendorElseEveryVendorWithUsers()
+        {
+            World w = MakeWorld();
+            int office = AddOfficeUser(w.Tag);
+            using (var uow = new UnitOfWorkMC())
+            {
+                var es = new VendorES(uow);
+                Assert.Equal(new[] { w.V1.ToString() }, es.GetDDLVendorsFromUsers(w.T2).Select(v => v.Key).ToArray());
+                var all = es.GetDDLVendorsFromUsers(office, true);
+                Assert.Equal("0", all[0].Key);
+                Assert.Contains(all, v => v.Key == w.V1.ToString());
+                Assert.DoesNotContain(all, v => v.Key == w.V2.ToString());
+            }
+        }
+
+        [Fact]
+        public void VendorUserDS_SavesATechniciansStartSuburbAndInstructions_AndPagesTheGrid()
+        {
+            World w = MakeWorld();
+            var ds = new VendorUserDS(1, null);
+
+            ds.UpdateVendorUser(w.T1, w.SuburbID, "Call ahead", "Emergencies only");
+            ds.UpdateVendorUser(w.T1, w.SuburbID, "Call ahead twice", null);
+            var grid = ds.GetVendorUserForGrid(1, 1, "UserName", "desc", w.V1);
+
+            Assert.Equal(2, grid.RecordCount);
+            var bob = Assert.Single(grid.SourceData);
+            Assert.StartsWith("Bob", bob.UserName);
+            Assert.Equal("Call ahead twice", ds.GetVendorUserForGrid(2, 1, "UserName", "desc", w.V1).SourceData.Single().BusinessDayInstruction);
+            Assert.Throws<ArgumentException>(() => ds.GetVendorUserForGrid(1, 1, "NoSuchColumn", "asc", w.V1));
         }
     }
 }
