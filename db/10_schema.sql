@@ -1011,24 +1011,6 @@ CREATE TABLE menudaldefensystemhealthstatus (
     listorder int NOT NULL,
     PRIMARY KEY (id)
 );
-CREATE TABLE vw_daldefensuburbbymastersuburb (
-    suburbid int NOT NULL,
-    suburbname citext,
-    stateid int NOT NULL,
-    statename citext,
-    postcode citext,
-    daldefensuburbid int,
-    categoryid int,
-    PRIMARY KEY (suburbid)
-);
-CREATE TABLE vw_daldefenvendorsuburbjobtypegroup (
-    id int NOT NULL,
-    suburbid int,
-    vendorid int,
-    priorityid int,
-    jobtypegroupid int,
-    PRIMARY KEY (id)
-);
 CREATE TABLE vw_ehajobdataracvwip (
     jobid int NOT NULL,
     job_no citext,

@@ -61,3 +61,21 @@ JOIN vendorcompany v ON v.id = vj.vendorid
 JOIN vendoravailable va ON va.vendorid = v.id AND va.companyid = vj.companyid AND va.isavailable = 1
 LEFT JOIN ehavendorconfiguration c ON c.vendorid = v.id
 WHERE vj.companyid = 29 AND v.status = 1;
+
+-- ALC-1: each master suburb once per EasyLink suburb category it has (none: once, without category)
+-- (vwSuburbByMasterRepository, the allocation workbook's suburb filter)
+CREATE VIEW vw_daldefensuburbbymastersuburb AS
+SELECT s.id AS suburbid, s.name AS suburbname, s.stateid, st.name AS statename, s.postcode, es.id AS daldefensuburbid,
+       es.categoryid
+FROM menucountrystatecitysuburb s
+LEFT JOIN menucountrystate st ON st.id = s.stateid
+LEFT JOIN ehasuburb es ON es.suburbid = s.id;
+
+-- ALC-1: the EasyLink company's (29) vendor suburb priorities by job type group (vw_VendorAllocationMatrixRepository)
+CREATE VIEW vw_daldefenvendorsuburbjobtypegroup AS
+SELECT (row_number() OVER (ORDER BY a.suburbid, a.vendorid, a.jobtypegroupid))::int AS id, a.*
+FROM (SELECT DISTINCT vs.suburbid, vs.vendorid, vs.priorityid, jt.jobtypegroupid
+      FROM vendorsuburb vs
+      JOIN vendorjobtype vj ON vj.vendorid = vs.vendorid AND vj.companyid = vs.companyid
+      JOIN menuehajobtype jt ON jt.id = vj.jobtypeid
+      WHERE vs.companyid = 29) a;

@@ -14,12 +14,14 @@ namespace EasyLinkGlobals
             TemplateDownloaded = 1,
             DownloadGenerated = 2,
             ExportWorkbook = 3,
-            ExportReuploadWorkbook = 4,
+            // ContractorAllocationDTS.WorkbookStatus sets it on a generated workbook for upload; the upload checks read DownloadGenerated
+            ExportReuploadWorkbook = DownloadGenerated,
             AllocationBookletGenerated = 5,
             AllocationBooklet = AllocationBookletGenerated,
             AdvisorySent = 6,
             ScheduledForIntegration = 7,
-            UploadIntegrationComplete = 8,
+            // ScheduleWorkbookIntegration (UpdateUploaded) sets it; the integration queue and the cancellation read ScheduledForIntegration
+            UploadIntegrationComplete = ScheduledForIntegration,
             // AllocationWorkbookRepository.UpdateUploaded sets UploadIntegrationComplete
             Uploaded = UploadIntegrationComplete,
             Integrated = 9,

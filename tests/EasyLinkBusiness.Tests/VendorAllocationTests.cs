@@ -1,13 +1,18 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.DTO.Admin.Allocation;
+using EasyLinkBusiness.EntityServices.CRM;
+using EasyLinkBusiness.Models;
 using EasyLinkBusiness.DomainObjectServices.Admin;
 using EasyLinkBusiness.EntityServices.EasyBuild;
 using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.VendorData;
 using Npgsql;
+using OfficeOpenXml;
 using static EasyLinkGlobals.Enums;
 using Xunit;
 
@@ -21,10 +26,10 @@ namespace EasyLinkBusiness.Tests
     {
         const int Company = 29;
 
-        static object Sql(string sql)
+        static object Sql(string sql, string db = "easybuilddev")
         {
             using (var cn = new NpgsqlConnection("Host=" + Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_PG").Split(':')[0] + ";Port="
-                + Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_PG").Split(':')[1] + ";Username=postgres;Database=easybuilddev;SearchPath=dbo,public"))
+                + Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_PG").Split(':')[1] + ";Username=postgres;SearchPath=dbo,public;Database=" + db))
             {
                 cn.Open();
                 using (var cmd = new NpgsqlCommand(sql, cn))
@@ -336,6 +341,87 @@ namespace EasyLinkBusiness.Tests
             Assert.StartsWith("Bob", bob.UserName);
             Assert.Equal("Call ahead twice", ds.GetVendorUserForGrid(2, 1, "UserName", "desc", w.V1).SourceData.Single().BusinessDayInstruction);
             Assert.Throws<ArgumentException>(() => ds.GetVendorUserForGrid(1, 1, "NoSuchColumn", "asc", w.V1));
+        }
+
+        // ALC-1, ALC-2
+
+        /// <summary>A client of company 29 covering the world's suburb and a second one, both in one allocation zone,
+        /// with the world's job type in a new job type group</summary>
+        static (int Client, int Suburb2, string Tab) MakeAllocationClient(World w)
+        {
+            int group = Id($"INSERT INTO menujobtypegroup (code, externalname, listorder, status, insertedbyid, inserteddate, companyid) VALUES ('G{w.Tag}', 'G{w.Tag}', 1, true, 1, now(), {Company})");
+            Sql($"UPDATE menuehajobtype SET jobtypegroupid = {group} WHERE id = {w.JobTypeID}");
+            int client = Id($"INSERT INTO clientcompany (name, groupcompany, status, rowguid, sendauthorisationcontract, allowassessmentdownload, removeadjusterreference) VALUES ('C{w.Tag}', false, true, gen_random_uuid(), false, false, false)");
+            Sql($"INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, insertedbyid, inserteddate) VALUES ({client}, {Company}, 1, now())");
+            Sql($"INSERT INTO clientcompanyjobtype (clientcompanyid, jobtypeid, insertedbyid, inserteddate, companyid) VALUES ({client}, {w.JobTypeID}, 1, now(), {Company})");
+            int suburb2 = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES (1, 'Zub{w.Tag}', '9{w.Tag.Substring(0, 3)}', gen_random_uuid())");
+            int zone = Id($"INSERT INTO ehasuburbcategory (name, categorytypeid, updatedbyid, updateddate) VALUES ('Zone {w.Tag}', 3, 1, now())");
+            foreach (int suburb in new[] { w.SuburbID, suburb2 })
+            {
+                Sql($"INSERT INTO clientcompanysuburb (clientcompanyid, suburbid, coveredwef, updatedbyid, updated) VALUES ({client}, {suburb}, now(), 1, now())", "easybuildclientdev");
+                Sql($"INSERT INTO ehasuburb (suburbid, categoryid, updatedbyid, updateddate) VALUES ({suburb}, {zone}, 1, now())");
+            }
+            return (client, suburb2, "C" + w.Tag + " G" + w.Tag);
+        }
+
+        static ExcelPackage ReadFile(int fileID)
+        {
+            using (var uow = new UnitOfWorkMC())
+                return new ExcelPackage(new MemoryStream(new ReportFilesES(uow).GetByID(fileID).ReportData));
+        }
+
+        static string[] Contractors(ExcelWorksheet sheet, int row)
+            => Enumerable.Range(5, 10).Select(c => sheet.Cells[row, c].Text).Where(t => t != "").ToArray();
+
+        [Fact]
+        public void AllocationWorkbook_DownloadChangeUploadValidateScheduleIntegrate()
+        {
+            World w = MakeWorld();
+            var c = MakeAllocationClient(w);
+            int office = AddOfficeUser(w.Tag);
+            var ds = new ContractorAllocationDS(office, null);
+
+            EHAAllocationWorkbook workbook = ds.CreateAllocationWorkbook(new WorkbookDownloadSettingsExternalDTO { ClientCompanyID = c.Client, ForUpload = true });
+            workbook = ds.GenerateWorkbook(workbook.ID);
+
+            byte[] upload;
+            using (ExcelPackage excel = ReadFile(workbook.DownloadBinaryID.Value))
+            {
+                Assert.Equal(new[] { "Instructions", "Contractors", c.Tab }, excel.Workbook.Worksheets.Select(s => s.Name).ToArray());
+                ExcelWorksheet page = excel.Workbook.Worksheets[c.Tab];
+                Assert.Equal("Zone " + w.Tag, page.Cells[1, 2].Text);
+                Assert.Equal(new[] { w.SuburbID.ToString(), c.Suburb2.ToString() }, new[] { page.Cells[3, 1].Text, page.Cells[4, 1].Text });
+                Assert.Equal(new[] { "Alpha " + w.Tag, "Beta " + w.Tag, "Gamma " + w.Tag }, Contractors(page, 3));
+                Assert.Empty(Contractors(page, 4));
+                // Beta first and Alpha second in the first suburb, Gamma moves to the second suburb
+                page.Cells[3, 5].Value = "Beta " + w.Tag;
+                page.Cells[3, 6].Value = "Alpha " + w.Tag;
+                page.Cells[3, 7].Value = null;
+                page.Cells[4, 5].Value = "Gamma " + w.Tag;
+                upload = excel.GetAsByteArray();
+            }
+
+            EHAReportFile file = ds.SaveUploadedFileForValidation(upload);
+            ValidationResponseDTO check = ds.ValidateUploadedFile(file.ID);
+            Assert.False(check.ValidationFailed, check.FailureReason);
+            Assert.Equal(workbook.ID, check.WorkbookID);
+            check = ds.ContinueWorkbookValidaton(workbook.ID);
+            Assert.True(check.ValidationCompleted, check.FailureReason);
+
+            string note = null;
+            Assert.True(ds.CheckWorkbookCanBeScheduled(workbook.ID, ref note), note);
+            string tomorrow = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+            Assert.True(ds.CheckScheduleDate(tomorrow) && ds.CheckTimeslot("9AM") && ds.CheckAppointmentNotInPast(tomorrow, "9AM"));
+            Assert.True(ds.ScheduleWorkbookIntegration(workbook.ID, tomorrow, "9AM"));
+            EHAAllocationWorkbook queued = Assert.Single(ds.GetWorkbooksInQueueToBeImplemented(), q => q.ID == workbook.ID);
+            Assert.Equal(DateTime.Today.AddDays(1).AddHours(9), queued.UploadWEF);
+
+            WorkbookIntegrationRepsonse result = ds.IntegrateWorkbook(queued);
+
+            Assert.True(result.IsCompleted, result.Message);
+            Assert.Equal("1 2", Sql($"SELECT string_agg(priorityid::text, ' ' ORDER BY vendorid DESC) FROM vendorsuburb WHERE suburbid = {w.SuburbID}"));
+            Assert.Equal(w.V3, Convert.ToInt32(Sql($"SELECT vendorid FROM vendorsuburb WHERE suburbid = {c.Suburb2} AND priorityid = 1")));
+            Assert.Equal((int)AllocationWorkbookStatus.Integrated, ds.GetWorkbookDetails(workbook.ID).Workbook.StatusID);
         }
     }
 }

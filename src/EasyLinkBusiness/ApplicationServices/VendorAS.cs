@@ -144,7 +144,7 @@ namespace EasyLinkBusiness.ApplicationServices
                 using (UnitOfWorkMC uow = new UnitOfWorkMC())
                 {
                     DataAccess.Repository.Job.vw_VendorAllocationRepository vendorAllocRepo = new DataAccess.Repository.Job.vw_VendorAllocationRepository(uow);
-                    result.AddRange(vendorAllocRepo.GetQuery().OrderBy(v => v.VendorName).Select(v => new EasyLinkKVP<string, string>() { Key = v.VendorID.ToString(), Value = v.VendorName }).Distinct().ToList());
+                    result.AddRange(vendorAllocRepo.GetQuery().Select(v => new EasyLinkKVP<string, string>() { Key = v.VendorID.ToString(), Value = v.VendorName }).Distinct().OrderBy(v => v.Value).ToList());
                 }
             }
             return result;

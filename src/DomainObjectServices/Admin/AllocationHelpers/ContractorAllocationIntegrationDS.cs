@@ -118,7 +118,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                     }
                 }
 
-                foreach (ContractorAllocationValidationDS.AllocationCell cell in cells.Where(c => !current.Any(a => a.SuburbID.Value == c.SuburbID && a.VendorID.Value == c.VendorID)))
+                foreach (ContractorAllocationValidationDS.AllocationCell cell in cells.Where(c => !current.Any(a => a.SuburbID == c.SuburbID && a.VendorID == c.VendorID)))
                 {
                     vendorSuburbRepo.Add(cell.VendorID, cell.SuburbID, cell.Priority, easyBuildUserID);
                     changes++;

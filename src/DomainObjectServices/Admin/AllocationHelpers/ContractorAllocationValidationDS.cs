@@ -200,7 +200,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 List<int> nonSuburbLines = page.PageNonSuburbLines ?? new List<int>();
                 for (int row = 1; row <= sheet.Dimension.End.Row; row++)
                 {
-                    if (nonSuburbLines.Contains(row))
+                    // rows without any value (the unlocked, styled row under the last suburb) are not suburb rows
+                    if (nonSuburbLines.Contains(row) || Enumerable.Range(1, LastContractorColumn).All(c => string.IsNullOrWhiteSpace(sheet.Cells[row, c].Text)))
                         continue;
 
                     int suburbID;
