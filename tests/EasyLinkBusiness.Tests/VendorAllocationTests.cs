@@ -423,5 +423,129 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(w.V3, Convert.ToInt32(Sql($"SELECT vendorid FROM vendorsuburb WHERE suburbid = {c.Suburb2} AND priorityid = 1")));
             Assert.Equal((int)AllocationWorkbookStatus.Integrated, ds.GetWorkbookDetails(workbook.ID).Workbook.StatusID);
         }
+
+        /// <summary>Generates an upload workbook for the world's client and gives it back with the first suburb row changed</summary>
+        static (ContractorAllocationDS Ds, int WorkbookID, byte[] Upload, int Client) DownloadAndChange(World w, params string[] firstRow)
+        {
+            var c = MakeAllocationClient(w);
+            var ds = new ContractorAllocationDS(AddOfficeUser(w.Tag), null);
+            int id = ds.CreateAllocationWorkbook(new WorkbookDownloadSettingsExternalDTO { ClientCompanyID = c.Client, ForUpload = true }).ID;
+            using (ExcelPackage excel = ReadFile(ds.GenerateWorkbook(id).DownloadBinaryID.Value))
+            {
+                for (int i = 0; i < 10; i++)
+                    excel.Workbook.Worksheets[c.Tab].Cells[3, 5 + i].Value = i < firstRow.Length ? firstRow[i]?.Replace("*", w.Tag) : null;
+                return (ds, id, excel.GetAsByteArray(), c.Client);
+            }
+        }
+
+        [Theory]
+        [InlineData("is not a contractor of the contractor list", "Alpha *", "Nobody *")]
+        [InlineData("contractors must fill the contractor columns in order, without gaps", "Alpha *", null, "Beta *")]
+        [InlineData("is allocated more than once to the suburb", "Alpha *", "Alpha *")]
+        public void AllocationWorkbook_UploadWithAMistake_FailsValidationWithAnErrorsFile(string error, params string[] firstRow)
+        {
+            var wb = DownloadAndChange(MakeWorld(), firstRow);
+
+            Assert.False(wb.Ds.ValidateUploadedFile(wb.Ds.SaveUploadedFileForValidation(wb.Upload).ID).ValidationFailed);
+            ValidationResponseDTO check = wb.Ds.ContinueWorkbookValidaton(wb.WorkbookID);
+
+            Assert.True(check.ValidationFailed);
+            Assert.Contains(error, check.FailureReason);
+            using (ExcelPackage errors = ReadFile(check.ErrorFileID.Value))
+                Assert.Contains(error, errors.Workbook.Worksheets["Errors"].Cells[3, 1].Text);
+            string note = null;
+            Assert.False(wb.Ds.CheckWorkbookCanBeScheduled(wb.WorkbookID, ref note));
+            Assert.Equal($"Workbook {wb.WorkbookID} has an errors file attached to it", note);
+        }
+
+        [Fact]
+        public void AllocationWorkbook_UploadOfAnotherFile_IsRejected()
+        {
+            var ds = new ContractorAllocationDS(1, null);
+
+            Assert.Equal("The uploaded file is not an Excel workbook", ds.ValidateUploadedFile(ds.SaveUploadedFileForValidation(new byte[] { 1, 2, 3 }).ID).FailureReason);
+            using (var excel = new ExcelPackage())
+            {
+                excel.Workbook.Worksheets.Add("Sheet1");
+                Assert.Equal("The uploaded file is not an allocation workbook", ds.ValidateUploadedFile(ds.SaveUploadedFileForValidation(excel.GetAsByteArray()).ID).FailureReason);
+            }
+        }
+
+        [Fact]
+        public void AllocationWorkbook_ScheduledIntegrationCanBeCancelledOnce()
+        {
+            World w = MakeWorld();
+            var wb = DownloadAndChange(w, "Beta *");
+            wb.Ds.ValidateUploadedFile(wb.Ds.SaveUploadedFileForValidation(wb.Upload).ID);
+            Assert.True(wb.Ds.ContinueWorkbookValidaton(wb.WorkbookID).ValidationCompleted);
+            Assert.True(wb.Ds.ScheduleWorkbookIntegration(wb.WorkbookID, DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"), "2PM"));
+            string note = null;
+
+            Assert.True(wb.Ds.CancelWorkbookScheduledImplementation(wb.WorkbookID, ref note));
+            Assert.False(wb.Ds.CancelWorkbookScheduledImplementation(wb.WorkbookID, ref note));
+
+            Assert.Contains("cancellation is inappropriate", note);
+            AllocationWorkbookDetails details = wb.Ds.GetWorkbookDetails(wb.WorkbookID);
+            Assert.Equal(("Cancelled", "Office "), (details.StatusName, details.CancelledBy));
+            Assert.DoesNotContain(wb.Ds.GetWorkbooksInQueueToBeImplemented(), q => q.ID == wb.WorkbookID);
+            Assert.Equal(new[] { w.V1, w.V2, w.V3 }, new[] { 1, 2, 3 }.Select(p => Convert.ToInt32(Sql($"SELECT vendorid FROM vendorsuburb WHERE suburbid = {w.SuburbID} AND priorityid = {p}"))).ToArray());
+        }
+
+        [Fact]
+        public void AllocationWorkbook_ListedInTheGridAndAgeExpiredAfterTheThreshold()
+        {
+            World w = MakeWorld();
+            var wb = DownloadAndChange(w);
+
+            var grid = wb.Ds.GetWorkbooksForGrid(1, 1000, "WorkbookID", "desc", false, null, null, null, (int)AllocationWorkbookStatus.DownloadGenerated);
+            var row = Assert.Single(grid.SourceData, g => g.WorkbookID == wb.WorkbookID);
+            Assert.Equal(("Download generated", "Office "), (row.Status, row.DownloaderName));
+            Assert.Equal((wb.Client, true), (wb.Ds.GetWorkbookDownloadSettings(wb.WorkbookID).ClientCompanyID.Value, wb.Ds.GetWorkbookDownloadSettings(wb.WorkbookID).ForUpload));
+
+            Sql($"UPDATE ehaallocationworkbook SET downloaded = now() - interval '30 days' WHERE id = {wb.WorkbookID}");
+            Assert.Equal("This workbook has expired and can no longer be uploaded", wb.Ds.ValidateUploadedFile(wb.Ds.SaveUploadedFileForValidation(wb.Upload).ID).FailureReason);
+            Assert.Contains(wb.Ds.AgeExpireOutOfDateDownloads(), e => e.ID == wb.WorkbookID);
+            Assert.Equal((int)AllocationWorkbookStatus.AgeExpired, wb.Ds.GetWorkbookDetails(wb.WorkbookID).Workbook.StatusID);
+        }
+
+        [Theory]
+        [InlineData("9AM", true)]
+        [InlineData("13:00", true)]
+        [InlineData("11PM", true)]
+        [InlineData("25", false)]
+        [InlineData("", false)]
+        public void AllocationWorkbook_ScheduleTimeslots(string timeslot, bool valid)
+        {
+            Assert.Equal(valid, new ContractorAllocationDS(1, null).CheckTimeslot(timeslot));
+        }
+
+        // ALC-2
+
+        [Fact]
+        public void AllocationBooklet_IsMadeOnlyWhenCoverageChangedSinceTheLastOne()
+        {
+            World w = MakeWorld();
+            var c = MakeAllocationClient(w);
+            int office = AddOfficeUser(w.Tag);
+            Assert.Equal("", Vendor.SaveNewSuburb(w.V2, c.Suburb2, 1, office, Company));
+            var ds = new ContractorAllocationDS(office, null);
+
+            GetAllocationBookletDTO booklet = ds.GetAllocationBookletID();
+            Assert.True(booklet.MustBeGenerated);
+            EHAAllocationWorkbook generated = ds.GenerateWorkbook(booklet.AllocationBookletID);
+
+            Assert.Equal((int)AllocationWorkbookStatus.AllocationBooklet, generated.StatusID);
+            using (ExcelPackage excel = ReadFile(generated.DownloadBinaryID.Value))
+            {
+                Assert.Equal("Contractor Allocation Booklet", excel.Workbook.Properties.Title);
+                Assert.DoesNotContain(excel.Workbook.Worksheets, s => s.Name == "Contractors");
+                ExcelWorksheet page = excel.Workbook.Worksheets[c.Tab];
+                Assert.Equal(new[] { "Alpha " + w.Tag, "Beta " + w.Tag, "Gamma " + w.Tag }, Contractors(page, 3));
+                Assert.Equal(new[] { "Beta " + w.Tag }, Contractors(page, 4));
+                Assert.True(page.Protection.IsProtected && page.Cells[3, 5].Style.Locked);
+            }
+            GetAllocationBookletDTO again = ds.GetAllocationBookletID();
+            Assert.Equal((false, booklet.AllocationBookletID), (again.MustBeGenerated, again.AllocationBookletID));
+        }
     }
 }
