@@ -154,6 +154,43 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "Alpha " + w.Tag, "Beta " + w.Tag, "Gamma " + w.Tag }, all.Where(v => v.Value.EndsWith(w.Tag)).Select(v => v.Value).ToArray());
         }
 
+        [Fact]
+        public void VendorContactAndVendorLoad_GiveTheVendorsPhonesAndTechnician()
+        {
+            World w = MakeWorld();
+            var contact = new VendorContact(w.V1);
+            var vendor = new Vendor { ID = w.V1 };
+
+            contact.Load();
+            vendor.Load();
+
+            Assert.Equal(("Alpha " + w.Tag, "02 9000 0000", "0400 111 222", w.T2, "Bob Tech"), (contact.VendorName, contact.VendorPhone, contact.VendorAfterHoursPhone, contact.UserID, contact.UserName));
+            Assert.True(contact.UserIsLoaded);
+            Assert.Equal("Alpha " + w.Tag + " (0400 111 222)", vendor.BuildContactString());
+            var nobody = new VendorContact(-1);
+            nobody.Load();
+            Assert.False(nobody.UserIsLoaded);
+        }
+
+        [Fact]
+        public void JobTypeAdmin_JobTypesOfVendorsAndConflictingPriorities()
+        {
+            World w = MakeWorld();
+            var ids = new DataTable();
+            ids.Columns.Add("ID", typeof(int));
+            ids.Rows.Add(w.V1);
+            ids.Rows.Add(w.V2);
+            var jobTypes = new DataTable();
+            jobTypes.Columns.Add("ID", typeof(int));
+            jobTypes.Rows.Add(w.JobTypeID);
+
+            DataTable covered = EasyLinkBusiness.AdminData.JobTypeAdmin.JobType.GetAllJobTypesByVendors(ids, Company);
+
+            Assert.Equal(new[] { w.V1, w.V2 }, covered.Rows.Cast<DataRow>().Select(r => (int)r["VendorID"]).ToArray());
+            Assert.True(EasyLinkBusiness.AdminData.JobTypeAdmin.JobType.CheckConflictedPriority(w.SuburbID, 2, jobTypes, Company));
+            Assert.False(EasyLinkBusiness.AdminData.JobTypeAdmin.JobType.CheckConflictedPriority(w.SuburbID, 4, jobTypes, Company));
+        }
+
         // VEN-2
 
         /// <summary>An office user with an EasyBuild employee account (by login name)</summary>
