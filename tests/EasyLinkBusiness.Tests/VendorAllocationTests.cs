@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -543,6 +544,22 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("This workbook has expired and can no longer be uploaded", wb.Ds.ValidateUploadedFile(wb.Ds.SaveUploadedFileForValidation(wb.Upload).ID).FailureReason);
             Assert.Contains(wb.Ds.AgeExpireOutOfDateDownloads(), e => e.ID == wb.WorkbookID);
             Assert.Equal((int)AllocationWorkbookStatus.AgeExpired, wb.Ds.GetWorkbookDetails(wb.WorkbookID).Workbook.StatusID);
+        }
+
+        [Fact]
+        public void AllocationWorkbook_LookupsForTheDownloadPage()
+        {
+            World w = MakeWorld();
+            var wb = DownloadAndChange(w);
+
+            Assert.Equal(new[] { 0, 1, 2, 3 }, wb.Ds.GetActiveWorkbookStatusesForDDL(true).Take(4).Select(s => s.Key).ToArray());
+            AllocationSuburbCategoryDTO categories = wb.Ds.GetAllocationSuburbCategories(true);
+            Assert.Contains(categories.CategoryDDLs[3], c => c.Value == "Zone " + w.Tag);
+            DefaultImplementationAppointmentData dates = wb.Ds.GetDefaultImplementationDates();
+            Assert.Equal((3, 5, 2, 3), (dates.DailyWindowStartHour, dates.DailyWindowEndHour, dates.DefaultAllocationStartHour, dates.DefaultAllocationEndHour));
+            EHAAllocationWorkbook workbook = wb.Ds.GetWorkbookDetails(wb.WorkbookID).Workbook;
+            Assert.True(Assert.Single(wb.Ds.UpdateWorkbooksToAdvisorySent(new List<EHAAllocationWorkbook> { workbook })).AdvisorySent);
+            Assert.True(wb.Ds.GetWorkbookDetails(wb.WorkbookID).Workbook.AdvisorySent);
         }
 
         [Theory]
