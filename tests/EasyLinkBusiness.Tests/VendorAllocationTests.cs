@@ -101,32 +101,39 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { false, true }, techs.Select(r => (bool)r["Embargo"]).ToArray());
         }
 
-        [Fact]
-        public void GetVendorList_JobWithAnUnknownJobTypeCode_AsksForManualAllocation()
+        [Theory]
+        [InlineData("jobtypeid = NULL, suburbid = NULL", "")]    // found by job type code and suburb name and postcode
+        [InlineData("jobtypeid = NULL, jobtype = 'NOPE'", "Allocate Contractor: Unknown job type! Please allocate job manually")]
+        [InlineData("suburbid = NULL, suburb = 'Nowhere'", "Allocate Contractor: Unknown Suburb! This suburb needs to be added to EasyBuild. Please Allocate Job Manually.")]
+        public void GetVendorList_JobWithoutIDs_LooksUpJobTypeAndSuburbByName(string change, string expected)
         {
             World w = MakeWorld();
-            Sql($"UPDATE ehajobview SET jobtypeid = NULL, jobtype = 'NOPE{w.Tag}' WHERE id = {w.JobID}");
+            Sql($"UPDATE ehajobview SET {change} WHERE id = {w.JobID}");
             DataSet ds = null;
 
             string result = new Allocation(w.JobID, 1, Company).GetVendorList(ref ds);
 
-            Assert.Equal("Allocate Contractor: Unknown job type! Please allocate job manually", result);
-            Assert.Null(ds);
+            Assert.Equal(expected, result);
+            Assert.Equal(expected == "" ? 2 : -1, ds == null ? -1 : ds.Tables["Vendors"].Rows.Count);
         }
 
-        [Fact]
-        public void SaveAllocation_SetsVendorTechnicianAndPriceOnTheJob()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SaveAllocation_SetsVendorTechnicianAndPrice_AndClearsTheAcceptance(bool allocation)
         {
             World w = MakeWorld();
+            Sql($"UPDATE ehajobview SET jr_datetime = now() WHERE id = {w.JobID}");
             bool fatal = true;
+            var jobVendor = new JobVendor(w.JobID, w.V2, w.T1, 135.50m);
 
-            string result = new JobVendor(w.JobID, w.V2, w.T1, 135.50m).SaveAllocation(ref fatal);
+            string result = allocation ? jobVendor.SaveAllocation(ref fatal) : jobVendor.Save(ref fatal);
 
-            Assert.Equal("", result);
-            Assert.False(fatal);
+            Assert.Equal(("", false), (result, fatal));
             var saved = new JobVendor(w.JobID);
             Assert.Equal("", saved.Load());
             Assert.Equal((w.V2, "Beta " + w.Tag, w.T1, 135.50m), (saved.VendorID, saved.VendorName, saved.UserID, saved.VendorPrice));
+            Assert.Equal(!allocation, Sql($"SELECT jr_datetime FROM ehajobview WHERE id = {w.JobID}") is DateTime);
         }
 
         [Fact]
