@@ -497,7 +497,7 @@ namespace EasyLinkBusiness.Tests
             Assert.True(check.ValidationFailed);
             Assert.Contains(error, check.FailureReason);
             using (ExcelPackage errors = ReadFile(check.ErrorFileID.Value))
-                Assert.Contains(error, errors.Workbook.Worksheets["Errors"].Cells[3, 1].Text);
+                Assert.Contains(error, errors.Workbook.Worksheets["Errors"].Cells[2, 2].Text);
             string note = null;
             Assert.False(wb.Ds.CheckWorkbookCanBeScheduled(wb.WorkbookID, ref note));
             Assert.Equal($"Workbook {wb.WorkbookID} has an errors file attached to it", note);

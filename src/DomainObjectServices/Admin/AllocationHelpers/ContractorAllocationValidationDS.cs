@@ -1,6 +1,7 @@
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataAccess.Repository.Admin;
+using EasyLinkBusiness.DataTransformServices.Generic;
 using EasyLinkBusiness.DTO.Admin.Allocation;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.Models;
@@ -105,6 +106,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
         {
             ValidationResponseDTO response;
             WorkbookMetaDataDTO metaData;
+            string fileName;
 
             using (UnitOfWorkMC u = new UnitOfWorkMC())
             {
@@ -113,6 +115,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 if (workbook == null)
                     throw new NullReferenceException("Workbook not found for ID " + workbookID.ToString());
 
+                fileName = workbook.Filename;
                 metaData = WorkbookMetaDataDTO.Deserialise(workbook.WorkbookMetaData);
                 response = metaData.ValidationData;
                 if (response == null || response.FileBeingValidatedID == 0)
@@ -160,7 +163,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 if (errors.Any())
                 {
                     ReportFilesES fileService = new ReportFilesES(u);
-                    EHAReportFile errorFile = fileService.Add(GetErrorsWorkbook(errors), _UserID);
+                    EHAReportFile errorFile = fileService.Add(GetErrorsWorkbook(fileName, errors), _UserID);
                     u.SaveAllChanges();
                     errorFileID = errorFile.ID;
                     response.ErrorFileID = errorFileID;
@@ -286,17 +289,12 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
             return response;
         }
 
-        private static byte[] GetErrorsWorkbook(List<string> errors)
+        private static byte[] GetErrorsWorkbook(string fileName, List<string> errors)
         {
-            using (ExcelPackage excel = new ExcelPackage())
-            {
-                ExcelWorksheet sheet = excel.Workbook.Worksheets.Add("Errors");
-                sheet.Cells[1, 1].Value = "Allocation workbook validation errors";
-                sheet.Cells[1, 1].Style.Font.Bold = true;
-                sheet.Column(1).Width = 150;
-                sheet.Cells["A3"].LoadFromCollection(errors);
-                return excel.GetAsByteArray();
-            }
+            ValidationFailureDTS failures = new ValidationFailureDTS(fileName, "Errors", 150, "Allocation workbook validation errors", string.Empty);
+            foreach (string error in errors)
+                failures.PushError(error);
+            return failures.GetExcel();
         }
     }
 }
