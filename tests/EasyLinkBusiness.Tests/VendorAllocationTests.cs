@@ -118,6 +118,21 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Theory]
+        [InlineData(2, 1, ExternalInterfaceType.EasyBuild)]
+        [InlineData(9, 1373, ExternalInterfaceType.SYNOTIA)]
+        [InlineData(1, 314, ExternalInterfaceType.Solvatra_Insurance)]
+        public void GetVendorList_TellsTheJobsExternalSystemBySourceAndClient(int source, int client, ExternalInterfaceType expected)
+        {
+            World w = MakeWorld();
+            Sql($"UPDATE ehajobview SET jobsource = {source}, clientcompanyid = {client} WHERE id = {w.JobID}");
+            var allocation = new Allocation(w.JobID, 1, Company);
+            DataSet ds = null;
+
+            Assert.Equal("", allocation.GetVendorList(ref ds));
+            Assert.Equal((expected, client), (allocation.ExternalInterfaceType, allocation.ClientCompanyID));
+        }
+
+        [Theory]
         [InlineData(true)]
         [InlineData(false)]
         public void SaveAllocation_SetsVendorTechnicianAndPrice_AndClearsTheAcceptance(bool allocation)
