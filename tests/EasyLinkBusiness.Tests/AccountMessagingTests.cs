@@ -7,7 +7,9 @@ using EasyLinkBusiness.Models;
 using EasyLinkBusiness.UserData;
 using EasyLinkBusiness.Utilities;
 using Xunit;
+using EasyLinkGlobals;
 using App = EasyLinkGlobals.Enums.EHAApplication;
+using Perm = EasyLinkGlobals.Enums.UserPermissions;
 
 namespace EasyLinkBusiness.Tests
 {
@@ -24,7 +26,7 @@ namespace EasyLinkBusiness.Tests
             salt = salt ?? AdminUser.GetNewSalt();
             var user = new Users
             {
-                UserID = Unique("u"), Password = AdminUser.HashPassword(password, salt), Salt = salt, FirstName = "Test",
+                UserID = Unique("u"), Password = AdminUser.HashPassword(salt, password), Salt = salt, FirstName = "Test",
                 LastName = Unique("L"), Email = Unique("e") + "@example.com", Mobile = "0400000000", Status = true,
                 ClientCompanyID = clientCompanyID, AddedDate = DateTime.Now
             };
@@ -114,7 +116,7 @@ namespace EasyLinkBusiness.Tests
             NameValueCollection creds = null;
             Assert.True(LoginDetails.ValidateLogin(user.UserID, "Old-Pass1", ref creds));
             Users upgraded = LoadUser(user.ID);
-            Assert.Equal(AdminUser.HashPassword("Old-Pass1", upgraded.Salt), upgraded.Password);
+            Assert.Equal(AdminUser.HashPassword(upgraded.Salt, "Old-Pass1"), upgraded.Password);
             Assert.True(LoginDetails.ValidateLogin(user.UserID, "Old-Pass1", ref creds));
         }
 
@@ -142,6 +144,88 @@ namespace EasyLinkBusiness.Tests
             NameValueCollection creds = null;
             Assert.True(LoginDetails.ValidateLogin(user.UserID, "pw", ref creds));
             Assert.Equal("True", creds["Terms"]);
+        }
+
+        static void Grant(int userID, params int[] permissionDetailIDs)
+        {
+            using (var uow = new UnitOfWorkMC())
+            {
+                foreach (int p in permissionDetailIDs)
+                    uow.context<EasyLinkEntities>().EHAUserPermission.Add(new EHAUserPermission { UserID = userID, PermissionDetailID = p });
+                uow.SaveAllChanges();
+            }
+        }
+
+        static void AgeTokens(int userID, int minutes)
+        {
+            using (var uow = new UnitOfWorkMC())
+            {
+                foreach (var t in uow.context<EasyLinkEntities>().EHAToken.Where(t => t.UserID == userID).ToList())
+                    t.LastAccessed = t.LastAccessed.AddMinutes(-minutes);
+                uow.SaveAllChanges();
+            }
+        }
+
+        // ACC-2
+        [Fact]
+        public void CreateSession_GivesATokenThatAuthenticatesOnlyWithItsUserAndPermission()
+        {
+            Users user = NewUser("pw");
+            Grant(user.ID, (int)Perm.ViewJobList);
+            string token = Authentication.CreateSession(user.ID, App.EasyLink);
+            int? session = null;
+            Assert.True(Authentication.Authenticate(user.ID, token.ToUpper(), App.EasyLink, ref session));
+            Assert.True(session > 0);
+            Assert.True(Authentication.Authenticate(user.ID, token, Perm.ViewJobList, App.EasyLink, ref session));
+            Assert.False(Authentication.Authenticate(user.ID, token, Perm.JobList, App.EasyLink, ref session));
+            Assert.False(Authentication.Authenticate(user.ID, token, App.API, ref session));
+            Assert.False(Authentication.Authenticate(user.ID + 100000, token, App.EasyLink, ref session));
+            Assert.False(Authentication.Authenticate(user.ID, " ", App.EasyLink, ref session));
+            Assert.Null(session);
+            Assert.Equal(token, Authentication.CreateSessionIfRequired(user.ID, App.EasyLink));
+            Assert.Equal(token, Authentication.GetAuthenticatedCurrentTokenObject(user.ID, token, App.EasyLink).Token);
+            Assert.Null(Authentication.GetAuthenticatedCurrentTokenObject(user.ID, "other", App.EasyLink));
+        }
+
+        [Fact]
+        public void OlderAndExpiredTokens_AreJudgedByEachAuthenticationRule()
+        {
+            Users user = NewUser("pw");
+            Assert.Throws<EasyLinkGlobals.EasyLinkException>(() => Authentication.GetCurrentToken(user.ID, App.EasyLink));
+            string first = Authentication.CreateSession(user.ID, App.EasyLink);
+            AgeTokens(user.ID, 600);
+            string second = Authentication.CreateSessionIfRequired(user.ID, App.EasyLink); // first is no longer fresh
+            Assert.NotEqual(first, second);
+            Assert.Equal(second, Authentication.GetCurrentToken(user.ID, App.EasyLink));
+            int? session = null;
+            Assert.False(Authentication.Authenticate(user.ID, first, App.EasyLink, ref session));
+            Assert.True(Authentication.AuthenticateRelaxed(user.ID, first, App.EasyLink, ref session));
+
+            AgeTokens(user.ID, 1000);
+            var state = Enums.SessionTokenState.Active;
+            Assert.False(Authentication.Authenticate(user.ID, second, App.EasyLink, ref session));
+            Assert.False(Authentication.AuthenticateRelaxed(user.ID, first, App.EasyLink, ref session));
+            Assert.True(Authentication.AuthenticateTimeless(user.ID, first, App.EasyLink, ref session));
+            Assert.False(Authentication.AuthenticateTimeless(user.ID, first, Perm.ViewJobList, App.EasyLink, ref session));
+            Assert.False(Authentication.AuthenticateCustomSessionLife(user.ID, second, App.EasyLink, 60, ref session, ref state));
+            Assert.Equal(Enums.SessionTokenState.Expired, state);
+            Assert.True(Authentication.AuthenticateCustomSessionLife(user.ID, second, App.EasyLink, 2000, ref session, ref state));
+            Assert.False(Authentication.AuthenticateCustomSessionLife(user.ID, second, Perm.ViewJobList, App.EasyLink, 2000, ref session, ref state));
+            Assert.Equal(Enums.SessionTokenState.PermissionDenied, state);
+            Assert.False(Authentication.AuthenticateCustomSessionLife(user.ID, first, App.EasyLink, 2000, ref session, ref state));
+            Assert.Equal(Enums.SessionTokenState.NoTokenFound, state);
+        }
+
+        [Fact]
+        public void SingleUseLoginToken_IsANewGuidStoredForTheEmployee()
+        {
+            int employee = new Random().Next(100000, int.MaxValue);
+            string a = new ApplicationServices.SingleUseLoginTokenAS().getToken(employee);
+            string b = new ApplicationServices.SingleUseLoginTokenAS().getToken(employee);
+            Assert.NotEqual(a, b);
+            using (var uow = new UnitOfWorkMC())
+                Assert.Equal(new[] { a, b }.OrderBy(x => x), uow.context<EasyBuildCoreEntities>().SingleUseLoginTokens
+                    .Where(t => t.EmployeeID == employee).ToList().Select(t => t.SingleUseLoginToken.ToString()).OrderBy(x => x));
         }
     }
 }

@@ -100,7 +100,7 @@ namespace EasyLinkBusiness.UserData
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@UserID", userID);
-                    cmd.Parameters.AddWithValue("@Password", HashPassword(password, salt));
+                    cmd.Parameters.AddWithValue("@Password", HashPassword(salt, password));
                     cmd.Parameters.AddWithValue("@Salt", salt);
                     cmd.Connection.Open();
                     cmd.ExecuteNonQuery();
@@ -118,7 +118,7 @@ namespace EasyLinkBusiness.UserData
             return ToHex(data);
         }
 
-        public static string HashPassword(string password, string salt)
+        public static string HashPassword(string salt, string password)
         {
             using (SHA256 sha = SHA256.Create())
             {
