@@ -685,6 +685,11 @@ namespace EasyLinkGlobals
 
         public enum UserPermissionHeaders
         {
+            // MenuEHAUserPermissionHeader IDs; UserAdminPermissions rejects a header not named here
+            Jobs = 1,
+            Administration = 2,
+            Infield = 3,
+            Triage = 4
         }
 
         public enum UserPermissions

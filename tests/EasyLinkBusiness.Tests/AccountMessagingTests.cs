@@ -227,5 +227,100 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal(new[] { a, b }.OrderBy(x => x), uow.context<EasyBuildCoreEntities>().SingleUseLoginTokens
                     .Where(t => t.EmployeeID == employee).ToList().Select(t => t.SingleUseLoginToken.ToString()).OrderBy(x => x));
         }
+
+        static int NewClient(string name)
+        {
+            var c = new ClientCompany { Name = name, Status = true, rowguid = Guid.NewGuid() };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildCoreEntities>().ClientCompany.Add(c);
+                uow.SaveAllChanges();
+            }
+            return c.ID;
+        }
+
+        // ACC-4
+        [Fact]
+        public void UserAdminPermissions_SaveGrantsAndRemovesWithAuditHistory()
+        {
+            Users admin = NewUser("pw"), user = NewUser("pw");
+            Grant(user.ID, (int)Perm.JobList);
+            Assert.Equal("", UserAdminPermissions.Save(Keys(Perm.ViewJobList, Perm.AnonymousManageUsers), Keys(Perm.JobList), admin.ID, user.ID));
+
+            Assert.Equal(new[] { Perm.ViewJobList, Perm.AnonymousManageUsers }, UserAdminPermissions.GetUserPermissions(user.ID).OrderBy(p => p));
+            Assert.Equal(new[] { Perm.AnonymousManageUsers }, UserAdminPermissions.GetUserPermissions(user.ID, Enums.UserPermissionHeaders.Administration));
+            Assert.Equal(new[] { Perm.ViewJobList }, UserAdminPermissions.GetUserPermissions(user.ID, Keys(Perm.ViewJobList, Perm.JobList)));
+            var all = UserAdminPermissions.GetAllUserPermissions(user.ID, Enums.UserMode.Normal);
+            Assert.Equal(new[] { Perm.ViewJobList, Perm.AnonymousManageUsers }, all.Where(p => p.UserID == user.ID).Select(p => p.PermissionID).OrderBy(p => p));
+            Assert.Contains(all, p => p.PermissionID == Perm.JobList && p.UserID == 0 && p.GroupID == Enums.UserPermissionHeaders.Jobs);
+            Assert.True(UserAdminPermissions.UserHasPermission(user.ID, Perm.ViewJobList));
+            Assert.False(UserAdminPermissions.UserHasPermission(user.ID, Perm.JobList));
+            Assert.True(ApplicationServices.PermissionAS.IsUserSuperuser(user.ID));
+            Assert.False(ApplicationServices.PermissionAS.IsUserSuperuser(admin.ID));
+            Assert.True(ApplicationServices.PermissionAS.CheckUserPermission(user.ID, Perm.ViewJobList));
+
+            var history = UserAdminPermissions.GetAuditHistory(user.ID, "Permission", "ASC", Enums.UserMode.Normal).DefaultView.ToTable();
+            Assert.Equal(new[] { "Job List:Removed", "Manage Users:Added", "View Job List:Added" },
+                history.Rows.Cast<System.Data.DataRow>().Select(r => r["Permission"] + ":" + r["Action"]));
+            Assert.All(history.Rows.Cast<System.Data.DataRow>(), r => Assert.Equal("Test " + admin.LastName, r["AlteredBy"].ToString()));
+        }
+
+        static System.Data.DataTable Keys(params Perm[] permissions)
+        {
+            var dt = Functions.CreateKeyList();
+            foreach (var p in permissions)
+                dt.Rows.Add((int)p);
+            return dt;
+        }
+
+        [Fact]
+        public void MainMenu_ShowsOnlyTheItemsTheUsersPermissionsAllow()
+        {
+            Users user = NewUser("pw");
+            Grant(user.ID, (int)Perm.ViewFindAJob);
+            var header = new MenuEHAMenuHeader { Name = Unique("menu"), Status = true, ListOrder = 1 };
+            using (var uow = new UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyLinkEntities>();
+                ctx.MenuEHAMenuHeader.Add(header);
+                uow.SaveAllChanges();
+                ctx.MenuEHAMenuItem.Add(new MenuEHAMenuItem { HeaderID = header.ID, Name = "Find", Status = true, ListOrder = 2, Link = "find.aspx", PermissionID = (int)Perm.ViewFindAJob, OnlyShowOnPages = "a.aspx,b.aspx" });
+                ctx.MenuEHAMenuItem.Add(new MenuEHAMenuItem { HeaderID = header.ID, Name = "Create", Status = true, ListOrder = 1, Link = "create.aspx", PermissionID = (int)Perm.ViewCreateJob });
+                ctx.MenuEHAMenuItem.Add(new MenuEHAMenuItem { HeaderID = header.ID, Name = "Home", Status = true, ListOrder = 3, Link = "home.aspx" });
+                uow.SaveAllChanges();
+            }
+            var menu = AdminData.MainMenu.GetMainMenu(user.ID);
+            Assert.Single(menu.Headers, h => h.ID == header.ID);
+            var items = menu.Items.Where(i => i.HeaderID == header.ID).ToList();
+            Assert.Equal(new[] { "Find", "Home" }, items.Select(i => i.Name));
+            Assert.True(items[0].ShowOnThisPage("b.aspx"));
+            Assert.Equal("_self", items[0].Target);
+        }
+
+        [Fact]
+        public void UserScoping_VendorAndClientOfTheUserAndTheClientsTheyMaySee()
+        {
+            int own = NewClient(Unique("Own")), mapped = NewClient(Unique("Mapped")), lone = NewClient(Unique("Lone"));
+            int vendor = new Random().Next(1000000, int.MaxValue);
+            Users clientUser = NewUser("pw", own), loneUser = NewUser("pw", lone), vendorUser = NewUser("pw");
+            using (var uow = new UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyLinkEntities>();
+                ctx.EHAClientCompanyWorkTypeMap.Add(new EHAClientCompanyWorkTypeMap { EmergencyClientID = own, ScheduledClientID = mapped, InsertedByID = 1, InsertedDate = DateTime.Now });
+                ctx.EHAVendorConfiguration.Add(new EHAVendorConfiguration { VendorID = vendor, InternalJALVIRENVendor = true });
+                ctx.Users.Single(u => u.ID == vendorUser.ID).VendorID = vendor;
+                uow.SaveAllChanges();
+            }
+            int v = -1, c = -1;
+            Assert.True(ApplicationServices.PermissionAS.GetUserVendorClient(clientUser.ID, ref v, ref c));
+            Assert.Equal((0, own), (v, c));
+            Assert.False(ApplicationServices.PermissionAS.GetUserVendorClient(vendorUser.ID, ref v, ref c)); // internal vendor counts as none
+            Assert.True(ApplicationServices.PermissionAS.CheckIfInternalJALVIRENVendor(vendor));
+            Assert.Throws<NullReferenceException>(() => ApplicationServices.PermissionAS.GetUserVendorClient(int.MaxValue, ref v, ref c));
+
+            Assert.Equal(new[] { mapped.ToString() }, CRMData.ClientFilterData.ClientsForMember(clientUser.ID).Select(i => i.Value));
+            Assert.Equal(new[] { lone.ToString() }, CRMData.ClientFilterData.ClientsForMember(loneUser.ID).Select(i => i.Value));
+            Assert.Equal(new[] { own.ToString() }, CRMData.ClientFilterData.ClientsForAction(clientUser.ID).Select(i => i.Value));
+        }
     }
 }
