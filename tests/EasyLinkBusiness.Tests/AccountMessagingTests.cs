@@ -322,5 +322,122 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { lone.ToString() }, CRMData.ClientFilterData.ClientsForMember(loneUser.ID).Select(i => i.Value));
             Assert.Equal(new[] { own.ToString() }, CRMData.ClientFilterData.ClientsForAction(clientUser.ID).Select(i => i.Value));
         }
+
+        // ACC-3
+        [Fact]
+        public void SaveAPIUser_CreatesAnAPIUserThatCanLogInAndEditsItWithPermissionHistory()
+        {
+            Users admin = NewUser("pw");
+            int client = NewClient(Unique("Client"));
+            string name = Unique("api").Substring(0, 13), password = "Str0ng!Passw0rd#2024";
+            var ds = new DomainObjectServices.Account.UserDS(admin.ID, null);
+            var created = ds.SaveAPIUser(null, true, name, "Api Caller Bot", client, "<b>feed</b>", 30, password, new System.Collections.Generic.List<int> { (int)Perm.Triage_Client01 }, false);
+            Assert.True(created.Status, string.Join(",", created.ErrorMessages.Keys));
+            int id = ApplicationServices.UserAS.GetUserIDByUsername(name).Value;
+            NameValueCollection creds = null;
+            Assert.True(LoginDetails.ValidateLogin(name, password, ref creds));
+
+            var edited = ds.SaveAPIUser(id, true, name, "Api Bot", client, "feed", 45, "New!Str0ngPassw0rd#", new System.Collections.Generic.List<int> { (int)Perm.Triage_Synotia01 }, true);
+            Assert.True(edited.Status, string.Join(",", edited.ErrorMessages.Keys));
+            Assert.True(LoginDetails.ValidateLogin(name, "New!Str0ngPassw0rd#", ref creds));
+            var dto = ds.GetAPIUser(id);
+            var api = (DTO.Account.APIUserDTO)dto.Data["APIUser"];
+            Assert.Equal(("Api Bot", 45, "feed", client), (api.DisplayName, api.SessionLength, api.Description, api.ClientCompanyID));
+            Assert.Equal(new[] { Perm.Triage_Synotia01 }, UserAdminPermissions.GetUserPermissions(id, Enums.UserPermissionHeaders.Triage));
+            var history = ds.GetPermissionHistoryListForJQGrid(1, 10, "ID", "asc", id, (int)Enums.UserMode.API);
+            Assert.Equal(new[] { "PermissionAdded", "PermissionRemoved" }, history.rows.Select(r => r.cell[3]).OrderBy(x => x));
+            Assert.Equal("valNotAPIUser", ds.GetAPIUser(admin.ID).ErrorMessages.Keys.Single());
+        }
+
+        [Theory]
+        [InlineData("", "Api Bot", 30, "Str0ng!Passw0rd#2024", "valUsername")]
+        [InlineData("abcdefghijklmnop", "Api Bot", 30, "Str0ng!Passw0rd#2024", "valLongUsername")]
+        [InlineData("apiuser", "", 30, "Str0ng!Passw0rd#2024", "valDisplayName")]
+        [InlineData("apiuser", "Api Bot", 0, "Str0ng!Passw0rd#2024", "valSessionLength")]
+        [InlineData("apiuser", "Api Bot", 30, "password", "valRubbishPassword")]
+        [InlineData(null, "Api Bot", 30, "Str0ng!Passw0rd#2024", "valDupeUsername")]
+        [InlineData("apiuser", "Api Bot", 30, "Str0ng!Passw0rd#2024", "valClientCompany")]
+        public void SaveAPIUser_RejectsWhatItsRulesForbid(string username, string display, int session, string password, string error)
+        {
+            Users admin = NewUser("pw");
+            int client = error == "valClientCompany" ? int.MaxValue : NewClient(Unique("Client"));
+            var result = new DomainObjectServices.Account.UserDS(admin.ID, null).SaveAPIUser(null, true, username ?? admin.UserID, display, client, "d", session, password, new System.Collections.Generic.List<int>(), false);
+            Assert.False(result.Status);
+            Assert.Equal(error, result.ErrorMessages.Keys.Single());
+        }
+
+        [Fact]
+        public void UserPhoto_IsStoredShrunkWhenLargeAndDeletedWithItsReleaseSetting()
+        {
+            Users admin = NewUser("pw"), user = NewUser("pw");
+            var ds = new DomainObjectServices.Account.UserDS(admin.ID, null);
+            var rnd = new Random(1);
+            byte[] large;
+            using (var bmp = new System.Drawing.Bitmap(600, 600))
+            {
+                for (int x = 0; x < 600; x++)
+                    for (int y = 0; y < 600; y++)
+                        bmp.SetPixel(x, y, System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)));
+                var ms = new System.IO.MemoryStream();
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                large = ms.ToArray();
+            }
+            Assert.False(ds.CheckIfUserPhotoAvailable(user.ID));
+            int photoID = ds.SetUserPhoto(user.ID, large);
+            Assert.Equal(photoID, ds.SetUserPhoto(user.ID, large));
+            byte[] stored = ds.GetUserPhoto(user.ID).Photo;
+            Assert.InRange(stored.Length, 1, 220160);
+            Assert.True(ds.CheckIfUserPhotoAvailable(user.ID));
+
+            Assert.True(ds.UpdateImageClearedForReleaseSetting(user.ID, true).ImageClearedForRelease);
+            ds.DeleteUserPhoto(user.ID);
+            Assert.False(ds.CheckIfUserPhotoAvailable(user.ID));
+            Assert.False(LoadUser(user.ID).ImageClearedForRelease);
+            Assert.Throws<Exception>(() => ds.UpdateImageClearedForReleaseSetting(int.MaxValue, true));
+        }
+
+        [Fact]
+        public void UserES_UpdatesAvailabilityAndExternalIDAndRejectsAnUnknownUser()
+        {
+            Users admin = NewUser("pw"), user = NewUser("pw");
+            using (var uow = new UnitOfWorkMC())
+            {
+                var es = new EntityServices.Account.UserES(uow);
+                es.UpdateAvailability(null, user.ID, true, admin.ID);
+                es.UpdateExternalID(null, user.ID, "EXT-1", admin.ID);
+                Assert.Throws<EasyLinkException>(() => es.UpdateAvailability(null, int.MaxValue, true, admin.ID));
+                uow.SaveAllChanges();
+            }
+            Users saved = LoadUser(user.ID);
+            Assert.Equal((byte?)1, saved.Available);
+            Assert.Equal(("EXT-1", (int?)admin.ID), (saved.ExternalID, saved.ModifiedByID));
+        }
+
+        [Fact]
+        public void UserSubscriptions_OfferThoseThePermissionsAllowAndRecordChanges()
+        {
+            Users admin = NewUser("pw"), user = NewUser("pw");
+            Grant(user.ID, (int)Perm.ViewJobList);
+            var allowed = new MenuDALDEFENSubscription { Name = Unique("s"), Status = true, ListOrder = 1, UserPermissionID = (int)Perm.ViewJobList, EmailSubject = "s" };
+            var other = new MenuDALDEFENSubscription { Name = Unique("s"), Status = true, ListOrder = 1, UserPermissionID = (int)Perm.JobList, EmailSubject = "s" };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuDALDEFENSubscription.Add(allowed);
+                uow.context<EasyLinkEntities>().MenuDALDEFENSubscription.Add(other);
+                uow.SaveAllChanges();
+            }
+            var ds = new DomainObjectServices.Account.UserDS(admin.ID, null);
+            var offered = ds.GetUserSubscriptions(user.ID);
+            Assert.True(offered.EmailValid);
+            Assert.Contains(offered.UserSubscriptions, s => s.ID == allowed.ID && !s.Selected);
+            Assert.DoesNotContain(offered.UserSubscriptions, s => s.ID == other.ID);
+
+            Assert.Single(ds.SaveUserSubscriptions(user.ID, new System.Collections.Generic.List<int> { allowed.ID, other.ID }));
+            Assert.Contains(ds.GetUserSubscriptions(user.ID).UserSubscriptions, s => s.ID == allowed.ID && s.Selected);
+            ds.SaveUserSubscriptions(user.ID, new System.Collections.Generic.List<int>());
+            Assert.DoesNotContain(ds.GetUserSubscriptions(user.ID).UserSubscriptions, s => s.Selected);
+            using (var uow = new UnitOfWorkMC())
+                Assert.Equal(2, uow.context<EasyLinkEntities>().EHAUserPermissionHistory.Count(h => h.UserID == user.ID && h.SubscriptionID == allowed.ID));
+        }
     }
 }
