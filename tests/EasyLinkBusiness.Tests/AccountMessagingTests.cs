@@ -439,5 +439,110 @@ namespace EasyLinkBusiness.Tests
             using (var uow = new UnitOfWorkMC())
                 Assert.Equal(2, uow.context<EasyLinkEntities>().EHAUserPermissionHistory.Count(h => h.UserID == user.ID && h.SubscriptionID == allowed.ID));
         }
+
+        static EHAMessageTemplate NewTemplate(string sms, int contactTypeID = 2)
+        {
+            return new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null)
+                .SaveMobileMessageTemplate(0, 1, Unique("tpl"), sms, "mms " + sms, "subject", contactTypeID, 1, true);
+        }
+
+        // MSG-4
+        [Fact]
+        public void MessageTemplates_AreSavedReadListedAndKeepTheirNamesUnique()
+        {
+            var ds = new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null);
+            EHAMessageTemplate a = NewTemplate("Hello [CallerName]"), b = NewTemplate("Bye", 3);
+            Assert.Throws<EasyLinkException>(() => ds.SaveMobileMessageTemplate(0, 1, a.TemplateName, "x", "", "", 2, 1, true));
+            Assert.Throws<EasyLinkException>(() => ds.SaveMobileMessageTemplate(b.ID, 1, a.TemplateName, "x", "", "", 2, 1, true));
+            ds.SaveMobileMessageTemplate(b.ID, 2, b.TemplateName, "Bye now", "mms", "s", 3, 1, false);
+
+            var read = ds.GetMobileMessageTemplate(b.ID);
+            Assert.Equal(("MMS", "Assigned Technician", "Prefer Mobile Or Email Address", "Bye now", false, ""),
+                (read.MessageType, read.ContactType, read.ContactPreference, read.SMSContent, read.Status, read.RelatedConfigDescription));
+            var grid = ds.GetMobileMessageTemplateListForJQGrid(1, 1000, "ID", "desc", 1, Enums.UserMode.Normal);
+            Assert.Contains(grid.rows, r => r.id == a.ID && r.cell[2] == "SMS" && r.cell[10] == "Caller");
+            Assert.DoesNotContain(grid.rows, r => r.id == b.ID);
+        }
+
+        [Fact]
+        public void ProductMessageConfig_IsValidatedSavedByJobTypeListedAndDeleted()
+        {
+            int client = NewClient(Unique("Client"));
+            var jobType = new MenuEHAJobType { Code = Unique("JT"), Description = "jt", Status = 1, CompanyID = 29 };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuEHAJobType.Add(jobType);
+                uow.SaveAllChanges();
+            }
+            EHAMessageTemplate template = NewTemplate("Arrived");
+            var ds = new DomainObjectServices.Admin.ProductSMSConfigDS(1, null);
+            var saved = ds.SaveProductSMSConfig(null, template.ID, 11, client, new System.Collections.Generic.List<int> { jobType.ID });
+            Assert.True(saved.IsValid);
+            int configID = saved.MessageConfiguration.ID;
+
+            var dup = ds.ValidateProductMessageConfiguration(null, template.ID, 11, client, new System.Collections.Generic.List<int> { jobType.ID });
+            Assert.False(dup.IsValid);
+            Assert.False(dup.NoJobTypesOverlap);
+            var bad = ds.ValidateProductMessageConfiguration(null, 0, 11, 0, new System.Collections.Generic.List<int> { int.MaxValue });
+            Assert.False(bad.TemplateIsValid || bad.ClientIsValid || bad.JobTypesAreValid);
+
+            var read = ds.GetProductSMSConfig(configID);
+            Assert.Equal(new[] { jobType.ID }, read.SelectedJobTypeIDs);
+            var list = ds.GetProductSMSConfigListForJQGrid(1, 10, "ID", "asc", client.ToString(), "", "");
+            Assert.Equal(("Technician Arrived", template.TemplateName), (list.Items.Single().EventName, list.Items.Single().TemplateName));
+            Assert.Contains("'Technician Arrived' event for", new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null).GetMobileMessageTemplate(template.ID).RelatedConfigDescription);
+
+            ds.DeleteProductSMSConfig(configID);
+            Assert.Empty(ds.GetProductSMSConfigListForJQGrid(1, 10, "ID", "asc", client.ToString(), "", "").Items);
+            Assert.Throws<Exception>(() => ds.DeleteProductSMSConfig(configID));
+        }
+
+        [Fact]
+        public void MessagePumpTasks_AreListedUpdatedAndValidated()
+        {
+            var ds = new DomainObjectServices.Config.MessagePumpTaskDS(1, null);
+            Assert.Contains(ds.GetMessagePumpTasksForDDL(true), t => t.Key == 4 && t.Value == "() - Send SMS");
+            Assert.Contains(ds.GetJobEventsForMessageTaskDDL(false), e => e.Key == 13);
+            Assert.DoesNotContain(ds.GetJobEventsForMessageTaskDDL(false), e => e.Key == 8);
+            Assert.Equal(new[] { 0, 1, 2, 3 }, ds.GetTaskHandlersForDDL(true).Select(h => h.Key).Where(k => k <= 3));
+
+            int client = NewClient(Unique("Client"));
+            MenuEHACommunicationTask task;
+            using (var uow = new UnitOfWorkMC())
+            {
+                task = new MenuEHACommunicationTask { Name = "t", Status = true, ClientCompanyID = client, JobEventID = 9, HandlerID = 1, MaximumRetries = 1, MovePessimisticThreshold = 1, ExponentialBackoffThreshold = 1 };
+                uow.context<EasyLinkEntities>().MenuEHACommunicationTask.Add(task);
+                uow.SaveAllChanges();
+            }
+            ds.UpdateMessagePumpTask(task.ID, false, 5, "Investigate docs", true, false, client, 9, 3, 2, 4, 6);
+            var read = ds.GetMessagePumkTask(task.ID);
+            Assert.Equal(("Investigate docs", 3, 6, false), (read.Name, read.HandlerID, read.MaximumRetries, read.Status));
+            Assert.Throws<NullReferenceException>(() => ds.UpdateMessagePumpTask(int.MaxValue, true, 1, "x", true, true, null, 9, 1, 1, 1, 1));
+
+            Assert.True(ds.ValidateMessagePumpTask("ok", null, 1, 1, 1, 1, 1).IsValid);
+            var bad = ds.ValidateMessagePumpTask(" ", 0, 0, 0, 0, 0, 0);
+            Assert.False(bad.IsValid);
+            Assert.True(bad.BadName && bad.BadClientID && bad.BadJobEventID && bad.BadHandlerID && bad.BadPessimisticThreshold && bad.BadBackoffThreshold && bad.BadMaxRetries);
+        }
+
+        [Fact]
+        public void SubscriptionAS_GivesTheEmailsOfActiveSubscribersHoldingItsPermission()
+        {
+            Users admin = NewUser("pw"), holder = NewUser("pw"), lacking = NewUser("pw");
+            Grant(holder.ID, (int)Perm.ViewJobList);
+            var sub = new MenuDALDEFENSubscription { Name = Unique("s"), Status = true, ListOrder = 1, UserPermissionID = (int)Perm.ViewJobList, EmailSubject = "s" };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuDALDEFENSubscription.Add(sub);
+                uow.SaveAllChanges();
+                foreach (var u in new[] { holder, lacking })
+                    uow.context<EasyLinkEntities>().EHASubscriptionUser.Add(new EHASubscriptionUser { UserID = u.ID, SubscriptionID = sub.ID, InsertedByID = admin.ID, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            var id = (Enums.EmailSubscriptions)sub.ID;
+            Assert.Equal(sub.Name, ApplicationServices.SubscriptionAS.GetSubscription(id).Name);
+            Assert.Equal(new[] { holder.Email }, ApplicationServices.SubscriptionAS.GetSubscriberEmails(id));
+            Assert.Null(ApplicationServices.SubscriptionAS.GetSubscription((Enums.EmailSubscriptions)int.MaxValue));
+        }
     }
 }

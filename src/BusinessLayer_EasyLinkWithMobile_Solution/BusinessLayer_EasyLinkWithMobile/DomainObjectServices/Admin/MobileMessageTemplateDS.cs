@@ -136,7 +136,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 IQueryable<EHAMessageTemplate> messageTemplateQuery = messageTemplateRepository.GetQuery().
                     Where(x => 
                         statusID == 2 
-                        || x.Status == Convert.ToBoolean(statusID));
+                        || x.Status == filterOnStatus);
                 
                 var MessageTypeQuery = uow.context<EasyLinkEntities>().MenuEHAMessageType.Where(mt => mt.Status == true);
                 var ContactTypeQuery = uow.context<EasyLinkEntities>().MenuEHAMessageTemplateContactType.Where(ct => ct.Status == true);
