@@ -1135,34 +1135,6 @@ CREATE TABLE vw_ehasmscredentials (
     mmspassword citext,
     PRIMARY KEY (jobid)
 );
-CREATE TABLE vw_daldefenjobsmsdata (
-    jobid int NOT NULL,
-    jobno citext,
-    easybuild_id int,
-    project_id citext,
-    jrcvd datetime,
-    eta int,
-    tmz citext,
-    caller_name citext,
-    caller_phone citext,
-    caller_mobile citext,
-    sitecontact_name citext,
-    sitecontact_mobile citext,
-    sitecontact_phone citext,
-    address citext,
-    job_type citext,
-    client_name citext,
-    technician_firstname citext,
-    technician_lastname citext,
-    technician_id int,
-    technician_mobile citext,
-    company_id int,
-    contractor_name citext,
-    vendor_id int,
-    clientcompany_id int,
-    jobtype_id int,
-    PRIMARY KEY (jobid)
-);
 CREATE TABLE vw_ehaclientproduct (
     id int NOT NULL,
     clientcompanyid int NOT NULL,

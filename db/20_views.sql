@@ -48,3 +48,18 @@ LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
 CREATE VIEW vw_daldefen_ebjobdetails AS
 SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.insurancecontactid, jd.insertedbyid, jd.inserteddate
 FROM jobdetails jd;
+
+-- a job's data as message templates use it: [COLUMN] tokens of SMSTokeniser, contact mobiles of JobMobileMessageDS (MSG-1)
+CREATE VIEW vw_daldefenjobsmsdata AS
+SELECT j.id AS jobid, j.job_no AS jobno, j.easybuildid AS easybuild_id, NULL::citext AS project_id, j.jrcvd_datetime AS jrcvd,
+       j.eta, j.timezoneinfoid AS tmz, j.callername AS caller_name, j.callerphone AS caller_phone, j.callermobile AS caller_mobile,
+       j.sitecontactname AS sitecontact_name, j.sitecontactmobile AS sitecontact_mobile, j.sitecontactphone AS sitecontact_phone,
+       concat_ws(', ', j.address, j.suburb)::citext AS address, coalesce(jt.code, j.jobtype) AS job_type, cc.name AS client_name,
+       u.firstname AS technician_firstname, u.lastname AS technician_lastname, u.id AS technician_id, u.mobile AS technician_mobile,
+       jt.companyid AS company_id, v.name AS contractor_name, j.vendorid AS vendor_id, j.clientcompanyid AS clientcompany_id,
+       j.jobtypeid AS jobtype_id
+FROM ehajobview j
+LEFT JOIN menuehajobtype jt ON jt.id = j.jobtypeid
+LEFT JOIN clientcompany cc ON cc.id = j.clientcompanyid
+LEFT JOIN users u ON u.id = j.userid
+LEFT JOIN vendorcompany v ON v.id = j.vendorid;

@@ -63,3 +63,9 @@ BEGIN
         EXECUTE format('SELECT setval(pg_get_serial_sequence(%L, ''id''), greatest(1000, (SELECT max(id) + 1 FROM %I)), false)', t, t);
     END LOOP;
 END $$;
+
+-- MSG-1, MSG-2, INT-1, INT-2: the job note types their notes are written with (Enums.JobNoteTypes)
+INSERT INTO menuehajobnotetype (id, name, status, system, internal, listorder, displaytype) VALUES
+    (2, 'System', true, true, true, 2, 1), (12, 'JALREBEX', true, true, false, 12, 1), (33, 'SMS', true, true, false, 33, 1),
+    (34, 'Salesforce Log', true, true, true, 34, 1)
+ON CONFLICT DO NOTHING;

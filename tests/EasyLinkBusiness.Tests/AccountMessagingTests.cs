@@ -8,6 +8,7 @@ using EasyLinkBusiness.UserData;
 using EasyLinkBusiness.Utilities;
 using Xunit;
 using EasyLinkGlobals;
+using EasyLinkBusiness.DTO.Job;
 using App = EasyLinkGlobals.Enums.EHAApplication;
 using Perm = EasyLinkGlobals.Enums.UserPermissions;
 
@@ -543,6 +544,91 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(sub.Name, ApplicationServices.SubscriptionAS.GetSubscription(id).Name);
             Assert.Equal(new[] { holder.Email }, ApplicationServices.SubscriptionAS.GetSubscriberEmails(id));
             Assert.Null(ApplicationServices.SubscriptionAS.GetSubscription((Enums.EmailSubscriptions)int.MaxValue));
+        }
+
+        /// <summary>An emergency job (EHAJobView) of a new client, with caller, site contact and technician</summary>
+        static EHAJobView NewJob(int? clientID = null, int? jobTypeID = null, string siteMobile = "0411111111")
+        {
+            Users tech = NewUser("pw");
+            var job = new EHAJobView
+            {
+                Job_No = Unique("J"), JRCVD_DateTime = DateTime.Now, Address = "1 Main St", Suburb = "Carlton", CallerName = "Carol Caller",
+                CallerMobile = "0422222222", CallerEmail = "carol@example.com", SiteContactName = "Sam Site", SiteContactMobile = siteMobile,
+                ClientCompanyID = clientID ?? NewClient(Unique("Client")), JobTypeID = jobTypeID, UserID = tech.ID
+            };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().EHAJobView.Add(job);
+                uow.SaveAllChanges();
+            }
+            return job;
+        }
+
+        static EHAProductMessageConfig Configure(int eventID, int templateID, int? clientID, params int[] jobTypeIDs)
+        {
+            var saved = new DomainObjectServices.Admin.ProductSMSConfigDS(1, null).SaveProductSMSConfig(null, templateID, eventID, clientID, jobTypeIDs.ToList());
+            Assert.True(saved.IsValid);
+            return saved.MessageConfiguration;
+        }
+
+        // MSG-1
+        [Fact]
+        public void AddJobToCommunicationQueue_QueuesTheConfiguredSMSWithANoteAndTheCacheRendersIt()
+        {
+            Users user = NewUser("pw");
+            EHAJobView job = NewJob();
+            EHAMessageTemplate template = NewTemplate("Job [JOBNO] for [CALLER_NAME]: [TECHNICIAN_FIRSTNAME] at [ADDRESS]", 1);
+            Configure(10, template.ID, job.ClientCompanyID);
+
+            var queued = ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, AdminData.ScriptWorkflow.JobEvents.Allocate, user.ID);
+            var item = Assert.Single(queued);
+            Assert.Equal(4, item.CommunicationTaskID);
+            var cache = SMSMessageDTO.Deserialise(item.ArgumentCache);
+            Assert.Equal((10, (int?)template.ID), (cache.SMSEventID, cache.TemplateID));
+            using (var uow = new UnitOfWorkMC())
+                Assert.Contains(uow.context<EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == job.ID).Select(n => n.Notes).ToList(),
+                    n => n.StartsWith("SMS Message for " + template.TemplateName + " to Site Contact If Available Else Caller"));
+
+            var rendered = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, cache, user.ID);
+            Assert.Equal("Job " + job.Job_No + " for Carol Caller: Test at 1 Main St, Carlton", rendered.SMSMessage);
+            Assert.Equal(("0411111111", "Test " + user.LastName, job.Job_No), (rendered.PhoneNumber, rendered.SenderName, rendered.JobNo));
+            Assert.Equal(rendered.SMSMessage, ApplicationServices.CommunicationQueueAS.TokeniseJobDataForSMS(job.ID, template.ID));
+        }
+
+        [Fact]
+        public void AddJobToCommunicationQueue_PicksTheJobTypeTemplateAndQueuesNothingUnconfigured()
+        {
+            Users user = NewUser("pw");
+            var jobType = new MenuEHAJobType { Code = Unique("JT"), Status = 1, CompanyID = 29 };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuEHAJobType.Add(jobType);
+                uow.SaveAllChanges();
+            }
+            EHAJobView job = NewJob(null, jobType.ID, siteMobile: null);
+            EHAMessageTemplate other = NewTemplate("other"), byType = NewTemplate("[JOB_TYPE] for [CLIENT_NAME]", 1);
+            Configure(11, other.ID, job.ClientCompanyID, 0 + NewJobTypeID());
+            Configure(11, byType.ID, job.ClientCompanyID, jobType.ID);
+
+            var item = Assert.Single(ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue((int)job.ClientCompanyID, job.ID, AdminData.ScriptWorkflow.JobEvents.Arrive, user.ID));
+            var rendered = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, SMSMessageDTO.Deserialise(item.ArgumentCache), user.ID);
+            Assert.Equal(jobType.Code + " for " + ApplicationServices.ClientCompanyAS.GetName((int)job.ClientCompanyID), rendered.SMSMessage);
+            Assert.Equal("0422222222", rendered.PhoneNumber); // no site mobile: the caller's
+
+            Assert.Empty(ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, AdminData.ScriptWorkflow.JobEvents.Complete, user.ID));
+            Assert.Empty(ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, AdminData.ScriptWorkflow.JobEvents.Investigate, user.ID));
+            Assert.Throws<NullReferenceException>(() => ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(int.MaxValue, AdminData.ScriptWorkflow.JobEvents.Allocate, user.ID));
+        }
+
+        static int NewJobTypeID()
+        {
+            var jobType = new MenuEHAJobType { Code = Unique("JT"), Status = 1, CompanyID = 29 };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuEHAJobType.Add(jobType);
+                uow.SaveAllChanges();
+            }
+            return jobType.ID;
         }
     }
 }
