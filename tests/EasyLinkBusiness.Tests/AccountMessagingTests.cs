@@ -630,5 +630,41 @@ namespace EasyLinkBusiness.Tests
             }
             return jobType.ID;
         }
+
+        // MSG-2
+        [Fact]
+        public void ManualSMS_IsQueuedForTheJobWithANoteFromTheClientsCustomTemplates()
+        {
+            Users user = NewUser("pw");
+            EHAJobView job = NewJob();
+            EHAMessageTemplate custom = NewTemplate("Hi [CALLER_NAME]", 2);
+            Configure(1, custom.ID, job.ClientCompanyID);
+            var ds = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null);
+            var templates = ds.GetManualSMSTemplatesForDDL(true, job.ClientCompanyID, null);
+            Assert.Equal("0", templates[0].Key);
+            Assert.Contains(templates, t => t.Key == custom.ID.ToString() && t.Value == custom.TemplateName);
+            Assert.DoesNotContain(ds.GetManualSMSTemplatesForDDL(false, NewClient(Unique("Other")), null), t => t.Key == custom.ID.ToString());
+            Assert.Equal("0422222222", ds.GetContactMobileNumber(job.ID, Enums.EHAEvent.CUSTOM_MESSAGE, job.ClientCompanyID, null));
+
+            var item = ApplicationServices.CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, "0433333333", "Carol", "Your plumber is late");
+            Assert.Equal(4, item.CommunicationTaskID);
+            var cache = SMSMessageDTO.Deserialise(item.ArgumentCache);
+            Assert.Equal(("0433333333", "Your plumber is late"), (cache.PhoneNumber, cache.SMSMessage));
+            using (var uow = new UnitOfWorkMC())
+                Assert.Contains(uow.context<EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == job.ID).Select(n => n.Notes).ToList(),
+                    n => n.StartsWith("Manual SMS to Carol was submitted for processing for Mobile No: 0433333333"));
+        }
+
+        [Theory]
+        [InlineData("", "Carol", "text", "SMS is missing a Mobile No")]
+        [InlineData("0433333333", " ", "text", "SMS is missing a Name")]
+        [InlineData("0433333333", "Carol", null, "SMS is missing Message Content")]
+        public void ManualSMS_NeedsANumberANameAndAText(string phone, string name, string text, string error)
+        {
+            Users user = NewUser("pw");
+            EHAJobView job = NewJob();
+            var ex = Assert.Throws<NullReferenceException>(() => ApplicationServices.CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, phone, name, text));
+            Assert.Equal(error, ex.Message);
+        }
     }
 }
