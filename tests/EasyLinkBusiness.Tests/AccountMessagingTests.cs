@@ -666,5 +666,53 @@ namespace EasyLinkBusiness.Tests
             var ex = Assert.Throws<NullReferenceException>(() => ApplicationServices.CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, phone, name, text));
             Assert.Equal(error, ex.Message);
         }
+
+        static System.Collections.Generic.List<EHAJobCommunicationQueue> Queue(int jobID)
+        {
+            using (var uow = new UnitOfWorkMC())
+                return uow.context<EasyLinkEntities>().EHAJobCommunicationQueue.AsNoTracking().Where(q => q.JobID == jobID).OrderBy(q => q.ID).ToList();
+        }
+
+        // MSG-3
+        [Fact]
+        public void QueueJobEmailAndDocumentTasks_QueueTheirTaskWithTheSerialisedArguments()
+        {
+            Users user = NewUser("pw");
+            EHAJobView job = NewJob();
+            var ds = new DomainObjectServices.Job.JobDS(user.ID);
+            Assert.True(ds.QueueJobEmail(job.ID, new System.Net.Mail.MailMessage()).Status);
+            Assert.True(ds.QueueJobRiskManagementPlan(job.ID, new DTO.Job.SWMS.SWMSJobRiskManagementPlanDTO { JobID = job.ID, CaseID = 7 }).Status);
+            Assert.True(ds.QueueJobRiskManagementPlanReport(job.ID, new DTO.Job.SWMS.SWMSReportDTO { JobID = job.ID, EasyBuildID = 8 }).Status);
+            Assert.True(ds.QueueSendiCareRating(job.ID, new DTO.Job.jalmeBex.jalmeBexRatingDTO { JobID = job.ID }).Status);
+
+            var queue = Queue(job.ID);
+            Assert.Equal(new[] { 5, 6, 7, 8 }, queue.Select(q => q.CommunicationTaskID));
+            Assert.All(queue, q => Assert.Equal(user.ID, q.InsertedByID));
+            Assert.Equal(job.ID, DTO.Email.EmailMessageDTO.Deserialise(queue[0].ArgumentCache).jobID);
+            Assert.Equal(8, DTO.Job.SWMS.SWMSReportDTO.Deserialise(queue[2].ArgumentCache).EasyBuildID);
+            Assert.Throws<NullReferenceException>(() => ds.QueueJobEmail(int.MaxValue, null));
+        }
+
+        [Fact]
+        public void ScheduleBookingComms_AreQueuedOnceAndSupersededOnReschedule()
+        {
+            Users user = NewUser("pw");
+            EHAJobView job = NewJob();
+            var ds = new DomainObjectServices.Job.JobDS(user.ID);
+            Assert.True(ds.QueueScheduleBookingCommsEmail(job.ID, false).Status);
+            Assert.True(ds.QueueScheduleBookingCommsSMS(job.ID, false).Status);
+            Assert.True(ds.QueueScheduleBookingCommsEmail(job.ID, false).Status); // already queued: nothing new
+            Assert.True(ds.QueueScheduleBookingCommsSMS(job.ID, false).Status);
+            Assert.Equal(new[] { 1, 2, 3 }, Queue(job.ID).Select(q => q.CommunicationTaskID));
+            var email = SendCompletionDTO.Deserialise(Queue(job.ID)[0].ArgumentCache);
+            Assert.Equal("carol@example.com", email.ToEmailAddress);
+            Assert.Equal(9, SendReminderDTO.Deserialise(Queue(job.ID)[2].ArgumentCache).SMSEventID);
+
+            ds.QueueScheduleBookingCommsEmail(job.ID, true);
+            ds.QueueScheduleBookingCommsSMS(job.ID, true);
+            var queue = Queue(job.ID);
+            Assert.Equal(new[] { 1, 2, 3, 1, 2 }, queue.Select(q => q.CommunicationTaskID));
+            Assert.Equal(new[] { "Superseded", "Superseded", null, null, null }, queue.Select(q => q.Response));
+        }
     }
 }
