@@ -714,5 +714,42 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { 1, 2, 3, 1, 2 }, queue.Select(q => q.CommunicationTaskID));
             Assert.Equal(new[] { "Superseded", "Superseded", null, null, null }, queue.Select(q => q.Response));
         }
+
+        // INT-1
+        [Fact]
+        public void JALREBEXFeed_ChangedFieldsAreCopiedToTheJobWithANoteEach()
+        {
+            Users user = NewUser("pw");
+            EHAJobView job = NewJob(), same = NewJob();
+            var changed = new vw_EHAJobDataRACVWIP
+            {
+                JobID = job.ID, Job_No = job.Job_No, Address = job.Address, JALREBEX_Address = "9 New Rd", CallerName = job.CallerName,
+                JALREBEX_CallerName = "Carol Smith", Member_No = null, JALREBEX_MemberNo = "M123", Suburb = job.Suburb, JALREBEX_Suburb = job.Suburb
+            };
+            var unchanged = new vw_EHAJobDataRACVWIP { JobID = same.ID, Job_No = same.Job_No, Address = same.Address, JALREBEX_Address = same.Address, CallerName = same.CallerName, JALREBEX_CallerName = same.CallerName };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().vw_EHAJobDataRACVWIP.Add(changed);
+                uow.context<EasyLinkEntities>().vw_EHAJobDataRACVWIP.Add(unchanged);
+                uow.SaveAllChanges();
+            }
+            var ds = new DomainObjectServices.Job.JobDS(user.ID);
+            var feed = ds.GetJALREBEXJobsToUpdate().Where(f => f.JobID == job.ID || f.JobID == same.ID).ToList();
+            Assert.Equal(2, feed.Count);
+
+            EHAJobView updated = ds.UpdateJALREBEXJob(feed.Single(f => f.JobID == job.ID));
+            Assert.Equal(("9 New Rd", "Carol Smith", "M123"), (updated.Address, updated.CallerName, updated.Member_No));
+            Assert.Null(ds.UpdateJALREBEXJob(feed.Single(f => f.JobID == same.ID))); // nothing to change
+            using (var uow = new UnitOfWorkMC())
+            {
+                var notes = uow.context<EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == job.ID).Select(n => n.Notes).ToList();
+                Assert.Contains("JALREBEX changed Address from 1 Main St to 9 New Rd", notes);
+                Assert.Contains("JALREBEX changed Caller Name from Carol Caller to Carol Smith", notes);
+                Assert.Equal("9 New Rd", uow.context<EasyLinkEntities>().EHAJobView.Single(j => j.ID == job.ID).Address);
+            }
+            changed.JobID = int.MaxValue;
+            Assert.Throws<NullReferenceException>(() => ds.UpdateJALREBEXJob(changed));
+            Assert.Throws<NullReferenceException>(() => ds.UpdateJALREBEXJob(null));
+        }
     }
 }
