@@ -141,3 +141,27 @@ SELECT m.scheduledclientid FROM ehaclientcompanyworktypemap m WHERE m.emergencyc
 UNION
 SELECT m.emergencyclientid FROM ehaclientcompanyworktypemap m WHERE m.scheduledclientid = $1;
 $$;
+
+-- INT-2
+CREATE OR REPLACE FUNCTION prupd_jobdetailsstatus(jobid int, statusid int)
+RETURNS void LANGUAGE sql AS $$
+UPDATE jobdetails SET statusid = $2 WHERE id = $1;
+$$;
+
+-- INT-2
+CREATE OR REPLACE FUNCTION prins_jobstatus(jobid int, statusid int, insertedbyid int)
+RETURNS void LANGUAGE sql AS $$
+INSERT INTO jobstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+$$;
+
+-- INT-2
+CREATE OR REPLACE FUNCTION prupd_jobdetailssubstatus(jobid int, substatusid int)
+RETURNS void LANGUAGE sql AS $$
+UPDATE jobdetails SET substatusid = $2 WHERE id = $1;
+$$;
+
+-- INT-2
+CREATE OR REPLACE FUNCTION prins_jobsubstatus(jobid int, substatusid int, insertedbyid int)
+RETURNS void LANGUAGE sql AS $$
+INSERT INTO jobsubstatus (jobid, substatusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+$$;

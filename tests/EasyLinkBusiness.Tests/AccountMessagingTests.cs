@@ -751,5 +751,77 @@ namespace EasyLinkBusiness.Tests
             Assert.Throws<NullReferenceException>(() => ds.UpdateJALREBEXJob(changed));
             Assert.Throws<NullReferenceException>(() => ds.UpdateJALREBEXJob(null));
         }
+
+        static object Scalar(string sql, int id)
+        {
+            using (var cn = new System.Data.SqlClient.SqlConnection(DatabaseCore.EasyBuild))
+            using (var cmd = new System.Data.SqlClient.SqlCommand(sql, cn))
+            {
+                cmd.Parameters.AddWithValue("@ID", id);
+                cn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>An EasyBuild core job (JobDetails) behind a new emergency job</summary>
+        static EHAJobView NewEasyBuildJob()
+        {
+            EHAJobView job = NewJob();
+            using (var cn = new System.Data.SqlClient.SqlConnection(DatabaseCore.EasyBuild))
+            {
+                cn.Open();
+                new System.Data.SqlClient.SqlCommand("INSERT INTO JobDetails (CompanyID, StatusID) VALUES (29, 1)", cn).ExecuteNonQuery();
+                job.EasyBuildID = Convert.ToInt32(new System.Data.SqlClient.SqlCommand("SELECT SCOPE_IDENTITY()", cn).ExecuteScalar());
+            }
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().EHAJobView.Attach(job);
+                uow.context<EasyLinkEntities>().Entry(job).Property(j => j.EasyBuildID).IsModified = true;
+                uow.SaveAllChanges();
+            }
+            return job;
+        }
+
+        // INT-2
+        [Fact]
+        public void UpdateEasyBuildJobStatus_SetsTheCoreJobStatusAndItsHistoryByTheUsersEmployee()
+        {
+            Users linked = NewUser("pw"), unlinked = NewUser("pw");
+            var employee = new Employees { LoginName = linked.UserID, FirstName = "Em" };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildCoreEntities>().Employees.Add(employee);
+                uow.SaveAllChanges();
+            }
+            EHAJobView job = NewEasyBuildJob(), other = NewEasyBuildJob();
+            JobData.JobDetails.UpdateEasyBuildJobStatus(job.ID, (Enums.EasyBuildJobStatus)4, linked.ID);
+            JobData.JobDetails.UpdateEasyBuildJobStatus(other.ID, (Enums.EasyBuildJobStatus)6, unlinked.ID);
+
+            Assert.Equal(4, Scalar("SELECT StatusID FROM JobDetails WHERE ID = @ID", (int)job.EasyBuildID));
+            Assert.Equal(employee.RecordID, Scalar("SELECT InsertedByID FROM JobStatus WHERE JobID = @ID AND StatusID = 4", (int)job.EasyBuildID));
+            Assert.Equal(6, Scalar("SELECT StatusID FROM JobDetails WHERE ID = @ID", (int)other.EasyBuildID));
+            Assert.Equal(1077, Scalar("SELECT InsertedByID FROM JobStatus WHERE JobID = @ID", (int)other.EasyBuildID)); // no employee: the default user
+
+            Assert.Equal("", JobData.JobNotes.AddEasyBuildJobStatus((int)job.EasyBuildID, 7, unlinked.ID));
+            Assert.Equal("", JobData.JobNotes.AddEasyBuildJobSubStatus((int)job.EasyBuildID, 3, linked.ID));
+            Assert.Equal(515, Scalar("SELECT InsertedByID FROM JobStatus WHERE JobID = @ID AND StatusID = 7", (int)job.EasyBuildID));
+            Assert.Equal(employee.RecordID, Scalar("SELECT InsertedByID FROM JobSubStatus WHERE JobID = @ID AND SubStatusID = 3", (int)job.EasyBuildID));
+        }
+
+        [Fact]
+        public void SaveAllocation_SetsVendorAndTechnicianAndSendsNothingForAnEasyBuildJob()
+        {
+            Users operatorUser = NewUser("pw"), tech = NewUser("pw");
+            EHAJobView job = NewJob();
+            int sent = EasyLinkExternalInterfaces.ExternalServices.Sent.Count;
+            var vendor = new JobData.JobVendor(job.ID, 0, tech.ID, 125.5m) { OperatorID = operatorUser.ID };
+            bool fatal = true;
+            Assert.Equal("", vendor.SaveAllocation(ref fatal));
+            Assert.False(fatal);
+            var loaded = new JobData.JobVendor(job.ID);
+            Assert.Equal("", loaded.Load());
+            Assert.Equal((tech.ID, 125.5m), (loaded.UserID, loaded.VendorPrice));
+            Assert.Equal(EasyLinkExternalInterfaces.ExternalServices.Sent.Count, sent);
+        }
     }
 }
