@@ -229,6 +229,35 @@ namespace EasyLinkBusiness.Tests
                     .Where(t => t.EmployeeID == employee).ToList().Select(t => t.SingleUseLoginToken.ToString()).OrderBy(x => x));
         }
 
+        [Fact]
+        public void EasyBuildSSO_GivesTokensOnlyToUsersWithAnEmployeeAndReusesAFreshOne()
+        {
+            Users linked = NewUser("pw"), unlinked = NewUser("pw");
+            var employee = new Employees { LoginName = linked.UserID };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildCoreEntities>().Employees.Add(employee);
+                uow.SaveAllChanges();
+            }
+            var ds = new DomainObjectServices.Account.UserDS(linked.ID, null);
+            var sso = ds.GetEasyBuildUserAuthenticationData(linked.ID);
+            Assert.Equal(employee.RecordID, sso.Key);
+            Assert.True(Guid.TryParse(sso.Value, out _));
+            var none = ds.GetEasyBuildUserAuthenticationData(unlinked.ID);
+            Assert.Equal((0, ""), (none.Key, none.Value));
+
+            using (var uow = new UnitOfWorkMC())
+            {
+                var es = new EntityServices.EasyBuild.SingleUseLoginTokenES(uow);
+                var first = es.Add(employee.RecordID, 10);
+                uow.SaveAllChanges();
+                Assert.Equal(first.SingleUseLoginToken, es.Add(employee.RecordID, 10).SingleUseLoginToken);
+            }
+            Guid multi = Contracts.EasyBuildiPadWSContracts.SendCompletionDTO.GenerateNewToken(employee.RecordID);
+            using (var uow = new UnitOfWorkMC())
+                Assert.True(uow.context<EasyBuildCoreEntities>().MultipleUseAccessTokens.Single(t => t.MultipleUseAccessToken == multi).ExpiryDate > DateTime.Now);
+        }
+
         static int NewClient(string name)
         {
             var c = new ClientCompany { Name = name, Status = true, rowguid = Guid.NewGuid() };
