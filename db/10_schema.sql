@@ -1125,16 +1125,6 @@ CREATE TABLE vw_ehajobexport (
     kpistart_datetime datetime,
     PRIMARY KEY (id)
 );
-CREATE TABLE vw_ehasmscredentials (
-    jobid int NOT NULL,
-    easybuildjobid int,
-    companyid int NOT NULL,
-    smsusername citext,
-    smspassword citext,
-    mmsusername citext,
-    mmspassword citext,
-    PRIMARY KEY (jobid)
-);
 CREATE TABLE vw_ehaclientproduct (
     id int NOT NULL,
     clientcompanyid int NOT NULL,

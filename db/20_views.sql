@@ -56,10 +56,19 @@ SELECT j.id AS jobid, j.job_no AS jobno, j.easybuildid AS easybuild_id, NULL::ci
        j.sitecontactname AS sitecontact_name, j.sitecontactmobile AS sitecontact_mobile, j.sitecontactphone AS sitecontact_phone,
        concat_ws(', ', j.address, j.suburb)::citext AS address, coalesce(jt.code, j.jobtype) AS job_type, cc.name AS client_name,
        u.firstname AS technician_firstname, u.lastname AS technician_lastname, u.id AS technician_id, u.mobile AS technician_mobile,
-       jt.companyid AS company_id, v.name AS contractor_name, j.vendorid AS vendor_id, j.clientcompanyid AS clientcompany_id,
+       coalesce(d.companyid, jt.companyid) AS company_id, v.name AS contractor_name, j.vendorid AS vendor_id, j.clientcompanyid AS clientcompany_id,
        j.jobtypeid AS jobtype_id
 FROM ehajobview j
+LEFT JOIN jobdetails d ON d.id = j.easybuildid
 LEFT JOIN menuehajobtype jt ON jt.id = j.jobtypeid
 LEFT JOIN clientcompany cc ON cc.id = j.clientcompanyid
 LEFT JOIN users u ON u.id = j.userid
 LEFT JOIN vendorcompany v ON v.id = j.vendorid;
+
+-- the SMS/MMS gateway logins of the EasyBuild company a job belongs to (its core job's company, else its job type's) (MSG-1)
+CREATE VIEW vw_ehasmscredentials AS
+SELECT j.id AS jobid, j.easybuildid AS easybuildjobid, c.id AS companyid, c.smsusername, c.smspassword, c.mmsusername, c.mmspassword
+FROM ehajobview j
+LEFT JOIN jobdetails d ON d.id = j.easybuildid
+LEFT JOIN menuehajobtype jt ON jt.id = j.jobtypeid
+JOIN company c ON c.id = coalesce(d.companyid, jt.companyid);

@@ -165,3 +165,15 @@ CREATE OR REPLACE FUNCTION prins_jobsubstatus(jobid int, substatusid int, insert
 RETURNS void LANGUAGE sql AS $$
 INSERT INTO jobsubstatus (jobid, substatusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
 $$;
+
+-- MSG-1
+CREATE OR REPLACE FUNCTION prsel_companybyid(id int)
+RETURNS TABLE ("Name" citext, "ACN" citext, "Phone" citext, "PhoneInternal" citext, "Fax" citext, "StreetNumber" citext,
+               "StreetName" citext, "StreetType" citext, "Suburb" citext, "State" citext, "PostCode" citext,
+               "LetterheadName" citext, "StormMode" boolean, "MMSUsername" citext, "MMSPassword" citext,
+               "SMSUsername" citext, "SMSPassword" citext)
+LANGUAGE sql AS $$
+SELECT c.name, c.acn, c.phone, c.phoneinternal, c.fax, c.streetnumber, c.streetname, c.streettype, c.suburb, c.state, c.postcode,
+       c.letterheadname, c.stormmode, c.mmsusername, c.mmspassword, c.smsusername, c.smspassword
+FROM company c WHERE c.id = $1;
+$$;

@@ -660,6 +660,53 @@ namespace EasyLinkBusiness.Tests
             return jobType.ID;
         }
 
+        [Fact]
+        public void MMSCache_CarriesTheReleasedTechnicianPhotoAndTheCompanysGatewayLogins()
+        {
+            Users user = NewUser("pw");
+            var company = new Company { Name = Unique("Co"), Status = true, rowguid = Guid.NewGuid(), SMSUsername = "smsuser", SMSPassword = "smspw", MMSUsername = "mmsuser", MMSPassword = "mmspw" };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildCoreEntities>().Company.Add(company);
+                uow.SaveAllChanges();
+            }
+            EHAJobView job = NewEasyBuildJob();
+            Scalar("UPDATE JobDetails SET CompanyID = " + company.ID + " WHERE ID = @ID", (int)job.EasyBuildID);
+            var photos = new DomainObjectServices.Account.UserDS(user.ID, null);
+            using (var bmp = new System.Drawing.Bitmap(20, 20))
+            {
+                var ms = new System.IO.MemoryStream();
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                photos.SetUserPhoto((int)job.UserID, ms.ToArray());
+            }
+            photos.UpdateImageClearedForReleaseSetting((int)job.UserID, true);
+            var template = new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null)
+                .SaveMobileMessageTemplate(0, 2, Unique("mms"), "SMS [JOBNO]", "MMS [JOBNO]", "Tech for [JOBNO]", 2, 1, true);
+            Configure(12, template.ID, job.ClientCompanyID);
+
+            var ds = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null);
+            var mms = ds.RefreshMessageArgumentCache(job.ID, new SMSMessageDTO { SMSEventID = 12 }, user.ID);
+            Assert.Equal((2, "Tech for " + job.Job_No, "MMS " + job.Job_No, company.ID), ((int)mms.MessageTypeID, mms.Subject, mms.SMSMessage, (int)mms.CompanyID));
+            Assert.True(mms.ImageFound && mms.Image.Length > 0);
+            Assert.Equal(company.ID, ds.GetCompanyID(job.ID));
+            Assert.Null(ds.GetCompanyID(NewJob().ID));
+
+            var sms = ds.DownConvertMMStoSMS(job.ID, mms, user.ID);
+            Assert.Equal((1, "SMS " + job.Job_No), ((int)sms.MessageTypeID, sms.SMSMessage));
+            Assert.Null(sms.Image);
+            var debug = ds.RefreshMessageArgumentCacheForDebugEmail(job.ID, new SMSMessageDTO { SMSEventID = 12 }, user.ID);
+            Assert.Equal((user.Email, "Tech for " + job.Job_No + " - SMS Converted to Email - DEBUG Mode"), (debug.SenderEmail, debug.Subject));
+            Assert.Null(ds.ResetMessageArgumentCacheToTriggerRetokenisation(debug).PhoneNumber);
+            Assert.Throws<NullReferenceException>(() => ds.RefreshMessageArgumentCache(int.MaxValue, new SMSMessageDTO { SMSEventID = 12 }, user.ID));
+
+            string proxyUser = null, proxyPw = null, login = null, pw = null;
+            Assert.Equal("", AdminData.Company.GetSMSCredentials(ref proxyUser, ref proxyPw, ref login, ref pw, company.ID));
+            Assert.Equal(("smsuser", "smspw"), (login, pw));
+            Assert.Equal("", AdminData.Company.GetMMSCredentials(ref login, ref pw, company.ID));
+            Assert.Equal(("mmsuser", "mmspw"), (login, pw));
+            Assert.Equal("Could not find SMS Login Credentials.", AdminData.Company.GetSMSCredentials(ref proxyUser, ref proxyPw, ref login, ref pw, int.MaxValue));
+        }
+
         // MSG-2
         [Fact]
         public void ManualSMS_IsQueuedForTheJobWithANoteFromTheClientsCustomTemplates()
