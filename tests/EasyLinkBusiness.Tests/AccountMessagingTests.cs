@@ -186,6 +186,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(token, Authentication.CreateSessionIfRequired(user.ID, App.EasyLink));
             Assert.Equal(token, Authentication.GetAuthenticatedCurrentTokenObject(user.ID, token, App.EasyLink).Token);
             Assert.Null(Authentication.GetAuthenticatedCurrentTokenObject(user.ID, "other", App.EasyLink));
+            Assert.Equal(DateTime.Today, ApplicationServices.UserAS.GetAllSystemsFirstLoginToday(user.ID)?.Date);
+            Assert.Null(ApplicationServices.UserAS.GetAllSystemsFirstLoginToday(NewUser("pw").ID));
         }
 
         [Fact]
@@ -377,6 +379,9 @@ namespace EasyLinkBusiness.Tests
             var history = ds.GetPermissionHistoryListForJQGrid(1, 10, "ID", "asc", id, (int)Enums.UserMode.API);
             Assert.Equal(new[] { "PermissionAdded", "PermissionRemoved" }, history.rows.Select(r => r.cell[3]).OrderBy(x => x));
             Assert.Equal("valNotAPIUser", ds.GetAPIUser(admin.ID).ErrorMessages.Keys.Single());
+            Assert.Equal((int?)45, ApplicationServices.UserAS.GetAPIUserSessionLength(id));
+            Assert.Null(ApplicationServices.UserAS.GetAPIUserSessionLength(admin.ID));
+            Assert.Equal((id, (int?)client), (ApplicationServices.UserAS.GetIDClientIDForUsername(name).Key, ApplicationServices.UserAS.GetIDClientIDForUsername(name).Value));
         }
 
         [Theory]
