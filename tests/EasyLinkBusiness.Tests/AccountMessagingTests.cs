@@ -380,6 +380,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "PermissionAdded", "PermissionRemoved" }, history.rows.Select(r => r.cell[3]).OrderBy(x => x));
             Assert.Equal("valNotAPIUser", ds.GetAPIUser(admin.ID).ErrorMessages.Keys.Single());
             Assert.Equal((int?)45, ApplicationServices.UserAS.GetAPIUserSessionLength(id));
+            var grid = ds.GetUserListForJQGrid(1, 10, "ID", "asc", false, null, null, null, client.ToString(), "0", "1", (int)Enums.UserMode.API);
+            Assert.Equal(new[] { name }, grid.rows.Select(r => r.cell[2]));
             Assert.Null(ApplicationServices.UserAS.GetAPIUserSessionLength(admin.ID));
             Assert.Equal((id, (int?)client), (ApplicationServices.UserAS.GetIDClientIDForUsername(name).Key, ApplicationServices.UserAS.GetIDClientIDForUsername(name).Value));
         }
