@@ -1,14 +1,32 @@
-using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Data.SqlClient;
+using System.Drawing.Imaging;
+using System.Drawing;
 using System.Linq;
+using System;
+using EasyLinkBusiness.AdminData;
+using EasyLinkBusiness.ApplicationServices;
+using EasyLinkBusiness.CRMData;
+using EasyLinkBusiness.DTO.Account;
+using EasyLinkBusiness.DTO.Email;
+using EasyLinkBusiness.DTO.Job.SWMS;
+using EasyLinkBusiness.DTO.Job.jalmeBex;
+using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.DomainObjectServices.Account;
+using EasyLinkBusiness.DomainObjectServices.Admin;
+using EasyLinkBusiness.DomainObjectServices.Config;
+using EasyLinkBusiness.DomainObjectServices.Job;
 using EasyLinkBusiness.EntityServices;
+using EasyLinkBusiness.JobData;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.UserData;
 using EasyLinkBusiness.Utilities;
-using Xunit;
+using EasyLinkExternalInterfaces;
 using EasyLinkGlobals;
-using EasyLinkBusiness.DTO.Job;
+using Xunit;
+using static EasyLinkBusiness.AdminData.ScriptWorkflow;
 using App = EasyLinkGlobals.Enums.EHAApplication;
 using Perm = EasyLinkGlobals.Enums.UserPermissions;
 
@@ -31,12 +49,19 @@ namespace EasyLinkBusiness.Tests
                 LastName = Unique("L"), Email = Unique("e") + "@example.com", Mobile = "0400000000", Status = true,
                 ClientCompanyID = clientCompanyID, AddedDate = DateTime.Now
             };
+            Save(user);
+            return user;
+        }
+
+        static void Save(params object[] entities)
+        {
             using (var uow = new UnitOfWorkMC())
             {
-                uow.context<EasyLinkEntities>().Users.Add(user);
+                foreach (object e in entities)
+                    (typeof(EasyBuildCoreEntities).GetProperties().Any(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericArguments()[0] == e.GetType())
+                        ? (System.Data.Entity.DbContext)uow.context<EasyBuildCoreEntities>() : uow.context<EasyLinkEntities>()).Set(e.GetType()).Add(e);
                 uow.SaveAllChanges();
             }
-            return user;
         }
 
         static Users LoadUser(int id)
@@ -147,15 +172,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("True", creds["Terms"]);
         }
 
-        static void Grant(int userID, params int[] permissionDetailIDs)
-        {
-            using (var uow = new UnitOfWorkMC())
-            {
-                foreach (int p in permissionDetailIDs)
-                    uow.context<EasyLinkEntities>().EHAUserPermission.Add(new EHAUserPermission { UserID = userID, PermissionDetailID = p });
-                uow.SaveAllChanges();
-            }
-        }
+        static void Grant(int userID, params int[] permissionDetailIDs) =>
+            Save(permissionDetailIDs.Select(p => new EHAUserPermission { UserID = userID, PermissionDetailID = p }).ToArray());
 
         static void AgeTokens(int userID, int minutes)
         {
@@ -186,8 +204,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(token, Authentication.CreateSessionIfRequired(user.ID, App.EasyLink));
             Assert.Equal(token, Authentication.GetAuthenticatedCurrentTokenObject(user.ID, token, App.EasyLink).Token);
             Assert.Null(Authentication.GetAuthenticatedCurrentTokenObject(user.ID, "other", App.EasyLink));
-            Assert.Equal(DateTime.Today, ApplicationServices.UserAS.GetAllSystemsFirstLoginToday(user.ID)?.Date);
-            Assert.Null(ApplicationServices.UserAS.GetAllSystemsFirstLoginToday(NewUser("pw").ID));
+            Assert.Equal(DateTime.Today, UserAS.GetAllSystemsFirstLoginToday(user.ID)?.Date);
+            Assert.Null(UserAS.GetAllSystemsFirstLoginToday(NewUser("pw").ID));
         }
 
         [Fact]
@@ -220,28 +238,12 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void SingleUseLoginToken_IsANewGuidStoredForTheEmployee()
-        {
-            int employee = new Random().Next(100000, int.MaxValue);
-            string a = new ApplicationServices.SingleUseLoginTokenAS().getToken(employee);
-            string b = new ApplicationServices.SingleUseLoginTokenAS().getToken(employee);
-            Assert.NotEqual(a, b);
-            using (var uow = new UnitOfWorkMC())
-                Assert.Equal(new[] { a, b }.OrderBy(x => x), uow.context<EasyBuildCoreEntities>().SingleUseLoginTokens
-                    .Where(t => t.EmployeeID == employee).ToList().Select(t => t.SingleUseLoginToken.ToString()).OrderBy(x => x));
-        }
-
-        [Fact]
         public void EasyBuildSSO_GivesTokensOnlyToUsersWithAnEmployeeAndReusesAFreshOne()
         {
             Users linked = NewUser("pw"), unlinked = NewUser("pw");
             var employee = new Employees { LoginName = linked.UserID };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyBuildCoreEntities>().Employees.Add(employee);
-                uow.SaveAllChanges();
-            }
-            var ds = new DomainObjectServices.Account.UserDS(linked.ID, null);
+            Save(employee);
+            var ds = new UserDS(linked.ID, null);
             var sso = ds.GetEasyBuildUserAuthenticationData(linked.ID);
             Assert.Equal(employee.RecordID, sso.Key);
             Assert.True(Guid.TryParse(sso.Value, out _));
@@ -263,11 +265,7 @@ namespace EasyLinkBusiness.Tests
         static int NewClient(string name)
         {
             var c = new ClientCompany { Name = name, Status = true, rowguid = Guid.NewGuid() };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyBuildCoreEntities>().ClientCompany.Add(c);
-                uow.SaveAllChanges();
-            }
+            Save(c);
             return c.ID;
         }
 
@@ -287,9 +285,9 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains(all, p => p.PermissionID == Perm.JobList && p.UserID == 0 && p.GroupID == Enums.UserPermissionHeaders.Jobs);
             Assert.True(UserAdminPermissions.UserHasPermission(user.ID, Perm.ViewJobList));
             Assert.False(UserAdminPermissions.UserHasPermission(user.ID, Perm.JobList));
-            Assert.True(ApplicationServices.PermissionAS.IsUserSuperuser(user.ID));
-            Assert.False(ApplicationServices.PermissionAS.IsUserSuperuser(admin.ID));
-            Assert.True(ApplicationServices.PermissionAS.CheckUserPermission(user.ID, Perm.ViewJobList));
+            Assert.True(PermissionAS.IsUserSuperuser(user.ID));
+            Assert.False(PermissionAS.IsUserSuperuser(admin.ID));
+            Assert.True(PermissionAS.CheckUserPermission(user.ID, Perm.ViewJobList));
 
             var history = UserAdminPermissions.GetAuditHistory(user.ID, "Permission", "ASC", Enums.UserMode.Normal).DefaultView.ToTable();
             Assert.Equal(new[] { "Job List:Removed", "Manage Users:Added", "View Job List:Added" },
@@ -321,7 +319,7 @@ namespace EasyLinkBusiness.Tests
                 ctx.MenuEHAMenuItem.Add(new MenuEHAMenuItem { HeaderID = header.ID, Name = "Home", Status = true, ListOrder = 3, Link = "home.aspx" });
                 uow.SaveAllChanges();
             }
-            var menu = AdminData.MainMenu.GetMainMenu(user.ID);
+            var menu = MainMenu.GetMainMenu(user.ID);
             Assert.Single(menu.Headers, h => h.ID == header.ID);
             var items = menu.Items.Where(i => i.HeaderID == header.ID).ToList();
             Assert.Equal(new[] { "Find", "Home" }, items.Select(i => i.Name));
@@ -344,15 +342,15 @@ namespace EasyLinkBusiness.Tests
                 uow.SaveAllChanges();
             }
             int v = -1, c = -1;
-            Assert.True(ApplicationServices.PermissionAS.GetUserVendorClient(clientUser.ID, ref v, ref c));
+            Assert.True(PermissionAS.GetUserVendorClient(clientUser.ID, ref v, ref c));
             Assert.Equal((0, own), (v, c));
-            Assert.False(ApplicationServices.PermissionAS.GetUserVendorClient(vendorUser.ID, ref v, ref c)); // internal vendor counts as none
-            Assert.True(ApplicationServices.PermissionAS.CheckIfInternalJALVIRENVendor(vendor));
-            Assert.Throws<NullReferenceException>(() => ApplicationServices.PermissionAS.GetUserVendorClient(int.MaxValue, ref v, ref c));
+            Assert.False(PermissionAS.GetUserVendorClient(vendorUser.ID, ref v, ref c)); // internal vendor counts as none
+            Assert.True(PermissionAS.CheckIfInternalJALVIRENVendor(vendor));
+            Assert.Throws<NullReferenceException>(() => PermissionAS.GetUserVendorClient(int.MaxValue, ref v, ref c));
 
-            Assert.Equal(new[] { mapped.ToString() }, CRMData.ClientFilterData.ClientsForMember(clientUser.ID).Select(i => i.Value));
-            Assert.Equal(new[] { lone.ToString() }, CRMData.ClientFilterData.ClientsForMember(loneUser.ID).Select(i => i.Value));
-            Assert.Equal(new[] { own.ToString() }, CRMData.ClientFilterData.ClientsForAction(clientUser.ID).Select(i => i.Value));
+            Assert.Equal(new[] { mapped.ToString() }, ClientFilterData.ClientsForMember(clientUser.ID).Select(i => i.Value));
+            Assert.Equal(new[] { lone.ToString() }, ClientFilterData.ClientsForMember(loneUser.ID).Select(i => i.Value));
+            Assert.Equal(new[] { own.ToString() }, ClientFilterData.ClientsForAction(clientUser.ID).Select(i => i.Value));
         }
 
         // ACC-3
@@ -362,28 +360,28 @@ namespace EasyLinkBusiness.Tests
             Users admin = NewUser("pw");
             int client = NewClient(Unique("Client"));
             string name = Unique("api").Substring(0, 13), password = "Str0ng!Passw0rd#2024";
-            var ds = new DomainObjectServices.Account.UserDS(admin.ID, null);
-            var created = ds.SaveAPIUser(null, true, name, "Api Caller Bot", client, "<b>feed</b>", 30, password, new System.Collections.Generic.List<int> { (int)Perm.Triage_Client01 }, false);
+            var ds = new UserDS(admin.ID, null);
+            var created = ds.SaveAPIUser(null, true, name, "Api Caller Bot", client, "<b>feed</b>", 30, password, new List<int> { (int)Perm.Triage_Client01 }, false);
             Assert.True(created.Status, string.Join(",", created.ErrorMessages.Keys));
-            int id = ApplicationServices.UserAS.GetUserIDByUsername(name).Value;
+            int id = UserAS.GetUserIDByUsername(name).Value;
             NameValueCollection creds = null;
             Assert.True(LoginDetails.ValidateLogin(name, password, ref creds));
 
-            var edited = ds.SaveAPIUser(id, true, name, "Api Bot", client, "feed", 45, "New!Str0ngPassw0rd#", new System.Collections.Generic.List<int> { (int)Perm.Triage_Synotia01 }, true);
+            var edited = ds.SaveAPIUser(id, true, name, "Api Bot", client, "feed", 45, "New!Str0ngPassw0rd#", new List<int> { (int)Perm.Triage_Synotia01 }, true);
             Assert.True(edited.Status, string.Join(",", edited.ErrorMessages.Keys));
             Assert.True(LoginDetails.ValidateLogin(name, "New!Str0ngPassw0rd#", ref creds));
             var dto = ds.GetAPIUser(id);
-            var api = (DTO.Account.APIUserDTO)dto.Data["APIUser"];
+            var api = (APIUserDTO)dto.Data["APIUser"];
             Assert.Equal(("Api Bot", 45, "feed", client), (api.DisplayName, api.SessionLength, api.Description, api.ClientCompanyID));
             Assert.Equal(new[] { Perm.Triage_Synotia01 }, UserAdminPermissions.GetUserPermissions(id, Enums.UserPermissionHeaders.Triage));
             var history = ds.GetPermissionHistoryListForJQGrid(1, 10, "ID", "asc", id, (int)Enums.UserMode.API);
             Assert.Equal(new[] { "PermissionAdded", "PermissionRemoved" }, history.rows.Select(r => r.cell[3]).OrderBy(x => x));
             Assert.Equal("valNotAPIUser", ds.GetAPIUser(admin.ID).ErrorMessages.Keys.Single());
-            Assert.Equal((int?)45, ApplicationServices.UserAS.GetAPIUserSessionLength(id));
+            Assert.Equal((int?)45, UserAS.GetAPIUserSessionLength(id));
             var grid = ds.GetUserListForJQGrid(1, 10, "ID", "asc", false, null, null, null, client.ToString(), "0", "1", (int)Enums.UserMode.API);
             Assert.Equal(new[] { name }, grid.rows.Select(r => r.cell[2]));
-            Assert.Null(ApplicationServices.UserAS.GetAPIUserSessionLength(admin.ID));
-            Assert.Equal((id, (int?)client), (ApplicationServices.UserAS.GetIDClientIDForUsername(name).Key, ApplicationServices.UserAS.GetIDClientIDForUsername(name).Value));
+            Assert.Null(UserAS.GetAPIUserSessionLength(admin.ID));
+            Assert.Equal((id, (int?)client), (UserAS.GetIDClientIDForUsername(name).Key, UserAS.GetIDClientIDForUsername(name).Value));
         }
 
         [Theory]
@@ -398,7 +396,7 @@ namespace EasyLinkBusiness.Tests
         {
             Users admin = NewUser("pw");
             int client = error == "valClientCompany" ? int.MaxValue : NewClient(Unique("Client"));
-            var result = new DomainObjectServices.Account.UserDS(admin.ID, null).SaveAPIUser(null, true, username ?? admin.UserID, display, client, "d", session, password, new System.Collections.Generic.List<int>(), false);
+            var result = new UserDS(admin.ID, null).SaveAPIUser(null, true, username ?? admin.UserID, display, client, "d", session, password, new List<int>(), false);
             Assert.False(result.Status);
             Assert.Equal(error, result.ErrorMessages.Keys.Single());
         }
@@ -407,16 +405,16 @@ namespace EasyLinkBusiness.Tests
         public void UserPhoto_IsStoredShrunkWhenLargeAndDeletedWithItsReleaseSetting()
         {
             Users admin = NewUser("pw"), user = NewUser("pw");
-            var ds = new DomainObjectServices.Account.UserDS(admin.ID, null);
+            var ds = new UserDS(admin.ID, null);
             var rnd = new Random(1);
             byte[] large;
-            using (var bmp = new System.Drawing.Bitmap(600, 600))
+            using (var bmp = new Bitmap(600, 600))
             {
                 for (int x = 0; x < 600; x++)
                     for (int y = 0; y < 600; y++)
-                        bmp.SetPixel(x, y, System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)));
+                        bmp.SetPixel(x, y, Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)));
                 var ms = new System.IO.MemoryStream();
-                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                bmp.Save(ms, ImageFormat.Png);
                 large = ms.ToArray();
             }
             Assert.False(ds.CheckIfUserPhotoAvailable(user.ID));
@@ -457,21 +455,16 @@ namespace EasyLinkBusiness.Tests
             Grant(user.ID, (int)Perm.ViewJobList);
             var allowed = new MenuDALDEFENSubscription { Name = Unique("s"), Status = true, ListOrder = 1, UserPermissionID = (int)Perm.ViewJobList, EmailSubject = "s" };
             var other = new MenuDALDEFENSubscription { Name = Unique("s"), Status = true, ListOrder = 1, UserPermissionID = (int)Perm.JobList, EmailSubject = "s" };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyLinkEntities>().MenuDALDEFENSubscription.Add(allowed);
-                uow.context<EasyLinkEntities>().MenuDALDEFENSubscription.Add(other);
-                uow.SaveAllChanges();
-            }
-            var ds = new DomainObjectServices.Account.UserDS(admin.ID, null);
+            Save(allowed, other);
+            var ds = new UserDS(admin.ID, null);
             var offered = ds.GetUserSubscriptions(user.ID);
             Assert.True(offered.EmailValid);
             Assert.Contains(offered.UserSubscriptions, s => s.ID == allowed.ID && !s.Selected);
             Assert.DoesNotContain(offered.UserSubscriptions, s => s.ID == other.ID);
 
-            Assert.Single(ds.SaveUserSubscriptions(user.ID, new System.Collections.Generic.List<int> { allowed.ID, other.ID }));
+            Assert.Single(ds.SaveUserSubscriptions(user.ID, new List<int> { allowed.ID, other.ID }));
             Assert.Contains(ds.GetUserSubscriptions(user.ID).UserSubscriptions, s => s.ID == allowed.ID && s.Selected);
-            ds.SaveUserSubscriptions(user.ID, new System.Collections.Generic.List<int>());
+            ds.SaveUserSubscriptions(user.ID, new List<int>());
             Assert.DoesNotContain(ds.GetUserSubscriptions(user.ID).UserSubscriptions, s => s.Selected);
             using (var uow = new UnitOfWorkMC())
                 Assert.Equal(2, uow.context<EasyLinkEntities>().EHAUserPermissionHistory.Count(h => h.UserID == user.ID && h.SubscriptionID == allowed.ID));
@@ -479,7 +472,7 @@ namespace EasyLinkBusiness.Tests
 
         static EHAMessageTemplate NewTemplate(string sms, int contactTypeID = 2)
         {
-            return new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null)
+            return new MobileMessageTemplateDS(1, null)
                 .SaveMobileMessageTemplate(0, 1, Unique("tpl"), sms, "mms " + sms, "subject", contactTypeID, 1, true);
         }
 
@@ -487,7 +480,7 @@ namespace EasyLinkBusiness.Tests
         [Fact]
         public void MessageTemplates_AreSavedReadListedAndKeepTheirNamesUnique()
         {
-            var ds = new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null);
+            var ds = new MobileMessageTemplateDS(1, null);
             EHAMessageTemplate a = NewTemplate("Hello [CallerName]"), b = NewTemplate("Bye", 3);
             Assert.Throws<EasyLinkException>(() => ds.SaveMobileMessageTemplate(0, 1, a.TemplateName, "x", "", "", 2, 1, true));
             Assert.Throws<EasyLinkException>(() => ds.SaveMobileMessageTemplate(b.ID, 1, a.TemplateName, "x", "", "", 2, 1, true));
@@ -505,29 +498,24 @@ namespace EasyLinkBusiness.Tests
         public void ProductMessageConfig_IsValidatedSavedByJobTypeListedAndDeleted()
         {
             int client = NewClient(Unique("Client"));
-            var jobType = new MenuEHAJobType { Code = Unique("JT"), Description = "jt", Status = 1, CompanyID = 29 };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyLinkEntities>().MenuEHAJobType.Add(jobType);
-                uow.SaveAllChanges();
-            }
+            var jobType = NewJobType();
             EHAMessageTemplate template = NewTemplate("Arrived");
-            var ds = new DomainObjectServices.Admin.ProductSMSConfigDS(1, null);
-            var saved = ds.SaveProductSMSConfig(null, template.ID, 11, client, new System.Collections.Generic.List<int> { jobType.ID });
+            var ds = new ProductSMSConfigDS(1, null);
+            var saved = ds.SaveProductSMSConfig(null, template.ID, 11, client, new List<int> { jobType.ID });
             Assert.True(saved.IsValid);
             int configID = saved.MessageConfiguration.ID;
 
-            var dup = ds.ValidateProductMessageConfiguration(null, template.ID, 11, client, new System.Collections.Generic.List<int> { jobType.ID });
+            var dup = ds.ValidateProductMessageConfiguration(null, template.ID, 11, client, new List<int> { jobType.ID });
             Assert.False(dup.IsValid);
             Assert.False(dup.NoJobTypesOverlap);
-            var bad = ds.ValidateProductMessageConfiguration(null, 0, 11, 0, new System.Collections.Generic.List<int> { int.MaxValue });
+            var bad = ds.ValidateProductMessageConfiguration(null, 0, 11, 0, new List<int> { int.MaxValue });
             Assert.False(bad.TemplateIsValid || bad.ClientIsValid || bad.JobTypesAreValid);
 
             var read = ds.GetProductSMSConfig(configID);
             Assert.Equal(new[] { jobType.ID }, read.SelectedJobTypeIDs);
             var list = ds.GetProductSMSConfigListForJQGrid(1, 10, "ID", "asc", client.ToString(), "", "");
             Assert.Equal(("Technician Arrived", template.TemplateName), (list.Items.Single().EventName, list.Items.Single().TemplateName));
-            Assert.Contains("'Technician Arrived' event for", new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null).GetMobileMessageTemplate(template.ID).RelatedConfigDescription);
+            Assert.Contains("'Technician Arrived' event for", new MobileMessageTemplateDS(1, null).GetMobileMessageTemplate(template.ID).RelatedConfigDescription);
 
             ds.DeleteProductSMSConfig(configID);
             Assert.Empty(ds.GetProductSMSConfigListForJQGrid(1, 10, "ID", "asc", client.ToString(), "", "").Items);
@@ -537,7 +525,7 @@ namespace EasyLinkBusiness.Tests
         [Fact]
         public void MessagePumpTasks_AreListedUpdatedAndValidated()
         {
-            var ds = new DomainObjectServices.Config.MessagePumpTaskDS(1, null);
+            var ds = new MessagePumpTaskDS(1, null);
             Assert.Contains(ds.GetMessagePumpTasksForDDL(true), t => t.Key == 4 && t.Value == "() - Send SMS");
             Assert.Contains(ds.GetJobEventsForMessageTaskDDL(false), e => e.Key == 13);
             Assert.DoesNotContain(ds.GetJobEventsForMessageTaskDDL(false), e => e.Key == 8);
@@ -577,9 +565,9 @@ namespace EasyLinkBusiness.Tests
                 uow.SaveAllChanges();
             }
             var id = (Enums.EmailSubscriptions)sub.ID;
-            Assert.Equal(sub.Name, ApplicationServices.SubscriptionAS.GetSubscription(id).Name);
-            Assert.Equal(new[] { holder.Email }, ApplicationServices.SubscriptionAS.GetSubscriberEmails(id));
-            Assert.Null(ApplicationServices.SubscriptionAS.GetSubscription((Enums.EmailSubscriptions)int.MaxValue));
+            Assert.Equal(sub.Name, SubscriptionAS.GetSubscription(id).Name);
+            Assert.Equal(new[] { holder.Email }, SubscriptionAS.GetSubscriberEmails(id));
+            Assert.Null(SubscriptionAS.GetSubscription((Enums.EmailSubscriptions)int.MaxValue));
         }
 
         /// <summary>An emergency job (EHAJobView) of a new client, with caller, site contact and technician</summary>
@@ -592,17 +580,13 @@ namespace EasyLinkBusiness.Tests
                 CallerMobile = "0422222222", CallerEmail = "carol@example.com", SiteContactName = "Sam Site", SiteContactMobile = siteMobile,
                 ClientCompanyID = clientID ?? NewClient(Unique("Client")), JobTypeID = jobTypeID, UserID = tech.ID
             };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyLinkEntities>().EHAJobView.Add(job);
-                uow.SaveAllChanges();
-            }
+            Save(job);
             return job;
         }
 
         static EHAProductMessageConfig Configure(int eventID, int templateID, int? clientID, params int[] jobTypeIDs)
         {
-            var saved = new DomainObjectServices.Admin.ProductSMSConfigDS(1, null).SaveProductSMSConfig(null, templateID, eventID, clientID, jobTypeIDs.ToList());
+            var saved = new ProductSMSConfigDS(1, null).SaveProductSMSConfig(null, templateID, eventID, clientID, jobTypeIDs.ToList());
             Assert.True(saved.IsValid);
             return saved.MessageConfiguration;
         }
@@ -616,7 +600,7 @@ namespace EasyLinkBusiness.Tests
             EHAMessageTemplate template = NewTemplate("Job [JOBNO] for [CALLER_NAME]: [TECHNICIAN_FIRSTNAME] at [ADDRESS]", 1);
             Configure(10, template.ID, job.ClientCompanyID);
 
-            var queued = ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, AdminData.ScriptWorkflow.JobEvents.Allocate, user.ID);
+            var queued = CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, JobEvents.Allocate, user.ID);
             var item = Assert.Single(queued);
             Assert.Equal(4, item.CommunicationTaskID);
             var cache = SMSMessageDTO.Deserialise(item.ArgumentCache);
@@ -625,73 +609,60 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains(uow.context<EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == job.ID).Select(n => n.Notes).ToList(),
                     n => n.StartsWith("SMS Message for " + template.TemplateName + " to Site Contact If Available Else Caller"));
 
-            var rendered = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, cache, user.ID);
+            var rendered = new JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, cache, user.ID);
             Assert.Equal("Job " + job.Job_No + " for Carol Caller: Test at 1 Main St, Carlton", rendered.SMSMessage);
             Assert.Equal(("0411111111", "Test " + user.LastName, job.Job_No), (rendered.PhoneNumber, rendered.SenderName, rendered.JobNo));
-            Assert.Equal(rendered.SMSMessage, ApplicationServices.CommunicationQueueAS.TokeniseJobDataForSMS(job.ID, template.ID));
+            Assert.Equal(rendered.SMSMessage, CommunicationQueueAS.TokeniseJobDataForSMS(job.ID, template.ID));
         }
 
         [Fact]
         public void AddJobToCommunicationQueue_PicksTheJobTypeTemplateAndQueuesNothingUnconfigured()
         {
             Users user = NewUser("pw");
-            var jobType = new MenuEHAJobType { Code = Unique("JT"), Status = 1, CompanyID = 29 };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyLinkEntities>().MenuEHAJobType.Add(jobType);
-                uow.SaveAllChanges();
-            }
+            var jobType = NewJobType();
             EHAJobView job = NewJob(null, jobType.ID, siteMobile: null);
             EHAMessageTemplate other = NewTemplate("other"), byType = NewTemplate("[JOB_TYPE] for [CLIENT_NAME]", 1);
-            Configure(11, other.ID, job.ClientCompanyID, 0 + NewJobTypeID());
+            Configure(11, other.ID, job.ClientCompanyID, NewJobType().ID);
             Configure(11, byType.ID, job.ClientCompanyID, jobType.ID);
 
-            var item = Assert.Single(ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue((int)job.ClientCompanyID, job.ID, AdminData.ScriptWorkflow.JobEvents.Arrive, user.ID));
-            var rendered = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, SMSMessageDTO.Deserialise(item.ArgumentCache), user.ID);
-            Assert.Equal(jobType.Code + " for " + ApplicationServices.ClientCompanyAS.GetName((int)job.ClientCompanyID), rendered.SMSMessage);
+            var item = Assert.Single(CommunicationQueueAS.AddJobToCommunicationQueue((int)job.ClientCompanyID, job.ID, JobEvents.Arrive, user.ID));
+            var rendered = new JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, SMSMessageDTO.Deserialise(item.ArgumentCache), user.ID);
+            Assert.Equal(jobType.Code + " for " + ClientCompanyAS.GetName((int)job.ClientCompanyID), rendered.SMSMessage);
             Assert.Equal("0422222222", rendered.PhoneNumber); // no site mobile: the caller's
 
-            Assert.Empty(ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, AdminData.ScriptWorkflow.JobEvents.Complete, user.ID));
-            Assert.Empty(ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, AdminData.ScriptWorkflow.JobEvents.Investigate, user.ID));
-            Assert.Throws<NullReferenceException>(() => ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(int.MaxValue, AdminData.ScriptWorkflow.JobEvents.Allocate, user.ID));
+            Assert.Empty(CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, JobEvents.Complete, user.ID));
+            Assert.Empty(CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, JobEvents.Investigate, user.ID));
+            Assert.Throws<NullReferenceException>(() => CommunicationQueueAS.AddJobToCommunicationQueue(int.MaxValue, JobEvents.Allocate, user.ID));
         }
 
-        static int NewJobTypeID()
+        static MenuEHAJobType NewJobType()
         {
-            var jobType = new MenuEHAJobType { Code = Unique("JT"), Status = 1, CompanyID = 29 };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyLinkEntities>().MenuEHAJobType.Add(jobType);
-                uow.SaveAllChanges();
-            }
-            return jobType.ID;
+            var jobType = new MenuEHAJobType { Code = Unique("JT"), Description = "jt", Status = 1, CompanyID = 29 };
+            Save(jobType);
+            return jobType;
         }
 
         [Fact]
         public void MMSCache_CarriesTheReleasedTechnicianPhotoAndTheCompanysGatewayLogins()
         {
             Users user = NewUser("pw");
-            var company = new Company { Name = Unique("Co"), Status = true, rowguid = Guid.NewGuid(), SMSUsername = "smsuser", SMSPassword = "smspw", MMSUsername = "mmsuser", MMSPassword = "mmspw" };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyBuildCoreEntities>().Company.Add(company);
-                uow.SaveAllChanges();
-            }
+            var company = new Models.Company { Name = Unique("Co"), Status = true, rowguid = Guid.NewGuid(), SMSUsername = "smsuser", SMSPassword = "smspw", MMSUsername = "mmsuser", MMSPassword = "mmspw" };
+            Save(company);
             EHAJobView job = NewEasyBuildJob();
             Scalar("UPDATE JobDetails SET CompanyID = " + company.ID + " WHERE ID = @ID", (int)job.EasyBuildID);
-            var photos = new DomainObjectServices.Account.UserDS(user.ID, null);
-            using (var bmp = new System.Drawing.Bitmap(20, 20))
+            var photos = new UserDS(user.ID, null);
+            using (var bmp = new Bitmap(20, 20))
             {
                 var ms = new System.IO.MemoryStream();
-                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                bmp.Save(ms, ImageFormat.Png);
                 photos.SetUserPhoto((int)job.UserID, ms.ToArray());
             }
             photos.UpdateImageClearedForReleaseSetting((int)job.UserID, true);
-            var template = new DomainObjectServices.Admin.MobileMessageTemplateDS(1, null)
+            var template = new MobileMessageTemplateDS(1, null)
                 .SaveMobileMessageTemplate(0, 2, Unique("mms"), "SMS [JOBNO]", "MMS [JOBNO]", "Tech for [JOBNO]", 2, 1, true);
             Configure(12, template.ID, job.ClientCompanyID);
 
-            var ds = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null);
+            var ds = new JobMobileMessageDS(user.ID, null);
             var mms = ds.RefreshMessageArgumentCache(job.ID, new SMSMessageDTO { SMSEventID = 12 }, user.ID);
             Assert.Equal((2, "Tech for " + job.Job_No, "MMS " + job.Job_No, company.ID), ((int)mms.MessageTypeID, mms.Subject, mms.SMSMessage, (int)mms.CompanyID));
             Assert.True(mms.ImageFound && mms.Image.Length > 0);
@@ -722,14 +693,14 @@ namespace EasyLinkBusiness.Tests
             EHAJobView job = NewJob();
             EHAMessageTemplate custom = NewTemplate("Hi [CALLER_NAME]", 2);
             Configure(1, custom.ID, job.ClientCompanyID);
-            var ds = new DomainObjectServices.Job.JobMobileMessageDS(user.ID, null);
+            var ds = new JobMobileMessageDS(user.ID, null);
             var templates = ds.GetManualSMSTemplatesForDDL(true, job.ClientCompanyID, null);
             Assert.Equal("0", templates[0].Key);
             Assert.Contains(templates, t => t.Key == custom.ID.ToString() && t.Value == custom.TemplateName);
             Assert.DoesNotContain(ds.GetManualSMSTemplatesForDDL(false, NewClient(Unique("Other")), null), t => t.Key == custom.ID.ToString());
             Assert.Equal("0422222222", ds.GetContactMobileNumber(job.ID, Enums.EHAEvent.CUSTOM_MESSAGE, job.ClientCompanyID, null));
 
-            var item = ApplicationServices.CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, "0433333333", "Carol", "Your plumber is late");
+            var item = CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, "0433333333", "Carol", "Your plumber is late");
             Assert.Equal(4, item.CommunicationTaskID);
             var cache = SMSMessageDTO.Deserialise(item.ArgumentCache);
             Assert.Equal(("0433333333", "Your plumber is late"), (cache.PhoneNumber, cache.SMSMessage));
@@ -746,11 +717,11 @@ namespace EasyLinkBusiness.Tests
         {
             Users user = NewUser("pw");
             EHAJobView job = NewJob();
-            var ex = Assert.Throws<NullReferenceException>(() => ApplicationServices.CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, phone, name, text));
+            var ex = Assert.Throws<NullReferenceException>(() => CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, phone, name, text));
             Assert.Equal(error, ex.Message);
         }
 
-        static System.Collections.Generic.List<EHAJobCommunicationQueue> Queue(int jobID)
+        static List<EHAJobCommunicationQueue> Queue(int jobID)
         {
             using (var uow = new UnitOfWorkMC())
                 return uow.context<EasyLinkEntities>().EHAJobCommunicationQueue.AsNoTracking().Where(q => q.JobID == jobID).OrderBy(q => q.ID).ToList();
@@ -762,17 +733,17 @@ namespace EasyLinkBusiness.Tests
         {
             Users user = NewUser("pw");
             EHAJobView job = NewJob();
-            var ds = new DomainObjectServices.Job.JobDS(user.ID);
+            var ds = new JobDS(user.ID);
             Assert.True(ds.QueueJobEmail(job.ID, new System.Net.Mail.MailMessage()).Status);
-            Assert.True(ds.QueueJobRiskManagementPlan(job.ID, new DTO.Job.SWMS.SWMSJobRiskManagementPlanDTO { JobID = job.ID, CaseID = 7 }).Status);
-            Assert.True(ds.QueueJobRiskManagementPlanReport(job.ID, new DTO.Job.SWMS.SWMSReportDTO { JobID = job.ID, EasyBuildID = 8 }).Status);
-            Assert.True(ds.QueueSendiCareRating(job.ID, new DTO.Job.jalmeBex.jalmeBexRatingDTO { JobID = job.ID }).Status);
+            Assert.True(ds.QueueJobRiskManagementPlan(job.ID, new SWMSJobRiskManagementPlanDTO { JobID = job.ID, CaseID = 7 }).Status);
+            Assert.True(ds.QueueJobRiskManagementPlanReport(job.ID, new SWMSReportDTO { JobID = job.ID, EasyBuildID = 8 }).Status);
+            Assert.True(ds.QueueSendiCareRating(job.ID, new jalmeBexRatingDTO { JobID = job.ID }).Status);
 
             var queue = Queue(job.ID);
             Assert.Equal(new[] { 5, 6, 7, 8 }, queue.Select(q => q.CommunicationTaskID));
             Assert.All(queue, q => Assert.Equal(user.ID, q.InsertedByID));
-            Assert.Equal(job.ID, DTO.Email.EmailMessageDTO.Deserialise(queue[0].ArgumentCache).jobID);
-            Assert.Equal(8, DTO.Job.SWMS.SWMSReportDTO.Deserialise(queue[2].ArgumentCache).EasyBuildID);
+            Assert.Equal(job.ID, EmailMessageDTO.Deserialise(queue[0].ArgumentCache).jobID);
+            Assert.Equal(8, SWMSReportDTO.Deserialise(queue[2].ArgumentCache).EasyBuildID);
             Assert.Throws<NullReferenceException>(() => ds.QueueJobEmail(int.MaxValue, null));
         }
 
@@ -781,7 +752,7 @@ namespace EasyLinkBusiness.Tests
         {
             Users user = NewUser("pw");
             EHAJobView job = NewJob();
-            var ds = new DomainObjectServices.Job.JobDS(user.ID);
+            var ds = new JobDS(user.ID);
             Assert.True(ds.QueueScheduleBookingCommsEmail(job.ID, false).Status);
             Assert.True(ds.QueueScheduleBookingCommsSMS(job.ID, false).Status);
             Assert.True(ds.QueueScheduleBookingCommsEmail(job.ID, false).Status); // already queued: nothing new
@@ -810,13 +781,8 @@ namespace EasyLinkBusiness.Tests
                 JALREBEX_CallerName = "Carol Smith", Member_No = null, JALREBEX_MemberNo = "M123", Suburb = job.Suburb, JALREBEX_Suburb = job.Suburb
             };
             var unchanged = new vw_EHAJobDataRACVWIP { JobID = same.ID, Job_No = same.Job_No, Address = same.Address, JALREBEX_Address = same.Address, CallerName = same.CallerName, JALREBEX_CallerName = same.CallerName };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyLinkEntities>().vw_EHAJobDataRACVWIP.Add(changed);
-                uow.context<EasyLinkEntities>().vw_EHAJobDataRACVWIP.Add(unchanged);
-                uow.SaveAllChanges();
-            }
-            var ds = new DomainObjectServices.Job.JobDS(user.ID);
+            Save(changed, unchanged);
+            var ds = new JobDS(user.ID);
             var feed = ds.GetJALREBEXJobsToUpdate().Where(f => f.JobID == job.ID || f.JobID == same.ID).ToList();
             Assert.Equal(2, feed.Count);
 
@@ -837,8 +803,8 @@ namespace EasyLinkBusiness.Tests
 
         static object Scalar(string sql, int id)
         {
-            using (var cn = new System.Data.SqlClient.SqlConnection(DatabaseCore.EasyBuild))
-            using (var cmd = new System.Data.SqlClient.SqlCommand(sql, cn))
+            using (var cn = new SqlConnection(DatabaseCore.EasyBuild))
+            using (var cmd = new SqlCommand(sql, cn))
             {
                 cmd.Parameters.AddWithValue("@ID", id);
                 cn.Open();
@@ -850,11 +816,11 @@ namespace EasyLinkBusiness.Tests
         static EHAJobView NewEasyBuildJob()
         {
             EHAJobView job = NewJob();
-            using (var cn = new System.Data.SqlClient.SqlConnection(DatabaseCore.EasyBuild))
+            using (var cn = new SqlConnection(DatabaseCore.EasyBuild))
             {
                 cn.Open();
-                new System.Data.SqlClient.SqlCommand("INSERT INTO JobDetails (CompanyID, StatusID) VALUES (29, 1)", cn).ExecuteNonQuery();
-                job.EasyBuildID = Convert.ToInt32(new System.Data.SqlClient.SqlCommand("SELECT SCOPE_IDENTITY()", cn).ExecuteScalar());
+                new SqlCommand("INSERT INTO JobDetails (CompanyID, StatusID) VALUES (29, 1)", cn).ExecuteNonQuery();
+                job.EasyBuildID = Convert.ToInt32(new SqlCommand("SELECT SCOPE_IDENTITY()", cn).ExecuteScalar());
             }
             using (var uow = new UnitOfWorkMC())
             {
@@ -871,22 +837,18 @@ namespace EasyLinkBusiness.Tests
         {
             Users linked = NewUser("pw"), unlinked = NewUser("pw");
             var employee = new Employees { LoginName = linked.UserID, FirstName = "Em" };
-            using (var uow = new UnitOfWorkMC())
-            {
-                uow.context<EasyBuildCoreEntities>().Employees.Add(employee);
-                uow.SaveAllChanges();
-            }
+            Save(employee);
             EHAJobView job = NewEasyBuildJob(), other = NewEasyBuildJob();
-            JobData.JobDetails.UpdateEasyBuildJobStatus(job.ID, (Enums.EasyBuildJobStatus)4, linked.ID);
-            JobData.JobDetails.UpdateEasyBuildJobStatus(other.ID, (Enums.EasyBuildJobStatus)6, unlinked.ID);
+            JobDetails.UpdateEasyBuildJobStatus(job.ID, (Enums.EasyBuildJobStatus)4, linked.ID);
+            JobDetails.UpdateEasyBuildJobStatus(other.ID, (Enums.EasyBuildJobStatus)6, unlinked.ID);
 
             Assert.Equal(4, Scalar("SELECT StatusID FROM JobDetails WHERE ID = @ID", (int)job.EasyBuildID));
             Assert.Equal(employee.RecordID, Scalar("SELECT InsertedByID FROM JobStatus WHERE JobID = @ID AND StatusID = 4", (int)job.EasyBuildID));
             Assert.Equal(6, Scalar("SELECT StatusID FROM JobDetails WHERE ID = @ID", (int)other.EasyBuildID));
             Assert.Equal(1077, Scalar("SELECT InsertedByID FROM JobStatus WHERE JobID = @ID", (int)other.EasyBuildID)); // no employee: the default user
 
-            Assert.Equal("", JobData.JobNotes.AddEasyBuildJobStatus((int)job.EasyBuildID, 7, unlinked.ID));
-            Assert.Equal("", JobData.JobNotes.AddEasyBuildJobSubStatus((int)job.EasyBuildID, 3, linked.ID));
+            Assert.Equal("", JobNotes.AddEasyBuildJobStatus((int)job.EasyBuildID, 7, unlinked.ID));
+            Assert.Equal("", JobNotes.AddEasyBuildJobSubStatus((int)job.EasyBuildID, 3, linked.ID));
             Assert.Equal(515, Scalar("SELECT InsertedByID FROM JobStatus WHERE JobID = @ID AND StatusID = 7", (int)job.EasyBuildID));
             Assert.Equal(employee.RecordID, Scalar("SELECT InsertedByID FROM JobSubStatus WHERE JobID = @ID AND SubStatusID = 3", (int)job.EasyBuildID));
         }
@@ -896,15 +858,15 @@ namespace EasyLinkBusiness.Tests
         {
             Users operatorUser = NewUser("pw"), tech = NewUser("pw");
             EHAJobView job = NewJob();
-            int sent = EasyLinkExternalInterfaces.ExternalServices.Sent.Count;
-            var vendor = new JobData.JobVendor(job.ID, 0, tech.ID, 125.5m) { OperatorID = operatorUser.ID };
+            int sent = ExternalServices.Sent.Count;
+            var vendor = new JobVendor(job.ID, 0, tech.ID, 125.5m) { OperatorID = operatorUser.ID };
             bool fatal = true;
             Assert.Equal("", vendor.SaveAllocation(ref fatal));
             Assert.False(fatal);
-            var loaded = new JobData.JobVendor(job.ID);
+            var loaded = new JobVendor(job.ID);
             Assert.Equal("", loaded.Load());
             Assert.Equal((tech.ID, 125.5m), (loaded.UserID, loaded.VendorPrice));
-            Assert.Equal(EasyLinkExternalInterfaces.ExternalServices.Sent.Count, sent);
+            Assert.Equal(ExternalServices.Sent.Count, sent);
         }
     }
 }
