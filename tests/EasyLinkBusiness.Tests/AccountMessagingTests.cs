@@ -353,6 +353,21 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { own.ToString() }, ClientFilterData.ClientsForAction(clientUser.ID).Select(i => i.Value));
         }
 
+        /// <summary>A PNG of random pixels (incompressible: 600 x 600 is over UserDS's photo size limit)</summary>
+        static byte[] Png(int size)
+        {
+            var rnd = new Random(1);
+            using (var bmp = new Bitmap(size, size))
+            {
+                for (int x = 0; x < size; x++)
+                    for (int y = 0; y < size; y++)
+                        bmp.SetPixel(x, y, Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)));
+                var ms = new System.IO.MemoryStream();
+                bmp.Save(ms, ImageFormat.Png);
+                return ms.ToArray();
+            }
+        }
+
         // ACC-3
         [Fact]
         public void SaveAPIUser_CreatesAnAPIUserThatCanLogInAndEditsItWithPermissionHistory()
@@ -406,17 +421,7 @@ namespace EasyLinkBusiness.Tests
         {
             Users admin = NewUser("pw"), user = NewUser("pw");
             var ds = new UserDS(admin.ID, null);
-            var rnd = new Random(1);
-            byte[] large;
-            using (var bmp = new Bitmap(600, 600))
-            {
-                for (int x = 0; x < 600; x++)
-                    for (int y = 0; y < 600; y++)
-                        bmp.SetPixel(x, y, Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)));
-                var ms = new System.IO.MemoryStream();
-                bmp.Save(ms, ImageFormat.Png);
-                large = ms.ToArray();
-            }
+            byte[] large = Png(600);
             Assert.False(ds.CheckIfUserPhotoAvailable(user.ID));
             int photoID = ds.SetUserPhoto(user.ID, large);
             Assert.Equal(photoID, ds.SetUserPhoto(user.ID, large));
@@ -651,12 +656,7 @@ namespace EasyLinkBusiness.Tests
             EHAJobView job = NewEasyBuildJob();
             Scalar("UPDATE JobDetails SET CompanyID = " + company.ID + " WHERE ID = @ID", (int)job.EasyBuildID);
             var photos = new UserDS(user.ID, null);
-            using (var bmp = new Bitmap(20, 20))
-            {
-                var ms = new System.IO.MemoryStream();
-                bmp.Save(ms, ImageFormat.Png);
-                photos.SetUserPhoto((int)job.UserID, ms.ToArray());
-            }
+            photos.SetUserPhoto((int)job.UserID, Png(20));
             photos.UpdateImageClearedForReleaseSetting((int)job.UserID, true);
             var template = new MobileMessageTemplateDS(1, null)
                 .SaveMobileMessageTemplate(0, 2, Unique("mms"), "SMS [JOBNO]", "MMS [JOBNO]", "Tech for [JOBNO]", 2, 1, true);
