@@ -154,11 +154,10 @@ RETURNS TABLE ("ID" int, "Description" citext, "ListOrder" int, "Status" boolean
 $$;
 
 -- JOB-2
--- the client companies seen with a client company: itself and its emergency/scheduled works partners (ClientCompanyMappingService)
+-- the client companies seen with a client company: its emergency/scheduled works partners (ClientCompanyMappingService)
 CREATE OR REPLACE FUNCTION prsel_clientcompanymapping(clientcompanyid int DEFAULT NULL, company citext DEFAULT NULL)
 RETURNS TABLE ("ClientCompanyID" int) LANGUAGE sql AS $$
-    SELECT $1
-    UNION SELECT m.scheduledclientid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1
+    SELECT m.scheduledclientid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1
     UNION SELECT m.emergencyclientid FROM ehaclientcompanyworktypemap m WHERE m.scheduledclientid = $1;
 $$;
 
@@ -774,12 +773,6 @@ RETURNS void LANGUAGE sql AS $$
 UPDATE users SET password = $2, salt = $3 WHERE id = $1;
 $$;
 
--- ACC-1
-CREATE OR REPLACE FUNCTION prsel_daldefenuserbyid(id int)
-RETURNS TABLE ("UserID" citext, "FirstName" citext, "LastName" citext, "Mobile" citext, "Phone" citext, "Email" citext)
-LANGUAGE sql AS $$
-SELECT u.userid, u.firstname, u.lastname, u.mobile, u.phone, u.email FROM users u WHERE u.id = $1;
-$$;
 
 -- ACC-1
 CREATE OR REPLACE FUNCTION prupd_daldefenusersterms(userid int)
@@ -868,12 +861,6 @@ SELECT p.permissiondetailid FROM ehauserpermission p
 WHERE p.userid = $1 AND p.permissiondetailid IN (SELECT x.id FROM json_to_recordset($2) AS x(id int));
 $$;
 
--- ACC-4
-CREATE OR REPLACE FUNCTION prsel_daldefenusereasybuildid(userid int)
-RETURNS TABLE ("RecordID" int)
-LANGUAGE sql AS $$
-SELECT e.recordid FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1;
-$$;
 
 -- ACC-4
 CREATE OR REPLACE FUNCTION prsel_menuehamenubyuserid(userid int)
@@ -889,38 +876,10 @@ WHERE i.status AND h.status
 ORDER BY h.listorder, h.id, i.listorder;
 $$;
 
--- ACC-4: a client company's own users see the clients it is mapped with (emergency <-> scheduled work)
-CREATE OR REPLACE FUNCTION prsel_clientcompanymapping(clientcompanyid int, company citext DEFAULT NULL)
-RETURNS TABLE ("ClientCompanyID" int)
-LANGUAGE sql AS $$
-SELECT m.scheduledclientid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1
-UNION
-SELECT m.emergencyclientid FROM ehaclientcompanyworktypemap m WHERE m.scheduledclientid = $1;
-$$;
 
--- INT-2
-CREATE OR REPLACE FUNCTION prupd_jobdetailsstatus(jobid int, statusid int)
-RETURNS void LANGUAGE sql AS $$
-UPDATE jobdetails SET statusid = $2 WHERE id = $1;
-$$;
 
--- INT-2
-CREATE OR REPLACE FUNCTION prins_jobstatus(jobid int, statusid int, insertedbyid int)
-RETURNS void LANGUAGE sql AS $$
-INSERT INTO jobstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
-$$;
 
--- INT-2
-CREATE OR REPLACE FUNCTION prupd_jobdetailssubstatus(jobid int, substatusid int)
-RETURNS void LANGUAGE sql AS $$
-UPDATE jobdetails SET substatusid = $2 WHERE id = $1;
-$$;
 
--- INT-2
-CREATE OR REPLACE FUNCTION prins_jobsubstatus(jobid int, substatusid int, insertedbyid int)
-RETURNS void LANGUAGE sql AS $$
-INSERT INTO jobsubstatus (jobid, substatusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
-$$;
 
 -- MSG-1
 CREATE OR REPLACE FUNCTION prsel_companybyid(id int)
