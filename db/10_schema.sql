@@ -168,6 +168,8 @@ CREATE TABLE ehajobview (
     processheld boolean,
     contractornoteid int,
     joinedatincident boolean NOT NULL,
+    jsch_ind boolean,
+    currentstatus citext,
     PRIMARY KEY (id)
 );
 CREATE TABLE ehainterestingthingslog (
@@ -2015,6 +2017,7 @@ CREATE TABLE memberproduct (
     status boolean NOT NULL,
     insertedbyid int NOT NULL,
     inserteddate datetime NOT NULL,
+    isdeleted boolean NOT NULL DEFAULT false,
     PRIMARY KEY (id)
 );
 CREATE TABLE memberjob (

@@ -46,6 +46,8 @@ namespace EasyLinkBusiness.CRMData
         private int _InsertedByID;
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private System.DateTime _InsertedDate;
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private bool _IsDeleted;
     
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private HashSet<MemberJob> _MemberJob;
@@ -243,6 +245,14 @@ namespace EasyLinkBusiness.CRMData
             set	
             {				
 				_InsertedDate = value;
+            }
+        }
+        public bool IsDeleted
+        {
+            get	{ return  _IsDeleted; }
+            set	
+            {				
+				_IsDeleted = value;
             }
         }
     

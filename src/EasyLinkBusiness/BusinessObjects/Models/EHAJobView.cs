@@ -89,6 +89,13 @@ namespace EasyLinkBusiness.Models
         public Nullable<bool> ProcessHeld { get; set; }
         public Nullable<int> ContractorNoteID { get; set; }
         public bool JoinedAtIncident { get; set; }
+        public Nullable<bool> JSCH_Ind { get; set; }
+        public string CurrentStatus { get; set; }
+        public Nullable<System.DateTime> JRCVD_Date { get { return JRCVD_DateTime?.Date; } }
+        public Nullable<int> JRCVD_DateTime_Week { get { return JRCVD_DateTime.HasValue ? System.Globalization.ISOWeek.GetYear(JRCVD_DateTime.Value) * 100 + System.Globalization.ISOWeek.GetWeekOfYear(JRCVD_DateTime.Value) : (int?)null; } }
+        public Nullable<int> JRCVD_DateTime_Month { get { return JRCVD_DateTime?.Year * 100 + JRCVD_DateTime?.Month; } }
+        public Nullable<int> JRCVD_DateTime_Quarter { get { return (JRCVD_DateTime?.Month + 2) / 3; } }
+        public Nullable<int> JRCVD_DateTime_Year { get { return JRCVD_DateTime?.Year; } }
     
         public virtual HashSet<EHAErrorLog> EHAErrorLog { get; set; }
         public virtual HashSet<EHAInterestingThingsLog> EHAInterestingThingsLog { get; set; }
