@@ -1,0 +1,5 @@
+-- KPI-1
+INSERT INTO menuehakpi (id, name, ispercentage, worktypeid, showwithoutclient, inverttarget, exporttypeid, status, listorder)
+VALUES (21, 'Emergency arrival within 60 minutes', true, 1, true, false, 1, true, 1),
+       (24, 'Emergency dispatch within 2 minutes', true, 1, true, false, 1, true, 2)
+ON CONFLICT DO NOTHING;
