@@ -84,3 +84,57 @@ LANGUAGE sql STABLE AS $$
         WHERE worktypeid = 1 AND dp_datetime IS NOT NULL
           AND dp_datetime <= coalesce(kpistart_datetime, jrcvd_datetime) + make_interval(mins => $4)), '{}')) c
 $$;
+
+-- KPI-1, EXP-3 (jobs received in the range, by the dashboard's filters; @CancelOnly: cancelled jobs only)
+CREATE OR REPLACE FUNCTION prsel_ehajobexport(startdate datetime, enddate datetime, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL,
+    groupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL, worktypeid int DEFAULT NULL, cancelonly boolean DEFAULT false)
+RETURNS TABLE ("JobNo" citext, "EasyBuildID" int, "JobReceivedDate" datetime, "CompletionCode" citext, "JobType" citext, "JobTypeGroup" citext,
+               "Status" citext, "Suburb" citext, "PostCode" citext, "Client" citext, "Contractor" citext, "SalesPrice" double precision,
+               "MaterialSpend" numeric, "DispatchedTime" datetime, "EnRouteTime" datetime, "ArrivedDate" datetime, "CompletedDate" datetime,
+               "Certificate" boolean, "Quoted" boolean, "DocumentsAttached" boolean, "JobSite" citext, "Caller" citext, "CallerPhone" citext,
+               "CallerEmail" citext, "JoinedAtIncident" boolean)
+LANGUAGE sql STABLE AS $$
+    SELECT j.job_no, j.easybuildid, j.jrcvd_datetime, j.jc_code, j.jobtype, g.code, s.description, j.suburb, j.postcode, c.name, v.name,
+           j.jobamount, j.materialspend, j.dp_datetime, j.er_datetime, j.ar_datetime, j.jc_datetime, j.certificate, j.quote,
+           j.documentationattached, j.address, j.callername, j.callerphone, j.calleremail, j.joinedatincident
+    FROM ehajobview j
+    LEFT JOIN menuehajobtype t ON t.id = j.jobtypeid
+    LEFT JOIN menujobtypegroup g ON g.id = t.jobtypegroupid
+    LEFT JOIN menuehajobviewstatus s ON s.id = j.status
+    LEFT JOIN clientcompany c ON c.id = j.clientcompanyid
+    LEFT JOIN vendorcompany v ON v.id = j.vendorid
+    WHERE j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1
+      AND ($3 IS NULL OR j.vendorid = $3) AND ($4 IS NULL OR j.clientcompanyid = $4)
+      AND ($5 IS NULL OR t.jobtypegroupid = $5)
+      AND ($6 IS NULL OR EXISTS (SELECT 1 FROM ehasuburb e WHERE e.suburbid = j.suburbid AND e.categoryid = $6))
+      AND ($7 IS NULL OR j.worktypeid = $7)
+      AND (NOT $8 OR j.jc_code = 'CANCEL')
+    ORDER BY j.jrcvd_datetime, j.id
+$$;
+
+-- KPI-1 (scheduled works jobs received in the range with their scheduling; @LostOnly: jobs with a lost reason only)
+CREATE OR REPLACE FUNCTION prsel_ehascheduledjobexport(startdate datetime, enddate datetime, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL,
+    groupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL, worktypeid int DEFAULT NULL, lostonly boolean DEFAULT false)
+RETURNS TABLE ("JobNo" citext, "EasyBuildID" int, "JobReceivedDate" datetime, "CompletionCode" citext, "JobType" citext, "JobTypeGroup" citext,
+               "ScopeOfWork" citext, "Appointment" datetime, "CompletedDate" datetime, "Suburb" citext, "PostCode" citext, "Client" citext,
+               "Contractor" citext, "SalesPrice" numeric, "QuoteAttached" boolean, "ScopeAttached" boolean, "AdminHours" numeric,
+               "JobSite" citext, "Caller" citext, "CallerPhone" citext, "LostReason" citext)
+LANGUAGE sql STABLE AS $$
+    SELECT j.job_no, j.easybuildid, j.jrcvd_datetime, j.jc_code, j.jobtype, g.code, sc.scopeofwork, sc.appointmentdate, j.jc_datetime,
+           j.suburb, j.postcode, c.name, v.name, sc.salesprice, sc.quoteattached, sc.scopeattached, sc.adminhours,
+           j.address, j.callername, j.callerphone, l.name
+    FROM ehajobview j
+    JOIN ehajobviewscheduled sc ON sc.jobid = j.id
+    LEFT JOIN menuehajobtype t ON t.id = j.jobtypeid
+    LEFT JOIN menujobtypegroup g ON g.id = t.jobtypegroupid
+    LEFT JOIN menuehalostreason l ON l.id = sc.lostreasonid
+    LEFT JOIN clientcompany c ON c.id = j.clientcompanyid
+    LEFT JOIN vendorcompany v ON v.id = j.vendorid
+    WHERE j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1
+      AND ($3 IS NULL OR j.vendorid = $3) AND ($4 IS NULL OR j.clientcompanyid = $4)
+      AND ($5 IS NULL OR t.jobtypegroupid = $5)
+      AND ($6 IS NULL OR EXISTS (SELECT 1 FROM ehasuburb e WHERE e.suburbid = j.suburbid AND e.categoryid = $6))
+      AND ($7 IS NULL OR j.worktypeid = $7)
+      AND (NOT $8 OR sc.lostreasonid IS NOT NULL)
+    ORDER BY j.jrcvd_datetime, j.id
+$$;

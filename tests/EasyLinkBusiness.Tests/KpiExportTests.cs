@@ -1,9 +1,13 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Collections.Generic;
+using System.IO;
 using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.DataTransformServices.Job;
 using EasyLinkBusiness.KPIData;
 using EasyLinkBusiness.Models;
+using OfficeOpenXml;
 using Xunit;
 
 namespace EasyLinkBusiness.Tests
@@ -48,6 +52,53 @@ namespace EasyLinkBusiness.Tests
             DataRow dispatch = dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 24);
             Assert.Equal(0.5m, arrival["Today"]);
             Assert.Equal(0.5m, dispatch["YTD"]);
+        }
+    
+        static List<string[]> ReadSheet(byte[] xlsx)
+        {
+            using (var pkg = new ExcelPackage(new MemoryStream(xlsx)))
+            {
+                ExcelWorksheet ws = pkg.Workbook.Worksheets.First();
+                if (ws.Dimension == null) return new List<string[]>();
+                return Enumerable.Range(1, ws.Dimension.End.Row)
+                    .Select(r => Enumerable.Range(1, ws.Dimension.End.Column).Select(c => ws.Cells[r, c].Text).ToArray()).ToList();
+            }
+        }
+
+        [Theory]
+        [InlineData(false, 2)]
+        [InlineData(true, 1)]
+        public void KPIExport_ListsTheClientsJobsOrOnlyTheCancelledOnes(bool cancelOnly, int expected)
+        {
+            int client = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-3);
+            AddJob(client, day, arriveMins: 30);
+            AddJob(client, day.AddHours(1), code: "CANCEL");
+            AddJob(client, day.AddDays(-10));
+
+            DataTable dt = cancelOnly ? KPIExport.GetEmergencyCancelExportJobs(day, day, 0, client, null, 0, 0)
+                                      : KPIExport.GetExportJobs(day, day, 0, client, null, 0, 0);
+
+            Assert.Equal(expected, dt.Rows.Count);
+            Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal("Caller " + client, r["Caller"]));
+        }
+
+        [Fact]
+        public void JobMasterDTS_ExportsTheClientsJobsInTheRange()
+        {
+            int client = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-2);
+            EHAJobView a = AddJob(client, day.AddHours(9), arriveMins: 45);
+            EHAJobView b = AddJob(client, day.AddHours(10), workTypeID: 2);
+            AddJob(client, day.AddDays(-5));
+
+            var dts = new JobMasterDTS();
+            var p = (JobMasterDTS.JobMasterParameters)dts.CreateParameterObject();
+            p.StartDate = day; p.EndDate = day; p.ClientCompanies = new List<int> { client }; p.GenerateHeader = true;
+            List<string[]> rows = ReadSheet(dts.GenerateTransformAsExcel(p));
+
+            string[] jobNos = rows.Skip(1).Select(r => r[0]).ToArray();
+            Assert.Equal(new[] { a.Job_No, b.Job_No }, jobNos.Where(n => n != "").ToArray());
         }
     }
 }
