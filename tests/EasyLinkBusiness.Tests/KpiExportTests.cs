@@ -100,5 +100,32 @@ namespace EasyLinkBusiness.Tests
             string[] jobNos = rows.Skip(1).Select(r => r[0]).ToArray();
             Assert.Equal(new[] { a.Job_No, b.Job_No }, jobNos.Where(n => n != "").ToArray());
         }
+    
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void HomeScheduledDTS_ExportsTheClientsActiveAndRecentlyFinalisedJobs(bool asCSV)
+        {
+            int client = NewClientID();
+            string[] jobNos = { "H" + client + "A", "H" + client + "B", "H" + client + "C" };
+            using (var uow = new UnitOfWorkMC())
+            {
+                var set = uow.context<EasyLinkEntities>().vw_EHAHomeScheduledExport;
+                set.Add(new vw_EHAHomeScheduledExport { ID = client, Job_No = jobNos[0], ClientCompanyID = client, SiteAddress = "1 Home St", Registered = DateTime.Today.AddDays(-3), RescheduleEvents = 1 });
+                set.Add(new vw_EHAHomeScheduledExport { ID = client + 1, Job_No = jobNos[1], ClientCompanyID = client, SiteAddress = "2 Home St", FinalisedTimestamp = DateTime.Today.AddDays(-2), ArrivedTimestamp = DateTime.Today.AddDays(-4).AddHours(9), CompletedTimestamp = DateTime.Today.AddDays(-4).AddHours(11) });
+                set.Add(new vw_EHAHomeScheduledExport { ID = client + 2, Job_No = jobNos[2], ClientCompanyID = client, SiteAddress = "3 Home St", FinalisedTimestamp = DateTime.Today.AddDays(-40) });
+                uow.SaveAllChanges();
+            }
+
+            var dts = new HomeScheduledDTS();
+            var p = (HomeScheduledDTS.HomeScheduledParameters)dts.CreateParameterObject();
+            p.ClientCompanyFilter = client; p.CompletionCutoffDays = 30; p.GenerateHeader = true;
+            string text = asCSV ? dts.GenerateTransformAsCSV(p) : string.Join("\n", ReadSheet(dts.GenerateTransformAsExcel(p)).Select(r => string.Join(",", r)));
+
+            Assert.Contains(jobNos[0], text);
+            Assert.Contains(jobNos[1], text);
+            Assert.DoesNotContain(jobNos[2], text);
+            Assert.Contains("120", text); // minutes on site of the second job
+        }
     }
 }
