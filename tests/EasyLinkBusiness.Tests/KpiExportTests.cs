@@ -3,7 +3,9 @@ using System.Data;
 using System.Linq;
 using System.Collections.Generic;
 using System.IO;
+using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.DataTransformServices.CRM;
 using EasyLinkBusiness.DataTransformServices.Job;
 using EasyLinkBusiness.KPIData;
 using EasyLinkBusiness.Models;
@@ -126,6 +128,51 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains(jobNos[1], text);
             Assert.DoesNotContain(jobNos[2], text);
             Assert.Contains("120", text); // minutes on site of the second job
+        }
+    
+        static Member AddMember(int client, string lastName, DateTime joined, bool active = true)
+        {
+            var member = new Member { ClientCompanyID = client, FirstName = "Pat", LastName = lastName, SourceID = 1, ApplicationID = 1, InsertedDate = joined };
+            var product = new MemberProduct { Member = member, ClientSubscriptionProductID = 1, SourceID = 1, ApplicationID = 1, Status = active, JoinDate = joined, InsertedByID = 1, InsertedDate = joined };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildClientEntities>().MemberProduct.Add(product);
+                uow.SaveAllChanges();
+            }
+            return member;
+        }
+
+        [Theory]
+        [InlineData(MemberDTS.MemberExportType.Basic)]
+        [InlineData(MemberDTS.MemberExportType.Subscriptions)]
+        public void MemberDTS_ExportsTheClientsMembersJoinedInTheRange(MemberDTS.MemberExportType type)
+        {
+            int client = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-5);
+            AddMember(client, "Alpha" + client, day);
+            AddMember(client, "Beta" + client, day.AddDays(1), active: false);
+            AddMember(client, "Gamma" + client, day.AddDays(-30));
+
+            var dts = new MemberDTS();
+            var p = (MemberDTS.MemberExportParameters)dts.CreateParameterObject();
+            p.ClientFilter = client; p.ExportType = type; p.StartDate = day.AddMinutes(-1); p.EndDate = day.AddDays(2); p.GenerateHeader = true;
+            string sheet = string.Join("\n", ReadSheet(dts.GenerateTransformAsExcel(p)).Select(r => string.Join(",", r)));
+            string csv = dts.GenerateTransformAsCSV(p);
+
+            foreach (string text in new[] { sheet, csv })
+            {
+                Assert.Contains("Alpha" + client, text);
+                Assert.Contains("Beta" + client, text);
+                Assert.DoesNotContain("Gamma" + client, text);
+            }
+        }
+
+        [Fact]
+        public void MemberDTS_RefusesAnExportWithoutAClient()
+        {
+            var dts = new MemberDTS();
+            var p = (MemberDTS.MemberExportParameters)dts.CreateParameterObject();
+            Assert.Throws<NullReferenceException>(() => dts.GenerateTransformAsExcel(p));
         }
     }
 }
