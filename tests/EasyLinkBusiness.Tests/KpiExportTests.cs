@@ -130,7 +130,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains("120", text); // minutes on site of the second job
         }
     
-        static Member AddMember(int client, string lastName, DateTime joined, bool active = true)
+        static MemberProduct AddMember(int client, string lastName, DateTime joined, bool active = true)
         {
             var member = new Member { ClientCompanyID = client, FirstName = "Pat", LastName = lastName, SourceID = 1, ApplicationID = 1, InsertedDate = joined };
             var product = new MemberProduct { Member = member, ClientSubscriptionProductID = 1, SourceID = 1, ApplicationID = 1, Status = active, JoinDate = joined, InsertedByID = 1, InsertedDate = joined };
@@ -139,7 +139,7 @@ namespace EasyLinkBusiness.Tests
                 uow.context<EasyBuildClientEntities>().MemberProduct.Add(product);
                 uow.SaveAllChanges();
             }
-            return member;
+            return product;
         }
 
         [Theory]
@@ -173,6 +173,57 @@ namespace EasyLinkBusiness.Tests
             var dts = new MemberDTS();
             var p = (MemberDTS.MemberExportParameters)dts.CreateParameterObject();
             Assert.Throws<NullReferenceException>(() => dts.GenerateTransformAsExcel(p));
+        }
+    
+        [Fact]
+        public void MemberCancelDTS_ListsTheSubscriptionsCancelledInTheRange()
+        {
+            int client = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-3);
+            MemberProduct a = AddMember(client, "Alpha" + client, day.AddDays(-100), active: false);
+            MemberProduct b = AddMember(client, "Beta" + client, day.AddDays(-200), active: false);
+            MemberProduct c = AddMember(client, "Gamma" + client, day.AddDays(-300), active: false);
+            using (var uow = new UnitOfWorkMC())
+            {
+                foreach (var x in new[] { Tuple.Create(a, day, "Cancelled"), Tuple.Create(b, day.AddDays(-20), "Cancelled"), Tuple.Create(c, day, "Active") })
+                    uow.context<EasyBuildClientEntities>().MemberAudit.Add(new MemberAudit { TableName = "Member Product", ColumnName = "Client Status", Process = "Cancellation",
+                        PrimaryKeyValue = x.Item1.ID, NewValue = x.Item3, ApplicationID = 1, InsertedByID = 1, InsertedDate = x.Item2 });
+                uow.SaveAllChanges();
+            }
+
+            string filename = null;
+            List<string[]> rows = ReadSheet(new MemberCancelDTS().GetCancelledSubscriptionsExport(1, client, day.AddDays(-1), day.AddDays(1), ref filename));
+
+            Assert.Contains("Cancelled_Subscriptions", filename);
+            string text = string.Join("\n", rows.Select(r => string.Join(",", r)));
+            Assert.Contains(a.ID.ToString(), text);
+            Assert.DoesNotContain("," + b.ID + ",", text);
+            Assert.DoesNotContain("," + c.ID + ",", text);
+        }
+
+        [Fact]
+        public void MemberAddressDTS_FindsActiveSubscriptionsCoveringTheSameProperty()
+        {
+            int client = NewClientID();
+            MemberProduct a = AddMember(client, "Alpha" + client, DateTime.Today);
+            MemberProduct b = AddMember(client, "Beta" + client, DateTime.Today);
+            MemberProduct c = AddMember(client, "Gamma" + client, DateTime.Today);
+            using (var uow = new UnitOfWorkMC())
+            {
+                int id = client;
+                foreach (var x in new[] { Tuple.Create(a, "12"), Tuple.Create(b, "12"), Tuple.Create(c, "14") })
+                    uow.context<EasyBuildClientEntities>().vw_MemberAddressSearch.Add(new vw_MemberAddressSearch { ID = id++, MemberID = x.Item1.MemberID, MemberProductID = x.Item1.ID,
+                        ClientCompanyID = client, StreetNumber = x.Item2, StreetName = "Dup", StreetTypeID = 1, SuburbID = 7, StateID = 1, AddressStatus = true, ProductStatus = true,
+                        ClientSubscriptionProductID = 1, AddressOccupanceTypeID = 1, FormatAddress = x.Item2 + " Dup St" });
+                uow.SaveAllChanges();
+            }
+
+            string filename = null;
+            string text = string.Join("\n", ReadSheet(new MemberAddressDTS().GetDuplicatePropertyExport(1, client, ref filename)).Select(r => string.Join(",", r)));
+
+            Assert.Contains("Alpha" + client, text);
+            Assert.Contains("Beta" + client, text);
+            Assert.DoesNotContain("Gamma" + client, text);
         }
     }
 }
