@@ -130,10 +130,10 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains("120", text); // minutes on site of the second job
         }
     
-        static MemberProduct AddMember(int client, string lastName, DateTime joined, bool active = true)
+        static MemberProduct AddMember(int client, string lastName, DateTime joined, bool active = true, DateTime? renewal = null)
         {
             var member = new Member { ClientCompanyID = client, FirstName = "Pat", LastName = lastName, SourceID = 1, ApplicationID = 1, InsertedDate = joined };
-            var product = new MemberProduct { Member = member, ClientSubscriptionProductID = 1, SourceID = 1, ApplicationID = 1, Status = active, JoinDate = joined, InsertedByID = 1, InsertedDate = joined };
+            var product = new MemberProduct { Member = member, ClientSubscriptionProductID = 1, SourceID = 1, ApplicationID = 1, Status = active, JoinDate = joined, MembershipRenewalDate = renewal, InsertedByID = 1, InsertedDate = joined };
             using (var uow = new UnitOfWorkMC())
             {
                 uow.context<EasyBuildClientEntities>().MemberProduct.Add(product);
@@ -224,6 +224,31 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains("Alpha" + client, text);
             Assert.Contains("Beta" + client, text);
             Assert.DoesNotContain("Gamma" + client, text);
+        }
+    
+        [Fact]
+        public void MemberRenewalTriggerDTS_WritesOneNumberedLinePerProductWithARenewalDate()
+        {
+            int client = NewClientID();
+            DateTime due = DateTime.Today.AddDays(30);
+            MemberProduct a = AddMember(client, "Alpha" + client, DateTime.Today, renewal: due);
+            MemberProduct b = AddMember(client, "Beta" + client, DateTime.Today, renewal: due.AddDays(1));
+            MemberProduct c = AddMember(client, "Gamma" + client, DateTime.Today);
+
+            var dts = new MemberRenewalTriggerDTS(1) { MemberProductList = new List<int> { a.ID, b.ID, c.ID } };
+            var p = (MemberRenewalTriggerDTS.RenewalTriggerParameters)dts.CreateParameterObject();
+            p.UseInternalProductList = true; p.ClientCompanyID = client; p.NotificationType = "RENEW"; p.SequenceStart = 100;
+            string[] lines = dts.GenerateTransformAsCSV(p).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("100,RENEW,", lines[0]);
+            Assert.Contains("," + a.MemberID + "," + a.ID + ",", lines[0]);
+            Assert.StartsWith("101,RENEW,", lines[1]);
+            Assert.Equal(102, dts.SequenceOut);
+            Assert.Equal(new[] { a.MemberID, b.MemberID }, dts.MemberIDList.OrderBy(i => i).ToArray());
+
+            p.UseInternalProductList = false;
+            Assert.Throws<NotImplementedException>(() => dts.GenerateTransformAsCSV(p));
         }
     }
 }
