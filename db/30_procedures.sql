@@ -138,3 +138,10 @@ LANGUAGE sql STABLE AS $$
       AND (NOT $8 OR sc.lostreasonid IS NOT NULL)
     ORDER BY j.jrcvd_datetime, j.id
 $$;
+
+-- EXP-2 (the client companies processed with a client: itself and the companies under it)
+CREATE OR REPLACE FUNCTION prsel_clientcompanyprocessmapping(clientcompanyid int)
+RETURNS TABLE ("ClientCompanyID" int)
+LANGUAGE sql STABLE AS $$
+    SELECT $1 UNION SELECT c.id FROM clientcompany c WHERE c.parentcompanyid = $1 ORDER BY 1
+$$;

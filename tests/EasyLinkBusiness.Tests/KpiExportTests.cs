@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.DataTransformServices;
 using EasyLinkBusiness.DataTransformServices.CRM;
 using EasyLinkBusiness.DataTransformServices.Job;
 using EasyLinkBusiness.KPIData;
@@ -249,6 +250,43 @@ namespace EasyLinkBusiness.Tests
 
             p.UseInternalProductList = false;
             Assert.Throws<NotImplementedException>(() => dts.GenerateTransformAsCSV(p));
+        }
+    
+        [Theory]
+        [InlineData(typeof(JobReconcilliationDTS))]
+        [InlineData(typeof(DRATERIOJobReconcilliationDTS))]
+        [InlineData(typeof(JALREBEXJobReconcilliationDTS))]
+        public void ReconcilliationDTS_ExportsTheClientsIncidentsLinkedInTheRange(Type dtsType)
+        {
+            int client = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-4);
+            var jobs = new[] { day.AddHours(9), day.AddHours(10), day.AddDays(-20) }.Select(at => AddJob(client, at, arriveMins: 40, code: "EHFR")).ToArray();
+            string[] jobNos = jobs.Select(j => j.Job_No).ToArray();
+            using (var uow = new UnitOfWorkMC())
+            {
+                foreach (EHAJobView j in jobs)
+                {
+                    uow.context<EasyBuildClientEntities>().vw_MemberJobExport.Add(new vw_MemberJobExport { ID = j.ID, Job_No = j.Job_No, ClientCompanyID = client, JRCVD_DateTime = j.JRCVD_DateTime,
+                        JobLinkDate = j.JRCVD_DateTime.Value, StatusID = 3, WorkTypeID = 1, JobSourceID = 1, SubscriptionID = client, SubscriptionProductID = client, ClientSubscriptionProductID = 1 });
+                    uow.context<EasyLinkEntities>().vw_EHAJobExport.Add(new vw_EHAJobExport { ID = j.ID, Job_No = j.Job_No, ClientCompanyID = client, JRCVD_DateTime = j.JRCVD_DateTime,
+                        StatusID = 3, WorkTypeID = 1, JobSourceID = 1 });
+                }
+                uow.SaveAllChanges();
+            }
+
+            var dts = (IDataTransFormService)Activator.CreateInstance(dtsType);
+            IDataTransformParameters p = dts.CreateParameterObject();
+            dynamic d = p;
+            d.ClientCompanyFilter = client; d.StartDateFilter = day.AddDays(-1); d.EndDateFilter = day; d.GenerateHeader = true;
+            string sheet = string.Join("\n", ReadSheet(dts.GenerateTransformAsExcel(p)).Select(r => string.Join(",", r)));
+            string csv = dts.GenerateTransformAsCSV(p);
+
+            foreach (string text in new[] { sheet, csv })
+            {
+                Assert.Contains(jobNos[0], text);
+                Assert.Contains(jobNos[1], text);
+                Assert.DoesNotContain(jobNos[2], text);
+            }
         }
     }
 }
