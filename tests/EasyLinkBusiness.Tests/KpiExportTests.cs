@@ -7,6 +7,9 @@ using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DataTransformServices;
 using EasyLinkBusiness.DataTransformServices.CRM;
+using EasyLinkBusiness.DataTransformServices.ReportGeneration;
+using EasyLinkBusiness.DomainObjectServices.Exports;
+using EasyLinkBusiness.DTO.Config;
 using EasyLinkBusiness.DataTransformServices.Job;
 using EasyLinkBusiness.KPIData;
 using EasyLinkBusiness.Models;
@@ -287,6 +290,66 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains(jobNos[1], text);
                 Assert.DoesNotContain(jobNos[2], text);
             }
+        }
+    
+        [Fact]
+        public void ScheduledExtractAdminDS_StoresAnExtractWithItsTemplateParametersAndReadsItBack()
+        {
+            var ds = new ScheduledExtractAdminDS(1, null);
+            string template = typeof(HomeScheduledDTS).AssemblyQualifiedName;
+            Assert.Contains(ds.GetExtractTemplatesForDDL(), t => t.Key == template);
+            string name = "Extract " + NewClientID();
+            var controls = new List<ScheduledExtractControlDTO>
+            {
+                new ScheduledExtractControlDTO { PropertyName = "ClientCompanyFilter", Value = 77 },
+                new ScheduledExtractControlDTO { PropertyName = "CompletionCutoffDays", Value = 30 }
+            };
+
+            EHASystemTask task = ds.InsertScheduledExtract(template, 1, true, name, "home", true, 2, 1, 0, null, null, 1, 2, 1, 2, controls);
+            Assert.Contains(ds.GetScheduledExtractsForDDL(), t => t.Key == task.ID && t.Value == name);
+
+            ds.UpdateScheduledExtract(task.ID, true, 5, template, 1, false, name + " v2", "home2", false, 2, 1, 0, null, null, 1, 2, 1, 2,
+                new List<ScheduledExtractControlDTO> { new ScheduledExtractControlDTO { PropertyName = "CompletionCutoffDays", Value = 10 } });
+            ScheduledExtractDTO saved = ds.GetScheduledExtract(task.ID);
+
+            Assert.Equal(name + " v2", saved.SystemTask.Name);
+            Assert.Equal("home2", saved.Settings.FileName);
+            Assert.False(saved.Settings.ExtractAsCSV);
+            var p = (HomeScheduledDTS.HomeScheduledParameters)saved.Settings.DeserializeDTSParameters();
+            Assert.Equal(77, p.ClientCompanyFilter);
+            Assert.Equal(10, p.CompletionCutoffDays);
+            Assert.False(p.UserRequested);
+            Assert.Equal(77, saved.Controls.Single(c => c.PropertyName == "ClientCompanyFilter").Value);
+        }
+
+        [Theory]
+        [InlineData("", "home", 2, typeof(NullReferenceException))]
+        [InlineData("Extract", "", 2, typeof(NullReferenceException))]
+        [InlineData("Extract", "home", 9, typeof(InvalidConstraintException))]
+        public void ScheduledExtractAdminDS_RefusesAnIncompleteExtract(string name, string filename, int frequencyID, Type expected)
+        {
+            var ds = new ScheduledExtractAdminDS(1, null);
+            Assert.Throws(expected, () => ds.InsertScheduledExtract(typeof(HomeScheduledDTS).AssemblyQualifiedName, 1, true, name, filename, false,
+                frequencyID, 1, 0, null, null, 1, 2, 1, 2, new List<ScheduledExtractControlDTO>()));
+        }
+
+        [Theory]
+        [InlineData(1, 7, 0, "2026-12-03", "2026-12-10", "2026-12-10")]
+        [InlineData(3, 1, 15, "2026-11-01", "2026-12-01", "2026-11-15")]
+        [InlineData(4, 1, 1, "2026-07-01", "2026-10-01", "2026-10-01")]
+        [InlineData(5, 1, 1, "2025-01-01", "2026-01-01", "2026-01-01")]
+        public void ReportGenerationSettings_ComputesTheQueryRangeAndTheLastRun(int dateType, int offset, int day, string start, string end, string lastRun)
+        {
+            ReportGenerationSettings settings = ReportGenerationSettings.Create(typeof(HomeScheduledDTS).AssemblyQualifiedName, 1, false, "n", "f", false,
+                dateType, -1, day, null, null, offset, dateType, dateType == 1 ? 7 : 1, dateType);
+            var trigger = new DateTime(2026, 12, 10, 14, 30, 0);
+
+            ReportGenerationSettings.DateRange range = ReportGenerationSettings.Deserialize(settings.Serialize()).GetQueryDateRange(trigger);
+
+            Assert.Equal(DateTime.Parse(start), range.StartDate);
+            Assert.Equal(DateTime.Parse(end), range.EndDate);
+            Assert.Equal(DateTime.Parse(lastRun), settings.GetLastScheduledRunDate(trigger));
+            Assert.IsType<HomeScheduledDTS>(DTSFactory.GetDTS(settings.DTSSuperType));
         }
     }
 }
