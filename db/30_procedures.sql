@@ -145,3 +145,94 @@ RETURNS TABLE ("ClientCompanyID" int)
 LANGUAGE sql STABLE AS $$
     SELECT $1 UNION SELECT c.id FROM clientcompany c WHERE c.parentcompanyid = $1 ORDER BY 1
 $$;
+
+-- KPI-3 (jobs received in the range by vendor: arrivals within @ArrivalThreshold minutes, full repairs; then the sales totals)
+CREATE OR REPLACE FUNCTION prsel_daldefenjobviewbyvendor(startdate datetime, enddate datetime, arrivalthreshold int, repaircode citext,
+    repaircodeparts citext, clientid int DEFAULT NULL, vendorid int DEFAULT NULL)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    jobs refcursor := 'jobs';
+    sales refcursor := 'sales';
+BEGIN
+    OPEN jobs FOR
+        SELECT j.vendorid AS "VendorID", v.name AS "VendorName", count(*)::int AS "JobCount",
+               count(*) FILTER (WHERE j.ar_datetime <= coalesce(j.kpistart_datetime, j.jrcvd_datetime) + make_interval(mins => $3))::int AS "OnTimeCount",
+               count(*) FILTER (WHERE j.jc_code IN ($4, $5))::int AS "RepairCount",
+               coalesce(sum(j.jobamount), 0)::numeric AS "JobValue", coalesce(sum(j.vendorprice), 0)::numeric AS "JobCost"
+        FROM ehajobview j LEFT JOIN vendorcompany v ON v.id = j.vendorid
+        WHERE j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1 AND coalesce(j.jc_code, '') <> 'CANCEL'
+          AND ($6 IS NULL OR j.clientcompanyid = $6) AND ($7 IS NULL OR j.vendorid = $7)
+        GROUP BY j.vendorid, v.name ORDER BY v.name, j.vendorid;
+    RETURN NEXT jobs;
+    OPEN sales FOR
+        SELECT count(*)::int AS "JobCount", coalesce(sum(j.jobamount), 0)::numeric AS "JobValue", coalesce(sum(j.vendorprice), 0)::numeric AS "JobCost"
+        FROM ehajobview j
+        WHERE j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1 AND coalesce(j.jc_code, '') <> 'CANCEL'
+          AND ($6 IS NULL OR j.clientcompanyid = $6) AND ($7 IS NULL OR j.vendorid = $7);
+    RETURN NEXT sales;
+END
+$$;
+
+-- KPI-3 (jobs received in the range per zone of their suburb)
+CREATE OR REPLACE FUNCTION prsel_daldefenjobcountsbyzone(fromdate datetime, todate datetime, clientcompanyid int DEFAULT NULL, vendorid int DEFAULT NULL,
+    worktypeid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL)
+RETURNS TABLE ("ZoneID" int, "Zone" citext, "JobCount" int)
+LANGUAGE sql STABLE AS $$
+    SELECT z.id, coalesce(z.name, 'None'), count(*)::int
+    FROM ehajobview j
+    LEFT JOIN menucountrystatecitysuburb s ON s.id = j.suburbid
+    LEFT JOIN menuzone z ON z.id = s.zoneid
+    LEFT JOIN menuehajobtype t ON t.id = j.jobtypeid
+    WHERE j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1
+      AND ($3 IS NULL OR j.clientcompanyid = $3) AND ($4 IS NULL OR j.vendorid = $4)
+      AND ($5 IS NULL OR j.worktypeid = $5) AND ($6 IS NULL OR t.jobtypegroupid = $6)
+    GROUP BY z.id, z.name ORDER BY 3 DESC, 2
+$$;
+
+-- KPI-3 (jobs received in the range per suburb, within one zone or all)
+CREATE OR REPLACE FUNCTION prsel_daldefenjobcountsbysuburbbyzone(zoneid int, fromdate datetime, todate datetime, clientcompanyid int DEFAULT NULL,
+    vendorid int DEFAULT NULL, worktypeid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL)
+RETURNS TABLE ("SuburbID" int, "Suburb" citext, "PostCode" citext, "JobCount" int)
+LANGUAGE sql STABLE AS $$
+    SELECT j.suburbid, coalesce(s.name, j.suburb), coalesce(s.postcode, j.postcode), count(*)::int
+    FROM ehajobview j
+    LEFT JOIN menucountrystatecitysuburb s ON s.id = j.suburbid
+    LEFT JOIN menuehajobtype t ON t.id = j.jobtypeid
+    WHERE ($1 IS NULL OR s.zoneid = $1) AND j.jrcvd_datetime >= $2 AND j.jrcvd_datetime < $3::date + 1
+      AND ($4 IS NULL OR j.clientcompanyid = $4) AND ($5 IS NULL OR j.vendorid = $5)
+      AND ($6 IS NULL OR j.worktypeid = $6) AND ($7 IS NULL OR t.jobtypegroupid = $7)
+    GROUP BY j.suburbid, coalesce(s.name, j.suburb), coalesce(s.postcode, j.postcode) ORDER BY 4 DESC, 2
+$$;
+
+-- KPI-3 (jobs received per month of the range)
+CREATE OR REPLACE FUNCTION prsel_ehajobcountbymonth(fromdate datetime, todate datetime, clientid int DEFAULT NULL)
+RETURNS TABLE ("InYear" int, "InMonth" int, "InQuarter" int, "JobCount" int)
+LANGUAGE sql STABLE AS $$
+    SELECT year(j.jrcvd_datetime), month(j.jrcvd_datetime), (month(j.jrcvd_datetime) - 1) / 3 + 1, count(*)::int
+    FROM ehajobview j
+    WHERE j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1 AND ($3 IS NULL OR j.clientcompanyid = $3)
+    GROUP BY 1, 2, 3 ORDER BY 1, 2
+$$;
+
+-- KPI-3
+CREATE OR REPLACE FUNCTION prins_ehaincidentratereportheader(clientcompanyid int, insertedbyid int)
+RETURNS TABLE ("HeaderID" int)
+LANGUAGE sql AS $$
+    INSERT INTO ehaincidentratereportheader (clientcompanyid, insertedbyid, inserteddate) VALUES ($1, $2, getdate()) RETURNING id
+$$;
+
+-- KPI-3 (@IncidentRateValues: one row per month)
+CREATE OR REPLACE FUNCTION prins_ehaincidentratereportdetail(incidentratevalues json, headerid int)
+RETURNS void
+LANGUAGE sql AS $$
+    INSERT INTO ehaincidentratereportdetail (headerid, incidentyear, incidentquarter, incidentmonth, jobcount, newmembercount)
+    SELECT $2, v.incidentyear, v.incidentquarter, v.incidentmonth, v.jobcount, v.newmembercount
+    FROM json_to_recordset($1) AS v(incidentyear int, incidentquarter int, incidentmonth int, jobcount int, newmembercount int)
+$$;
+
+-- KPI-3
+CREATE OR REPLACE FUNCTION prdel_ehaincidentratereportdetail(headerid int)
+RETURNS void
+LANGUAGE sql AS $$
+    DELETE FROM ehaincidentratereportdetail WHERE headerid = $1
+$$;

@@ -25,7 +25,7 @@ namespace EasyLinkBusiness.Tests
 
         static int NewClientID() { lock (Rnd) return Rnd.Next(100000000, 2000000000); }
 
-        static EHAJobView AddJob(int clientID, DateTime received, int workTypeID = 1, int? arriveMins = null, int? dispatchMins = null, string code = null)
+        static EHAJobView AddJob(int clientID, DateTime received, int workTypeID = 1, int? arriveMins = null, int? dispatchMins = null, string code = null, Action<EHAJobView> set = null)
         {
             var job = new EHAJobView
             {
@@ -35,6 +35,7 @@ namespace EasyLinkBusiness.Tests
                 DP_DateTime = dispatchMins.HasValue ? received.AddMinutes(dispatchMins.Value) : (DateTime?)null,
                 JC_Code = code, JC_DateTime = code != null ? received.AddHours(3) : (DateTime?)null
             };
+            set?.Invoke(job);
             using (var uow = new UnitOfWorkMC())
             {
                 uow.context<EasyLinkEntities>().EHAJobView.Add(job);
@@ -350,6 +351,100 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(DateTime.Parse(end), range.EndDate);
             Assert.Equal(DateTime.Parse(lastRun), settings.GetLastScheduledRunDate(trigger));
             Assert.IsType<HomeScheduledDTS>(DTSFactory.GetDTS(settings.DTSSuperType));
+        }
+    
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Operations_SumsTheSalesAndCostsOfTheClientsJobs(bool withJobs)
+        {
+            int client = NewClientID(), vendor = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-6);
+            if (withJobs)
+            {
+                AddJob(client, day, arriveMins: 30, code: "EHFR", set: j => { j.VendorID = vendor; j.JobAmount = 200; j.VendorPrice = 120; });
+                AddJob(client, day.AddHours(2), arriveMins: 90, code: "EHFRP", set: j => { j.VendorID = vendor; j.JobAmount = 100; j.VendorPrice = 30; });
+                AddJob(client, day.AddDays(-30), set: j => { j.VendorID = vendor; j.JobAmount = 999; });
+            }
+
+            var ops = new Operations(day, day, 60, "EHFR", "EHFRP", client, null);
+            ops.Load();
+
+            if (withJobs)
+            {
+                DataRow v = ops.JobsDT.Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { vendor, 2, 1, 2 }, new[] { v["VendorID"], v["JobCount"], v["OnTimeCount"], v["RepairCount"] });
+                Assert.Equal(300m, ops.Sales);
+                Assert.Equal(150m, ops.Costs);
+                Assert.Equal(0.5m, ops.MarginAsPercentage);
+                Assert.Equal(1m, ops.Markup);
+                Assert.Equal(150m, ops.AverageJobValue);
+                Assert.Equal(300m, ops.SalesDT.Rows.Cast<DataRow>().Single(r => (string)r["Metric"] == "Sales Generated")["Value"]);
+            }
+            else
+            {
+                Assert.Equal(0, ops.JobsDT.Rows.Count);
+                Assert.Null(ops.CostsAsPercentage);
+                Assert.Null(ops.AverageJobValue);
+            }
+        }
+
+        [Fact]
+        public void Operations_CountsTheClientsJobsByZoneAndSuburb()
+        {
+            int client = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-2);
+            var zone = new MenuZone { Name = "Zone " + client, Status = true, rowguid = Guid.NewGuid() };
+            var north = new MenuCountryStateCitySuburb { Name = "North" + client, PostCode = "2000", StateID = 1, MenuZone = zone, rowguid = Guid.NewGuid() };
+            var south = new MenuCountryStateCitySuburb { Name = "South" + client, PostCode = "2001", StateID = 1, MenuZone = zone, rowguid = Guid.NewGuid() };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb.Add(north);
+                uow.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb.Add(south);
+                uow.SaveAllChanges();
+            }
+            AddJob(client, day, set: j => j.SuburbID = north.ID);
+            AddJob(client, day.AddHours(1), set: j => j.SuburbID = north.ID);
+            AddJob(client, day.AddHours(2), set: j => j.SuburbID = south.ID);
+            AddJob(client, day.AddHours(3));
+
+            DataTable zones = Operations.GetJobLocalityZonesCount(day, day, client, null, null, null);
+            DataTable suburbs = Operations.GetJobLocalitySuburbsCount(zone.ID, day, day, client, null, null, null);
+
+            Assert.Equal(3, zones.Rows.Cast<DataRow>().Single(r => r["Zone"].ToString() == zone.Name)["JobCount"]);
+            Assert.Equal(1, zones.Rows.Cast<DataRow>().Single(r => r["Zone"].ToString() == "None")["JobCount"]);
+            Assert.Equal(new[] { "North" + client + ":2", "South" + client + ":1" }, suburbs.Rows.Cast<DataRow>().Select(r => r["Suburb"] + ":" + r["JobCount"]).ToArray());
+        }
+
+        [Fact]
+        public void IncidentRate_StoresJobsAndNewMembersPerMonthAndCleansUp()
+        {
+            int client = NewClientID();
+            var start = new DateTime(2026, 3, 1);
+            AddJob(client, start.AddDays(3));
+            AddJob(client, start.AddDays(4));
+            AddJob(client, start.AddMonths(1).AddDays(2));
+            AddMember(client, "Alpha" + client, start.AddMonths(2).AddDays(1));
+
+            int header = new IncidentRate(1, client).BuildReportData(start, start.AddMonths(3).AddDays(-1));
+
+            Func<List<string>> details = () =>
+            {
+                var rows = new List<string>();
+                using (var cn = new System.Data.SqlClient.SqlConnection(DatabaseCore.EasyBuild))
+                using (var cmd = new System.Data.SqlClient.SqlCommand("SELECT IncidentYear, IncidentQuarter, IncidentMonth, JobCount, NewMemberCount FROM EHAIncidentRateReportDetail WHERE HeaderID = @H ORDER BY IncidentMonth", cn))
+                {
+                    cmd.Parameters.AddWithValue("@H", header);
+                    cn.Open();
+                    using (var r = cmd.ExecuteReader())
+                        while (r.Read()) rows.Add(string.Join("/", Enumerable.Range(0, 5).Select(i => r[i].ToString())));
+                }
+                return rows;
+            };
+            Assert.Equal(new List<string> { "2026/1/3/2/0", "2026/2/4/1/0", "2026/2/5/0/1" }, details());
+
+            IncidentRate.CleanUp(header);
+            Assert.Empty(details());
         }
     }
 }

@@ -158,7 +158,7 @@ namespace EasyLinkBusiness.KPIData
             // Calculate a adjusted end date that is 12:00am in the morning for the next DAY...
             adjustedEndDate = DateAndTime.DateAdd(DateInterval.Day, 1, endDate);
 
-            using (EasyBuildClientEntities ctx = new EasyBuildClientEntities())
+            using (EasyBuildClientEntities ctx = new DataAccess.UnitOfWorkMC().context<EasyBuildClientEntities>())
             {
                 var data1 = (from M in ctx.MemberProduct where
                              (M.Member.ClientCompanyID == this.mClientID) &&
