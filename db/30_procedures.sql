@@ -236,3 +236,67 @@ RETURNS void
 LANGUAGE sql AS $$
     DELETE FROM ehaincidentratereportdetail WHERE headerid = $1
 $$;
+
+-- KPI-2
+CREATE OR REPLACE FUNCTION prsel_menuehavendorkpi(id int)
+RETURNS TABLE ("ID" int, "Name" citext, "Weight" numeric, "InvertTarget" boolean, "LowestRatingScoreThreshold" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT k.id, k.name, k.weight, k.inverttarget, k.lowestratingscorethreshold FROM menuehavendorkpi k WHERE k.id = $1
+$$;
+
+-- KPI-2 (the rating bands of a KPI, best first)
+CREATE OR REPLACE FUNCTION prsel_ehavendorkpirating(kpiid int)
+RETURNS TABLE ("ID" int, "Name" citext, "Colour" citext, "RangeStart" numeric, "RangeEnd" numeric, "IsPercentage" boolean)
+LANGUAGE sql STABLE AS $$
+    SELECT r.id, r.name, r.colour, r.rangestart, r.rangeend, r.ispercentage FROM ehavendorkpirating r WHERE r.kpiid = $1 ORDER BY r.listorder, r.id
+$$;
+
+-- KPI-2 (a contractor's jobs per month received: on time = arrived within @ArrivalKPI minutes, full repair = completed with either code)
+CREATE OR REPLACE FUNCTION ehavendor_monthlyjobs(vendorid int, arrivalkpi int, completecode citext, completecodeparts citext, clientcompanyid int)
+RETURNS TABLE (vendorid int, monthstart date, jobcount int, ontime int, fullrepair int)
+LANGUAGE sql STABLE AS $$
+    SELECT j.vendorid, date_trunc('month', j.jrcvd_datetime)::date, count(*)::int,
+           count(*) FILTER (WHERE j.ar_datetime <= coalesce(j.kpistart_datetime, j.jrcvd_datetime) + make_interval(mins => $2))::int,
+           count(*) FILTER (WHERE j.jc_code IN ($3, $4))::int
+    FROM ehajobview j
+    WHERE j.vendorid IS NOT NULL AND coalesce(j.jc_code, '') <> 'CANCEL'
+      AND ($1 IS NULL OR j.vendorid = $1) AND ($5 IS NULL OR j.clientcompanyid = $5)
+    GROUP BY 1, 2
+$$;
+
+-- KPI-2 (per contractor, the last three whole months: Month1 three months ago .. Month3 last month)
+CREATE OR REPLACE FUNCTION prsel_ehavendorbykpi(arrivalkpi int, completecode citext, completecodeparts citext, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("VendorID" int, "VendorName" citext, "CountMonth1" int, "CountMonth2" int, "CountMonth3" int,
+               "KPI1Month1" int, "KPI1Month2" int, "KPI1Month3" int, "KPI2Month1" int, "KPI2Month2" int, "KPI2Month3" int)
+LANGUAGE sql STABLE AS $$
+    WITH m AS (SELECT date_trunc('month', getdate())::date AS thismonth),
+    d AS (SELECT x.*, (extract(year FROM age(m.thismonth, x.monthstart)) * 12 + extract(month FROM age(m.thismonth, x.monthstart)))::int AS ago
+          FROM ehavendor_monthlyjobs($4, $1, $2, $3, $5) x, m)
+    SELECT d.vendorid, v.name,
+           coalesce(sum(d.jobcount) FILTER (WHERE ago = 3), 0)::int, coalesce(sum(d.jobcount) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.jobcount) FILTER (WHERE ago = 1), 0)::int,
+           coalesce(sum(d.ontime) FILTER (WHERE ago = 3), 0)::int, coalesce(sum(d.ontime) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.ontime) FILTER (WHERE ago = 1), 0)::int,
+           coalesce(sum(d.fullrepair) FILTER (WHERE ago = 3), 0)::int, coalesce(sum(d.fullrepair) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.fullrepair) FILTER (WHERE ago = 1), 0)::int
+    FROM d LEFT JOIN vendorcompany v ON v.id = d.vendorid
+    WHERE d.ago BETWEEN 1 AND 3
+    GROUP BY d.vendorid, v.name ORDER BY v.name, d.vendorid
+$$;
+
+-- KPI-2 (a contractor's history, one row per month with its rates)
+CREATE OR REPLACE FUNCTION prsel_ehavendorperformance(vendorid int, arrivalkpi int, completecode citext, completecodeparts citext, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("Year" int, "Month" int, "JobCount" int, "ArrivalRate" numeric, "FullRepairRate" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT year(x.monthstart), month(x.monthstart), sum(x.jobcount)::int,
+           sum(x.ontime)::numeric / sum(x.jobcount), sum(x.fullrepair)::numeric / sum(x.jobcount)
+    FROM ehavendor_monthlyjobs($1, $2, $3, $4, $5) x
+    GROUP BY x.monthstart ORDER BY x.monthstart DESC
+$$;
+
+-- KPI-2 (a contractor's jobs received in one month)
+CREATE OR REPLACE FUNCTION prsel_ehavendorperformancebymonth(vendorid int, year int, month int, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("JobNo" citext, "Received" datetime, "Arrived" datetime, "Completed" datetime, "CompletionCode" citext, "Suburb" citext, "ClientCompanyID" int)
+LANGUAGE sql STABLE AS $$
+    SELECT j.job_no, j.jrcvd_datetime, j.ar_datetime, j.jc_datetime, j.jc_code, j.suburb, j.clientcompanyid
+    FROM ehajobview j
+    WHERE j.vendorid = $1 AND year(j.jrcvd_datetime) = $2 AND month(j.jrcvd_datetime) = $3 AND ($4 IS NULL OR j.clientcompanyid = $4)
+    ORDER BY j.jrcvd_datetime
+$$;

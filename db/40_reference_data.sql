@@ -7,3 +7,11 @@ ON CONFLICT DO NOTHING;
 INSERT INTO ehasystemtask (name, status, lastmodified, lastmodifiedbyid, ehapumpid, parentid, lookupkey, listorder, jobleveltask)
 SELECT 'Scheduled Extracts', true, getdate(), 1, 2, NULL, 'REPORT', 0, false
 WHERE NOT EXISTS (SELECT 1 FROM ehasystemtask WHERE lookupkey = 'REPORT');
+-- KPI-2 (the two contractor KPIs, Enums.VendorKPIs, and their rating bands, best first)
+INSERT INTO menuehavendorkpi (id, name, weight, inverttarget, lowestratingscorethreshold, status)
+VALUES (1, 'Arrival on time', 1, false, 0.2, true), (2, 'First time full repair', 1, false, 0.2, true)
+ON CONFLICT DO NOTHING;
+INSERT INTO ehavendorkpirating (id, kpiid, name, colour, rangestart, rangeend, ispercentage, listorder)
+VALUES (1, 1, 'Good', 'Green', 0.8, 1, true, 1), (2, 1, 'Fair', 'Amber', 0.5, 0.8, true, 2), (3, 1, 'Poor', 'Red', 0, 0.5, true, 3),
+       (4, 2, 'Good', 'Green', 0.8, 1, true, 1), (5, 2, 'Fair', 'Amber', 0.5, 0.8, true, 2), (6, 2, 'Poor', 'Red', 0, 0.5, true, 3)
+ON CONFLICT DO NOTHING;

@@ -446,5 +446,30 @@ namespace EasyLinkBusiness.Tests
             IncidentRate.CleanUp(header);
             Assert.Empty(details());
         }
+    
+        [Fact]
+        public void VendorPerformance_RatesTheContractorsLastThreeMonthsAndItsTrend()
+        {
+            int client = NewClientID(), vendor = NewClientID();
+            DateTime thisMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            DateTime early = thisMonth.AddMonths(-3).AddDays(1), late = thisMonth.AddMonths(-1).AddDays(1);
+            AddJob(client, early, arriveMins: 30, code: "EHFR", set: j => j.VendorID = vendor);
+            AddJob(client, early.AddHours(1), arriveMins: 20, code: "EHFRP", set: j => j.VendorID = vendor);
+            AddJob(client, late, arriveMins: 200, code: "OTHER", set: j => j.VendorID = vendor);
+            AddJob(client, late.AddHours(1), code: "OTHER", set: j => j.VendorID = vendor);
+
+            var perf = new VendorPerformance(null, null, "EHFR", 60, vendor, "EHFRP", client);
+            perf.Load();
+            DataRow row = perf.Vendors.Rows.Cast<DataRow>().Single();
+
+            Assert.Equal("Good", row["Month1RatingName"]);
+            Assert.Equal(DBNull.Value, row["Month2RatingName"]);
+            Assert.Equal("Poor", row["Month3RatingName"]);
+            Assert.Equal((int)EasyLinkGlobals.Enums.VendorPerformanceTrend.Up, row["Trend"]);
+
+            DataTable history = VendorPerformanceHistory.GetVendorPerformance(vendor, 60, "EHFR", "EHFRP", client);
+            Assert.Equal(new[] { "Poor/Poor", "Good/Good" }, history.Rows.Cast<DataRow>().Select(r => r["KPI1RatingName"] + "/" + r["OverallRatingName"]).ToArray());
+            Assert.Equal(2, VendorPerformanceHistory.GetVendorPerformanceDetail(vendor, early.Year, early.Month, client).Rows.Count);
+        }
     }
 }
