@@ -300,3 +300,30 @@ LANGUAGE sql STABLE AS $$
     WHERE j.vendorid = $1 AND year(j.jrcvd_datetime) = $2 AND month(j.jrcvd_datetime) = $3 AND ($4 IS NULL OR j.clientcompanyid = $4)
     ORDER BY j.jrcvd_datetime
 $$;
+
+-- KPI-1 (the feedback raised on jobs received in the range)
+CREATE OR REPLACE FUNCTION prsel_ehajobexportfeedback(startdate datetime, enddate datetime, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL,
+    groupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL, worktypeid int DEFAULT NULL)
+RETURNS TABLE ("JobNo" citext, "EasyBuildID" int, "JobReceivedDate" datetime, "CompletionCode" citext, "JobType" citext, "Suburb" citext,
+               "Client" citext, "Contractor" citext, "Description" citext, "Reference" citext, "TypeName" citext, "CategoryName" citext,
+               "SeverityName" citext, "StatusName" citext, "Escalated" boolean, "ArrivedDate" datetime, "CompletedDate" datetime,
+               "JobSite" citext, "Caller" citext, "CallerPhone" citext)
+LANGUAGE sql STABLE AS $$
+    SELECT j.job_no, j.easybuildid, j.jrcvd_datetime, j.jc_code, j.jobtype, j.suburb, c.name, v.name, f.description, f.reference,
+           ft.name, fc.name, fs.name, st.name, f.escalated, j.ar_datetime, j.jc_datetime, j.address, j.callername, j.callerphone
+    FROM ehajobfeedback f
+    JOIN ehajobview j ON j.id = f.jobid
+    LEFT JOIN menuehajobtype t ON t.id = j.jobtypeid
+    LEFT JOIN menuehajobfeedbacktype ft ON ft.id = f.typeid
+    LEFT JOIN menuehajobfeedbackcategory fc ON fc.id = f.categoryid
+    LEFT JOIN menuehajobfeedbackseverity fs ON fs.id = f.severityid
+    LEFT JOIN menuehajobfeedbackstatus st ON st.id = f.statusid
+    LEFT JOIN clientcompany c ON c.id = j.clientcompanyid
+    LEFT JOIN vendorcompany v ON v.id = coalesce(f.vendorid, j.vendorid)
+    WHERE j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1
+      AND ($3 IS NULL OR coalesce(f.vendorid, j.vendorid) = $3) AND ($4 IS NULL OR j.clientcompanyid = $4)
+      AND ($5 IS NULL OR t.jobtypegroupid = $5)
+      AND ($6 IS NULL OR EXISTS (SELECT 1 FROM ehasuburb e WHERE e.suburbid = j.suburbid AND e.categoryid = $6))
+      AND ($7 IS NULL OR j.worktypeid = $7)
+    ORDER BY j.jrcvd_datetime, f.id
+$$;

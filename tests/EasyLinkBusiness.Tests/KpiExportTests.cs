@@ -73,21 +73,59 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Theory]
-        [InlineData(false, 2)]
-        [InlineData(true, 1)]
-        public void KPIExport_ListsTheClientsJobsOrOnlyTheCancelledOnes(bool cancelOnly, int expected)
+        [InlineData("all", 4)]
+        [InlineData("cancel", 1)]
+        [InlineData("scheduled", 2)]
+        [InlineData("lost", 1)]
+        [InlineData("complaints", 1)]
+        public void KPIExport_ListsTheDrillDownJobsOfTheClient(string kind, int expected)
         {
             int client = NewClientID();
             DateTime day = DateTime.Today.AddDays(-3);
-            AddJob(client, day, arriveMins: 30);
+            EHAJobView a = AddJob(client, day, arriveMins: 30);
             AddJob(client, day.AddHours(1), code: "CANCEL");
+            EHAJobView c = AddJob(client, day.AddHours(2), workTypeID: 2);
+            EHAJobView d = AddJob(client, day.AddHours(3), workTypeID: 2);
             AddJob(client, day.AddDays(-10));
+            using (var uow = new UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyLinkEntities>();
+                ctx.EHAJobFeedback.Add(new EHAJobFeedback { JobID = a.ID, Description = "Late", StatusID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
+                ctx.EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = c.ID, EmergencyID = 0, InsertedByID = 1, InsertedDate = DateTime.Now });
+                ctx.EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = d.ID, EmergencyID = 0, LostReasonID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
 
-            DataTable dt = cancelOnly ? KPIExport.GetEmergencyCancelExportJobs(day, day, 0, client, null, 0, 0)
-                                      : KPIExport.GetExportJobs(day, day, 0, client, null, 0, 0);
+            Func<DateTime, DateTime, int, int, int?, int, int, DataTable> export =
+                kind == "all" ? KPIExport.GetExportJobs : kind == "cancel" ? KPIExport.GetEmergencyCancelExportJobs :
+                kind == "scheduled" ? KPIExport.GetScheduledWorksJobs : kind == "lost" ? (Func<DateTime, DateTime, int, int, int?, int, int, DataTable>)KPIExport.GetScheduledWorksLostJobs :
+                KPIExport.GetFeedbackComplaints;
+            DataTable dt = export(day, day, 0, client, null, 0, 0);
 
             Assert.Equal(expected, dt.Rows.Count);
             Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal("Caller " + client, r["Caller"]));
+        }
+
+        [Fact]
+        public void JobList_ExportSelectRunsAsTheCallerRunsIt()
+        {
+            int client = NewClientID();
+            DateTime day = DateTime.Today.AddDays(-1);
+            AddJob(client, day);
+            EHAJobView scheduled = AddJob(client, day.AddHours(1), workTypeID: 2);
+
+            var dt = new DataTable();
+            using (var cn = new System.Data.SqlClient.SqlConnection(DatabaseCore.EasyBuild))
+            using (var cmd = new System.Data.SqlClient.SqlCommand(EasyLinkBusiness.JobData.JobList.GetExportSelect(), cn) { CommandType = CommandType.StoredProcedure })
+            {
+                cmd.Parameters.AddWithValue("@StartDate", day);
+                cmd.Parameters.AddWithValue("@EndDate", day);
+                cmd.Parameters.AddWithValue("@ClientCompanyID", client);
+                cmd.Parameters.AddWithValue("@WorkTypeID", 2);
+                new System.Data.SqlClient.SqlDataAdapter(cmd).Fill(dt);
+            }
+
+            Assert.Equal(scheduled.Job_No, dt.Rows.Cast<DataRow>().Single()["JobNo"]);
         }
 
         [Fact]
