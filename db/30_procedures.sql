@@ -327,3 +327,10 @@ LANGUAGE sql STABLE AS $$
       AND ($7 IS NULL OR j.worktypeid = $7)
     ORDER BY j.jrcvd_datetime, f.id
 $$;
+
+-- KPI-1 (a client's target for a KPI)
+CREATE OR REPLACE FUNCTION prsel_ehaclientkpi(kpiid int, clientid int)
+RETURNS TABLE ("KPIID" int, "ClientID" int, "Target" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT k.kpiid, k.clientcompanyid, k.target FROM ehaclientkpi k WHERE k.kpiid = $1 AND k.clientcompanyid = $2
+$$;

@@ -73,6 +73,37 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Theory]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Daily, "By Day")]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Weekly, "By Week")]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Monthly, "By Month")]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Quarterly, "By Quarter")]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Yearly, "By Year")]
+        public void DashboardReport_ComputesTheQuotedWorksSalesConversionByPeriod(EasyLinkGlobals.Enums.KPIFrequency freq, string itemType)
+        {
+            int client = NewClientID();
+            var day = new DateTime(2026, 3, 4, 9, 0, 0);
+            EHAJobView[] jobs = Enumerable.Range(0, 3).Select(i => AddJob(client, day.AddHours(i), workTypeID: 2)).ToArray();
+            AddJob(client, day.AddHours(4), workTypeID: 2, code: "CANCEL");
+            using (var uow = new UnitOfWorkMC())
+            {
+                foreach (EHAJobView j in jobs.Take(2))
+                    uow.context<EasyLinkEntities>().EHAJobQuoteHeader.Add(new EHAJobQuoteHeader { JobID = j.ID, Description = "Fix", Accepted = true, InsertedByID = 1, InsertedDate = day });
+                uow.SaveAllChanges();
+            }
+
+            var record = new Dashboard.KPIRecord((int)EasyLinkGlobals.Enums.KPIs.EHAKPI_SalesConversion, client, null, 0, 0);
+            Assert.True(record.CalculatesOwnReportStats);
+            record.ReportStatsActionTarget(record, day.Date, day.Date.AddDays(1), client, 0, freq, 0, 0);
+
+            Dashboard.KPIReportItem full = record.ReportStatistics.Single(r => r.ItemType == "Full Range");
+            Dashboard.KPIReportItem period = record.ReportStatistics.Single(r => r.ItemType == itemType);
+            Assert.Equal(3, full.ItemCount);
+            Assert.Equal(2m / 3m, full.KPIMeasure, 6);
+            Assert.Equal(3, period.ItemCount);
+            Assert.Equal(2m / 3m, period.KPIMeasure, 6);
+        }
+
+        [Theory]
         [InlineData("all", 4)]
         [InlineData("cancel", 1)]
         [InlineData("scheduled", 2)]
