@@ -104,6 +104,36 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Theory]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_LostJobCounts, 2)]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_LostJobPercentage, 1)]
+        public void DashboardReport_CountsTheLostJobsAndTheShareThatWasScheduled(EasyLinkGlobals.Enums.KPIs kpi, int workTypeID)
+        {
+            int client = NewClientID();
+            var day = new DateTime(2026, 5, 6, 9, 0, 0);
+            EHAJobView[] jobs =
+            {
+                AddJob(client, day, workTypeID, set: j => { j.Status = 4; j.JSCH_Ind = true; }),
+                AddJob(client, day.AddHours(1), workTypeID, set: j => { j.Status = 4; j.JSCH_Ind = true; }),
+                AddJob(client, day.AddHours(2), workTypeID, set: j => { j.Status = 4; j.JSCH_Ind = false; }),
+                AddJob(client, day.AddHours(3), workTypeID, set: j => j.Status = 1)
+            };
+            using (var uow = new UnitOfWorkMC())
+            {
+                foreach (EHAJobView j in jobs)
+                    uow.context<EasyLinkEntities>().EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = j.ID, InsertedByID = 1, InsertedDate = day });
+                uow.SaveAllChanges();
+            }
+
+            var record = new Dashboard.KPIRecord((int)kpi, client, null, 0, 0);
+            record.ReportStatsActionTarget(record, day.Date, day.Date.AddDays(1), client, 0, EasyLinkGlobals.Enums.KPIFrequency.Daily, 0, 0);
+
+            Assert.Equal(3, record.ReportStatistics.Single(r => r.ItemType == "Full Range").ItemCount);
+            Dashboard.KPIReportItem byDay = record.ReportStatistics.Single(r => r.ItemType == "Day");
+            Assert.Equal(3, byDay.ItemCount);
+            Assert.Equal(2m / 3m, byDay.KPIMeasure, 6);
+        }
+
+        [Theory]
         [InlineData("all", 4)]
         [InlineData("cancel", 1)]
         [InlineData("scheduled", 2)]
