@@ -1,10 +1,10 @@
 -- KPI-1
 CREATE OR REPLACE FUNCTION prsel_ehakpiimportantdates()
-RETURNS TABLE ("Today" date, "Yesterday" date, "Tomorrow" date, "WeekStart" date, "PreviousWeekStart" date,
-               "MonthStart" date, "PreviousMonthStart" date, "YearStart" date)
+RETURNS TABLE ("Today" datetime, "Yesterday" datetime, "Tomorrow" datetime, "WeekStart" datetime, "PreviousWeekStart" datetime,
+               "MonthStart" datetime, "PreviousMonthStart" datetime, "YearStart" datetime)
 LANGUAGE sql STABLE AS $$
-    SELECT d, d - 1, d + 1, date_trunc('week', d)::date, date_trunc('week', d)::date - 7,
-           date_trunc('month', d)::date, (date_trunc('month', d) - interval '1 month')::date, date_trunc('year', d)::date
+    SELECT d, d - 1, d + 1, date_trunc('week', d), date_trunc('week', d) - interval '7 days',
+           date_trunc('month', d), date_trunc('month', d) - interval '1 month', date_trunc('year', d)
     FROM (SELECT getdate()::date AS d) t
 $$;
 

@@ -1,7 +1,8 @@
 -- KPI-1
 INSERT INTO menuehakpi (id, name, ispercentage, worktypeid, showwithoutclient, inverttarget, exporttypeid, status, listorder)
 VALUES (21, 'Emergency arrival within 60 minutes', true, 1, true, false, 1, true, 1),
-       (24, 'Emergency dispatch within 2 minutes', true, 1, true, false, 1, true, 2)
+       (24, 'Emergency dispatch within 2 minutes', true, 1, true, false, 1, true, 2),
+       (18, 'Quoted works sales conversion', true, 2, true, false, 2, true, 3)
 ON CONFLICT DO NOTHING;
 -- EXP-1 (the parent task of the scheduled extracts)
 INSERT INTO ehasystemtask (name, status, lastmodified, lastmodifiedbyid, ehapumpid, parentid, lookupkey, listorder, jobleveltask)

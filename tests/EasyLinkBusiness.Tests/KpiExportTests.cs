@@ -45,13 +45,20 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void Dashboard_ComputesArrivalAndDispatchRatesFromTheClientsJobs()
+        public void Dashboard_ComputesArrivalDispatchAndSalesConversionRatesFromTheClientsJobs()
         {
             int client = NewClientID();
             DateTime today = DateTime.Today;
             AddJob(client, today, arriveMins: 30, dispatchMins: 1);
             AddJob(client, today.AddMinutes(5), arriveMins: 90, dispatchMins: 10);
             AddJob(client, today.AddMinutes(6), code: "CANCEL");
+            EHAJobView sold = AddJob(client, today.AddMinutes(7), workTypeID: 2);
+            AddJob(client, today.AddMinutes(8), workTypeID: 2);
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().EHAJobQuoteHeader.Add(new EHAJobQuoteHeader { JobID = sold.ID, Description = "Fix", Accepted = true, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
 
             DataTable dt = new Dashboard(client, null, 0, 0).Load();
 
@@ -59,6 +66,7 @@ namespace EasyLinkBusiness.Tests
             DataRow dispatch = dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 24);
             Assert.Equal(0.5m, arrival["Today"]);
             Assert.Equal(0.5m, dispatch["YTD"]);
+            Assert.Equal(0.5m, dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 18)["MonthToday"]);
         }
     
         static List<string[]> ReadSheet(byte[] xlsx)
