@@ -334,3 +334,74 @@ RETURNS TABLE ("KPIID" int, "ClientID" int, "Target" numeric)
 LANGUAGE sql STABLE AS $$
     SELECT k.kpiid, k.clientcompanyid, k.target FROM ehaclientkpi k WHERE k.kpiid = $1 AND k.clientcompanyid = $2
 $$;
+
+-- KPI-1 (the average of the values per period, each value dated by its stamp)
+CREATE OR REPLACE FUNCTION ehakpi_periodaverages(stamps timestamp[], vals numeric[])
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric,
+               "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT avg(v) FILTER (WHERE s >= k."Today" AND s < k."Tomorrow"),
+           avg(v) FILTER (WHERE s >= k."Yesterday" AND s < k."Today"),
+           avg(v) FILTER (WHERE s >= k."WeekStart" AND s < k."Tomorrow"),
+           avg(v) FILTER (WHERE s >= k."PreviousWeekStart" AND s < k."WeekStart"),
+           avg(v) FILTER (WHERE s >= k."MonthStart" AND s < k."Tomorrow"),
+           avg(v) FILTER (WHERE s >= k."PreviousMonthStart" AND s < k."MonthStart"),
+           avg(v) FILTER (WHERE s >= k."YearStart" AND s < k."Tomorrow")
+    FROM prsel_ehakpiimportantdates() k LEFT JOIN unnest(stamps, vals) AS u(s, v) ON true
+$$;
+
+-- KPI-1 (completed jobs closed with the full repair codes)
+CREATE OR REPLACE FUNCTION prsel_ehakpifullrepaircounts(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL,
+    completecode citext DEFAULT NULL, completecodeparts citext DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric,
+               "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT c.* FROM ehakpi_periodcounts(coalesce((SELECT array_agg(jrcvd_datetime) FROM ehakpi_jobs($1, $2, $3)
+        WHERE jc_datetime IS NOT NULL AND jc_code IN ($4, $5)), '{}')) c
+$$;
+
+-- KPI-1 (completed jobs that drew a complaint)
+CREATE OR REPLACE FUNCTION prsel_ehakpijobcomplaintcounts(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric,
+               "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT c.* FROM ehakpi_periodcounts(coalesce((SELECT array_agg(j.jrcvd_datetime) FROM ehakpi_jobs($1, $2, $3) j
+        WHERE j.jc_datetime IS NOT NULL AND EXISTS (SELECT 1 FROM ehajobfeedback f WHERE f.jobid = j.id)), '{}')) c
+$$;
+
+-- KPI-1 (quoted works jobs whose quote was accepted; all, emergency and scheduled)
+CREATE OR REPLACE FUNCTION ehakpi_soldquotes(clientid int, jobtypegroupid int, suburbcategoryid int, worktypeid int)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric,
+               "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT c.* FROM ehakpi_periodcounts(coalesce((SELECT array_agg(j.jrcvd_datetime) FROM ehakpi_jobs($1, $2, $3) j
+        WHERE ($4 IS NULL OR j.worktypeid = $4) AND EXISTS (SELECT 1 FROM ehajobquoteheader q WHERE q.jobid = j.id AND q.accepted)), '{}')) c
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehakpisuccessfulquotescounts(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric, "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$ SELECT * FROM ehakpi_soldquotes($1, $2, $3, NULL) $$;
+CREATE OR REPLACE FUNCTION prsel_ehakpisuccessfulquotesemergencycounts(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric, "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$ SELECT * FROM ehakpi_soldquotes($1, $2, $3, 1) $$;
+CREATE OR REPLACE FUNCTION prsel_ehakpisuccessfulquotesnonemergcounts(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric, "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$ SELECT * FROM ehakpi_soldquotes($1, $2, $3, 2) $$;
+
+-- KPI-1 (average minutes on site, arrival to completion)
+CREATE OR REPLACE FUNCTION prsel_ehakpitimeonsite(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric, "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT a.* FROM (SELECT coalesce(array_agg(jrcvd_datetime), '{}') s, coalesce(array_agg((extract(epoch FROM jc_datetime - ar_datetime) / 60)::numeric), '{}') v
+                     FROM ehakpi_jobs($1, $2, $3) WHERE ar_datetime IS NOT NULL AND jc_datetime IS NOT NULL) x
+    CROSS JOIN LATERAL ehakpi_periodaverages(x.s, x.v) a
+$$;
+
+-- KPI-1 (average minutes from the job's KPI start to arrival, emergency jobs)
+CREATE OR REPLACE FUNCTION prsel_ehakpiavresponsetime(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric, "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT a.* FROM (SELECT coalesce(array_agg(jrcvd_datetime), '{}') s,
+                            coalesce(array_agg((extract(epoch FROM ar_datetime - coalesce(kpistart_datetime, jrcvd_datetime)) / 60)::numeric), '{}') v
+                     FROM ehakpi_jobs($1, $2, $3) WHERE worktypeid = 1 AND ar_datetime IS NOT NULL) x
+    CROSS JOIN LATERAL ehakpi_periodaverages(x.s, x.v) a
+$$;

@@ -81,6 +81,32 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Theory]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_FullRepairCounts, 1)]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_JobComplaints, 1)]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPISuccessfulQuotesCounts, 1)]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_AverageonSite, 120)]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_AverageResponseTimes, 60)]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPIEmerResponseTimes, 1)]
+        public void KPIRecord_LoadsTodaysValueOfItsKPI(EasyLinkGlobals.Enums.KPIs kpi, int today)
+        {
+            int client = NewClientID();
+            EHAJobView a = AddJob(client, DateTime.Today, arriveMins: 30, code: "EHFR", set: j => j.JC_DateTime = j.AR_DateTime.Value.AddMinutes(150));
+            AddJob(client, DateTime.Today.AddMinutes(1), arriveMins: 90, code: "OTHER", set: j => j.JC_DateTime = j.AR_DateTime.Value.AddMinutes(90));
+            EHAJobView quoted = AddJob(client, DateTime.Today.AddMinutes(2), workTypeID: 2);
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().EHAJobFeedback.Add(new EHAJobFeedback { JobID = a.ID, Description = "Mess", StatusID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.context<EasyLinkEntities>().EHAJobQuoteHeader.Add(new EHAJobQuoteHeader { JobID = quoted.ID, Description = "Fix", Accepted = true, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+
+            var record = new Dashboard.KPIRecord((int)kpi, client, null, 0, 0);
+
+            Assert.True(record.Load());
+            Assert.Equal(today, record["Today"]);
+        }
+
+        [Theory]
         [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Daily, "By Day")]
         [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Weekly, "By Week")]
         [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Monthly, "By Month")]
