@@ -405,3 +405,33 @@ LANGUAGE sql STABLE AS $$
                      FROM ehakpi_jobs($1, $2, $3) WHERE worktypeid = 1 AND ar_datetime IS NOT NULL) x
     CROSS JOIN LATERAL ehakpi_periodaverages(x.s, x.v) a
 $$;
+
+-- KPI-1 (jobs received in the range whose ETA was changed: each ETA note "ETA set to ..." with the job)
+CREATE OR REPLACE FUNCTION prsel_ehajobexportupdateeta(startdate datetime, enddate datetime, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL,
+    groupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL, worktypeid int DEFAULT NULL)
+RETURNS TABLE ("JobNo" citext, "EasyBuildID" int, "JobReceivedDate" datetime, "CompletionCode" citext, "JobType" citext, "Suburb" citext,
+               "Client" citext, "Contractor" citext, "NoteText" citext, "NoteDate" datetime, "DispatchedTime" datetime, "ArrivedDate" datetime,
+               "CompletedDate" datetime, "JobSite" citext, "Caller" citext, "CallerPhone" citext)
+LANGUAGE sql STABLE AS $$
+    SELECT j.job_no, j.easybuildid, j.jrcvd_datetime, j.jc_code, j.jobtype, j.suburb, c.name, v.name, n.notes, n.addeddate,
+           j.dp_datetime, j.ar_datetime, j.jc_datetime, j.address, j.callername, j.callerphone
+    FROM ehajobviewnote n
+    JOIN ehajobview j ON j.id = n.jobviewid
+    LEFT JOIN menuehajobtype t ON t.id = j.jobtypeid
+    LEFT JOIN clientcompany c ON c.id = j.clientcompanyid
+    LEFT JOIN vendorcompany v ON v.id = j.vendorid
+    WHERE n.notes LIKE 'ETA %' AND j.jrcvd_datetime >= $1 AND j.jrcvd_datetime < $2::date + 1
+      AND ($3 IS NULL OR j.vendorid = $3) AND ($4 IS NULL OR j.clientcompanyid = $4)
+      AND ($5 IS NULL OR t.jobtypegroupid = $5)
+      AND ($6 IS NULL OR EXISTS (SELECT 1 FROM ehasuburb e WHERE e.suburbid = j.suburbid AND e.categoryid = $6))
+      AND ($7 IS NULL OR j.worktypeid = $7)
+    ORDER BY j.jrcvd_datetime, n.id
+$$;
+
+-- KPI-1 (jobs whose ETA was changed)
+CREATE OR REPLACE FUNCTION prsel_ehakpi_etachange(clientid int DEFAULT NULL, jobtypegroupid int DEFAULT NULL, suburbcategoryid int DEFAULT NULL)
+RETURNS TABLE ("Today" numeric, "Yesterday" numeric, "WeekToday" numeric, "LastWeek" numeric, "MonthToday" numeric, "LastMonth" numeric, "YTD" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT c.* FROM ehakpi_periodcounts(coalesce((SELECT array_agg(j.jrcvd_datetime) FROM ehakpi_jobs($1, $2, $3) j
+        WHERE EXISTS (SELECT 1 FROM ehajobviewnote n WHERE n.jobviewid = j.id AND n.notes LIKE 'ETA %')), '{}')) c
+$$;

@@ -87,6 +87,7 @@ namespace EasyLinkBusiness.Tests
         [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_AverageonSite, 120)]
         [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_AverageResponseTimes, 60)]
         [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPIEmerResponseTimes, 1)]
+        [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_ETAChangeCounts, 1)]
         public void KPIRecord_LoadsTodaysValueOfItsKPI(EasyLinkGlobals.Enums.KPIs kpi, int today)
         {
             int client = NewClientID();
@@ -96,6 +97,7 @@ namespace EasyLinkBusiness.Tests
             using (var uow = new UnitOfWorkMC())
             {
                 uow.context<EasyLinkEntities>().EHAJobFeedback.Add(new EHAJobFeedback { JobID = a.ID, Description = "Mess", StatusID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.context<EasyLinkEntities>().EHAJobViewNote.Add(new EHAJobViewNote { JobViewID = a.ID, Notes = "ETA set to 30 minutes", AddedDate = DateTime.Now });
                 uow.context<EasyLinkEntities>().EHAJobQuoteHeader.Add(new EHAJobQuoteHeader { JobID = quoted.ID, Description = "Fix", Accepted = true, InsertedByID = 1, InsertedDate = DateTime.Now });
                 uow.SaveAllChanges();
             }
@@ -173,6 +175,7 @@ namespace EasyLinkBusiness.Tests
         [InlineData("scheduled", 2)]
         [InlineData("lost", 1)]
         [InlineData("complaints", 1)]
+        [InlineData("eta", 1)]
         public void KPIExport_ListsTheDrillDownJobsOfTheClient(string kind, int expected)
         {
             int client = NewClientID();
@@ -186,6 +189,8 @@ namespace EasyLinkBusiness.Tests
             {
                 var ctx = uow.context<EasyLinkEntities>();
                 ctx.EHAJobFeedback.Add(new EHAJobFeedback { JobID = a.ID, Description = "Late", StatusID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
+                ctx.EHAJobViewNote.Add(new EHAJobViewNote { JobViewID = a.ID, Notes = "ETA set to 45 minutes, user script determined Job Type", AddedDate = DateTime.Now });
+                ctx.EHAJobViewNote.Add(new EHAJobViewNote { JobViewID = c.ID, Notes = "Customer called", AddedDate = DateTime.Now });
                 ctx.EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = c.ID, EmergencyID = 0, InsertedByID = 1, InsertedDate = DateTime.Now });
                 ctx.EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = d.ID, EmergencyID = 0, LostReasonID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
                 uow.SaveAllChanges();
@@ -194,7 +199,7 @@ namespace EasyLinkBusiness.Tests
             Func<DateTime, DateTime, int, int, int?, int, int, DataTable> export =
                 kind == "all" ? KPIExport.GetExportJobs : kind == "cancel" ? KPIExport.GetEmergencyCancelExportJobs :
                 kind == "scheduled" ? KPIExport.GetScheduledWorksJobs : kind == "lost" ? (Func<DateTime, DateTime, int, int, int?, int, int, DataTable>)KPIExport.GetScheduledWorksLostJobs :
-                KPIExport.GetFeedbackComplaints;
+                kind == "eta" ? KPIExport.GetETAChangeExportJobs : KPIExport.GetFeedbackComplaints;
             DataTable dt = export(day, day, 0, client, null, 0, 0);
 
             Assert.Equal(expected, dt.Rows.Count);
