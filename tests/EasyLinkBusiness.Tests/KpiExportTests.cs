@@ -431,6 +431,21 @@ namespace EasyLinkBusiness.Tests
             }
         }
     
+        [Theory]
+        [InlineData(typeof(JobMasterDTS))]
+        [InlineData(typeof(HomeScheduledDTS))]
+        [InlineData(typeof(MemberDTS))]
+        [InlineData(typeof(MemberAddressDTS))]
+        [InlineData(typeof(JobReconcilliationDTS))]
+        [InlineData(typeof(DRATERIOJobReconcilliationDTS))]
+        [InlineData(typeof(JALREBEXJobReconcilliationDTS))]
+        public void Exports_RefuseTheParametersOfAnotherExport(Type dtsType)
+        {
+            var dts = (IDataTransFormService)Activator.CreateInstance(dtsType);
+            IDataTransformParameters other = new MemberRenewalTriggerDTS().CreateParameterObject();
+            Assert.Throws<InvalidCastException>(() => dts.GenerateTransformAsExcel(other));
+        }
+
         [Fact]
         public void ScheduledExtractAdminDS_StoresAnExtractWithItsTemplateParametersAndReadsItBack()
         {
