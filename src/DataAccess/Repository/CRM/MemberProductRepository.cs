@@ -8,7 +8,7 @@ using System.Data.Entity;
 
 namespace EasyLinkBusiness.DataAccess.Repository.CRM
 {
-    public class MemberProductRepository : RepositoryMS<MemberProduct>
+    public class MemberProductRepository : RepositoryMS<MemberProduct>, IMemberProductRepository
     {
         public MemberProductRepository(MultiContextUnitOfWork unitOfWork)
         {

@@ -100,9 +100,9 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
 
             using (UnitOfWorkMC unitOfWork = new UnitOfWorkMC())
             {
-                MemberRepository memberRepository = new MemberRepository(unitOfWork);
-                MemberProductRepository memberProductRepository = new MemberProductRepository(unitOfWork);
-                EasyLinkBusiness.EntityServices.CRM.MemberES memberES = new EasyLinkBusiness.EntityServices.CRM.MemberES(unitOfWork);
+                IMemberRepository memberRepository = new MemberRepository(unitOfWork);
+                IMemberProductRepository memberProductRepository = new MemberProductRepository(unitOfWork);
+                IMemberES memberES = new EasyLinkBusiness.EntityServices.CRM.MemberES(unitOfWork);
 
                 var member = memberRepository.GetQueryByID(memberID).FirstOrDefault();
                 if (member == null) return Enums.MemberRenewalOutcome.MemberNotFound;

@@ -7,7 +7,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace EasyLinkBusiness.DataAccess.Repository.CRM
 {
-    public class MemberRepository : RepositoryMS<Member>
+    public class MemberRepository : RepositoryMS<Member>, IMemberRepository
     {
 
         public MemberRepository(MultiContextUnitOfWork unitOfWork)

@@ -12,7 +12,7 @@ using EasyLinkBusiness.DataAccess.Repository.EasyBuild;
 
 namespace EasyLinkBusiness.EntityServices.CRM
 {
-    public class MemberES : EntityServiceMC<Member>
+    public class MemberES : EntityServiceMC<Member>, IMemberES
     {
         private List<EasyLinkKVP<int, bool>> billingAddressTypes;
 
@@ -276,7 +276,7 @@ namespace EasyLinkBusiness.EntityServices.CRM
             return renewal;
         }
 
-        protected internal Member UpdateMembershipLevelViaRenew(Member member, int memberID, int userID, Enums.MemberSource sourceID, string membershipLevel)
+        public Member UpdateMembershipLevelViaRenew(Member member, int memberID, int userID, Enums.MemberSource sourceID, string membershipLevel)
         {
             if (member == null)
                 member = GetByID(memberID);
@@ -294,7 +294,7 @@ namespace EasyLinkBusiness.EntityServices.CRM
             return member;
         }
 
-        protected internal MemberRenewal RenewMember(Member member, int memberID, MemberProduct memberProduct, int memberProductID, bool activate, int userID, Enums.MemberSource sourceID, Enums.Application appID, DateTime renewalDate, Enums.MemberRenewalAddressChangeType addressChangeID, bool chargeJoinFee, int subscriptionLength, MenuClientMembershipStatus activeStatus, EasyLinkKVP<string, int> sourceSettings, DateTime? overrideRenewalDate)
+        public MemberRenewal RenewMember(Member member, int memberID, MemberProduct memberProduct, int memberProductID, bool activate, int userID, Enums.MemberSource sourceID, Enums.Application appID, DateTime renewalDate, Enums.MemberRenewalAddressChangeType addressChangeID, bool chargeJoinFee, int subscriptionLength, MenuClientMembershipStatus activeStatus, EasyLinkKVP<string, int> sourceSettings, DateTime? overrideRenewalDate)
         {
             if (member == null)
                 member = GetByID(memberID);
