@@ -58,5 +58,104 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Mr", read.Salutation.Name);
             Assert.Equal("Newtown", read.Suburbs.Single().Name);
         }
+        [Fact]
+        public void CRM1_LookupsFindTheMemberByNumberAndTheLastMnemonics()
+        {
+            string memberNo = Unique("M");
+            Member created = new MemberDS(User, null).CreateMemberSubscription(NewMember(memberNo, 1, 2), User, false);
+            var ds = new MemberDS(User, null);
+            Assert.Equal(created.ID, ds.CheckMemberExists(Client, memberNo));
+            Assert.Equal(created.ID, ds.FindMemberID(memberNo, Client));
+            Assert.Null(ds.CheckMemberExists(Client, Unique("none")));
+            Assert.Null(ds.FindMemberID(memberNo, ApiClientCodes.CLIENTCODE_BRARETRA_QF));
+            Assert.Null(ds.FindMemberID("", Client));
+            var mnemonics = ds.GetLastProductAndAddressMnemonics(created.ID);
+            Assert.Equal("B", mnemonics.Key);
+            Assert.Equal("B", mnemonics.Value);
+        }
+
+        [Fact]
+        public void CRM1_PendingSubscriptionHasNoJoinDateAndAClientWithoutStatusesIsRefused()
+        {
+            Member created = CreateMember(false, 1);
+            var product = new MemberDS(User, null).GetMember(created.ID, Client).Member.MemberProduct.Single();
+            Assert.Equal(1, product.ClientStatusID);
+            Assert.False(product.Status);
+            Assert.Null(product.JoinDate);
+
+            var dto = NewMember(Unique("M"), 1);
+            dto.ClientCompanyID = 999999;
+            var ex = Assert.Throws<NullReferenceException>(() => new MemberDS(User, null).CreateMemberSubscription(dto, User, true));
+            Assert.Contains("Default Active Client Status not configured", ex.Message);
+        }
+
+        [Theory]
+        [InlineData(false, true)]
+        [InlineData(true, false)]
+        public void CRM3_GetMemberRefusesAnotherClientAndReportsAnUnknownMember(bool unknown, bool denied)
+        {
+            Member created = CreateMember(true, 1);
+            GetMemberDTO read = new MemberDS(User, null).GetMember(unknown ? -created.ID : created.ID, ApiClientCodes.CLIENTCODE_BRARETRA_QF);
+            Assert.False(read.Found);
+            Assert.Equal(denied, read.Denied);
+            Assert.Null(read.Member);
+        }
+
+        [Fact]
+        public void CRM2_UpdateMemberChangesDetailsAddressAndBillingWithAnAuditTrail()
+        {
+            Member created = CreateMember(true, 1, 2);
+            var ds = new MemberDS(User, null);
+            var before = ds.GetMember(created.ID, Client).Member;
+            MemberAddress address = before.MemberAddress.First(a => a.Mnemonic == "A");
+            MemberProduct product = before.MemberProduct.First(p => p.ID == address.MemberProductID);
+            var update = new UpdateMemberDeetsDTO
+            {
+                FirstName = "Amazing", Email = "amazing@example.com", BillingAddress = new UpdateMemberAddressDTO { UnstructuredAddress = "PO Box 2, Fitzroy VIC 3065" },
+                ProductPortfolio = new List<UpdateMemberProductDTO> { new UpdateMemberProductDTO { MemberProductID = product.ID, Cosigner = "Alan", Addresses = new List<UpdateMemberAddressDTO> { new UpdateMemberAddressDTO { AddressID = address.ID, StreetName = "Queen", SuburbID = 2 } } } }
+            };
+            Assert.Equal(Enums.MemberUpdateOutcome.Success, ds.UpdateMemberSubscription(created.ID, ref update, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal("Update", update.ProductPortfolio[0].ChangeStatus);
+
+            GetMemberDTO after = ds.GetMember(created.ID, Client);
+            Assert.Equal("Amazing", after.Member.FirstName);
+            Assert.Equal("Queen", after.Member.MemberAddress.Single(a => a.ID == address.ID).StreetName);
+            Assert.Equal(2, after.Member.MemberAddress.Single(a => a.ID == address.ID).SuburbID);
+            Assert.Equal("Alan", after.Member.MemberProduct.Single(p => p.ID == product.ID).CoSigner);
+            Assert.Equal("PO Box 2, Fitzroy VIC 3065", after.UnstructuredAddress);
+            Assert.Contains(after.AuditTrail, a => a.NewValue == "Amazing" && a.OldValue == "Grace");
+            Assert.Contains(after.AuditTrail, a => a.NewValue == "Queen" && a.OldValue == "King");
+        }
+
+        [Fact]
+        public void CRM2_UpdateRefusesOtherClientsUnknownProductsAndEmptyUpdates()
+        {
+            Member created = CreateMember(true, 1);
+            var ds = new MemberDS(User, null);
+            var nothing = new UpdateMemberDeetsDTO();
+            Assert.Equal(Enums.MemberUpdateOutcome.MemberNotFound, ds.UpdateMemberSubscription(-1, ref nothing, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(Enums.MemberUpdateOutcome.InsufficientPermissions, ds.UpdateMemberSubscription(created.ID, ref nothing, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(Enums.MemberUpdateOutcome.NothingToUpdate, ds.UpdateMemberSubscription(created.ID, ref nothing, Client, Enums.MemberSource.EasyLinkUser));
+            var unknown = new UpdateMemberDeetsDTO { ProductPortfolio = new List<UpdateMemberProductDTO> { new UpdateMemberProductDTO { MemberProductID = -5, Addresses = new List<UpdateMemberAddressDTO>() } } };
+            Assert.Equal(Enums.MemberUpdateOutcome.ProductsNotMatched, ds.UpdateMemberSubscription(created.ID, ref unknown, Client, Enums.MemberSource.EasyLinkUser));
+        }
+
+        [Fact]
+        public void CRM2_AddMemberProductsAddsNewProductsWithTheirAddresses()
+        {
+            Member created = CreateMember(true, 1);
+            var products = NewMember("x", 2, 2).ProductPortfolio;
+            products[0].Mnemonic = "B"; products[0].Addresses[0].Mnemonic = "B";
+            products[1].Mnemonic = "C"; products[1].Addresses[0].Mnemonic = "C";
+            var ds = new MemberDS(User, null);
+            Assert.Equal(Enums.AddMemberProductsOutcome.Success, ds.AddMemberProducts(created.ID, ref products, false, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.All(products, p => Assert.Equal("New", p.ChangeStatus));
+
+            var member = ds.GetMember(created.ID, Client).Member;
+            Assert.Equal(3, member.MemberProduct.Count);
+            Assert.Equal(new[] { "A", "B", "C" }, member.MemberAddress.Select(a => a.Mnemonic).OrderBy(m => m).ToArray());
+            Assert.Equal(2, member.MemberProduct.Count(p => p.ClientStatusID == 1));
+            Assert.Equal(Enums.AddMemberProductsOutcome.MemberIsOtherClientsInsufficientPermissions, ds.AddMemberProducts(created.ID, ref products, false, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
+        }
     }
 }
