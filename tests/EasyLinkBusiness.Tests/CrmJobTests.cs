@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DomainObjectServices.CRM;
 using EasyLinkBusiness.DTO.CRM;
@@ -156,6 +157,102 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "A", "B", "C" }, member.MemberAddress.Select(a => a.Mnemonic).OrderBy(m => m).ToArray());
             Assert.Equal(2, member.MemberProduct.Count(p => p.ClientStatusID == 1));
             Assert.Equal(Enums.AddMemberProductsOutcome.MemberIsOtherClientsInsufficientPermissions, ds.AddMemberProducts(created.ID, ref products, false, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
+        }
+        static MenuClientMembershipStatus Status(int id)
+        {
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+                return new EasyLinkBusiness.DataAccess.Repository.CRM.MenuClientMembershipStatusRepository(uow).getEntityByID(id);
+        }
+
+        static List<EasyLinkKVP<int, string>> Keys(Member member)
+        {
+            return member.MemberProduct.Select(p => new EasyLinkKVP<int, string> { Key = p.ID }).ToList();
+        }
+
+        static List<MemberProduct> Products(int memberID)
+        {
+            return new MemberDS(User, null).GetMember(memberID, Client).Member.MemberProduct.OrderBy(p => p.ID).ToList();
+        }
+
+        [Fact]
+        public void CRM4_ActivateThenRenewThenUnRenewThenCancel()
+        {
+            Member created = CreateMember(false, 1, 2);
+            var ds = new MemberDS(User, null);
+            var ids = Keys(created);
+            Assert.Equal(Enums.MemberSubscriptionActivationOutcome.Activated, ds.ActivateSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.All(ids, k => Assert.Equal("Activate", k.Value));
+            var products = Products(created.ID);
+            Assert.All(products, p => { Assert.True(p.Status); Assert.Equal(3, p.ClientStatusID); Assert.NotNull(p.JoinDate); });
+            DateTime renewalDue = products[0].MembershipRenewalDate.Value;
+
+            // only a product in a renewal state renews; the first enters renewal (CRM-5), the second stays active
+            ds.SetMemberProductClientStateToRenew(products[0].ID, Status(3), Status(4));
+            var renewing = products.Select(p => new RenewMemberProductDTO { MemberProductID = p.ID, ActivateNow = true, PassedInRenewalDate = renewalDue }).ToList();
+            Assert.Equal(Enums.MemberRenewalOutcome.Success, ds.RenewMember(created.ID, Client, Enums.MemberSource.EasyLinkUser, renewing, "Platinum"));
+            Assert.Equal(new[] { "Renew", null }, renewing.Select(r => r.ChangeStatus).ToArray());
+            products = Products(created.ID);
+            Assert.Equal(3, products[0].ClientStatusID);
+            Assert.Equal(renewalDue.AddMonths(12), products[0].MembershipRenewalDate);
+            Assert.Equal("Platinum", new MemberDS(User, null).GetMember(created.ID, Client).Member.ClientMembershipLevel);
+
+            var unrenew = new List<EasyLinkKVP<int, string>> { new EasyLinkKVP<int, string> { Key = products[0].ID } };
+            Assert.Equal(Enums.MemberUnRenewOutcome.SUCCESS, ds.UnRenewMemberSubscription(created.ID, ref unrenew, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(renewalDue, Products(created.ID)[0].MembershipRenewalDate);
+
+            ids = Keys(created);
+            Assert.Equal(Enums.MemberCancelOutcome.SUCCESS, ds.CancelMemberSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.All(Products(created.ID), p => { Assert.False(p.Status); Assert.Equal(6, p.ClientStatusID); });
+            Assert.All(new MemberDS(User, null).GetMember(created.ID, Client).Member.MemberAddress, a => Assert.False(a.Status));
+            Assert.Equal(Enums.MemberCancelOutcome.ALREADY_CANCELLED, ds.CancelMemberSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+        }
+
+        [Fact]
+        public void CRM4_LifecycleCallsRefuseOtherClientsUnknownProductsAndActiveProducts()
+        {
+            Member created = CreateMember(true, 1);
+            var ds = new MemberDS(User, null);
+            var ids = Keys(created);
+            Assert.Equal(Enums.MemberSubscriptionActivationOutcome.UnauthorisedClient, ds.ActivateSubscription(created.ID, ref ids, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(Enums.MemberSubscriptionActivationOutcome.Unactionable, ds.ActivateSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            var renewing = new List<RenewMemberProductDTO> { new RenewMemberProductDTO { MemberProductID = ids[0].Key, ActivateNow = true } };
+            Assert.Equal(Enums.MemberRenewalOutcome.AlreadyRenewed, ds.RenewMember(created.ID, Client, Enums.MemberSource.EasyLinkUser, renewing, null));
+            Assert.Equal(Enums.MemberRenewalOutcome.MemberNotFound, ds.RenewMember(-1, Client, Enums.MemberSource.EasyLinkUser, renewing, null));
+            Assert.Equal(Enums.MemberUnRenewOutcome.ALREADY_RENEWED, ds.UnRenewMemberSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            var unknown = new List<EasyLinkKVP<int, string>> { new EasyLinkKVP<int, string> { Key = -3 } };
+            Assert.Equal(Enums.MemberCancelOutcome.INCORRECT_SUBSCRIPTIONS, ds.CancelMemberSubscription(created.ID, ref unknown, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(Enums.MemberCancelOutcome.CLIENT_MISMATCH, ds.CancelMemberSubscription(created.ID, ref ids, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
+        }
+
+        [Fact]
+        public void CRM5_BatchFindsDueProductsAndMovesThemThroughRenewalLapseExpiryAndReminders()
+        {
+            DateTime due = DateTime.Today.AddDays(-10);
+            var dto = NewMember(Unique("M"), 1, 2);
+            dto.ProductPortfolio.ForEach(p => p.MembershipRenewalDate = due);
+            Member created = new MemberDS(User, null).CreateMemberSubscription(dto, User, true);
+            var ds = new MemberDS(User, null);
+            var products = Products(created.ID);
+            Assert.DoesNotContain(products[0].ID, CRMAS.GetMemberProductIDsForRenewal(Client, 3, due.AddDays(-1)));
+            Assert.Equal(new[] { products[0].ID, products[1].ID }, CRMAS.GetMemberProductIDsForRenewal(Client, 3, due.AddDays(1)).Intersect(products.Select(p => p.ID)).OrderBy(i => i).ToArray());
+
+            foreach (var p in products) ds.SetMemberProductClientStateToRenew(p.ID, EHAProductConfigurationAS.GetDefaultActiveState(Client), EHAProductConfigurationAS.GetDefaultRenewalState(Client));
+            Assert.Throws<EasyLinkException>(() => ds.SetMemberProductClientStateToRenew(products[0].ID, Status(3), Status(4)));
+
+            Assert.Contains(products[0].ID, CRMAS.GetMemberProductIDsForReminder1(Client, 4, DateTime.Today));
+            ds.InitiateMemberProductReminder(products[0].ID, 1);
+            Assert.DoesNotContain(products[0].ID, CRMAS.GetMemberProductIDsForReminder1(Client, 4, DateTime.Today));
+            Assert.Throws<EasyLinkException>(() => ds.InitiateMemberProductReminder(products[0].ID, 3));
+
+            Assert.Contains(products[0].ID, CRMAS.GetMemberProductIDsForLapse(Client, 4, due.AddDays(1)));
+            ds.SetMemberProductClientStateToLapsed(products[0].ID, Status(4), Status(5));
+            Assert.Contains(products[1].ID, CRMAS.GetMemberProductIDsForExpiry(Client, 4, DateTime.Today));
+            ds.SetMemberProductExpired(products[1].ID);
+
+            products = Products(created.ID);
+            Assert.Equal(5, products[0].ClientStatusID);
+            Assert.False(products[1].Status);
+            Assert.Contains(new MemberDS(User, null).GetMember(created.ID, Client).Member.MemberNote, n => n.Mnemonic == "R1");
         }
     }
 }
