@@ -2351,38 +2351,6 @@ CREATE TABLE errorlog (
     dateinserted datetime NOT NULL,
     PRIMARY KEY (id)
 );
-CREATE TABLE vw_memberaddresssearch (
-    id int NOT NULL,
-    memberid int NOT NULL,
-    memberproductid int,
-    suburbid int NOT NULL,
-    streettypeid int NOT NULL,
-    clientcompanyid int NOT NULL,
-    addressstatus boolean NOT NULL,
-    productstatus boolean NOT NULL,
-    clientsubscriptionproductid int NOT NULL,
-    clientstatusid int,
-    joindate datetime,
-    membershiprenewaldate datetime,
-    billingaddress boolean NOT NULL,
-    addressoccupancetypeid int NOT NULL,
-    occupance citext,
-    searchaddress citext,
-    formataddress citext,
-    streetnumber citext,
-    streetname citext,
-    streettype citext,
-    suburb citext,
-    state citext,
-    stateid int NOT NULL,
-    postcode citext,
-    supresssubscriberdetails boolean NOT NULL,
-    ismuted boolean,
-    addressline1 citext,
-    streetsuffix citext,
-    deliverypointid citext,
-    PRIMARY KEY (id)
-);
 CREATE TABLE vw_suburbclientsuburb (
     id int NOT NULL,
     suburbid int NOT NULL,

@@ -48,3 +48,25 @@ LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
 CREATE VIEW vw_daldefen_ebjobdetails AS
 SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.insurancecontactid, jd.insertedbyid, jd.inserteddate
 FROM jobdetails jd;
+
+-- CRM-6, CRM-7: a member's addresses with their subscription, occupance, street type, suburb and state, as triage
+-- searches them (MemberDS.SearchMemberAddress) and jobs look them up (MemberDS.LookupSubscriptionProductByJob)
+CREATE VIEW vw_memberaddresssearch AS
+SELECT a.id, a.memberid, a.memberproductid, a.suburbid, a.streettypeid, m.clientcompanyid, a.status AS addressstatus,
+       COALESCE(mp.status, false) AS productstatus,
+       COALESCE(mp.clientsubscriptionproductid, a.clientsubscriptionproductid, 0) AS clientsubscriptionproductid,
+       mp.clientstatusid, mp.joindate, mp.membershiprenewaldate, a.billingaddress, a.addressoccupancetypeid,
+       o.name AS occupance,
+       concat_ws(' ', l.line1, s.name, cs.name, s.postcode)::citext AS searchaddress,
+       (l.line1 || ', ' || concat_ws(' ', s.name, cs.name, s.postcode))::citext AS formataddress,
+       a.streetnumber, a.streetname, st.name AS streettype, s.name AS suburb, cs.name AS state, COALESCE(s.stateid, 0) AS stateid,
+       s.postcode, COALESCE(o.supresssubscriberdetails, false) AS supresssubscriberdetails, a.ismuted,
+       l.line1 AS addressline1, a.streetsuffix, a.deliverypointid
+FROM memberaddress a
+JOIN member m ON m.id = a.memberid
+LEFT JOIN memberproduct mp ON mp.id = a.memberproductid
+LEFT JOIN menuaddressoccupancetype o ON o.id = a.addressoccupancetypeid
+LEFT JOIN menustreettype st ON st.id = a.streettypeid
+LEFT JOIN menucountrystatecitysuburb s ON s.id = a.suburbid
+LEFT JOIN menucountrystate cs ON cs.id = s.stateid
+CROSS JOIN LATERAL (SELECT concat_ws(' ', a.streetnumber, a.streetname, st.name, NULLIF(a.streetsuffix, ''))::citext AS line1) l;

@@ -35,3 +35,10 @@ ON CONFLICT DO NOTHING;
 INSERT INTO menucountrystatecitysuburb (id, stateid, name, postcode, rowguid) VALUES
     (1, 1, 'Newtown', '2042', newid()), (2, 2, 'Fitzroy', '3065', newid())
 ON CONFLICT DO NOTHING;
+-- CRM-7
+INSERT INTO clientcompany (id, name, groupcompany, status, rowguid, sendauthorisationcontract, allowassessmentdownload, removeadjusterreference) VALUES
+    (1373, 'Synotia', false, true, newid(), false, false, false)
+ON CONFLICT DO NOTHING;
+INSERT INTO menuehajobnotetype (id, name, status, system, internal, listorder, displaytype) VALUES
+    (31, 'Member Subscription Job Linking', true, true, true, 31, 1)
+ON CONFLICT DO NOTHING;

@@ -32,7 +32,7 @@ namespace EasyLinkBusiness.Tests
             char mnemonic = 'A';
             foreach (int productID in productIDs)
             {
-                dto.ProductPortfolio.Add(new AddMemberProductDTO { ProductID = productID, MemberSourceID = dto.MemberSourceID, JoinDate = DateTime.Today, MembershipRenewalDate = DateTime.Today.AddYears(1), Mnemonic = mnemonic.ToString(), Addresses = new List<AddMemberAddressDTO> { Address((10 + mnemonic).ToString(), "King", 1, mnemonic.ToString()) } });
+                dto.ProductPortfolio.Add(new AddMemberProductDTO { ProductID = productID, MemberSourceID = dto.MemberSourceID, JoinDate = DateTime.Today, MembershipRenewalDate = DateTime.Today.AddYears(1), Mnemonic = mnemonic.ToString(), Addresses = new List<AddMemberAddressDTO> { Address((10 + mnemonic - 'A').ToString(), "King", 1, mnemonic.ToString()) } });
                 mnemonic++;
             }
             return dto;
@@ -253,6 +253,58 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(5, products[0].ClientStatusID);
             Assert.False(products[1].Status);
             Assert.Contains(new MemberDS(User, null).GetMember(created.ID, Client).Member.MemberNote, n => n.Mnemonic == "R1");
+        }
+        static int NewUser()
+        {
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            {
+                var user = new EasyLinkBusiness.Models.Users { UserID = Unique("op"), FirstName = "Olive", LastName = "Operator" };
+                uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().Users.Add(user);
+                uow.SaveAllChanges();
+                return user.ID;
+            }
+        }
+
+        static int NewJob(string memberNo, string address)
+        {
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            {
+                var job = new EasyLinkBusiness.Models.EHAJobView { Job_No = Unique("J"), ClientCompanyID = Client, Member_No = memberNo, Address = address, Suburb = "Newtown", SuburbID = 1 };
+                uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().EHAJobView.Add(job);
+                uow.SaveAllChanges();
+                return job.ID;
+            }
+        }
+
+        [Fact]
+        public void CRM7_JobIsLinkedToTheSubscriptionAtItsAddressAndFoundFromTheMember()
+        {
+            string memberNo = Unique("M");
+            Member created = new MemberDS(User, null).CreateMemberSubscription(NewMember(memberNo, 1, 2), User, true);
+            int jobID = NewJob(memberNo, "11 King Street");
+            var ds = new MemberDS(NewUser(), null);
+
+            MemberProduct product = ds.LookupSubscriptionProductByJob(Client, memberNo, 1, "11 king street");
+            Assert.Equal(2, product.ClientSubscriptionProductID);
+            Assert.Null(ds.LookupSubscriptionProductByJob(Client, memberNo, 2, "11 King Street"));
+            Assert.Null(ds.LookupSubscriptionProductByJob(Client, Unique("none"), 1, "11 King Street"));
+            Assert.Null(ds.IsJobBoundToSubscription(jobID));
+
+            MemberJob link = ds.BindJobToSubscription(jobID, created.ID, product.ID);
+            Assert.True(link.ID > 0);
+            Assert.Equal(product.ID, ds.IsJobBoundToSubscription(jobID).MemberProductID);
+            Assert.Equal(created.LastName, ds.GetSubscriberByJobID(jobID).LastName);
+            Assert.Null(ds.GetSubscriberByJobID(0));
+            Assert.Equal(";grace@example.com", ds.GetSubscriptionJobEmailAddressesByJob(jobID));
+
+            var ddl = ds.GetMemberProductForJobDDL(created.ID, true);
+            Assert.Equal(3, ddl.Count);
+            Assert.Contains(ddl, i => i.Key == product.ID.ToString() && i.Value.Contains("11 King Street, Newtown NSW 2042"));
+
+            var grid = new EasyLinkBusiness.DomainObjectServices.Job.JobDS(User).SearchForJobByMember(1, 10, "JobNo", "asc", created.ID, Client, false, "");
+            Assert.Equal(jobID, grid.Jobs.Single().JobID);
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+                Assert.Contains(uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == jobID).Select(n => n.Notes).ToList(), n => n.Contains("Synotia member " + memberNo + " on product B"));
         }
     }
 }
