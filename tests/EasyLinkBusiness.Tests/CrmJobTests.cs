@@ -265,11 +265,11 @@ namespace EasyLinkBusiness.Tests
             }
         }
 
-        static int NewJob(string memberNo, string address)
+        static int NewJob(string memberNo, string address, string jcCode = null)
         {
             using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
             {
-                var job = new EasyLinkBusiness.Models.EHAJobView { Job_No = Unique("J"), ClientCompanyID = Client, Member_No = memberNo, Address = address, Suburb = "Newtown", SuburbID = 1 };
+                var job = new EasyLinkBusiness.Models.EHAJobView { Job_No = Unique("J"), ClientCompanyID = Client, Member_No = memberNo, Address = address, Suburb = "Newtown", SuburbID = 1, Status = 1, WorkTypeID = 1, JC_Code = jcCode, JRCVD_DateTime = DateTime.Now.AddDays(-1) };
                 uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().EHAJobView.Add(job);
                 uow.SaveAllChanges();
                 return job.ID;
@@ -305,6 +305,59 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(jobID, grid.Jobs.Single().JobID);
             using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
                 Assert.Contains(uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == jobID).Select(n => n.Notes).ToList(), n => n.Contains("Synotia member " + memberNo + " on product B"));
+        }
+        [Fact]
+        public void CRM6_TriageCountsCalloutsAndWarnsOfAbsenceAndTheCalloutLimit()
+        {
+            string memberNo = Unique("M");
+            var dto = NewMember(memberNo, 1);
+            dto.ProductPortfolio[0].JoinDate = DateTime.Today.AddDays(-30);
+            Member created = new MemberDS(User, null).CreateMemberSubscription(dto, User, true);
+            int productID = Products(created.ID).Single().ID;
+            var ds = new MemberDS(NewUser(), null);
+            ds.BindJobToSubscription(NewJob(memberNo, "10 King Street"), created.ID, productID);
+            ds.BindJobToSubscription(NewJob(memberNo, "10 King Street", "MEMABSNT"), created.ID, productID);
+
+            var history = new HistoryOfMembership(created.ID, productID);
+            var checks = history.PerformMemberValidation(24, 2, 1, true);
+            Assert.Equal(2, checks.Single(c => c.ValidationDesc == "Number of callouts so far this annum").Quantity);
+            Assert.Equal(1, checks.Single(c => c.ValidationDesc == "Member absent on previous jobs").Quantity);
+            Assert.False(checks.Single(c => c.ValidationDesc == "Product has not exceeded maximum callouts").IsValid);
+            Assert.All(checks.Where(c => c.ValidationDesc != "Product has not exceeded maximum callouts"), c => Assert.True(c.IsValid));
+            Assert.False(history.GetStatus());
+            Assert.Contains("reached their allowance of 2 callouts", history.GetAnnouncements());
+            Assert.Equal(2, history.PerformMemberValidation(24, 5, 4, false).Count);
+        }
+
+        [Fact]
+        public void CRM6_TriageRefusesAPendingProductAndAnUnknownMember()
+        {
+            Member created = CreateMember(false, 1);
+            var checks = new HistoryOfMembership(created.ID, Products(created.ID).Single().ID).PerformMemberValidation(24, 2, 1, false);
+            Assert.Equal(new[] { "Number of callouts so far this annum", "Product is activated", "Callout is Join at Incident if within 24 hours of joining" }, checks.Where(c => !c.IsValid).Select(c => c.ValidationDesc).ToArray());
+            Assert.Equal("Member not found", new HistoryOfMembership(-1, -1).PerformMemberValidation(24, 2, 1, true).Single().ValidationDesc);
+        }
+
+        [Fact]
+        public void CRM6_AddressSearchFindsTheSubscribersAddressAndContact()
+        {
+            string street = Unique("Elm");
+            var dto = NewMember(Unique("M"), 1);
+            dto.ProductPortfolio[0].Addresses[0].StreetName = street;
+            Member created = new MemberDS(User, null).CreateMemberSubscription(dto, User, true);
+            var ds = new MemberDS(User, null);
+            var found = (List<EasyLinkBusiness.DTO.SuburbPickerPluginDTO>)ds.SearchMemberAddress(Client, street.ToLower(), 10, true).Data["Suburbs"];
+            var address = found.Single();
+            Assert.Equal("10 " + street + " Street Newtown NSW 2042", address.LongSuburbName);
+            Assert.Equal("Owner Occupier", address.Postcode);
+            Assert.Empty((List<EasyLinkBusiness.DTO.SuburbPickerPluginDTO>)ds.SearchMemberAddress(ApiClientCodes.CLIENTCODE_BRARETRA_QF, street, 10, true).Data["Suburbs"]);
+
+            var triage = new EasyLinkBusiness.DataAccess.Repository.CRM.vw_AddressRepository(new EasyLinkBusiness.DataAccess.UnitOfWorkMC()).GetTriageAddressDTOByID(address.ID).Single();
+            Assert.Equal("Newtown", triage.Suburb);
+            Assert.Equal("NSW", triage.State);
+            var contact = ds.GetMemberContact(address.ID);
+            Assert.Equal("Grace " + created.LastName, contact.Data["NAME"]);
+            Assert.False(ds.GetMemberContact(-1).Status);
         }
     }
 }
