@@ -42,3 +42,5 @@ ON CONFLICT DO NOTHING;
 INSERT INTO menuehajobnotetype (id, name, status, system, internal, listorder, displaytype) VALUES
     (31, 'Member Subscription Job Linking', true, true, true, 31, 1)
 ON CONFLICT DO NOTHING;
+-- CRM-8 (ProductManagerDS adds subscription products: their identity continues after the rows above)
+SELECT setval(pg_get_serial_sequence('menuclientsubscriptionproduct', 'id'), (SELECT max(id) FROM menuclientsubscriptionproduct));

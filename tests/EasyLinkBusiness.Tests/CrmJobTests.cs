@@ -359,5 +359,46 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Grace " + created.LastName, contact.Data["NAME"]);
             Assert.False(ds.GetMemberContact(-1).Status);
         }
+        [Fact]
+        public void CRM8_ProductManagerIsAddedWithItsOwnProductListedAndUpdated()
+        {
+            string code = Unique("PM");
+            var ds = new ProductManagerDS(User, null);
+            Assert.True(ds.ValidateProductManager(null, Client, code, "pm@example.com", "Acme Realty", null, "Acme " + code, null, true).Status);
+            ProductManager added = ds.AddNewProductManager(Client, "Acme Realty", "pm@example.com", code, true, "Acme " + code, null);
+            Assert.True(added.ID > 0);
+            Assert.Equal(Client, ds.GetProductManagerClientCompanyID(added.ID));
+
+            GetProductManagerDTO read = ds.GetProductManagerByID(added.ID);
+            Assert.Equal("Synotia", read.ClientName);
+            Assert.Equal("Acme " + code, read.Product.Name);
+            Assert.True(read.Product.EmailCompletionToPropertyManager);
+            Assert.Equal(read.Product.ID, CRMAS.LookupProductByProductManagerImportCode(code, Client).ID);
+            Assert.Contains(read.SelectableProducts, p => p.Value == "Acme " + code);
+
+            ProductManager updated = ds.UpdateProductManager(added.ID, null, null, "Acme Rentals", null, code, false, true, false);
+            Assert.Equal("Acme Rentals", updated.Name);
+            Assert.Null(updated.Email);
+            Assert.False(ds.GetProductManagerByID(added.ID).Product.EmailCompletionToPropertyManager);
+            var grid = ds.GetGridData(1, 500, "Name", "asc", 0, Client);
+            Assert.Contains(grid.Managers, m => m.Code == code && m.Status == "Inactive");
+            Assert.DoesNotContain(ds.GetGridData(1, 500, "Name", "asc", 1, Client).Managers, m => m.Code == code);
+        }
+
+        [Fact]
+        public void CRM8_ValidationNamesEveryMistakeAndAddRefusesMissingFields()
+        {
+            string code = Unique("PM");
+            var ds = new ProductManagerDS(User, null);
+            ds.AddNewProductManager(Client, "Acme Realty", null, code, false, "Acme " + code, null);
+            var result = ds.ValidateProductManager(null, Client, code.ToLower(), "not-an-email", "", null, "acme " + code, null, true);
+            Assert.False(result.Status);
+            Assert.Equal(new[] { "valNewBadEmail", "valNewDupeCode", "valNewDupeProductName", "valNewNoName" }, result.ErrorMessages.Keys.Where(k => k.StartsWith("valNew")).OrderBy(k => k).ToArray());
+            Assert.Contains("valNewClientCompany", ds.ValidateProductManager(null, 0, code, null, "x", null, "y", null, true).ErrorMessages.Keys);
+            Assert.Throws<EasyLinkException>(() => ds.AddNewProductManager(Client, "", null, code, false, "x", null));
+            Assert.Throws<EasyLinkException>(() => ds.AddNewProductManager(0, "x", null, code, false, "x", null));
+            Assert.Throws<EasyLinkException>(() => ds.UpdateProductManager(1, null, null, "x", null, " ", true, true, true));
+            Assert.False(ds.GetClientTriageData(Client).TriageEnabled);
+        }
     }
 }
