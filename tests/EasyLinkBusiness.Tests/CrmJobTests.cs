@@ -400,5 +400,64 @@ namespace EasyLinkBusiness.Tests
             Assert.Throws<EasyLinkException>(() => ds.UpdateProductManager(1, null, null, "x", null, " ", true, true, true));
             Assert.False(ds.GetClientTriageData(Client).TriageEnabled);
         }
+        static ClientCompanyUser PortalUser(int id)
+        {
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+                return new EasyLinkBusiness.EntityServices.CRM.ClientUserES(uow).GetByID(id);
+        }
+
+        [Fact]
+        public void CRM9_PortalUsersAreInvitedRevokedReinvitedAndUpdated()
+        {
+            var ds = new ClientUserDS(NewUser(), null);
+            string first = Unique("ann") + "@example.com", second = Unique("bob") + "@example.com";
+            var invited = ds.InviteClientUser(Client, first, 2, true, false, true);
+            Assert.True(invited.Status);
+            Assert.Equal("Olive Operator", invited.Data["FullUserName"]);
+            Assert.Equal("Public Portal", invited.Data["ChannelName"]);
+            int firstID = (int)invited.Data["InviteeUserID"];
+            int secondID = (int)ds.InviteClientUser(Client, second, 2, false, false, false).Data["InviteeUserID"];
+            ClientCompanyUser user = PortalUser(firstID);
+            Assert.Equal(invited.Data["InvitationToken"], user.InvitedToken);
+            Assert.True(user.CanInvite);
+            Assert.False(user.NoPaymentGateway);
+            Assert.True(PortalUser(secondID).NoPaymentGateway);
+
+            var grid = ds.GetClientUsersForJQGrid(1, 500, false, null, null, null, "Username", "asc", 1, Client, -1, 0);
+            Assert.Equal("Pending", grid.rows.Single(r => r.id == firstID).cell[5]);
+            Assert.True(ds.RevokeInvitation(firstID).Status);
+            grid = ds.GetClientUsersForJQGrid(1, 500, false, null, null, null, "Username", "asc", 1, Client, -1, 0);
+            Assert.Equal("Revoked", grid.rows.Single(r => r.id == firstID).cell[5]);
+            Assert.Equal("Pending", grid.rows.Single(r => r.id == secondID).cell[5]);
+
+            var again = ds.ReinviteUser(firstID, User);
+            Assert.True(again.Status);
+            Assert.Equal(first, again.Data["InviteeEmail"]);
+            Assert.NotNull(PortalUser(firstID).InvitedToken);
+            Assert.False(ds.ReinviteUser(firstID, User).Status);
+
+            Assert.True(ds.AdminUpdateUser(secondID, true, 3, true, true, true).Status);
+            user = PortalUser(secondID);
+            Assert.True(user.Status && user.CanInvite && user.OnlyInviteInChannel);
+            Assert.False(user.NoPaymentGateway);
+            Assert.Equal(3, user.SourceID);
+            Assert.False(ds.RevokeInvitation(secondID).Status);
+        }
+
+        [Fact]
+        public void CRM9_InvitationRefusesABadChannelABadAddressAndAUserAlreadyInvited()
+        {
+            var ds = new ClientUserDS(NewUser(), null);
+            string email = Unique("cat") + "@example.com";
+            int invitedID = (int)ds.InviteClientUser(Client, email, 2, false, false, false).Data["InviteeUserID"];
+            Assert.True(new ClientUserDS(invitedID, null).CheckEmail(email).Status);
+            Assert.True(new ClientUserDS(-1, null).CheckEmail(Unique("dog") + "@example.com").Status);
+            Assert.False(new ClientUserDS(-1, null).CheckEmail(email).Status);
+            Assert.Equal(new[] { "valEmailDuplicate" }, ds.InviteClientUser(Client, email, 2, false, false, false).ErrorMessages.Keys.ToArray());
+            Assert.Equal(new[] { "valBadChannel", "valEmail" }, ds.InviteClientUser(Client, "not an email", 999, false, false, false).ErrorMessages.Keys.OrderBy(k => k).ToArray());
+            Assert.False(ds.ReinviteUser(-1, User).Status);
+            Assert.False(ds.AdminUpdateUser(-1, true, 3, false, false, false).Status);
+            Assert.False(ds.AdminUpdateUser(-1, true, 999, false, false, false).Status);
+        }
     }
 }

@@ -159,7 +159,7 @@ namespace EasyLinkBusiness.EntityServices.CRM
             }
         }
 
-        public bool SaveUser(int TargetUserID, bool Status, int ChannelID, bool NoPaymentGateway, bool OnlyInviteInChannel, bool CanInvite)
+        public bool SaveUser(int TargetUserID, bool Status, int ChannelID, bool CanInvite, bool OnlyInviteInChannel, bool NoPaymentGateway)
         {
             ClientCompanyUser User = GetByID(TargetUserID);
             if (User == null)
