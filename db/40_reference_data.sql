@@ -44,3 +44,8 @@ INSERT INTO menuehajobnotetype (id, name, status, system, internal, listorder, d
 ON CONFLICT DO NOTHING;
 -- CRM-8 (ProductManagerDS adds subscription products: their identity continues after the rows above)
 SELECT setval(pg_get_serial_sequence('menuclientsubscriptionproduct', 'id'), (SELECT max(id) FROM menuclientsubscriptionproduct));
+-- CRM-10 (transfer types as Enums TransferType numbers them; TransferTypeDS adds more after them)
+INSERT INTO menutransfertype (id, name, format, status, listorder, clientcompanyid) VALUES
+    (1, 'Bi-Daily Signup', 'CSV', true, 1, 1373), (3, 'Synotia Change File', 'CSV', true, 3, 1373), (9, 'Monthly Validation', 'XLSX', true, 9, NULL)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('menutransfertype', 'id'), (SELECT max(id) FROM menutransfertype));

@@ -459,5 +459,78 @@ namespace EasyLinkBusiness.Tests
             Assert.False(ds.AdminUpdateUser(-1, true, 3, false, false, false).Status);
             Assert.False(ds.AdminUpdateUser(-1, true, 999, false, false, false).Status);
         }
+        [Fact]
+        public void CRM10_TransferIsSavedWithItsFileAndMembersAndMarkedUnsuccessful()
+        {
+            Member first = CreateMember(true, 1), second = CreateMember(true, 1);
+            var ds = new TransferItemDS(User, null);
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            TransferItems transfer = ds.SaveTransferItem(new byte[] { 1, 2, 3 }, "MEM_NBR,NAME", TransferType.SYNOTIAChangeFile, Unique("change") + ".csv", Client, 1, new List<int> { first.ID, second.ID, first.ID });
+            Assert.True(transfer.ID > 0 && transfer.Successful);
+            Assert.NotNull(transfer.BinaryItemID);
+            Assert.True(CRMAS.TransferExists(before, DateTime.Now.AddSeconds(1), TransferType.SYNOTIAChangeFile, 1));
+            Assert.False(CRMAS.TransferExists(before.AddDays(-3), before.AddDays(-2), TransferType.SYNOTIAChangeFile, null));
+            Assert.True(CRMAS.TransferExistsRunDate(DateTime.Today, TransferType.SYNOTIAChangeFile, 1));
+
+            GetMemberDTO read = new MemberDS(User, null).GetMember(first.ID, Client);
+            Assert.Equal(new[] { transfer.ID }, read.Member.MemberTransfer.Select(t => t.TransferItemID).ToArray());
+            Assert.Equal("Synotia Change File", read.TransferTypes.Single().Name);
+
+            Assert.False(ds.SetTransferUnsuccessful(null, transfer.ID).Successful);
+            Assert.True(ds.SetTransferSuccessful(transfer, transfer.ID).Successful);
+            Assert.Throws<NullReferenceException>(() => ds.SaveTransferItem(null, "x", TransferType.SYNOTIAChangeFile, " ", Client, 1, null));
+            Assert.Throws<EasyLinkException>(() => ds.SaveTransferItem(null, "x", TransferType.SYNOTIAChangeFile, new string('f', 51), Client, 1, null));
+
+            TransferAction action = ds.CreateTransferAction(TransferType.SYNOTIAChangeFile, "Resend the change file", Client);
+            Assert.True(action.ID > 0);
+
+            int clientUser = NewUser();
+            Assert.True(ClientFilterData.CanUserAccessTransfer(clientUser, transfer.ID));
+            Assert.Contains(ClientFilterData.ClientsForTransfer(clientUser), c => c.Value == Client.ToString());
+        }
+
+        [Fact]
+        public void CRM10_TransferTypesAreAddedRenamedAndListedPerClient()
+        {
+            var ds = new TransferTypeDS(User, null);
+            string name = Unique("Renewal File ");
+            MenuTransferType added = ds.AddNewTransferType(name, "CSV", Client);
+            Assert.True(ds.CheckFeedbackCategoryNameExists(name.ToUpper(), null));
+            Assert.False(ds.CheckFeedbackCategoryNameExists(name, added.ID));
+            Assert.Contains(CRMAS.GetTransferTypesForDDL(Client, true), t => t.Key == added.ID);
+            Assert.DoesNotContain(CRMAS.GetTransferTypesForDDL(Client, false), t => t.Key == 9);
+
+            ds.UpdateTransferType(added.ID, name + " v2", false, added.ListOrder, "XLSX", Client);
+            Assert.Equal("XLSX", ds.GetTransferType(added.ID).Format);
+            Assert.DoesNotContain(CRMAS.GetTransferTypesForDDL(Client, false), t => t.Key == added.ID);
+            Assert.Contains(ds.GetTransferTypesForDDL(false), t => t.Value == name + " v2");
+        }
+
+        [Fact]
+        public void CRM10_BulkImportStagingIsReadByMemberNumberAndCleared()
+        {
+            string memberNo = Unique("B");
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            {
+                uow.AddBulkImporterContext();
+                var staging = uow.context<BulkImporterContext>().TempSubscriptionBulkImport;
+                staging.Add(new TempSubscriptionBulkImport { CONTRACT_ID = Unique("C"), MEM_NBR = memberNo, FIRST_NAME = "Ada" });
+                staging.Add(new TempSubscriptionBulkImport { CONTRACT_ID = Unique("C"), MEM_NBR = memberNo.ToLower(), FIRST_NAME = "Alan" });
+                staging.Add(new TempSubscriptionBulkImport { CONTRACT_ID = Unique("C"), MEM_NBR = " ", FIRST_NAME = "Nobody" });
+                uow.SaveAllChanges();
+            }
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            {
+                uow.AddBulkImporterContext();
+                var repo = new EasyLinkBusiness.DataAccess.Repository.CRM.TempSubscriptionBulkImportRepository(uow);
+                var records = repo.GetRecordsByMemberNumber(memberNo);
+                Assert.Equal(new[] { "Ada", "Alan" }, records.Select(r => r.FIRST_NAME).OrderBy(n => n).ToArray());
+                Assert.Contains(repo.DeleteRecordsWithNoMemberNumber(), r => r.FIRST_NAME == "Nobody");
+                repo.DeleteRecords(records);
+                uow.SaveAllChanges();
+                Assert.Empty(repo.GetRecordsByMemberNumber(memberNo));
+                Assert.Throws<InvalidOperationException>(() => repo.getEntityByID(1));
+            }
+        }
     }
 }
