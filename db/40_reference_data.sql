@@ -49,3 +49,8 @@ INSERT INTO menutransfertype (id, name, format, status, listorder, clientcompany
     (1, 'Bi-Daily Signup', 'CSV', true, 1, 1373), (3, 'Synotia Change File', 'CSV', true, 3, 1373), (9, 'Monthly Validation', 'XLSX', true, 9, NULL)
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('menutransfertype', 'id'), (SELECT max(id) FROM menutransfertype));
+-- CRM-11 (the session fields OnlineMetricRepository counts the online join/renew funnel by)
+INSERT INTO menusessionfields (id, name, status, stepid, listorder) VALUES
+    (1, 'Member', true, '2', 1), (4, 'Suburb ID', true, '3', 4), (34, 'Finger Print', true, '4', 34), (38, 'SecurePay Summary Code', true, '5', 38),
+    (46, 'Finger Print Response', true, '5', 46), (52, 'Web Service Timer', true, '1', 52), (65, 'CRM Member ID', true, '2', 65)
+ON CONFLICT DO NOTHING;

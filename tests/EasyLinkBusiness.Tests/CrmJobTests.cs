@@ -532,5 +532,45 @@ namespace EasyLinkBusiness.Tests
                 Assert.Throws<InvalidOperationException>(() => repo.getEntityByID(1));
             }
         }
+        static void OnlineSession(DateTime at, string type, params object[] steps)
+        {
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyBuildClientEntities>();
+                var session = new Session { Token = Guid.NewGuid(), InsertedDate = at, SourceID = 2, Status = true };
+                ctx.Session.Add(session);
+                for (int i = 0; i < steps.Length; i += 2)
+                    ctx.SessionStep.Add(new SessionStep { Session = session, DateInserted = at, SessionFieldID = (int)steps[i], FieldData = (string)steps[i + 1] });
+                uow.SaveAllChanges();
+                ctx.vw_SessionTypes.Add(new vw_SessionTypes { ID = session.ID, InsertedDate = at, SourceID = 2, Status = true, SessionType = type });
+                uow.SaveAllChanges();
+            }
+        }
+
+        [Fact]
+        public void CRM11_OnlineFunnelAndMemberSearchResponseTimesAreMeasuredForTheDay()
+        {
+            DateTime day = new DateTime(1990, 1, 1).AddDays(new Random().Next(3650));
+            OnlineSession(day.AddHours(8), "JOIN", 52, TimeSpan.FromSeconds(3).Ticks.ToString(), 1, "x", 4, "1", 34, "fp", 46, "ok");
+            OnlineSession(day.AddHours(12), "JOIN", 52, TimeSpan.FromSeconds(12).Ticks.ToString(), 1, "y");
+            OnlineSession(day.AddHours(23), "RENEW", 65, "42", 34, "fp", 46, "ok", 38, "1");
+            OnlineSession(day.AddDays(2), "JOIN", 52, TimeSpan.FromSeconds(40).Ticks.ToString());
+
+            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            {
+                var metrics = new EasyLinkBusiness.EntityServices.CRM.OnlineMetricES(uow);
+                Assert.Throws<EasyLinkException>(() => metrics.CalculateHistogramValues());
+                metrics.GetMemberSearchWebServiceMeasures(day, day);
+                Assert.Equal(2, metrics.WebServicePerformanceMeasureCount);
+                Assert.Equal(7.5m, metrics.WebServicePerformanceMeasureAverageSeconds);
+                Assert.Equal("1,0,1,0,0,0", metrics.CalculateHistogramValues());
+
+                metrics.GetOnlinePaymentMeasures(day, day);
+                Assert.Equal(new[] { 2, 2, 1, 1, 1 }, new[] { metrics.OnlinePaymentSubsPageViews, metrics.OnlinePaymentSubsEligableViews, metrics.OnlinePaymentSubsDetailsViews, metrics.OnlinePaymentSubsPaymentViews, metrics.OnlinePaymentSubsSubmissions });
+                Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new[] { metrics.OnlinePaymentRenewalPageViews, metrics.OnlinePaymentRenewalMemberViews, metrics.OnlinePaymentRenewalPaymentViews, metrics.OnlinePaymentRenewalSubmissions, metrics.OnlinePaymentRenewalSuccesses });
+                Assert.Contains("['0700 - 0900', 1]", metrics.OnlinePaymentSubsViewTimeOfDay);
+                Assert.Contains("['2200 - 0700', 1]", metrics.OnlinePaymentRenewalViewTimeOfDay);
+            }
+        }
     }
 }
