@@ -1,4 +1,4 @@
--- CRM-1
+-- CRM-1 (EasyBuild core salutations are selectable while their Status is false; MenuSalutationRepository)
 -- client membership statuses as EHAProductConfigurationAS names them: SYNOTIA (1373) pending 1, active 3, renewal due 4,
 -- lapsed 5, cancelled 6; BRARETRA_QF (-101) pending 7, active 8, renewal due 9, lapsed 10, cancelled 11
 INSERT INTO menuclientmembershipstatus (id, clientcompanyid, clientstatus, status, listorder, allowrenewal) VALUES
@@ -23,7 +23,7 @@ INSERT INTO menumembersource (id, name, status, applicationid, styleid, userassi
     (3, 'EasyLink User', true, 1, 1, true, NULL, true, 3, false)
 ON CONFLICT DO NOTHING;
 INSERT INTO menusalutation (id, name, listorder, status, rowguid) VALUES
-    (1, 'Mr', 1, true, newid()), (2, 'Ms', 2, true, newid())
+    (1, 'Mr', 1, false, newid()), (2, 'Ms', 2, false, newid())
 ON CONFLICT DO NOTHING;
 INSERT INTO menustreettype (id, code, name, listorder, status, rowguid) VALUES
     (1, 'ST', 'Street', 1, true, newid()), (2, 'RD', 'Road', 2, true, newid())

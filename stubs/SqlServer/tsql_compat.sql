@@ -33,6 +33,9 @@ UPDATE pg_catalog.pg_cast SET castcontext = 'a'
 -- String concatenation with +; the result compares case-insensitively like SQL Server's strings.
 CREATE FUNCTION public.tsql_concat(text, text) RETURNS citext LANGUAGE sql IMMUTABLE AS 'SELECT ($1 || $2)::citext';
 CREATE OPERATOR public.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = public.tsql_concat);
+-- LTRIM/RTRIM keep a string a string that compares case-insensitively (EF's Name.Trim().Equals(...)).
+CREATE FUNCTION public.ltrim(citext) RETURNS citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.ltrim($1::text)::citext';
+CREATE FUNCTION public.rtrim(citext) RETURNS citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.rtrim($1::text)::citext';
 
 -- Dates.
 CREATE FUNCTION public.getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp(3)';

@@ -572,5 +572,57 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains("['2200 - 0700', 1]", metrics.OnlinePaymentRenewalViewTimeOfDay);
             }
         }
+        [Fact]
+        public void CRM3_ProductGridMetadataAndCustomDataOfTheMember()
+        {
+            var dto = NewMember(Unique("M"), 1, 2);
+            dto.CustomField = new List<EasyLinkKVP<string, string>> { new EasyLinkKVP<string, string> { Key = "Pets", Value = "Dog" } };
+            Member created = new MemberDS(User, null).CreateMemberSubscription(dto, User, false);
+            var ds = new MemberDS(User, null);
+            int firstProduct = Products(created.ID)[0].ID;
+
+            var grid = ds.GetMemberProductGridSource(created.ID, null, null).OrderBy(g => g.ID).ToList();
+            Assert.Equal(new[] { "Home Assist", "Landlord Assist" }, grid.Select(g => g.ClientProductName).ToArray());
+            Assert.Equal("10 King Street Newtown NSW 2042", grid[0].Address);
+            Assert.All(grid, g => { Assert.Equal("Pending", g.ClientStatusName); Assert.Equal("EasyLink User", g.Source); });
+            Assert.Empty(ds.GetMemberProductGridSource(created.ID, true, null));
+            Assert.Single(ds.GetMemberProductGridSource(created.ID, false, firstProduct));
+
+            var meta = ds.GetSubscriptionMetaData(created.ID, new List<EasyLinkKVP<int, string>> { new EasyLinkKVP<int, string> { Key = firstProduct, Value = "New" } });
+            Assert.Equal(created.ClientMemberNumber, meta.ClientMemberNo);
+            Assert.Equal("New", meta.Products.Single(p => p.SubscriptionProductID == firstProduct).ChangeStatus);
+            Assert.Equal(2, meta.Addresses.Count);
+            Assert.Contains(meta.ClientStatusLookup, s => s.Value == "Renewal Due");
+            Assert.Null(ds.GetSubscriptionMetaData(-1, null));
+
+            var custom = ds.GetSubscriptionCustomData(created.ID);
+            Assert.Contains("Dog", custom.MemberData.CustomData);
+            Assert.Equal(2, custom.Products.Count);
+            Assert.Equal(2, custom.Addresses.Count);
+        }
+
+        [Fact]
+        public void CRM1_ValidationLookupsOfBillingAndOccupanceTypes()
+        {
+            var billing = CRMAS.CheckBillingTypesExist(new List<int> { 1, 3, 99 });
+            Assert.True(billing[1].Key && billing[1].Value);
+            Assert.True(billing[3].Key && !billing[3].Value);
+            Assert.False(billing[99].Key);
+            Assert.Equal(new[] { 1, 2 }, CRMAS.GetTypeIDsWhereBillingAddress(true).Where(i => i <= 3).OrderBy(i => i).ToArray());
+            var occupance = CRMAS.CheckAddressOccupanceTypesExist(new List<int> { 2, 99 });
+            Assert.True(occupance[2]);
+            Assert.False(occupance[99]);
+            Assert.Equal(2, CRMAS.FindAddressOccupanceType("tenant"));
+            Assert.Null(CRMAS.FindAddressOccupanceType("Squatter"));
+            Assert.True(CRMAS.CheckOccupanceSupressSubscriber(2));
+
+            Assert.Equal(2, EasyBuildAS.FindSalutationID("ms"));
+            Assert.Null(EasyBuildAS.FindSalutationID("Admiral"));
+            Assert.Equal(1, EasyBuildAS.FindSuburbID("newtown", "2042"));
+            Assert.Null(EasyBuildAS.FindSuburbID("Newtown", "3065"));
+            var streets = EasyBuildAS.FindStreetTypes(new List<string> { "Road", "Boulevard" });
+            Assert.Equal(2, streets["Road"]);
+            Assert.False(streets.ContainsKey("Boulevard"));
+        }
     }
 }
