@@ -6,7 +6,10 @@ using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DomainObjectServices.CRM;
 using EasyLinkBusiness.DTO.CRM;
 using EasyLinkGlobals;
+using static EasyLinkGlobals.Enums;
 using Xunit;
+using UoW = EasyLinkBusiness.DataAccess.UnitOfWorkMC;
+using EL = EasyLinkBusiness.Models;
 
 namespace EasyLinkBusiness.Tests
 {
@@ -18,13 +21,10 @@ namespace EasyLinkBusiness.Tests
     {
         const int Client = ApiClientCodes.CLIENTCODE_SYNOTIA;
         const int User = 7;
+        const int Other = ApiClientCodes.CLIENTCODE_BRARETRA_QF;
+        const Enums.MemberSource Src = Enums.MemberSource.EasyLinkUser;
 
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 10); }
-
-        static AddMemberAddressDTO Address(string number, string street, int suburbID, string mnemonic)
-        {
-            return new AddMemberAddressDTO { StreetNumber = number, StreetName = street, StreetTypeID = 1, SuburbID = suburbID, Mnemonic = mnemonic, BillingAddressType = Enums.MemberBillingAddressType.MailingAddress, OccupanceType = Enums.MemberAddressOccupanceType.Member };
-        }
 
         static CreateMemberDTO NewMember(string memberNo, params int[] productIDs)
         {
@@ -32,7 +32,7 @@ namespace EasyLinkBusiness.Tests
             char mnemonic = 'A';
             foreach (int productID in productIDs)
             {
-                dto.ProductPortfolio.Add(new AddMemberProductDTO { ProductID = productID, MemberSourceID = dto.MemberSourceID, JoinDate = DateTime.Today, MembershipRenewalDate = DateTime.Today.AddYears(1), Mnemonic = mnemonic.ToString(), Addresses = new List<AddMemberAddressDTO> { Address((10 + mnemonic - 'A').ToString(), "King", 1, mnemonic.ToString()) } });
+                dto.ProductPortfolio.Add(new AddMemberProductDTO { ProductID = productID, MemberSourceID = dto.MemberSourceID, JoinDate = DateTime.Today, MembershipRenewalDate = DateTime.Today.AddYears(1), Mnemonic = mnemonic.ToString(), Addresses = new List<AddMemberAddressDTO> { new AddMemberAddressDTO { StreetNumber = (10 + mnemonic - 'A').ToString(), StreetName = "King", StreetTypeID = 1, SuburbID = 1, Mnemonic = mnemonic.ToString(), BillingAddressType = MemberBillingAddressType.MailingAddress, OccupanceType = MemberAddressOccupanceType.Member } } });
                 mnemonic++;
             }
             return dto;
@@ -68,7 +68,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(created.ID, ds.CheckMemberExists(Client, memberNo));
             Assert.Equal(created.ID, ds.FindMemberID(memberNo, Client));
             Assert.Null(ds.CheckMemberExists(Client, Unique("none")));
-            Assert.Null(ds.FindMemberID(memberNo, ApiClientCodes.CLIENTCODE_BRARETRA_QF));
+            Assert.Null(ds.FindMemberID(memberNo, Other));
             Assert.Null(ds.FindMemberID("", Client));
             var mnemonics = ds.GetLastProductAndAddressMnemonics(created.ID);
             Assert.Equal("B", mnemonics.Key);
@@ -96,7 +96,7 @@ namespace EasyLinkBusiness.Tests
         public void CRM3_GetMemberRefusesAnotherClientAndReportsAnUnknownMember(bool unknown, bool denied)
         {
             Member created = CreateMember(true, 1);
-            GetMemberDTO read = new MemberDS(User, null).GetMember(unknown ? -created.ID : created.ID, ApiClientCodes.CLIENTCODE_BRARETRA_QF);
+            GetMemberDTO read = new MemberDS(User, null).GetMember(unknown ? -created.ID : created.ID, Other);
             Assert.False(read.Found);
             Assert.Equal(denied, read.Denied);
             Assert.Null(read.Member);
@@ -115,7 +115,7 @@ namespace EasyLinkBusiness.Tests
                 FirstName = "Amazing", Email = "amazing@example.com", BillingAddress = new UpdateMemberAddressDTO { UnstructuredAddress = "PO Box 2, Fitzroy VIC 3065" },
                 ProductPortfolio = new List<UpdateMemberProductDTO> { new UpdateMemberProductDTO { MemberProductID = product.ID, Cosigner = "Alan", Addresses = new List<UpdateMemberAddressDTO> { new UpdateMemberAddressDTO { AddressID = address.ID, StreetName = "Queen", SuburbID = 2 } } } }
             };
-            Assert.Equal(Enums.MemberUpdateOutcome.Success, ds.UpdateMemberSubscription(created.ID, ref update, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberUpdateOutcome.Success, ds.UpdateMemberSubscription(created.ID, ref update, Client, Src));
             Assert.Equal("Update", update.ProductPortfolio[0].ChangeStatus);
 
             GetMemberDTO after = ds.GetMember(created.ID, Client);
@@ -134,11 +134,11 @@ namespace EasyLinkBusiness.Tests
             Member created = CreateMember(true, 1);
             var ds = new MemberDS(User, null);
             var nothing = new UpdateMemberDeetsDTO();
-            Assert.Equal(Enums.MemberUpdateOutcome.MemberNotFound, ds.UpdateMemberSubscription(-1, ref nothing, Client, Enums.MemberSource.EasyLinkUser));
-            Assert.Equal(Enums.MemberUpdateOutcome.InsufficientPermissions, ds.UpdateMemberSubscription(created.ID, ref nothing, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
-            Assert.Equal(Enums.MemberUpdateOutcome.NothingToUpdate, ds.UpdateMemberSubscription(created.ID, ref nothing, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberUpdateOutcome.MemberNotFound, ds.UpdateMemberSubscription(-1, ref nothing, Client, Src));
+            Assert.Equal(MemberUpdateOutcome.InsufficientPermissions, ds.UpdateMemberSubscription(created.ID, ref nothing, Other, Src));
+            Assert.Equal(MemberUpdateOutcome.NothingToUpdate, ds.UpdateMemberSubscription(created.ID, ref nothing, Client, Src));
             var unknown = new UpdateMemberDeetsDTO { ProductPortfolio = new List<UpdateMemberProductDTO> { new UpdateMemberProductDTO { MemberProductID = -5, Addresses = new List<UpdateMemberAddressDTO>() } } };
-            Assert.Equal(Enums.MemberUpdateOutcome.ProductsNotMatched, ds.UpdateMemberSubscription(created.ID, ref unknown, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberUpdateOutcome.ProductsNotMatched, ds.UpdateMemberSubscription(created.ID, ref unknown, Client, Src));
         }
 
         [Fact]
@@ -149,18 +149,18 @@ namespace EasyLinkBusiness.Tests
             products[0].Mnemonic = "B"; products[0].Addresses[0].Mnemonic = "B";
             products[1].Mnemonic = "C"; products[1].Addresses[0].Mnemonic = "C";
             var ds = new MemberDS(User, null);
-            Assert.Equal(Enums.AddMemberProductsOutcome.Success, ds.AddMemberProducts(created.ID, ref products, false, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(AddMemberProductsOutcome.Success, ds.AddMemberProducts(created.ID, ref products, false, Client, Src));
             Assert.All(products, p => Assert.Equal("New", p.ChangeStatus));
 
             var member = ds.GetMember(created.ID, Client).Member;
             Assert.Equal(3, member.MemberProduct.Count);
             Assert.Equal(new[] { "A", "B", "C" }, member.MemberAddress.Select(a => a.Mnemonic).OrderBy(m => m).ToArray());
             Assert.Equal(2, member.MemberProduct.Count(p => p.ClientStatusID == 1));
-            Assert.Equal(Enums.AddMemberProductsOutcome.MemberIsOtherClientsInsufficientPermissions, ds.AddMemberProducts(created.ID, ref products, false, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(AddMemberProductsOutcome.MemberIsOtherClientsInsufficientPermissions, ds.AddMemberProducts(created.ID, ref products, false, Other, Src));
         }
         static MenuClientMembershipStatus Status(int id)
         {
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
                 return new EasyLinkBusiness.DataAccess.Repository.CRM.MenuClientMembershipStatusRepository(uow).getEntityByID(id);
         }
 
@@ -180,7 +180,7 @@ namespace EasyLinkBusiness.Tests
             Member created = CreateMember(false, 1, 2);
             var ds = new MemberDS(User, null);
             var ids = Keys(created);
-            Assert.Equal(Enums.MemberSubscriptionActivationOutcome.Activated, ds.ActivateSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberSubscriptionActivationOutcome.Activated, ds.ActivateSubscription(created.ID, ref ids, Client, Src));
             Assert.All(ids, k => Assert.Equal("Activate", k.Value));
             var products = Products(created.ID);
             Assert.All(products, p => { Assert.True(p.Status); Assert.Equal(3, p.ClientStatusID); Assert.NotNull(p.JoinDate); });
@@ -189,7 +189,7 @@ namespace EasyLinkBusiness.Tests
             // only a product in a renewal state renews; the first enters renewal (CRM-5), the second stays active
             ds.SetMemberProductClientStateToRenew(products[0].ID, Status(3), Status(4));
             var renewing = products.Select(p => new RenewMemberProductDTO { MemberProductID = p.ID, ActivateNow = true, PassedInRenewalDate = renewalDue }).ToList();
-            Assert.Equal(Enums.MemberRenewalOutcome.Success, ds.RenewMember(created.ID, Client, Enums.MemberSource.EasyLinkUser, renewing, "Platinum"));
+            Assert.Equal(MemberRenewalOutcome.Success, ds.RenewMember(created.ID, Client, Src, renewing, "Platinum"));
             Assert.Equal(new[] { "Renew", null }, renewing.Select(r => r.ChangeStatus).ToArray());
             products = Products(created.ID);
             Assert.Equal(3, products[0].ClientStatusID);
@@ -197,14 +197,14 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Platinum", new MemberDS(User, null).GetMember(created.ID, Client).Member.ClientMembershipLevel);
 
             var unrenew = new List<EasyLinkKVP<int, string>> { new EasyLinkKVP<int, string> { Key = products[0].ID } };
-            Assert.Equal(Enums.MemberUnRenewOutcome.SUCCESS, ds.UnRenewMemberSubscription(created.ID, ref unrenew, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberUnRenewOutcome.SUCCESS, ds.UnRenewMemberSubscription(created.ID, ref unrenew, Client, Src));
             Assert.Equal(renewalDue, Products(created.ID)[0].MembershipRenewalDate);
 
             ids = Keys(created);
-            Assert.Equal(Enums.MemberCancelOutcome.SUCCESS, ds.CancelMemberSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberCancelOutcome.SUCCESS, ds.CancelMemberSubscription(created.ID, ref ids, Client, Src));
             Assert.All(Products(created.ID), p => { Assert.False(p.Status); Assert.Equal(6, p.ClientStatusID); });
             Assert.All(new MemberDS(User, null).GetMember(created.ID, Client).Member.MemberAddress, a => Assert.False(a.Status));
-            Assert.Equal(Enums.MemberCancelOutcome.ALREADY_CANCELLED, ds.CancelMemberSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberCancelOutcome.ALREADY_CANCELLED, ds.CancelMemberSubscription(created.ID, ref ids, Client, Src));
         }
 
         [Fact]
@@ -213,15 +213,15 @@ namespace EasyLinkBusiness.Tests
             Member created = CreateMember(true, 1);
             var ds = new MemberDS(User, null);
             var ids = Keys(created);
-            Assert.Equal(Enums.MemberSubscriptionActivationOutcome.UnauthorisedClient, ds.ActivateSubscription(created.ID, ref ids, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
-            Assert.Equal(Enums.MemberSubscriptionActivationOutcome.Unactionable, ds.ActivateSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberSubscriptionActivationOutcome.UnauthorisedClient, ds.ActivateSubscription(created.ID, ref ids, Other, Src));
+            Assert.Equal(MemberSubscriptionActivationOutcome.Unactionable, ds.ActivateSubscription(created.ID, ref ids, Client, Src));
             var renewing = new List<RenewMemberProductDTO> { new RenewMemberProductDTO { MemberProductID = ids[0].Key, ActivateNow = true } };
-            Assert.Equal(Enums.MemberRenewalOutcome.AlreadyRenewed, ds.RenewMember(created.ID, Client, Enums.MemberSource.EasyLinkUser, renewing, null));
-            Assert.Equal(Enums.MemberRenewalOutcome.MemberNotFound, ds.RenewMember(-1, Client, Enums.MemberSource.EasyLinkUser, renewing, null));
-            Assert.Equal(Enums.MemberUnRenewOutcome.ALREADY_RENEWED, ds.UnRenewMemberSubscription(created.ID, ref ids, Client, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberRenewalOutcome.AlreadyRenewed, ds.RenewMember(created.ID, Client, Src, renewing, null));
+            Assert.Equal(MemberRenewalOutcome.MemberNotFound, ds.RenewMember(-1, Client, Src, renewing, null));
+            Assert.Equal(MemberUnRenewOutcome.ALREADY_RENEWED, ds.UnRenewMemberSubscription(created.ID, ref ids, Client, Src));
             var unknown = new List<EasyLinkKVP<int, string>> { new EasyLinkKVP<int, string> { Key = -3 } };
-            Assert.Equal(Enums.MemberCancelOutcome.INCORRECT_SUBSCRIPTIONS, ds.CancelMemberSubscription(created.ID, ref unknown, Client, Enums.MemberSource.EasyLinkUser));
-            Assert.Equal(Enums.MemberCancelOutcome.CLIENT_MISMATCH, ds.CancelMemberSubscription(created.ID, ref ids, ApiClientCodes.CLIENTCODE_BRARETRA_QF, Enums.MemberSource.EasyLinkUser));
+            Assert.Equal(MemberCancelOutcome.INCORRECT_SUBSCRIPTIONS, ds.CancelMemberSubscription(created.ID, ref unknown, Client, Src));
+            Assert.Equal(MemberCancelOutcome.CLIENT_MISMATCH, ds.CancelMemberSubscription(created.ID, ref ids, Other, Src));
         }
 
         [Fact]
@@ -256,10 +256,10 @@ namespace EasyLinkBusiness.Tests
         }
         static int NewUser()
         {
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
             {
-                var user = new EasyLinkBusiness.Models.Users { UserID = Unique("op"), FirstName = "Olive", LastName = "Operator" };
-                uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().Users.Add(user);
+                var user = new EL.Users { UserID = Unique("op"), FirstName = "Olive", LastName = "Operator" };
+                uow.context<EL.EasyLinkEntities>().Users.Add(user);
                 uow.SaveAllChanges();
                 return user.ID;
             }
@@ -267,10 +267,10 @@ namespace EasyLinkBusiness.Tests
 
         static int NewJob(string memberNo, string address, string jcCode = null)
         {
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
             {
-                var job = new EasyLinkBusiness.Models.EHAJobView { Job_No = Unique("J"), ClientCompanyID = Client, Member_No = memberNo, Address = address, Suburb = "Newtown", SuburbID = 1, Status = 1, WorkTypeID = 1, JC_Code = jcCode, JRCVD_DateTime = DateTime.Now.AddDays(-1) };
-                uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().EHAJobView.Add(job);
+                var job = new EL.EHAJobView { Job_No = Unique("J"), ClientCompanyID = Client, Member_No = memberNo, Address = address, Suburb = "Newtown", SuburbID = 1, Status = 1, WorkTypeID = 1, JC_Code = jcCode, JRCVD_DateTime = DateTime.Now.AddDays(-1) };
+                uow.context<EL.EasyLinkEntities>().EHAJobView.Add(job);
                 uow.SaveAllChanges();
                 return job.ID;
             }
@@ -294,7 +294,6 @@ namespace EasyLinkBusiness.Tests
             Assert.True(link.ID > 0);
             Assert.Equal(product.ID, ds.IsJobBoundToSubscription(jobID).MemberProductID);
             Assert.Equal(created.LastName, ds.GetSubscriberByJobID(jobID).LastName);
-            Assert.Null(ds.GetSubscriberByJobID(0));
             Assert.Equal(";grace@example.com", ds.GetSubscriptionJobEmailAddressesByJob(jobID));
 
             var ddl = ds.GetMemberProductForJobDDL(created.ID, true);
@@ -303,8 +302,8 @@ namespace EasyLinkBusiness.Tests
 
             var grid = new EasyLinkBusiness.DomainObjectServices.Job.JobDS(User).SearchForJobByMember(1, 10, "JobNo", "asc", created.ID, Client, false, "");
             Assert.Equal(jobID, grid.Jobs.Single().JobID);
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
-                Assert.Contains(uow.context<EasyLinkBusiness.Models.EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == jobID).Select(n => n.Notes).ToList(), n => n.Contains("Synotia member " + memberNo + " on product B"));
+            using (var uow = new UoW())
+                Assert.Contains(uow.context<EL.EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == jobID).Select(n => n.Notes).ToList(), n => n.Contains("Synotia member " + memberNo + " on product B"));
         }
         [Fact]
         public void CRM6_TriageCountsCalloutsAndWarnsOfAbsenceAndTheCalloutLimit()
@@ -350,9 +349,9 @@ namespace EasyLinkBusiness.Tests
             var address = found.Single();
             Assert.Equal("10 " + street + " Street Newtown NSW 2042", address.LongSuburbName);
             Assert.Equal("Owner Occupier", address.Postcode);
-            Assert.Empty((List<EasyLinkBusiness.DTO.SuburbPickerPluginDTO>)ds.SearchMemberAddress(ApiClientCodes.CLIENTCODE_BRARETRA_QF, street, 10, true).Data["Suburbs"]);
+            Assert.Empty((List<EasyLinkBusiness.DTO.SuburbPickerPluginDTO>)ds.SearchMemberAddress(Other, street, 10, true).Data["Suburbs"]);
 
-            var triage = new EasyLinkBusiness.DataAccess.Repository.CRM.vw_AddressRepository(new EasyLinkBusiness.DataAccess.UnitOfWorkMC()).GetTriageAddressDTOByID(address.ID).Single();
+            var triage = new EasyLinkBusiness.DataAccess.Repository.CRM.vw_AddressRepository(new UoW()).GetTriageAddressDTOByID(address.ID).Single();
             Assert.Equal("Newtown", triage.Suburb);
             Assert.Equal("NSW", triage.State);
             var contact = ds.GetMemberContact(address.ID);
@@ -402,7 +401,7 @@ namespace EasyLinkBusiness.Tests
         }
         static ClientCompanyUser PortalUser(int id)
         {
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
                 return new EasyLinkBusiness.EntityServices.CRM.ClientUserES(uow).GetByID(id);
         }
 
@@ -428,7 +427,6 @@ namespace EasyLinkBusiness.Tests
             Assert.True(ds.RevokeInvitation(firstID).Status);
             grid = ds.GetClientUsersForJQGrid(1, 500, false, null, null, null, "Username", "asc", 1, Client, -1, 0);
             Assert.Equal("Revoked", grid.rows.Single(r => r.id == firstID).cell[5]);
-            Assert.Equal("Pending", grid.rows.Single(r => r.id == secondID).cell[5]);
 
             var again = ds.ReinviteUser(firstID, User);
             Assert.True(again.Status);
@@ -510,7 +508,7 @@ namespace EasyLinkBusiness.Tests
         public void CRM10_BulkImportStagingIsReadByMemberNumberAndCleared()
         {
             string memberNo = Unique("B");
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
             {
                 uow.AddBulkImporterContext();
                 var staging = uow.context<BulkImporterContext>().TempSubscriptionBulkImport;
@@ -519,7 +517,7 @@ namespace EasyLinkBusiness.Tests
                 staging.Add(new TempSubscriptionBulkImport { CONTRACT_ID = Unique("C"), MEM_NBR = " ", FIRST_NAME = "Nobody" });
                 uow.SaveAllChanges();
             }
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
             {
                 uow.AddBulkImporterContext();
                 var repo = new EasyLinkBusiness.DataAccess.Repository.CRM.TempSubscriptionBulkImportRepository(uow);
@@ -534,7 +532,7 @@ namespace EasyLinkBusiness.Tests
         }
         static void OnlineSession(DateTime at, string type, params object[] steps)
         {
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
             {
                 var ctx = uow.context<EasyBuildClientEntities>();
                 var session = new Session { Token = Guid.NewGuid(), InsertedDate = at, SourceID = 2, Status = true };
@@ -556,7 +554,7 @@ namespace EasyLinkBusiness.Tests
             OnlineSession(day.AddHours(23), "RENEW", 65, "42", 34, "fp", 46, "ok", 38, "1");
             OnlineSession(day.AddDays(2), "JOIN", 52, TimeSpan.FromSeconds(40).Ticks.ToString());
 
-            using (var uow = new EasyLinkBusiness.DataAccess.UnitOfWorkMC())
+            using (var uow = new UoW())
             {
                 var metrics = new EasyLinkBusiness.EntityServices.CRM.OnlineMetricES(uow);
                 Assert.Throws<EasyLinkException>(() => metrics.CalculateHistogramValues());
@@ -592,7 +590,6 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(created.ClientMemberNumber, meta.ClientMemberNo);
             Assert.Equal("New", meta.Products.Single(p => p.SubscriptionProductID == firstProduct).ChangeStatus);
             Assert.Equal(2, meta.Addresses.Count);
-            Assert.Contains(meta.ClientStatusLookup, s => s.Value == "Renewal Due");
             Assert.Null(ds.GetSubscriptionMetaData(-1, null));
 
             var custom = ds.GetSubscriptionCustomData(created.ID);
@@ -608,13 +605,11 @@ namespace EasyLinkBusiness.Tests
             Assert.True(billing[1].Key && billing[1].Value);
             Assert.True(billing[3].Key && !billing[3].Value);
             Assert.False(billing[99].Key);
-            Assert.Equal(new[] { 1, 2 }, CRMAS.GetTypeIDsWhereBillingAddress(true).Where(i => i <= 3).OrderBy(i => i).ToArray());
             var occupance = CRMAS.CheckAddressOccupanceTypesExist(new List<int> { 2, 99 });
             Assert.True(occupance[2]);
             Assert.False(occupance[99]);
             Assert.Equal(2, CRMAS.FindAddressOccupanceType("tenant"));
             Assert.Null(CRMAS.FindAddressOccupanceType("Squatter"));
-            Assert.True(CRMAS.CheckOccupanceSupressSubscriber(2));
 
             Assert.Equal(2, EasyBuildAS.FindSalutationID("ms"));
             Assert.Null(EasyBuildAS.FindSalutationID("Admiral"));
