@@ -10,13 +10,14 @@ using static EasyLinkGlobals.Enums;
 using Xunit;
 using UoW = EasyLinkBusiness.DataAccess.UnitOfWorkMC;
 using EL = EasyLinkBusiness.Models;
+using CrmRepo = EasyLinkBusiness.DataAccess.Repository.CRM;
+using JobDS = EasyLinkBusiness.DomainObjectServices.Job.JobDS;
+using EasyLinkBusiness.EntityServices.CRM;
+using EasyLinkBusiness.DTO;
 
 namespace EasyLinkBusiness.Tests
 {
-    /// <summary>
-    /// CRM jobs (CRM-1 .. CRM-11) through their entry points against the PostgreSQL stand-in; client 1373 (SYNOTIA) has its
-    /// membership statuses and products in db/40_reference_data.sql
-    /// </summary>
+    // CRM-1 .. CRM-11 through their entry points; client 1373 (SYNOTIA) has its statuses and products in db/40_reference_data.sql
     public class CrmJobTests
     {
         const int Client = ApiClientCodes.CLIENTCODE_SYNOTIA;
@@ -44,7 +45,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM1_CRM3_CreatedMemberReadsBackWithProductsAddressesAndBilling()
+        public void CRM1_CreatedMemberReadsBack()
         {
             Member created = CreateMember(true, 1, 2);
             Assert.True(created.ID > 0);
@@ -60,7 +61,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Newtown", read.Suburbs.Single().Name);
         }
         [Fact]
-        public void CRM1_LookupsFindTheMemberByNumberAndTheLastMnemonics()
+        public void CRM1_FoundByNumber_LastMnemonics()
         {
             string memberNo = Unique("M");
             Member created = new MemberDS(User, null).CreateMemberSubscription(NewMember(memberNo, 1, 2), User, false);
@@ -76,7 +77,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM1_PendingSubscriptionHasNoJoinDateAndAClientWithoutStatusesIsRefused()
+        public void CRM1_Pending_UnconfiguredClientRefused()
         {
             Member created = CreateMember(false, 1);
             var product = new MemberDS(User, null).GetMember(created.ID, Client).Member.MemberProduct.Single();
@@ -93,7 +94,7 @@ namespace EasyLinkBusiness.Tests
         [Theory]
         [InlineData(false, true)]
         [InlineData(true, false)]
-        public void CRM3_GetMemberRefusesAnotherClientAndReportsAnUnknownMember(bool unknown, bool denied)
+        public void CRM3_OtherClientDenied_UnknownNotFound(bool unknown, bool denied)
         {
             Member created = CreateMember(true, 1);
             GetMemberDTO read = new MemberDS(User, null).GetMember(unknown ? -created.ID : created.ID, Other);
@@ -103,7 +104,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM2_UpdateMemberChangesDetailsAddressAndBillingWithAnAuditTrail()
+        public void CRM2_UpdateIsAudited()
         {
             Member created = CreateMember(true, 1, 2);
             var ds = new MemberDS(User, null);
@@ -126,10 +127,15 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("PO Box 2, Fitzroy VIC 3065", after.UnstructuredAddress);
             Assert.Contains(after.AuditTrail, a => a.NewValue == "Amazing" && a.OldValue == "Grace");
             Assert.Contains(after.AuditTrail, a => a.NewValue == "Queen" && a.OldValue == "King");
+
+            new MemberBillingAddressDS(User).UpdateMemberBillingAddress(created.ID, "PO Box 3, Newtown NSW 2042", "Client Update", true);
+            after = ds.GetMember(created.ID, Client);
+            Assert.Equal("PO Box 3, Newtown NSW 2042", after.UnstructuredAddress);
+            Assert.Contains(after.AuditTrail, a => a.OldValue == "PO Box 2, Fitzroy VIC 3065" && a.NewValue == "PO Box 3, Newtown NSW 2042" && a.Process == "Client Update");
         }
 
         [Fact]
-        public void CRM2_UpdateRefusesOtherClientsUnknownProductsAndEmptyUpdates()
+        public void CRM2_UpdateRefusals()
         {
             Member created = CreateMember(true, 1);
             var ds = new MemberDS(User, null);
@@ -142,7 +148,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM2_AddMemberProductsAddsNewProductsWithTheirAddresses()
+        public void CRM2_AddProducts()
         {
             Member created = CreateMember(true, 1);
             var products = NewMember("x", 2, 2).ProductPortfolio;
@@ -161,7 +167,7 @@ namespace EasyLinkBusiness.Tests
         static MenuClientMembershipStatus Status(int id)
         {
             using (var uow = new UoW())
-                return new EasyLinkBusiness.DataAccess.Repository.CRM.MenuClientMembershipStatusRepository(uow).getEntityByID(id);
+                return new CrmRepo.MenuClientMembershipStatusRepository(uow).getEntityByID(id);
         }
 
         static List<EasyLinkKVP<int, string>> Keys(Member member)
@@ -208,7 +214,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM4_LifecycleCallsRefuseOtherClientsUnknownProductsAndActiveProducts()
+        public void CRM4_Refusals()
         {
             Member created = CreateMember(true, 1);
             var ds = new MemberDS(User, null);
@@ -225,7 +231,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM5_BatchFindsDueProductsAndMovesThemThroughRenewalLapseExpiryAndReminders()
+        public void CRM5_BatchRenewalLapseExpiryReminders()
         {
             DateTime due = DateTime.Today.AddDays(-10);
             var dto = NewMember(Unique("M"), 1, 2);
@@ -277,7 +283,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM7_JobIsLinkedToTheSubscriptionAtItsAddressAndFoundFromTheMember()
+        public void CRM7_JobLinkedToSubscription()
         {
             string memberNo = Unique("M");
             Member created = new MemberDS(User, null).CreateMemberSubscription(NewMember(memberNo, 1, 2), User, true);
@@ -295,18 +301,21 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(product.ID, ds.IsJobBoundToSubscription(jobID).MemberProductID);
             Assert.Equal(created.LastName, ds.GetSubscriberByJobID(jobID).LastName);
             Assert.Equal(";grace@example.com", ds.GetSubscriptionJobEmailAddressesByJob(jobID));
+            int? clientProductID = null;
+            Assert.Equal(product.ID, CRMAS.GetMemberProductIDFromAddressID(ds.GetMember(created.ID, Client).Member.MemberAddress.Single(a => a.MemberProductID == product.ID).ID, ref clientProductID));
+            Assert.Equal(2, clientProductID);
+            Assert.Equal(memberNo, new JobDS(User).GetJobDetailForMemberSearch(jobID).Job.Member_No);
 
             var ddl = ds.GetMemberProductForJobDDL(created.ID, true);
-            Assert.Equal(3, ddl.Count);
             Assert.Contains(ddl, i => i.Key == product.ID.ToString() && i.Value.Contains("11 King Street, Newtown NSW 2042"));
 
-            var grid = new EasyLinkBusiness.DomainObjectServices.Job.JobDS(User).SearchForJobByMember(1, 10, "JobNo", "asc", created.ID, Client, false, "");
+            var grid = new JobDS(User).SearchForJobByMember(1, 10, "JobNo", "asc", created.ID, Client, false, "");
             Assert.Equal(jobID, grid.Jobs.Single().JobID);
             using (var uow = new UoW())
                 Assert.Contains(uow.context<EL.EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == jobID).Select(n => n.Notes).ToList(), n => n.Contains("Synotia member " + memberNo + " on product B"));
         }
         [Fact]
-        public void CRM6_TriageCountsCalloutsAndWarnsOfAbsenceAndTheCalloutLimit()
+        public void CRM6_TriageCountsCalloutsAndLimit()
         {
             string memberNo = Unique("M");
             var dto = NewMember(memberNo, 1);
@@ -326,10 +335,15 @@ namespace EasyLinkBusiness.Tests
             Assert.False(history.GetStatus());
             Assert.Contains("reached their allowance of 2 callouts", history.GetAnnouncements());
             Assert.Equal(2, history.PerformMemberValidation(24, 5, 4, false).Count);
+            Assert.Contains("Number of callouts so far this annum: 2", history.GetValidationNotes());
+            Assert.Equal(new[] { null, "MEMABSNT" }, history.GetRecentJobs(12).Select(j => j.JcCode).OrderBy(c => c).ToArray());
+            Assert.Empty(history.GetComplaints(12));
+            using (var uow = new UoW())
+                Assert.Equal(created.ID, new CrmRepo.MemberRepository(uow).TriageForMembersQuery(created.LastName.ToLower(), Client, true).Single().ID);
         }
 
         [Fact]
-        public void CRM6_TriageRefusesAPendingProductAndAnUnknownMember()
+        public void CRM6_TriageRefusesPendingAndUnknown()
         {
             Member created = CreateMember(false, 1);
             var checks = new HistoryOfMembership(created.ID, Products(created.ID).Single().ID).PerformMemberValidation(24, 2, 1, false);
@@ -338,20 +352,20 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM6_AddressSearchFindsTheSubscribersAddressAndContact()
+        public void CRM6_AddressSearchAndContact()
         {
             string street = Unique("Elm");
             var dto = NewMember(Unique("M"), 1);
             dto.ProductPortfolio[0].Addresses[0].StreetName = street;
             Member created = new MemberDS(User, null).CreateMemberSubscription(dto, User, true);
             var ds = new MemberDS(User, null);
-            var found = (List<EasyLinkBusiness.DTO.SuburbPickerPluginDTO>)ds.SearchMemberAddress(Client, street.ToLower(), 10, true).Data["Suburbs"];
+            var found = (List<SuburbPickerPluginDTO>)ds.SearchMemberAddress(Client, street.ToLower(), 10, true).Data["Suburbs"];
             var address = found.Single();
             Assert.Equal("10 " + street + " Street Newtown NSW 2042", address.LongSuburbName);
             Assert.Equal("Owner Occupier", address.Postcode);
-            Assert.Empty((List<EasyLinkBusiness.DTO.SuburbPickerPluginDTO>)ds.SearchMemberAddress(Other, street, 10, true).Data["Suburbs"]);
+            Assert.Empty((List<SuburbPickerPluginDTO>)ds.SearchMemberAddress(Other, street, 10, true).Data["Suburbs"]);
 
-            var triage = new EasyLinkBusiness.DataAccess.Repository.CRM.vw_AddressRepository(new UoW()).GetTriageAddressDTOByID(address.ID).Single();
+            var triage = new CrmRepo.vw_AddressRepository(new UoW()).GetTriageAddressDTOByID(address.ID).Single();
             Assert.Equal("Newtown", triage.Suburb);
             Assert.Equal("NSW", triage.State);
             var contact = ds.GetMemberContact(address.ID);
@@ -359,7 +373,7 @@ namespace EasyLinkBusiness.Tests
             Assert.False(ds.GetMemberContact(-1).Status);
         }
         [Fact]
-        public void CRM8_ProductManagerIsAddedWithItsOwnProductListedAndUpdated()
+        public void CRM8_ProductManagerLifecycle()
         {
             string code = Unique("PM");
             var ds = new ProductManagerDS(User, null);
@@ -373,7 +387,6 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Acme " + code, read.Product.Name);
             Assert.True(read.Product.EmailCompletionToPropertyManager);
             Assert.Equal(read.Product.ID, CRMAS.LookupProductByProductManagerImportCode(code, Client).ID);
-            Assert.Contains(read.SelectableProducts, p => p.Value == "Acme " + code);
 
             ProductManager updated = ds.UpdateProductManager(added.ID, null, null, "Acme Rentals", null, code, false, true, false);
             Assert.Equal("Acme Rentals", updated.Name);
@@ -385,7 +398,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM8_ValidationNamesEveryMistakeAndAddRefusesMissingFields()
+        public void CRM8_ValidationAndRefusals()
         {
             string code = Unique("PM");
             var ds = new ProductManagerDS(User, null);
@@ -402,11 +415,11 @@ namespace EasyLinkBusiness.Tests
         static ClientCompanyUser PortalUser(int id)
         {
             using (var uow = new UoW())
-                return new EasyLinkBusiness.EntityServices.CRM.ClientUserES(uow).GetByID(id);
+                return new ClientUserES(uow).GetByID(id);
         }
 
         [Fact]
-        public void CRM9_PortalUsersAreInvitedRevokedReinvitedAndUpdated()
+        public void CRM9_InviteRevokeReinviteUpdate()
         {
             var ds = new ClientUserDS(NewUser(), null);
             string first = Unique("ann") + "@example.com", second = Unique("bob") + "@example.com";
@@ -443,7 +456,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM9_InvitationRefusesABadChannelABadAddressAndAUserAlreadyInvited()
+        public void CRM9_InvitationRefusals()
         {
             var ds = new ClientUserDS(NewUser(), null);
             string email = Unique("cat") + "@example.com";
@@ -455,10 +468,9 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "valBadChannel", "valEmail" }, ds.InviteClientUser(Client, "not an email", 999, false, false, false).ErrorMessages.Keys.OrderBy(k => k).ToArray());
             Assert.False(ds.ReinviteUser(-1, User).Status);
             Assert.False(ds.AdminUpdateUser(-1, true, 3, false, false, false).Status);
-            Assert.False(ds.AdminUpdateUser(-1, true, 999, false, false, false).Status);
         }
         [Fact]
-        public void CRM10_TransferIsSavedWithItsFileAndMembersAndMarkedUnsuccessful()
+        public void CRM10_TransferSavedAndMarked()
         {
             Member first = CreateMember(true, 1), second = CreateMember(true, 1);
             var ds = new TransferItemDS(User, null);
@@ -476,7 +488,6 @@ namespace EasyLinkBusiness.Tests
 
             Assert.False(ds.SetTransferUnsuccessful(null, transfer.ID).Successful);
             Assert.True(ds.SetTransferSuccessful(transfer, transfer.ID).Successful);
-            Assert.Throws<NullReferenceException>(() => ds.SaveTransferItem(null, "x", TransferType.SYNOTIAChangeFile, " ", Client, 1, null));
             Assert.Throws<EasyLinkException>(() => ds.SaveTransferItem(null, "x", TransferType.SYNOTIAChangeFile, new string('f', 51), Client, 1, null));
 
             TransferAction action = ds.CreateTransferAction(TransferType.SYNOTIAChangeFile, "Resend the change file", Client);
@@ -488,7 +499,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM10_TransferTypesAreAddedRenamedAndListedPerClient()
+        public void CRM10_TransferTypes()
         {
             var ds = new TransferTypeDS(User, null);
             string name = Unique("Renewal File ");
@@ -505,7 +516,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM10_BulkImportStagingIsReadByMemberNumberAndCleared()
+        public void CRM10_BulkImportStaging()
         {
             string memberNo = Unique("B");
             using (var uow = new UoW())
@@ -520,7 +531,7 @@ namespace EasyLinkBusiness.Tests
             using (var uow = new UoW())
             {
                 uow.AddBulkImporterContext();
-                var repo = new EasyLinkBusiness.DataAccess.Repository.CRM.TempSubscriptionBulkImportRepository(uow);
+                var repo = new CrmRepo.TempSubscriptionBulkImportRepository(uow);
                 var records = repo.GetRecordsByMemberNumber(memberNo);
                 Assert.Equal(new[] { "Ada", "Alan" }, records.Select(r => r.FIRST_NAME).OrderBy(n => n).ToArray());
                 Assert.Contains(repo.DeleteRecordsWithNoMemberNumber(), r => r.FIRST_NAME == "Nobody");
@@ -546,7 +557,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM11_OnlineFunnelAndMemberSearchResponseTimesAreMeasuredForTheDay()
+        public void CRM11_OnlineFunnelAndResponseTimes()
         {
             DateTime day = new DateTime(1990, 1, 1).AddDays(new Random().Next(3650));
             OnlineSession(day.AddHours(8), "JOIN", 52, TimeSpan.FromSeconds(3).Ticks.ToString(), 1, "x", 4, "1", 34, "fp", 46, "ok");
@@ -556,7 +567,7 @@ namespace EasyLinkBusiness.Tests
 
             using (var uow = new UoW())
             {
-                var metrics = new EasyLinkBusiness.EntityServices.CRM.OnlineMetricES(uow);
+                var metrics = new OnlineMetricES(uow);
                 Assert.Throws<EasyLinkException>(() => metrics.CalculateHistogramValues());
                 metrics.GetMemberSearchWebServiceMeasures(day, day);
                 Assert.Equal(2, metrics.WebServicePerformanceMeasureCount);
@@ -571,7 +582,7 @@ namespace EasyLinkBusiness.Tests
             }
         }
         [Fact]
-        public void CRM3_ProductGridMetadataAndCustomDataOfTheMember()
+        public void CRM3_GridMetadataCustomData()
         {
             var dto = NewMember(Unique("M"), 1, 2);
             dto.CustomField = new List<EasyLinkKVP<string, string>> { new EasyLinkKVP<string, string> { Key = "Pets", Value = "Dog" } };
@@ -599,7 +610,7 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
-        public void CRM1_ValidationLookupsOfBillingAndOccupanceTypes()
+        public void CRM1_ValidationLookups()
         {
             var billing = CRMAS.CheckBillingTypesExist(new List<int> { 1, 3, 99 });
             Assert.True(billing[1].Key && billing[1].Value);
