@@ -1330,3 +1330,4 @@ LANGUAGE sql STABLE AS $$
     SELECT c.* FROM ehakpi_periodcounts(coalesce((SELECT array_agg(j.jrcvd_datetime) FROM ehakpi_jobs($1, $2, $3) j
         WHERE EXISTS (SELECT 1 FROM ehajobviewnote n WHERE n.jobviewid = j.id AND n.notes LIKE 'ETA %')), '{}')) c
 $$;
+

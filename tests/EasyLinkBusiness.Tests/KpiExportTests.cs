@@ -353,11 +353,10 @@ namespace EasyLinkBusiness.Tests
             MemberProduct c = AddMember(client, "Gamma" + client, DateTime.Today);
             using (var uow = new UnitOfWorkMC())
             {
-                int id = client;
                 foreach (var x in new[] { Tuple.Create(a, "12"), Tuple.Create(b, "12"), Tuple.Create(c, "14") })
-                    uow.context<EasyBuildClientEntities>().vw_MemberAddressSearch.Add(new vw_MemberAddressSearch { ID = id++, MemberID = x.Item1.MemberID, MemberProductID = x.Item1.ID,
-                        ClientCompanyID = client, StreetNumber = x.Item2, StreetName = "Dup", StreetTypeID = 1, SuburbID = 7, StateID = 1, AddressStatus = true, ProductStatus = true,
-                        ClientSubscriptionProductID = 1, AddressOccupanceTypeID = 1, FormatAddress = x.Item2 + " Dup St" });
+                    uow.context<EasyBuildClientEntities>().MemberAddress.Add(new MemberAddress { MemberID = x.Item1.MemberID, MemberProductID = x.Item1.ID,
+                        StreetNumber = x.Item2, StreetName = "Dup" + client, StreetTypeID = 1, SuburbID = 1, Status = true, ApplicationID = 1, BillingAddressTypeID = 1,
+                        ClientSubscriptionProductID = 1, AddressOccupanceTypeID = 1 });
                 uow.SaveAllChanges();
             }
 
