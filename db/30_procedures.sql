@@ -4,3 +4,82 @@ RETURNS TABLE ("ID" int, "UserID" citext, "FirstName" citext, "LastName" citext,
 LANGUAGE sql STABLE AS $$
   SELECT u.id, u.userid, u.firstname, u.lastname, u.mobile, u.phone, u.email FROM users u WHERE u.id = $1
 $$;
+CREATE OR REPLACE FUNCTION prsel_daldefenusereasybuildid(userid int)
+RETURNS TABLE ("EasyBuildUserID" int)
+LANGUAGE sql STABLE AS $$
+  SELECT e.recordid FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1 ORDER BY e.recordid LIMIT 1
+$$;
+CREATE OR REPLACE FUNCTION prsel_menuehalostreason(id int)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "InsertedByID" int, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT r.id, r.name, r.status, r.listorder, r.insertedbyid, r.inserteddate FROM menuehalostreason r WHERE r.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduledbyjobid(jobid int)
+RETURNS TABLE ("ID" int, "JobID" int, "QuoteAttached" boolean, "ScopeAttached" boolean, "EmergencyID" int, "AppointmentDate" datetime,
+  "AppointmentTimeslotID" int, "VendorQuoteText" citext, "ScopeOfWork" citext, "AdminHours" numeric, "AdminRate" numeric, "AdminUser" int,
+  "ScopeTypeID" int, "QuotePrice" numeric, "QuoteMarkup" numeric, "HourlyRate" numeric, "MaterialsMarkup" numeric, "PaymentTypeID" int,
+  "LostReasonID" int, "InsertedByID" int, "InsertedDate" datetime, "SalesPrice" numeric, "GSTRate" numeric, "TimezoneInfoID" citext,
+  "ReferrerClientCompanyID" int, "ReferrerClient" citext, "ReferrerJobTypeID" int, "ReferrerJobType" citext,
+  "CustomerMarkupRate" numeric, "CustomerDiscountRate" numeric)
+LANGUAGE sql STABLE AS $$
+  SELECT s.id, s.jobid, s.quoteattached, s.scopeattached, s.emergencyid, s.appointmentdate, s.appointmenttimeslotid, s.vendorquotetext,
+         s.scopeofwork, s.adminhours, s.adminrate, s.adminuser, s.scopetypeid, s.quoteprice, s.quotemarkup, s.hourlyrate, s.materialsmarkup,
+         s.paymenttypeid, s.lostreasonid, s.insertedbyid, s.inserteddate, s.salesprice, COALESCE(s.gstrate, j.gstrate), j.timezoneinfoid,
+         s.referrerclientcompanyid, c.name, s.referrerjobtypeid, t.description, s.customermarkuprate, s.customerdiscountrate
+    FROM ehajobviewscheduled s JOIN ehajobview j ON j.id = s.jobid
+    LEFT JOIN clientcompany c ON c.id = s.referrerclientcompanyid
+    LEFT JOIN menuehajobtype t ON t.id = s.referrerjobtypeid
+   WHERE s.jobid = $1
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobviewscheduled(id int, emergencyid int, quoteattached boolean, scopeattached boolean, appointment datetime,
+  appointmenttimeslotid int, vendorquotetext citext, scopeofwork citext, scopetypeid int, adminhours numeric, adminrate numeric, adminuser int,
+  quoteprice numeric, salesprice numeric, quotemarkup numeric, hourlyrate numeric, materialsmarkup numeric, paymenttypeid int, lostreasonid int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobviewscheduled SET emergencyid = $2, quoteattached = $3, scopeattached = $4, appointmentdate = $5, appointmenttimeslotid = $6,
+         vendorquotetext = $7, scopeofwork = $8, scopetypeid = $9, adminhours = $10, adminrate = $11, adminuser = $12, quoteprice = $13,
+         salesprice = $14, quotemarkup = $15, hourlyrate = $16, materialsmarkup = $17, paymenttypeid = $18, lostreasonid = $19
+   WHERE ehajobviewscheduled.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobviewstatus(jobid int, statusid int, insertedbyid int)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO ehajobviewstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate())
+$$;
+CREATE OR REPLACE FUNCTION prupd_jobdetailsstatus(jobid int, statusid int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE jobdetails SET statusid = $2 WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prins_jobstatus(jobid int, statusid int, insertedbyid int)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO jobstatus (jobid, statusid, insertedbyid, inserteddate) SELECT $1, $2, $3, getdate() WHERE EXISTS (SELECT 1 FROM jobdetails WHERE id = $1)
+$$;
+CREATE OR REPLACE FUNCTION prupd_jobdetailssubstatus(jobid int, substatusid int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE jobdetails SET substatusid = $2 WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prins_jobsubstatus(jobid int, substatusid int, insertedbyid int)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO jobsubstatus (jobid, substatusid, insertedbyid, inserteddate) SELECT $1, $2, $3, getdate() WHERE EXISTS (SELECT 1 FROM jobdetails WHERE id = $1)
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobview(id int, address citext DEFAULT NULL, suburb citext DEFAULT NULL, postcode citext DEFAULT NULL,
+  callername citext DEFAULT NULL, callerphone citext DEFAULT NULL, memberno citext DEFAULT NULL, jobtype citext DEFAULT NULL,
+  certificate boolean DEFAULT NULL, callermobile citext DEFAULT NULL, calleremail citext DEFAULT NULL, sitecontactname citext DEFAULT NULL,
+  sitecontactphone citext DEFAULT NULL, sitecontactmobile citext DEFAULT NULL, sitecontactemail citext DEFAULT NULL, jai boolean DEFAULT NULL,
+  suburbid int DEFAULT NULL, stateid int DEFAULT NULL, jobtypeid int DEFAULT NULL, jobheld boolean DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobview SET address = $2, suburb = $3, postcode = $4, callername = $5, callerphone = $6, member_no = $7,
+         jobtype = COALESCE($8, ehajobview.jobtype), certificate = COALESCE($9, ehajobview.certificate), callermobile = $10, calleremail = $11,
+         sitecontactname = $12, sitecontactphone = $13, sitecontactmobile = $14, sitecontactemail = $15,
+         joinedatincident = COALESCE($16, ehajobview.joinedatincident), suburbid = COALESCE($17, ehajobview.suburbid),
+         stateid = COALESCE($18, ehajobview.stateid), jobtypeid = COALESCE($19, ehajobview.jobtypeid), processheld = COALESCE($20, ehajobview.processheld)
+   WHERE ehajobview.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_menuehajobnotetype(id int)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "System" boolean, "Internal" boolean, "ListOrder" int, "DisplayType" int)
+LANGUAGE sql STABLE AS $$
+  SELECT t.id, t.name, t.status, t.system, t.internal, t.listorder, t.displaytype FROM menuehajobnotetype t WHERE t.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobviewnote(jobviewid int, notes citext, internal boolean, notetypeid int, addedby citext DEFAULT NULL, mnemonic citext DEFAULT NULL)
+RETURNS TABLE ("ID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobviewnote (jobviewid, notes, internal, notetypeid, addedby, addeddate, mnemonic) VALUES ($1, $2, $3, $4, $5, getdate(), $6) RETURNING id
+$$;

@@ -68,5 +68,23 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(25, LoadJob(lost2).JobAmount);
             Assert.Equal(100, LoadJob(open).JobAmount);
         }
+
+        [Fact]
+        public void LostJobUoW_MovesJobToLostWithReasonNote()
+        {
+            int jobID = NewJob(status: 1);
+            var reason = new MenuEHALostReason { Name = "Customer fixed it", Status = true, ListOrder = 1, InsertedByID = 1, InsertedDate = DateTime.Now };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuEHALostReason.Add(reason);
+                uow.SaveAllChanges();
+            }
+            Assert.True(new EasyLinkBusiness.JobBusiness.LostJobUoW(jobID, UserID, "quinn").Save(reason.ID, "tap washer"));
+            var j = LoadJob(jobID);
+            Assert.Equal(4, j.Status);
+            Assert.Equal(0, j.JobAmount);
+            Assert.Equal(60m, j.VendorPrice);
+            Assert.Contains(j.EHAJobViewNote, x => x.Notes.Contains("moved job to lost") && x.Notes.Contains("Reason: Customer fixed it. Comment: tap washer"));
+        }
     }
 }
