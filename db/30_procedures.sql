@@ -83,3 +83,33 @@ RETURNS TABLE ("ID" int)
 LANGUAGE sql AS $$
   INSERT INTO ehajobviewnote (jobviewid, notes, internal, notetypeid, addedby, addeddate, mnemonic) VALUES ($1, $2, $3, $4, $5, getdate(), $6) RETURNING id
 $$;
+-- CMP-1
+CREATE OR REPLACE FUNCTION prdel_ehajobviewnotesbyjobandtype(jobviewid int, notetypeid int)
+RETURNS void LANGUAGE sql AS $$
+  DELETE FROM ehajobviewnote WHERE ehajobviewnote.jobviewid = $1 AND ehajobviewnote.notetypeid = $2
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobquote(jobviewid int, quote boolean, quotedetail citext DEFAULT NULL, addedby citext DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+  UPDATE ehajobview SET quote = $2 WHERE id = $1;
+  UPDATE ehajobquotedetail SET details = $3 WHERE ehajobquotedetail.jobviewid = $1;
+  IF NOT FOUND THEN
+    INSERT INTO ehajobquotedetail (jobviewid, details) VALUES ($1, $3);
+  END IF;
+END $$;
+CREATE OR REPLACE FUNCTION prsel_eharelatedjobsbycountparent(jobid int, relationshiptypeid int)
+RETURNS TABLE ("ID" int, "Status" int, "Job_No" citext, "Count" int, "ParentJobID" int, "ParentJobNo" citext)
+LANGUAGE sql STABLE AS $$
+  WITH p AS (SELECT r.parentjobid, pj.job_no, count(*) OVER () AS n FROM eharelatedjobs r JOIN ehajobview pj ON pj.id = r.parentjobid
+              WHERE r.relatedjobid = $1 AND r.relationshiptypeid = $2 ORDER BY r.id LIMIT 1),
+       s AS (SELECT j.id, j.status, j.job_no FROM p JOIN eharelatedjobs r ON r.parentjobid = p.parentjobid AND r.relationshiptypeid = $2
+               JOIN ehajobview j ON j.id = r.relatedjobid)
+  SELECT s.id, s.status, s.job_no, p.n::int, p.parentjobid, p.job_no FROM p CROSS JOIN s
+  UNION ALL
+  SELECT NULL, NULL, NULL, 0, 0, NULL WHERE NOT EXISTS (SELECT 1 FROM p)
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehaclientcompanyworktypemapbyemergencyclientid(emergencyclientid int)
+RETURNS TABLE ("ID" int, "EmergencyClientID" int, "ScheduledClientID" int, "CompanyID" int)
+LANGUAGE sql STABLE AS $$
+  SELECT m.id, m.emergencyclientid, m.scheduledclientid, m.companyid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1 ORDER BY m.id LIMIT 1
+$$;

@@ -25,12 +25,27 @@ namespace EasyLinkBusiness.Tests
         });
         static int UserID => user.Value;
 
+        static readonly Lazy<int> state = new Lazy<int>(() =>
+        {
+            var c = new MenuCountry { Name = "QC Land", rowguid = Guid.NewGuid(), GST = 0.1m };
+            var st = new MenuCountryState { Name = "QCS", rowguid = Guid.NewGuid(), TimezoneInfoID = "AUS Eastern Standard Time" };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildCoreEntities>().MenuCountry.Add(c);
+                uow.SaveAllChanges();
+                st.CountryID = c.ID;
+                uow.context<EasyBuildCoreEntities>().MenuCountryState.Add(st);
+                uow.SaveAllChanges();
+            }
+            return st.ID;
+        });
+
         static int NewJob(int status = 1, double amount = 100, decimal cost = 60, int clientCompanyID = 1, Action<EHAJobView> set = null)
         {
             var job = new EHAJobView
             {
                 Job_No = "QC" + Guid.NewGuid().ToString("N").Substring(0, 8), Status = status, JobAmount = amount, VendorPrice = cost,
-                ClientCompanyID = clientCompanyID, JobTypeID = 1, JobType = "Plumbing", VendorID = 1, EasyBuildID = 0, JRCVD_DateTime = DateTime.Now,
+                ClientCompanyID = clientCompanyID, StateID = state.Value, JobTypeID = 1, JobType = "Plumbing", VendorID = 1, EasyBuildID = 0, JRCVD_DateTime = DateTime.Now,
                 Address = "1 Test St", Suburb = "Testville", CallerName = "Caller", TimezoneInfoID = "AUS Eastern Standard Time"
             };
             set?.Invoke(job);
@@ -85,6 +100,45 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0, j.JobAmount);
             Assert.Equal(60m, j.VendorPrice);
             Assert.Contains(j.EHAJobViewNote, x => x.Notes.Contains("moved job to lost") && x.Notes.Contains("Reason: Customer fixed it. Comment: tap washer"));
+        }
+
+        // CMP-1
+        [Fact]
+        public void JobCompletionUoW_CompleteJob_SetsCodeTimeAndStatus()
+        {
+            int jobID = NewJob(status: 7);
+            var uow = new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "Replaced washer", null, 0m, true, UserID);
+            Assert.True(uow.Save(EasyLinkGlobals.Enums.JobCompleteUOWSaveMethod.CompleteJob));
+            var j = LoadJob(jobID);
+            Assert.Equal("FIXED", j.JC_Code);
+            Assert.NotNull(j.JC_DateTime);
+            Assert.Equal(2, j.Status);
+            Assert.Equal(EasyLinkGlobals.Enums.JobCompletionState.CompletedSuccess, uow.SaveStatus);
+        }
+
+        [Fact]
+        public void JobCompletionUoW_HoldReasonOnly_SavesWorksAndRecommendationNotesAndQuoteDetails()
+        {
+            int jobID = NewJob(status: 7);
+            var recs = new System.Data.DataTable();
+            recs.Columns.Add("Description");
+            recs.Rows.Add("Replace hot water unit");
+            recs.Rows.Add("Check roof flashing");
+            Assert.True(new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "Replaced washer", recs, 0m, true, UserID).Save("COMPLETIONDATAONLY"));
+            var j = LoadJob(jobID);
+            Assert.Contains(j.EHAJobViewNote, x => x.NoteTypeID == 24 && x.Notes == "Replaced washer");
+            Assert.Equal(2, j.EHAJobViewNote.Count(x => x.NoteTypeID == 25));
+            string details = null;
+            Assert.True(EasyLinkBusiness.JobData.JobQuote.IsAdditionalWorkRequired(jobID, ref details));
+            Assert.Contains("Check roof flashing", details);
+            Assert.Null(j.JC_Code);
+        }
+
+        [Fact]
+        public void JobCompletionUoW_UnknownUser_Throws()
+        {
+            int jobID = NewJob(status: 7);
+            Assert.Throws<Exception>(() => new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "", null, 0m, false, -5).Save("COMPLETED"));
         }
     }
 }
