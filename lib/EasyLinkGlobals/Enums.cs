@@ -169,7 +169,8 @@ namespace EasyLinkGlobals
         {
             HoldReasonOnly = 1,
             CompleteJob = 2,
-            JobContinyInfield = 3
+            // MSDAJobDS.CompleteJob: the technician completes the job in the field
+            JobContinyInfield = CompleteJob
         }
 
         public enum JobCompletionMaterialSpendType

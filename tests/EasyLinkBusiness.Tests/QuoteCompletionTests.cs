@@ -117,6 +117,35 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
+        public void MSDAJobDS_CompleteJob_CompletesWithMaterialSpendAndCertificate()
+        {
+            int jobID = NewJob(status: 7);
+            var result = new MSDAJobDS(UserID, null).CompleteJob(jobID, "REPAIRED", 42.5m, true);
+            Assert.True(result.Status);
+            var j = LoadJob(jobID);
+            Assert.Equal("REPAIRED", j.JC_Code);
+            Assert.Equal(2, j.Status);
+        }
+
+        [Fact]
+        public void CompleteJobHierarchy_LastReallocationChildCompletesItsParent()
+        {
+            int parent = NewJob(status: 1), child = NewJob(status: 7);
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().EHARelatedJobs.Add(new EHARelatedJobs { ParentJobID = parent, RelatedJobID = child, RelationshipTypeID = 3, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            var ds = new JobDS(UserID);
+            ds.CompleteJobHierarchy(EasyLinkBusiness.DTO.Job.JobCompleteDataDTO.CreateFromJob(child), "quinn");
+            Assert.Equal(EasyLinkGlobals.Enums.JobCompletionState.Success, ds.SaveStatus);
+            Assert.Equal(2, LoadJob(child).Status);
+            var p = LoadJob(parent);
+            Assert.Equal("REALLOC", p.JC_Code);
+            Assert.Contains(p.EHAJobViewNote, n => n.Notes.StartsWith("Re-allocated trade job"));
+        }
+
+        [Fact]
         public void JobCompletionUoW_HoldReasonOnly_SavesWorksAndRecommendationNotesAndQuoteDetails()
         {
             int jobID = NewJob(status: 7);
