@@ -113,3 +113,59 @@ RETURNS TABLE ("ID" int, "EmergencyClientID" int, "ScheduledClientID" int, "Comp
 LANGUAGE sql STABLE AS $$
   SELECT m.id, m.emergencyclientid, m.scheduledclientid, m.companyid FROM ehaclientcompanyworktypemap m WHERE m.emergencyclientid = $1 ORDER BY m.id LIMIT 1
 $$;
+-- FBK-1
+CREATE OR REPLACE FUNCTION prsel_ehajobfeedbackbyjobid(jobid int)
+RETURNS TABLE ("ID" int, "JobID" int, "InsertedByID" int, "InsertedDate" datetime, "CategoryID" int, "CategoryName" citext, "TypeID" int,
+  "TypeName" citext, "SeverityID" int, "Severity" citext, "StatusID" int, "Status" citext, "Description" citext, "Reference" citext,
+  "Escalated" boolean, "VendorID" int, "TradesmanID" int)
+LANGUAGE sql STABLE AS $$
+  SELECT f.id, f.jobid, f.insertedbyid, f.inserteddate, f.categoryid, c.name, f.typeid, t.name, f.severityid, v.name, f.statusid, s.name,
+         f.description, f.reference, f.escalated, f.vendorid, f.tradesmanid
+    FROM ehajobfeedback f
+    LEFT JOIN menuehajobfeedbackcategory c ON c.id = f.categoryid
+    LEFT JOIN menuehajobfeedbacktype t ON t.id = f.typeid
+    LEFT JOIN menuehajobfeedbackseverity v ON v.id = f.severityid
+    LEFT JOIN menuehajobfeedbackstatus s ON s.id = f.statusid
+   WHERE f.jobid = $1
+   ORDER BY f.id DESC
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobfeedback(jobid int, description citext, reference citext, typeid int, severityid int, statusid int,
+  escalated boolean, categoryid int, vendorid int, tradesmanid int, insertedbyid int)
+RETURNS TABLE ("ID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobfeedback (jobid, description, reference, typeid, severityid, statusid, escalated, categoryid, vendorid, tradesmanid, insertedbyid, inserteddate)
+  VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, getdate()) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobfeedback(id int, jobid int, description citext, reference citext, typeid int, severityid int, statusid int,
+  escalated boolean, categoryid int, vendorid int, tradesmanid int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobfeedback SET jobid = $2, description = $3, reference = $4, typeid = $5, severityid = $6, statusid = $7, escalated = $8,
+         categoryid = $9, vendorid = $10, tradesmanid = $11
+   WHERE ehajobfeedback.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_menuehajobfeedbackcategory(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "AttachToVendor" boolean)
+LANGUAGE sql STABLE AS $$
+  SELECT c.id, c.name, c.status, c.listorder, c.attachtovendor FROM menuehajobfeedbackcategory c WHERE $1 IS NULL OR c.id = $1 ORDER BY c.listorder
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobfeedbackstatus(statusid int, feedbackid int, insertedbyid int)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO ehajobfeedbackstatus (feedbackid, statusid, insertedbyid, inserteddate) VALUES ($2, $1, $3, getdate());
+  UPDATE ehajobfeedback SET statusid = $1 WHERE id = $2
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobfeedbackstatus(feedbackid int)
+RETURNS TABLE ("ID" int, "FeedbackID" int, "StatusID" int, "Status" citext, "InsertedByID" int, "InsertedBy" citext, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT h.id, h.feedbackid, h.statusid, s.name, h.insertedbyid, u.userid, h.inserteddate
+    FROM ehajobfeedbackstatus h
+    LEFT JOIN menuehajobfeedbackstatus s ON s.id = h.statusid
+    LEFT JOIN users u ON u.id = h.insertedbyid
+   WHERE h.feedbackid = $1
+   ORDER BY h.inserteddate, h.id
+$$;
+CREATE OR REPLACE FUNCTION prsel_menuehajobfeedbackstatus(id int DEFAULT NULL, status boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "HideUntilActive" boolean, "MaxStatusDays" int)
+LANGUAGE sql STABLE AS $$
+  SELECT s.id, s.name, s.status, s.listorder, s.hideuntilactive, s.maxstatusdays FROM menuehajobfeedbackstatus s
+   WHERE ($1 IS NULL OR s.id = $1) AND ($2 IS NULL OR s.status = $2) ORDER BY s.listorder
+$$;

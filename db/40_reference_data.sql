@@ -37,3 +37,10 @@ INSERT INTO menuehajobnotetype (id, name, status, system, internal, listorder, d
   (35, 'TriageDropout', true, false, false, 35, 1),
   (36, 'TriageToSchedule', true, false, false, 36, 1)
 ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('menuehajobnotetype', 'id'), (SELECT max(id) FROM menuehajobnotetype));
+-- FBK-1
+INSERT INTO menuehajobfeedbackstatus (id, name, status, listorder, hideuntilactive) VALUES
+  (1, 'Submitted', true, 1, false),
+  (2, 'Escalated', true, 2, false)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('menuehajobfeedbackstatus', 'id'), (SELECT max(id) FROM menuehajobfeedbackstatus));

@@ -169,5 +169,71 @@ namespace EasyLinkBusiness.Tests
             int jobID = NewJob(status: 7);
             Assert.Throws<Exception>(() => new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "", null, 0m, false, -5).Save("COMPLETED"));
         }
+
+        // FBK-1
+        static (int cat, int type, int sev, int resolved) NewFeedbackMenus()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            var cat = new MenuEHAJobFeedbackCategory { Name = "Rude " + tag, Status = true, ListOrder = 1, AttachToVendor = false };
+            var type = new MenuEHAJobFeedbackType { Name = "Complaint " + tag, Status = true, ListOrder = 1 };
+            var sev = new MenuEHAJobFeedbackSeverity { Name = "High " + tag, Status = true, ListOrder = 1 };
+            var resolved = new MenuEHAJobFeedbackStatus { Name = "Resolved " + tag, Status = false, ListOrder = 9 };
+            using (var uow = new UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyLinkEntities>();
+                ctx.MenuEHAJobFeedbackCategory.Add(cat);
+                ctx.MenuEHAJobFeedbackType.Add(type);
+                ctx.MenuEHAJobFeedbackSeverity.Add(sev);
+                ctx.MenuEHAJobFeedbackStatus.Add(resolved);
+                uow.SaveAllChanges();
+            }
+            return (cat.ID, type.ID, sev.ID, resolved.ID);
+        }
+
+        [Fact]
+        public void FeedbackUoW_LogEscalateResolve_AndActiveFeedbackList()
+        {
+            var m = NewFeedbackMenus();
+            int job1 = NewJob(status: 6), job2 = NewJob(status: 2);
+            var log = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job1, UserID, "quinn");
+            log.AddFeedback(0, "Tech was rude", "REF1", m.cat, "Rude", m.type, "Complaint", m.sev, "High");
+            Assert.False(log.Save());
+            var log2 = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job2, UserID, "quinn");
+            log2.AddFeedback(0, "Left mess", "REF2", m.cat, "Rude", m.type, "Complaint", m.sev, "High");
+            log2.Save();
+            Assert.True(log.FeedbackID > 0 && log2.FeedbackID > log.FeedbackID);
+
+            var ds = new JobFeedbackDS(UserID, null);
+            Assert.Equal(new[] { log2.FeedbackID, log.FeedbackID }, ds.GetActiveFeedback(null, null, m.cat, null, null, "id", "desc").Select(f => f.ID).ToArray());
+
+            var esc = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job1, UserID, "quinn");
+            esc.AddEscalation(log.FeedbackID, true, "REF1-B");
+            esc.AddEscalationEmail("a@example.com", "b@example.com", "Escalation", "Please call");
+            esc.Save();
+            var fb = new EasyLinkBusiness.JobData.JobFeedback { JobID = job1 };
+            fb.Load();
+            Assert.True(fb.Escalated);
+            Assert.Equal("REF1-B", fb.Reference);
+            Assert.Equal(EasyLinkGlobals.Enums.JobFeedbackStatus.Escalated, fb.StatusID);
+
+            // resolving the feedback of a held job completes the job and takes the feedback off the active list
+            var res = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job1, UserID, "quinn");
+            res.AddStatusChange(log.FeedbackID, (EasyLinkGlobals.Enums.JobFeedbackStatus)m.resolved);
+            Assert.True(res.Save());
+            Assert.Equal(2, LoadJob(job1).Status);
+            Assert.Equal(new[] { 1, 2, m.resolved }, EasyLinkBusiness.JobData.JobFeedbackStatus.GetJobFeedbackStatuses(log.FeedbackID).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["StatusID"]).ToArray());
+            Assert.Equal(new[] { log2.FeedbackID }, ds.GetActiveFeedback(null, null, m.cat, null, null, null, null).Select(f => f.ID).ToArray());
+            var notes = LoadJob(job1).EHAJobViewNote.Where(n => n.NoteTypeID == 14).Select(n => n.Notes).ToList();
+            Assert.Contains(notes, n => n.Contains("changed Reference from REF1 to REF1-B"));
+            Assert.Contains(notes, n => n.Contains("Subject: Escalation"));
+        }
+
+        [Theory]
+        [InlineData("Nope", "ASC")]
+        [InlineData("ID", "sideways")]
+        public void GetActiveFeedback_UnknownSortColumnOrOrder_Throws(string column, string order)
+        {
+            Assert.Throws<ArgumentException>(() => new JobFeedbackDS(UserID, null).GetActiveFeedback(null, null, null, null, null, column, order));
+        }
     }
 }
