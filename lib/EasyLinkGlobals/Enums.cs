@@ -584,7 +584,9 @@ namespace EasyLinkGlobals
             QuoteAccepted = 1,
             QuoteRejected = 2,
             OverwriteExistingEntries = 3,
-            Discrete = 4,
+            // the default: JobQuoteDS.AddNewVariation and MSDAJobDS.AddJobVariation pass new QuoteIntegrationMode() to add a variation
+            // without touching the job's prices (AcceptVariation accepts it later)
+            Discrete = 0,
             // JobQuoteDS.SetQuoteStateOnJob repeats JobQuote.IntegrateQuoteInToJobPrices under these names
             Accept = QuoteAccepted,
             Reject = QuoteRejected

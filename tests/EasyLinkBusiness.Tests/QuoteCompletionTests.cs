@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DomainObjectServices.Job;
+using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.Models;
 using Xunit;
 
@@ -234,6 +235,42 @@ namespace EasyLinkBusiness.Tests
         public void GetActiveFeedback_UnknownSortColumnOrOrder_Throws(string column, string order)
         {
             Assert.Throws<ArgumentException>(() => new JobFeedbackDS(UserID, null).GetActiveFeedback(null, null, null, null, null, column, order));
+        }
+
+        // QUO-2
+        [Fact]
+        public void AddNewVariation_ThenAcceptVariation_FoldsTheQuoteIntoJobPrices()
+        {
+            int jobID = NewJob(status: 7, amount: 100, cost: 60, set: j => j.WorkTypeID = 1);
+            var ds = new JobQuoteDS();
+            var labour = new List<JobQuoteItemInfieldDTO> { new JobQuoteItemInfieldDTO { Description = "Labour <b>1h</b>", Price = 90m, Cost = 50m, Quantity = 1.5m } };
+            var parts = new List<JobQuoteItemInfieldDTO> { new JobQuoteItemInfieldDTO { Description = "Valve", Price = 20m, Cost = 12m, Quantity = 2m },
+                                                           new JobQuoteItemInfieldDTO { Description = " ", Price = 5m, Cost = 1m, Quantity = 1m } };
+            var added = ds.AddNewVariation(UserID, jobID, labour, parts, "Infield Manual Variation", null, new EasyLinkGlobals.Enums.QuoteIntegrationMode());
+            Assert.True(added.Status);
+            Assert.Equal(true, added.Data["BADFREEFORMS"]);
+            Assert.Equal(false, added.Data["QUOTEACCEPTED"]);
+            Assert.Equal(100, LoadJob(jobID).JobAmount);
+
+            int headerID = (int)added.Data["QUOTEHEADERID"];
+            var accepted = ds.AcceptVariation(jobID, headerID, UserID, null, EasyLinkGlobals.Enums.QuoteIntegrationMode.Accept, EasyLinkGlobals.Enums.QuoteIntegrationSource.Variation);
+            Assert.Equal(true, accepted.Data["QUOTEACCEPTED"]);
+            var j = LoadJob(jobID);
+            Assert.Equal(100 + 135 + 40, j.JobAmount);
+            Assert.Equal(60m + 75m + 24m, j.VendorPrice);
+            Assert.Contains(j.EHAJobViewNote, n => n.Notes.StartsWith("Job prices changed due to acceptance of quote via variation"));
+            Assert.Equal(false, ds.AcceptVariation(jobID, headerID, UserID, null, EasyLinkGlobals.Enums.QuoteIntegrationMode.Accept, EasyLinkGlobals.Enums.QuoteIntegrationSource.Variation).Data["QUOTEACCEPTED"]);
+        }
+
+        [Theory]
+        [InlineData(true, "Label", "Job does not exist")]
+        [InlineData(false, "", "Quote Header Text not provided")]
+        public void AddNewVariation_RejectsUnknownJobOrEmptyLabel(bool unknownJob, string label, string message)
+        {
+            int jobID = unknownJob ? -1 : NewJob(set: j => j.WorkTypeID = 1);
+            var r = new JobQuoteDS().AddNewVariation(UserID, jobID, new List<JobQuoteItemClientProductDTO>(), new List<JobQuoteItemFreeformDTO>(), label, null);
+            Assert.False(r.Status);
+            Assert.Equal(message, r.ErrorMessages["valFatal"]);
         }
     }
 }
