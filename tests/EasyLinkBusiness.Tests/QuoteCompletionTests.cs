@@ -262,6 +262,19 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(false, ds.AcceptVariation(jobID, headerID, UserID, null, EasyLinkGlobals.Enums.QuoteIntegrationMode.Accept, EasyLinkGlobals.Enums.QuoteIntegrationSource.Variation).Data["QUOTEACCEPTED"]);
         }
 
+        [Fact]
+        public void MSDAJobDS_AcceptJobVariation_AcceptsOnlyTheJobsOwnQuote()
+        {
+            int jobID = NewJob(amount: 50, cost: 20, set: j => j.WorkTypeID = 2), other = NewJob(set: j => j.WorkTypeID = 2);
+            var items = new List<JobQuoteItemFreeformDTO> { new JobQuoteItemFreeformDTO { Description = "Extra tap", Price = 30m, Cost = 10m, Quantity = 2 } };
+            int headerID = (int)new JobQuoteDS().AddNewVariation(UserID, jobID, null, items, "Tap", null).Data["QUOTEHEADERID"];
+            var ds = new MSDAJobDS(UserID, null);
+            Assert.True(ds.AcceptJobVariation(other, headerID).ErrorMessages.ContainsKey("Error:AcceptJobVariation"));
+            Assert.True(ds.AcceptJobVariation(jobID, headerID).Status);
+            Assert.Equal(110, LoadJob(jobID).JobAmount);
+            Assert.Equal(100, LoadJob(other).JobAmount);
+        }
+
         [Theory]
         [InlineData(true, "Label", "Job does not exist")]
         [InlineData(false, "", "Quote Header Text not provided")]
