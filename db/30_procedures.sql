@@ -169,3 +169,56 @@ LANGUAGE sql STABLE AS $$
   SELECT s.id, s.name, s.status, s.listorder, s.hideuntilactive, s.maxstatusdays FROM menuehajobfeedbackstatus s
    WHERE ($1 IS NULL OR s.id = $1) AND ($2 IS NULL OR s.status = $2) ORDER BY s.listorder
 $$;
+-- QUO-1
+CREATE OR REPLACE FUNCTION prsel_daldefenuserhourlyrate(userid int)
+RETURNS TABLE ("HourlyRate" numeric)
+LANGUAGE sql STABLE AS $$
+  SELECT e.hourlyrate FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1 ORDER BY e.recordid LIMIT 1
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobquoteheader(jobid int, description citext, jobamount numeric, vendoramount numeric, materials numeric, insertedbyid int)
+RETURNS TABLE ("ID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobquoteheader (jobid, description, accepted, jobamount, materials, vendorcost, insertedbyid, inserteddate)
+  VALUES ($1, $2, false, $3, $5, $4, $6, getdate()) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobquoteheader(quoteheaderid int, accepted boolean DEFAULT NULL, vendorcost numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobquoteheader SET accepted = COALESCE($2, ehajobquoteheader.accepted), vendorcost = COALESCE($3, ehajobquoteheader.vendorcost)
+   WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobquoteheader(jobid int DEFAULT NULL, id int DEFAULT NULL, accepted boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobID" int, "Description" citext, "Accepted" boolean, "JobAmount" numeric, "Materials" numeric, "VendorCost" numeric,
+  "InsertedByID" int, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT h.id, h.jobid, h.description, h.accepted, h.jobamount, h.materials, h.vendorcost, h.insertedbyid, h.inserteddate
+    FROM ehajobquoteheader h
+   WHERE ($1 IS NULL OR h.jobid = $1) AND ($2 IS NULL OR $2 = 0 OR h.id = $2) AND ($3 IS NULL OR h.accepted = $3)
+   ORDER BY h.id
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobquoteitem(quoteheaderid int, description citext, clientunitamount numeric, vendorunitamount numeric,
+  quantity numeric, quoteitemtype int, insertedbyid int)
+RETURNS TABLE ("ID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobquoteitem (quoteheaderid, description, quoteitemtypeid, clientunitamount, vendorunitamount, quantity, insertedbyid, inserteddate)
+  VALUES ($1, $2, $6, $3, $4, $5, $7, getdate()) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobquoteitem(quoteitemid int, vendorcost numeric)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobquoteitem SET vendorunitamount = $2 WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobquoteitem(quoteitemid int DEFAULT NULL, quoteheaderid int DEFAULT NULL, jobid int DEFAULT NULL, accepted boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "QuoteHeaderID" int, "JobID" int, "Description" citext, "QuoteItemTypeID" int, "ClientUnitAmount" numeric,
+  "VendorUnitAmount" numeric, "Quantity" numeric, "ClientProductID" int, "InsertedByID" int, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT i.id, i.quoteheaderid, h.jobid, i.description, i.quoteitemtypeid, i.clientunitamount, i.vendorunitamount, i.quantity, i.clientproductid,
+         i.insertedbyid, i.inserteddate
+    FROM ehajobquoteitem i JOIN ehajobquoteheader h ON h.id = i.quoteheaderid
+   WHERE ($1 IS NULL OR i.id = $1) AND ($2 IS NULL OR i.quoteheaderid = $2) AND ($3 IS NULL OR h.jobid = $3) AND ($4 IS NULL OR h.accepted = $4)
+   ORDER BY i.quoteheaderid, i.id
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobdoc(jobviewid int, filename citext, fileattachment bytea, filetype citext, filelength int, attachmenttypeid int, insertedbyid int)
+RETURNS TABLE ("NewJobDocID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
+  VALUES ($1, $2, $3, $4, $5, $6, $7, getdate()) RETURNING id
+$$;

@@ -20,6 +20,7 @@ namespace EasyLinkBusiness.Tests
             using (var uow = new UnitOfWorkMC())
             {
                 uow.context<EasyLinkEntities>().Users.Add(u);
+                uow.context<EasyBuildCoreEntities>().Employees.Add(new Employees { LoginName = u.UserID, FirstName = "Quinn", HourlyRate = 120m, Status = true, rowguid = Guid.NewGuid() });
                 uow.SaveAllChanges();
             }
             return u.ID;
@@ -284,6 +285,59 @@ namespace EasyLinkBusiness.Tests
             var r = new JobQuoteDS().AddNewVariation(UserID, jobID, new List<JobQuoteItemClientProductDTO>(), new List<JobQuoteItemFreeformDTO>(), label, null);
             Assert.False(r.Status);
             Assert.Equal(message, r.ErrorMessages["valFatal"]);
+        }
+
+        // QUO-1
+        static int NewScheduledJob()
+        {
+            int jobID = NewJob(status: 15, amount: 0, cost: 0, set: j => j.WorkTypeID = 2);
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = jobID, EmergencyID = 2, InsertedByID = UserID, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            return jobID;
+        }
+
+        [Fact]
+        public void ScheduledQuote_RequestReceiveProvideAccept_FoldsQuoteIntoJobPrices()
+        {
+            int jobID = NewScheduledJob();
+            var await = new EasyLinkBusiness.JobBusiness.ScheduleJobAwaitQuoteUoW(jobID, UserID, "quinn");
+            await.JobType(1, "Roof repair");
+            await.EmailQuoteRequest("Quote please", "tradie@example.com", "Please quote the roof", "ops@example.com");
+            await.UpdateStatus();
+            Assert.True(await.Save());
+
+            var receive = new EasyLinkBusiness.JobBusiness.ScheduleJobReceiveQuoteUoW(jobID, UserID, "quinn");
+            receive.AddQuoteText("Replace 12 tiles: $500");
+            receive.AddStatus();
+            Assert.True(receive.Save());
+
+            var provide = new EasyLinkBusiness.JobBusiness.ScheduledJobProvideQuoteUoW(jobID, UserID, "quinn");
+            provide.AddScopeType(1, 2, "Replace tiles", 2m);
+            provide.AddQuotedPrice(500m, null, 650m);
+            provide.AddCustomerEmail("Your quote", "See attached", "home@example.com", "ops@example.com", "quote.pdf");
+            provide.AddQuote(new System.IO.MemoryStream(new byte[] { 37, 80, 68, 70 }), "quote.pdf");
+            provide.AddStatus();
+            Assert.True(provide.Save());
+
+            var sj = new EasyLinkBusiness.JobData.ScheduledJobDetails(jobID);
+            sj.Load();
+            Assert.Equal("Replace 12 tiles: $500", sj.VendorQuoteText);
+            Assert.Equal(0.3m, sj.QuoteMarkup);
+            Assert.True(sj.QuoteAttached);
+            var j = LoadJob(jobID);
+            Assert.Equal("Roof repair", j.JobType);
+            Assert.Equal(new[] { 17, 18, 19 }, j.EHAJobViewStatus.OrderBy(x => x.ID).Select(x => x.StatusID).ToArray());
+            Assert.Contains(j.EHAJobViewNote, n => n.NoteTypeID == 26 && n.Notes.Contains("Attachment: quote.pdf"));
+
+            var headers = EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false);
+            int headerID = Convert.ToInt32(headers.Rows[0]["ID"]);
+            Assert.True(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
+            j = LoadJob(jobID);
+            Assert.Equal(650 + 2 * 120, j.JobAmount);
+            Assert.Equal(500m + 2 * 120m, j.VendorPrice);
         }
     }
 }
