@@ -222,3 +222,11 @@ LANGUAGE sql AS $$
   INSERT INTO ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
   VALUES ($1, $2, $3, $4, $5, $6, $7, getdate()) RETURNING id
 $$;
+CREATE OR REPLACE FUNCTION prsel_ehajobviewbyid(id int)
+RETURNS TABLE ("ID" int, "Job_No" citext, "StatusID" int, "JobAmount" double precision, "MaterialSpend" numeric, "VendorPrice" numeric, "GSTRate" numeric,
+  "VendorID" int, "UserID" int, "ClientCompanyID" int, "JobTypeID" int, "JobType" citext, "WorkTypeID" int)
+LANGUAGE sql STABLE AS $$
+  SELECT j.id, j.job_no, j.status, j.jobamount, j.materialspend, j.vendorprice, j.gstrate, j.vendorid, j.userid, j.clientcompanyid, j.jobtypeid,
+         j.jobtype, j.worktypeid
+    FROM ehajobview j WHERE j.id = $1
+$$;

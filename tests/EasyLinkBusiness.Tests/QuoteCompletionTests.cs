@@ -338,6 +338,9 @@ namespace EasyLinkBusiness.Tests
             j = LoadJob(jobID);
             Assert.Equal(650 + 2 * 120, j.JobAmount);
             Assert.Equal(500m + 2 * 120m, j.VendorPrice);
+            EasyLinkBusiness.JobData.JobQuote.QuoteHeader.UpdateQuoteAccepted(headerID, true);
+            Assert.False(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
+            Assert.Equal(1, EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, true).Rows.Count);
         }
     }
 }
