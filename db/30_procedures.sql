@@ -230,3 +230,53 @@ LANGUAGE sql STABLE AS $$
          j.jobtype, j.worktypeid
     FROM ehajobview j WHERE j.id = $1
 $$;
+-- CMP-5
+CREATE OR REPLACE FUNCTION prins_ehajobinvoice(invoicenumber citext, addedby citext)
+RETURNS TABLE ("InvoiceID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobviewinvoice (invoicenumber, invoicedate, totalinvoiced, totalgst, addedby, addeddate, status)
+  VALUES ($1, getdate(), 0, 0, $2, getdate(), true) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobviewinvoice(invoiceid int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobviewinvoice i
+     SET totalinvoiced = COALESCE((SELECT sum(j.jobamount) FROM ehajobview j WHERE j.invoiceid = i.id), 0),
+         totalgst = COALESCE((SELECT sum(j.jobamount * COALESCE(j.gstrate, 0)) FROM ehajobview j WHERE j.invoiceid = i.id), 0)
+   WHERE i.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobviewinvoicestate(invoiceid int, invoicestatus boolean)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobviewinvoice SET status = $2 WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobviewinvoice(invoiceid int DEFAULT NULL, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "InvoiceNumber" citext, "InvoiceDate" datetime, "TotalInvoiced" double precision, "TotalGST" double precision,
+  "Notes" citext, "AddedBy" citext, "AddedDate" datetime, "InvoiceStatus" boolean, "JobCount" int)
+LANGUAGE sql STABLE AS $$
+  SELECT i.id, i.invoicenumber, i.invoicedate, i.totalinvoiced, i.totalgst, i.notes, i.addedby, i.addeddate, i.status,
+         (SELECT count(*)::int FROM ehajobview j WHERE j.invoiceid = i.id)
+    FROM ehajobviewinvoice i
+   WHERE ($1 IS NULL OR i.id = $1)
+     AND ($2 IS NULL OR EXISTS (SELECT 1 FROM ehajobview j WHERE j.invoiceid = i.id AND j.vendorid = $2))
+     AND ($3 IS NULL OR EXISTS (SELECT 1 FROM ehajobview j WHERE j.invoiceid = i.id AND j.clientcompanyid = $3))
+   ORDER BY i.id DESC
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehainvoicejob(invoiceid int, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JRCVD_DateTime" datetime, "JobType" citext, "JC_Code" citext, "JobAmount" double precision,
+  "GSTRate" numeric, "VendorID" int, "ClientCompanyID" int, "Status" int)
+LANGUAGE sql STABLE AS $$
+  SELECT j.id, j.job_no, j.jrcvd_datetime, j.jobtype, j.jc_code, j.jobamount, j.gstrate, j.vendorid, j.clientcompanyid, j.status
+    FROM ehajobview j
+   WHERE j.invoiceid = $1 AND ($2 IS NULL OR j.vendorid = $2) AND ($3 IS NULL OR j.clientcompanyid = $3)
+   ORDER BY j.id
+$$;
+CREATE OR REPLACE FUNCTION prsel_clientcompanynormalhours(clientcompanyid int)
+RETURNS TABLE ("ClientCompanyID" int, "CompanyID" int, "InHoursStartTime" bigint, "InHoursFinishTime" bigint)
+LANGUAGE sql STABLE AS $$
+  SELECT c.clientcompanyid, c.companyid, c.inhoursstarttime, c.inhoursfinishtime FROM clientcompanyinternalcompany c
+   WHERE c.clientcompanyid = $1 ORDER BY c.inhoursstarttime IS NULL, c.id LIMIT 1
+$$;
+CREATE OR REPLACE FUNCTION prsel_publicholidaycheckdate(checkdate datetime, stateid int)
+RETURNS TABLE ("HolidayCount" int)
+LANGUAGE sql STABLE AS $$
+  SELECT count(*)::int FROM publicholiday h WHERE h.holidaydate::date = $1::date AND (h.stateid IS NULL OR h.stateid = $2)
+$$;

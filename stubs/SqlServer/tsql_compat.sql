@@ -124,3 +124,9 @@ CREATE FUNCTION public.db_name() RETURNS citext LANGUAGE sql STABLE AS 'SELECT c
 CREATE FUNCTION public.db_id(name text) RETURNS integer LANGUAGE sql STABLE AS
   'SELECT oid::integer FROM pg_catalog.pg_database WHERE datname = lower(name)';
 CREATE VIEW sys.databases AS SELECT datname::citext AS name, oid::integer AS database_id FROM pg_catalog.pg_database;
+
+-- A string compared with an int column (or the other way round) is converted to int, as SQL Server does.
+CREATE FUNCTION public.tsql_int_eq_citext(integer, citext) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 = $2::text::integer';
+CREATE FUNCTION public.tsql_citext_eq_int(citext, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1::text::integer = $2';
+CREATE OPERATOR public.= (LEFTARG = integer, RIGHTARG = citext, FUNCTION = public.tsql_int_eq_citext, COMMUTATOR = OPERATOR(public.=));
+CREATE OPERATOR public.= (LEFTARG = citext, RIGHTARG = integer, FUNCTION = public.tsql_citext_eq_int, COMMUTATOR = OPERATOR(public.=));

@@ -342,5 +342,58 @@ namespace EasyLinkBusiness.Tests
             Assert.False(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
             Assert.Equal(1, EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, true).Rows.Count);
         }
+
+        // CMP-5
+        [Fact]
+        public void JobInvoice_AddJobsTotalRemoveAndExport()
+        {
+            string number = "INV" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var created = EasyLinkBusiness.JobData.JobInvoice.SaveInvoiceDetails(number, "quinn");
+            Assert.Equal("", created.ErrorMessage);
+            int inv = created.InvoiceID;
+            int client = new Random().Next(700000, 900000);
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildCoreEntities>().ClientCompanyInternalCompany.Add(new ClientCompanyInternalCompany { ClientCompanyID = client, CompanyID = 1,
+                    InHoursStartTime = TimeSpan.FromHours(8).Ticks, InHoursFinishTime = TimeSpan.FromHours(17).Ticks, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            int job1 = NewJob(status: 2, amount: 200, clientCompanyID: client, set: j => { j.GSTRate = 0.1m; j.JC_Code = "FIXED"; });
+            int job2 = NewJob(status: 2, amount: 100, clientCompanyID: client, set: j => j.GSTRate = 0.1m);
+            Assert.Equal("", new EasyLinkBusiness.JobData.JobInvoice(job1, inv).SaveJobInvoiceDetails());
+            Assert.Equal("", new EasyLinkBusiness.JobData.JobInvoice(job2, inv).SaveJobInvoiceDetails());
+            Assert.Equal("", EasyLinkBusiness.JobData.JobInvoice.SaveInvoiceTotal(inv));
+            Assert.Equal(0.1m, Math.Round(EasyLinkBusiness.JobData.JobInvoice.GetInvoicedGSTValue(inv.ToString()), 4));
+            Assert.Equal(2, EasyLinkBusiness.JobData.JobInvoice.GetInvoiceJobGridData(inv, UserID).Rows.Count);
+            Assert.Equal(2, EasyLinkBusiness.JobData.JobInvoice.GetInvoiceStatus(inv));
+
+            string file = null;
+            byte[] xlsx;
+            using (var uow = new UnitOfWorkMC())
+                xlsx = new EasyLinkBusiness.EntityServices.Job.JobInvoiceES(uow).GetExport(UserID, inv, ref file);
+            using (var pkg = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(xlsx)))
+            {
+                var ws = pkg.Workbook.Worksheets["Invoiced Jobs"];
+                Assert.Equal("Job Number", ws.Cells[1, 3].Text);
+                Assert.Equal(new[] { LoadJob(job1).Job_No, LoadJob(job2).Job_No }, new[] { ws.Cells[2, 3].Text, ws.Cells[3, 3].Text }.OrderBy(x => x == LoadJob(job2).Job_No).ToArray());
+            }
+
+            Assert.Equal("", new EasyLinkBusiness.JobData.JobInvoice(job2, inv).RemoveJob());
+            EasyLinkBusiness.JobData.JobInvoice.SetInvoiceStatus(inv, false);
+            var loaded = new EasyLinkBusiness.JobData.JobInvoice(inv);
+            loaded.LoadInvoiceDetails();
+            Assert.Equal(number, loaded.InvoiceNumber);
+            Assert.False(loaded.InvoiceStatus);
+            var row = EasyLinkBusiness.JobData.JobInvoice.GetInvoiceGridData().Rows.Cast<System.Data.DataRow>().Single(r => (int)r["ID"] == inv);
+            Assert.Equal(200d, row["TotalInvoiced"]);
+            Assert.Null(LoadJob(job2).InvoiceID);
+        }
+
+        [Fact]
+        public void JobInvoice_UnknownInvoice_HasNoGSTAndNoStatus()
+        {
+            Assert.Equal(0m, EasyLinkBusiness.JobData.JobInvoice.GetInvoicedGSTValue("-1"));
+            Assert.Equal(0, EasyLinkBusiness.JobData.JobInvoice.GetInvoiceStatus(-1));
+        }
     }
 }
