@@ -395,5 +395,26 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0m, EasyLinkBusiness.JobData.JobInvoice.GetInvoicedGSTValue("-1"));
             Assert.Equal(0, EasyLinkBusiness.JobData.JobInvoice.GetInvoiceStatus(-1));
         }
+
+        [Fact]
+        public void InvoiceRuleDS_SavesRulesAndRefusesDuplicatesAndOverlaps()
+        {
+            int client = new Random().Next(700000, 900000);
+            var ds = new EasyLinkBusiness.DomainObjectServices.Admin.InvoiceRuleDS(UserID, null);
+            Assert.True(ds.SaveInvoiceRule(0, true, client, false, 0m, 100m, true).Status);
+            Assert.True(ds.SaveInvoiceRule(0, true, client, false, 200m, 500m, true).Status);
+            Assert.Equal("A matching rule already exists.", Assert.Throws<Exception>(() => ds.SaveInvoiceRule(0, true, client, false, 0m, 100m, true)).Message);
+            Assert.Equal("An overlap of amounts exists in another rule for this company.", Assert.Throws<Exception>(() => ds.SaveInvoiceRule(0, true, client, false, 50m, 250m, true)).Message);
+
+            int id;
+            using (var uow = new UnitOfWorkMC())
+                id = uow.context<EasyLinkEntities>().EHAInvoiceRule.Where(r => r.ClientCompanyID == client && r.AmountGT == 200m).Select(r => r.ID).Single();
+            Assert.True(ds.SaveInvoiceRule(id, false, client, true, 200m, 400m, null).Status);
+            var rule = (EasyLinkBusiness.DTO.Admin.EHAInvoiceRuleDTO)ds.GetInvoiceRule(id).Data["InvoiceRule"];
+            Assert.Equal(400, rule.AmountLT);
+            Assert.False(rule.Status);
+            Assert.False(ds.GetInvoiceRule(-1).Status);
+            Assert.Contains(ds.GetInvoiceRuleListForJQGrid(1, 1000, "ID", "desc", "0").rows, r => r.id == id);
+        }
     }
 }

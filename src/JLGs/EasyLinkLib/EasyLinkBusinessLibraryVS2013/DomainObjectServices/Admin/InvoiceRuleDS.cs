@@ -38,8 +38,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 var mobjJobInvoiceRuleRepository = new JobInvoiceRuleRepository(uow);
 
                 // "2" means all statuses
+                bool status = statusFilter != "2" && Conversions.ToBoolean(statusFilter);
                 var rules = mobjJobInvoiceRuleRepository.GetQueryAll(null, true)
-                    .Where(x => statusFilter == "2" || x.Status == Conversions.ToBoolean(statusFilter));
+                    .Where(x => statusFilter == "2" || x.Status == status);
                 var clients = uow.context<EasyLinkEntities>().vw_EHAClientCompany.Where(cc => cc.Status == true);
 
                 //< Result
