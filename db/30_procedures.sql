@@ -216,12 +216,6 @@ LANGUAGE sql STABLE AS $$
    WHERE ($1 IS NULL OR i.id = $1) AND ($2 IS NULL OR i.quoteheaderid = $2) AND ($3 IS NULL OR h.jobid = $3) AND ($4 IS NULL OR h.accepted = $4)
    ORDER BY i.quoteheaderid, i.id
 $$;
-CREATE OR REPLACE FUNCTION prins_ehajobdoc(jobviewid int, filename citext, fileattachment bytea, filetype citext, filelength int, attachmenttypeid int, insertedbyid int)
-RETURNS TABLE ("NewJobDocID" int)
-LANGUAGE sql AS $$
-  INSERT INTO ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
-  VALUES ($1, $2, $3, $4, $5, $6, $7, getdate()) RETURNING id
-$$;
 CREATE OR REPLACE FUNCTION prsel_ehajobviewbyid(id int)
 RETURNS TABLE ("ID" int, "Job_No" citext, "StatusID" int, "JobAmount" double precision, "MaterialSpend" numeric, "VendorPrice" numeric, "GSTRate" numeric,
   "VendorID" int, "UserID" int, "ClientCompanyID" int, "JobTypeID" int, "JobType" citext, "WorkTypeID" int)
@@ -279,4 +273,21 @@ CREATE OR REPLACE FUNCTION prsel_publicholidaycheckdate(checkdate datetime, stat
 RETURNS TABLE ("HolidayCount" int)
 LANGUAGE sql STABLE AS $$
   SELECT count(*)::int FROM publicholiday h WHERE h.holidaydate::date = $1::date AND (h.stateid IS NULL OR h.stateid = $2)
+$$;
+-- CMP-3
+-- job documents live in the documents database (EasyBuildDevDocument), reached from the ADO procedures through dblink
+CREATE EXTENSION IF NOT EXISTS dblink SCHEMA public;
+CREATE OR REPLACE FUNCTION prins_ehajobdoc(jobviewid int, filename citext, fileattachment bytea, filetype citext, filelength int, attachmenttypeid int, insertedbyid int)
+RETURNS TABLE ("NewJobDocID" int)
+LANGUAGE sql AS $$
+  SELECT d.id FROM public.dblink(format('host=127.0.0.1 port=%s user=postgres dbname=easybuilddevdocument', current_setting('port')),
+         format('INSERT INTO dbo.ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
+                 VALUES (%s, %L, %L::bytea, %L, %s, %s, %s, getdate()) RETURNING id', $1, $2, $3, $4, COALESCE($5::text, 'NULL'), COALESCE($6::text, 'NULL'), COALESCE($7::text, 'NULL')))
+         AS d(id int)
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobviewdocexternalupload(docid json, userid int)
+RETURNS void LANGUAGE sql AS $$
+  SELECT public.dblink_exec(format('host=127.0.0.1 port=%s user=postgres dbname=easybuilddevdocument', current_setting('port')),
+         format('UPDATE dbo.ehajobviewdoc SET externaluploadbyid = %s, externaluploaddate = getdate() WHERE id = ANY (%L::int[])', $2,
+                (SELECT COALESCE(array_agg(k.id), '{}') FROM json_to_recordset($1) AS k(id int))))
 $$;

@@ -331,6 +331,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Roof repair", j.JobType);
             Assert.Equal(new[] { 17, 18, 19 }, j.EHAJobViewStatus.OrderBy(x => x.ID).Select(x => x.StatusID).ToArray());
             Assert.Contains(j.EHAJobViewNote, n => n.NoteTypeID == 26 && n.Notes.Contains("Attachment: quote.pdf"));
+            using (var uow = new UnitOfWorkMC())
+                Assert.Equal(4, uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Single(d => d.JobViewID == jobID).FileLength);
 
             var headers = EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false);
             int headerID = Convert.ToInt32(headers.Rows[0]["ID"]);
@@ -415,6 +417,61 @@ namespace EasyLinkBusiness.Tests
             Assert.False(rule.Status);
             Assert.False(ds.GetInvoiceRule(-1).Status);
             Assert.Contains(ds.GetInvoiceRuleListForJQGrid(1, 1000, "ID", "desc", "0").rows, r => r.id == id);
+        }
+
+        // CMP-3
+        static int NewClientWithTasks(params int[] jobEvents)
+        {
+            int client = new Random().Next(700000, 900000);
+            using (var uow = new UnitOfWorkMC())
+            {
+                foreach (int ev in jobEvents)
+                    uow.context<EasyLinkEntities>().MenuEHACommunicationTask.Add(new MenuEHACommunicationTask { Name = "QC task " + ev, Status = true, ClientCompanyID = client, JobEventID = ev,
+                        MaximumRetries = 3, ProcessInMessagePump = true, HandlerID = 1 });
+                uow.SaveAllChanges();
+            }
+            return client;
+        }
+
+        static List<EHAJobCommunicationQueue> Queue(int jobID)
+        {
+            using (var uow = new UnitOfWorkMC())
+                return uow.context<EasyLinkEntities>().EHAJobCommunicationQueue.Where(q => q.JobID == jobID).OrderBy(q => q.ID).ToList();
+        }
+
+        [Fact]
+        public void SendJobCompletionDocuments_QueuesTheJobSheetAndMarksItSent()
+        {
+            int client = NewClientWithTasks(12);
+            int jobID = NewJob(status: 2, clientCompanyID: client);
+            var sheet = new EHAJobViewDoc { JobViewID = jobID, Filename = "jobsheet", FileType = "pdf", FileAttachment = new byte[] { 1, 2 }, FileLength = 2, AttachmentTypeID = 1, InsertedByID = UserID, InsertedDate = DateTime.Now };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Add(sheet);
+                uow.SaveAllChanges();
+            }
+            var ds = new JobDS(UserID);
+            Assert.Equal(sheet.ID, ds.GetLatestJobSheet(jobID).ID);
+            var q = ds.SendJobCompletionDocuments(jobID, sheet.ID);
+            Assert.NotNull(q);
+            Assert.Equal(sheet.ID, SendCompletionDTO.Deserialise(Queue(jobID).Single().ArgumentCache).JobDocumentID);
+            using (var uow = new UnitOfWorkMC())
+                Assert.Equal(UserID, uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Single(d => d.ID == sheet.ID).ExternalUploadByID);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void QueueJobDoc_QueuesPreviewOrSignOffWithThePayload(bool preview)
+        {
+            int client = NewClientWithTasks(preview ? 17 : 27);
+            int jobID = NewJob(status: 9, clientCompanyID: client);
+            var payload = new CompletionDataPayloadDTO { emailTO = "home@example.com", workCompleted = "Fixed leak", completionCode = "FIXED", jobRecommendations = new List<string> { "Replace hose" } };
+            Assert.True(new MSDAJobDS(UserID, null).QueueJobDoc(jobID, preview, payload).Status);
+            var dto = GenerateCompletionDTO.Deserialise(Queue(jobID).Single().ArgumentCache);
+            Assert.Equal(preview, dto.isPreview);
+            Assert.Equal("Fixed leak", dto.payload.workCompleted);
+            Assert.Equal(new[] { "Replace hose" }, dto.payload.jobRecommendations);
         }
     }
 }
