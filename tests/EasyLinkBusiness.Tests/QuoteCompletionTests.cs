@@ -459,6 +459,21 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal(UserID, uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Single(d => d.ID == sheet.ID).ExternalUploadByID);
         }
 
+        [Fact]
+        public void JobCompletionUoW_CompleteJob_SendsAnUnsentJobSheet()
+        {
+            int jobID = NewJob(status: 7, clientCompanyID: NewClientWithTasks(12));
+            var sheet = new EHAJobViewDoc { JobViewID = jobID, Filename = "jobsheet", FileType = "pdf", FileAttachment = new byte[] { 1 }, FileLength = 1, AttachmentTypeID = 1, InsertedDate = DateTime.Now };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Add(sheet);
+                uow.SaveAllChanges();
+            }
+            Assert.True(new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "", null, 0m, false, UserID).Save("COMPLETED"));
+            Assert.Equal(sheet.ID, SendCompletionDTO.Deserialise(Queue(jobID).Last().ArgumentCache).JobDocumentID);
+            Assert.False(new MSDAJobDS(UserID, null).GetExistingCompletionReport(jobID).Status);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
