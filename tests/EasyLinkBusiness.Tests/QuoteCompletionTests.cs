@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EasyLinkBusiness.CRMData;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.DomainObjectServices.Job;
 using EasyLinkBusiness.DTO.Job;
@@ -487,6 +488,55 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(preview, dto.isPreview);
             Assert.Equal("Fixed leak", dto.payload.workCompleted);
             Assert.Equal(new[] { "Replace hose" }, dto.payload.jobRecommendations);
+        }
+
+        // CMP-4
+        static int NewSubscriberJob(double amount, decimal mats = 0m)
+        {
+            int jobID = NewJob(status: 2, amount: amount, set: j => { j.MaterialSpend = mats; j.ExternalID = "CLM-" + j.Job_No; });
+            var member = new Member { ClientCompanyID = 1, FirstName = "Pat", LastName = "Payer", SourceID = 1, ApplicationID = 1 };
+            var product = new MemberProduct { Member = member, ClientSubscriptionProductID = 1, SourceID = 1, ApplicationID = 1, Status = true, InsertedByID = 1, InsertedDate = DateTime.Now };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyBuildClientEntities>().MemberProduct.Add(product);
+                uow.SaveAllChanges();
+                uow.context<EasyBuildClientEntities>().MemberJob.Add(new MemberJob { MemberID = member.ID, MemberProductID = product.ID, JobID = jobID, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            return jobID;
+        }
+
+        [Fact]
+        public void StarteGatePaymentAttempt_SendsTheJobAmountWithGSTToTheGateway()
+        {
+            int jobID = NewSubscriberJob(100, 20m);
+            string url = new JobDS(UserID).StarteGatePaymentAttempt(jobID, EasyLinkGlobals.Enums.PaymentGateway.PaymentFlowMethod.eGateDR);
+            var order = EasyLinkExternalInterfaces.ANZ.DigitalOrder.Sent.Last(o => o.JobID == jobID);
+            Assert.Equal(13200, order.AmountInCents);
+            Assert.Contains("vpc_Amount=13200", url);
+            Assert.Contains(LoadJob(jobID).EHAJobViewNote, n => n.NoteTypeID == 10 && n.Notes.StartsWith("Payment attempt initiated"));
+        }
+
+        [Fact]
+        public void PaymentAttempts_RefuseAZeroAmountOrAJobWithoutSubscriber()
+        {
+            var ds = new JobDS(UserID);
+            Assert.Throws<EasyLinkGlobals.EasyLinkException>(() => ds.StarteGatePaymentAttempt(NewSubscriberJob(0), EasyLinkGlobals.Enums.PaymentGateway.PaymentFlowMethod.eGateDR));
+            Assert.Throws<EasyLinkGlobals.EasyLinkException>(() => ds.StartBRARETRAPaymentAttempt(NewSubscriberJob(0)));
+            Assert.Throws<NullReferenceException>(() => ds.StartBRARETRAPaymentAttempt(NewJob(amount: 10)));
+        }
+
+        [Fact]
+        public void BRARETRAPayment_StartThenSuccessfulReceipt()
+        {
+            int jobID = NewSubscriberJob(50);
+            var ds = new JobDS(UserID);
+            var post = ds.StartBRARETRAPaymentAttempt(jobID);
+            Assert.Equal("55.00", post["price"]);
+            Assert.Equal(jobID.ToString(), post["incidentid"]);
+            var receipt = ds.ProcessSuccessfulBRARETRAPaymentAttempt(jobID, "RC" + jobID, EasyLinkExternalInterfaces.BRARETRA.BRARETRAPaymentGateway.SuccessCode.Approved);
+            Assert.Equal(55m, receipt.TotalCost);
+            Assert.Equal(5m, receipt.GSTAmount);
         }
     }
 }
