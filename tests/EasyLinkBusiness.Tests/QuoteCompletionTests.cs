@@ -491,9 +491,27 @@ namespace EasyLinkBusiness.Tests
         }
 
         // CMP-4
-        static int NewSubscriberJob(double amount, decimal mats = 0m)
+        static int NewReceiptClient()
         {
-            int jobID = NewJob(status: 2, amount: amount, set: j => { j.MaterialSpend = mats; j.ExternalID = "CLM-" + j.Job_No; });
+            var client = new ClientCompany { Name = "QC Insurance", ABN = "51 824 753 556", Status = true, rowguid = Guid.NewGuid() };
+            using (var uow = new UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyBuildCoreEntities>();
+                ctx.ClientCompany.Add(client);
+                uow.SaveAllChanges();
+                var office = new ClientOffice { ClientCompanyID = client.ID, Status = true, rowguid = Guid.NewGuid() };
+                ctx.ClientOffice.Add(office);
+                uow.SaveAllChanges();
+                ctx.ClientContact.Add(new ClientContact { ClientOfficeID = office.ID, NominatedJALVIRENContact = true, Status = true, rowguid = Guid.NewGuid() });
+                ctx.ClientOfficeAddress.Add(new ClientOfficeAddress { ClientOfficeID = office.ID, StreetNo = "9", StreetName = "Queen", PostCode = "3000", AddressTypeID = 1, rowguid = Guid.NewGuid() });
+                uow.SaveAllChanges();
+            }
+            return client.ID;
+        }
+
+        static int NewSubscriberJob(double amount, decimal mats = 0m, int clientCompanyID = 1)
+        {
+            int jobID = NewJob(status: 2, amount: amount, clientCompanyID: clientCompanyID, set: j => { j.MaterialSpend = mats; j.ExternalID = "CLM-" + j.Job_No; });
             var member = new Member { ClientCompanyID = 1, FirstName = "Pat", LastName = "Payer", SourceID = 1, ApplicationID = 1 };
             var product = new MemberProduct { Member = member, ClientSubscriptionProductID = 1, SourceID = 1, ApplicationID = 1, Status = true, InsertedByID = 1, InsertedDate = DateTime.Now };
             using (var uow = new UnitOfWorkMC())
@@ -529,7 +547,7 @@ namespace EasyLinkBusiness.Tests
         [Fact]
         public void BRARETRAPayment_StartThenSuccessfulReceipt()
         {
-            int jobID = NewSubscriberJob(50);
+            int jobID = NewSubscriberJob(50, clientCompanyID: NewReceiptClient());
             var ds = new JobDS(UserID);
             var post = ds.StartBRARETRAPaymentAttempt(jobID);
             Assert.Equal("55.00", post["price"]);
@@ -537,6 +555,9 @@ namespace EasyLinkBusiness.Tests
             var receipt = ds.ProcessSuccessfulBRARETRAPaymentAttempt(jobID, "RC" + jobID, EasyLinkExternalInterfaces.BRARETRA.BRARETRAPaymentGateway.SuccessCode.Approved);
             Assert.Equal(55m, receipt.TotalCost);
             Assert.Equal(5m, receipt.GSTAmount);
+            Assert.Equal("QC Insurance", receipt.CompanyName);
+            Assert.Equal("RC" + jobID, receipt.ReceiptNo);
+            Assert.Contains(LoadJob(jobID).EHAJobViewNote, n => n.Notes.StartsWith("Payment processed successfully for") && n.Notes.EndsWith("through BRARETRA Payment Gateway"));
         }
     }
 }
