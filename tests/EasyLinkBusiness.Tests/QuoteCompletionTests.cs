@@ -505,6 +505,11 @@ namespace EasyLinkBusiness.Tests
                 ctx.ClientContact.Add(new ClientContact { ClientOfficeID = office.ID, NominatedJALVIRENContact = true, Status = true, rowguid = Guid.NewGuid() });
                 ctx.ClientOfficeAddress.Add(new ClientOfficeAddress { ClientOfficeID = office.ID, StreetNo = "9", StreetName = "Queen", PostCode = "3000", AddressTypeID = 1, rowguid = Guid.NewGuid() });
                 uow.SaveAllChanges();
+                var company = new Company { LetterheadName = "QC Services", StreetName = "King", Suburb = "Melbourne", Status = true, rowguid = Guid.NewGuid(), CountryID = 1, AddressCountryID = 1 };
+                ctx.Company.Add(company);
+                uow.SaveAllChanges();
+                uow.context<EasyLinkEntities>().EHAClientCompanyWorkTypeMap.Add(new EHAClientCompanyWorkTypeMap { EmergencyClientID = client.ID, ScheduledClientID = client.ID, CompanyID = company.ID, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
             }
             return client.ID;
         }
@@ -558,6 +563,20 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("QC Insurance", receipt.CompanyName);
             Assert.Equal("RC" + jobID, receipt.ReceiptNo);
             Assert.Contains(LoadJob(jobID).EHAJobViewNote, n => n.Notes.StartsWith("Payment processed successfully for") && n.Notes.EndsWith("through BRARETRA Payment Gateway"));
+        }
+
+        [Fact]
+        public void eGateMerchantPayment_RecordsTheReceiptOnce()
+        {
+            int jobID = NewSubscriberJob(80, clientCompanyID: NewReceiptClient());
+            var ds = new JobDS(UserID);
+            Assert.Equal(88m, ds.geteGateMerchantData(jobID).amount);
+            string receiptNo = "EG" + jobID;
+            var receipt = ds.processeGateMerchantPayment(jobID, receiptNo);
+            Assert.Equal(jobID, receipt.BillingJobID);
+            Assert.Equal("QC Services", receipt.CompanyName);
+            Assert.Equal(88m, ds.ProcessSuccessfuleGatePaymentAttempt(jobID, receiptNo, EasyLinkGlobals.Enums.DigitalReceiptCompletionState.Initiated).TotalCost);
+            Assert.Equal("This receipt number has already been entered.", Assert.Throws<Exception>(() => ds.processeGateMerchantPayment(jobID, receiptNo)).Message);
         }
     }
 }
