@@ -346,6 +346,19 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(1, EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, true).Rows.Count);
         }
 
+        [Fact]
+        public void QuoteHeader_RejectingAQuoteNotYetAccepted_ChangesNothing()
+        {
+            int jobID = NewJob(amount: 100, cost: 50, set: j => j.WorkTypeID = 2);
+            var items = new List<EasyLinkBusiness.JobData.JobQuote.QuoteItem> { new EasyLinkBusiness.JobData.JobQuote.QuoteItem("Gutter", 300m, 200m, 1, EasyLinkGlobals.Enums.QuoteItemType.Other, UserID) };
+            var header = new EasyLinkBusiness.JobData.JobQuote.QuoteHeader(jobID, "Gutter quote", 300m, 200m, 0m, UserID, items);
+            Assert.Equal("", header.Save());
+            int headerID = Convert.ToInt32(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false).Rows[0]["ID"]);
+            Assert.Single(EasyLinkBusiness.JobData.JobQuote.QuoteItem.GetQuoteItemsDT(headerID).Rows);
+            Assert.False(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteRejected));
+            Assert.Equal(100, LoadJob(jobID).JobAmount);
+        }
+
         // CMP-5
         [Fact]
         public void JobInvoice_AddJobsTotalRemoveAndExport()
