@@ -105,6 +105,32 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains(j.EHAJobViewNote, x => x.Notes.Contains("moved job to lost") && x.Notes.Contains("Reason: Customer fixed it. Comment: tap washer"));
         }
 
+        [Fact]
+        public void CheckEmergencyCancellationRule_RuleWithoutCalloutProduct_NotesThatItDidNotFire()
+        {
+            int client = NewReceiptClient();
+            string code = "CXL" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (var uow = new UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyLinkEntities>();
+                var cc = new EHAJobCompletionCode { Code = code, Description = "Cancelled", Status = true };
+                var rule = new EHAProductCancellationRule { ClientCompanyID = client, WorkTypeID = 1, AllocatedDiscountedCalloutFee = 0.5m, AllocatedDiscountedCalloutCost = 0.25m,
+                    DestinationJobStatusID = 2, Status = true, InsertedByID = UserID, InsertedDate = DateTime.Now, WithEffectDate = DateTime.Now.AddDays(-1) };
+                ctx.EHAJobCompletionCode.Add(cc);
+                ctx.EHAProductCancellationRule.Add(rule);
+                uow.SaveAllChanges();
+                ctx.EHAProductCancellationRuleCompletionCode.Add(new EHAProductCancellationRuleCompletionCode { CancellationRuleID = rule.ID, CompletionCodeID = cc.ID, InsertedByID = UserID, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            int ruled = NewJob(clientCompanyID: client, set: j => { j.WorkTypeID = 1; j.JC_Code = code.ToLower(); j.JRCVD_DateTime = DateTime.Now; });
+            int other = NewJob(clientCompanyID: client, set: j => { j.WorkTypeID = 1; j.JC_Code = "FIXED"; });
+            var ds = new JobDS(UserID);
+            Assert.False(ds.CheckEmergencyCancellationRuleExistsForJob(ruled));
+            Assert.Contains(LoadJob(ruled).EHAJobViewNote, n => n.NoteTypeID == 29 && n.Notes.StartsWith("This job should have been cancelled IAW QC Insurance policy"));
+            Assert.False(ds.CheckEmergencyCancellationRuleExistsForJob(other));
+            Assert.Empty(LoadJob(other).EHAJobViewNote);
+        }
+
         // CMP-1
         [Fact]
         public void JobCompletionUoW_CompleteJob_SetsCodeTimeAndStatus()
