@@ -529,6 +529,33 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "Replace hose" }, dto.payload.jobRecommendations);
         }
 
+        [Fact]
+        public void QueueJobDoc_RunNow_ReturnsTheReportFromTheReportService()
+        {
+            int client = NewReceiptClient(), group = new Random().Next(700000, 900000);
+            var jobType = new MenuEHAJobType { Code = "PLUMB", Description = "Plumbing", JobTypeGroupID = group };
+            var product = new MenuClientSubscriptionProduct { ClientProductID = 1, ClientCompanyID = client, Name = "Home Assist", Status = true, InsertedDate = DateTime.Now };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuEHAJobType.Add(jobType);
+                uow.context<EasyLinkEntities>().MenuEHACommunicationTask.Add(new MenuEHACommunicationTask { Name = "QC sign off", Status = true, ClientCompanyID = client, JobEventID = 27, HandlerID = 1 });
+                uow.context<EasyBuildClientEntities>().MenuClientSubscriptionProduct.Add(product);
+                uow.SaveAllChanges();
+                uow.context<EasyBuildClientEntities>().JobTypeGroupClientProduct.Add(new JobTypeGroupClientProduct { JobTypeGroupID = group, ClientSubscriptionProductID = product.ID, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            int jobID = NewJob(status: 9, clientCompanyID: client, set: j => j.JobTypeID = jobType.ID);
+            EasyBuildWebServiceClient.Clients.EasyBuildiPadWSClient.NextResponse = new EasyBuildWebServiceClient.Contracts.ReportResponse { Status = true, reportBase64 = "JVBERg==" };
+            try
+            {
+                var r = new MSDAJobDS(UserID, null).QueueJobDoc(jobID, false, new CompletionDataPayloadDTO { completionCode = "FIXED" }, true, "https://reports.invalid", true);
+                Assert.Equal("JVBERg==", r.Data["Report"]);
+                Assert.Contains(EasyBuildWebServiceClient.Clients.EasyBuildiPadWSClient.Sent, c => (int)c[1] == jobID && (string)c[2] == "FIXED" && (string)c[4] == "Home Assist" && (bool)c[5]);
+                Assert.True(Queue(jobID).Single().IsCompleted);
+            }
+            finally { EasyBuildWebServiceClient.Clients.EasyBuildiPadWSClient.NextResponse = null; }
+        }
+
         // CMP-4
         static int NewReceiptClient()
         {
