@@ -97,7 +97,7 @@ namespace EasyLinkBusiness.Tests
                 uow.context<EasyLinkEntities>().MenuEHALostReason.Add(reason);
                 uow.SaveAllChanges();
             }
-            Assert.True(new EasyLinkBusiness.JobBusiness.LostJobUoW(jobID, UserID, "quinn").Save(reason.ID, "tap washer"));
+            Assert.True(new JobBusiness.LostJobUoW(jobID, UserID, "quinn").Save(reason.ID, "tap washer"));
             var j = LoadJob(jobID);
             Assert.Equal(4, j.Status);
             Assert.Equal(0, j.JobAmount);
@@ -136,7 +136,7 @@ namespace EasyLinkBusiness.Tests
         public void JobCompletionUoW_CompleteJob_SetsCodeTimeAndStatus()
         {
             int jobID = NewJob(status: 7);
-            var uow = new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "Replaced washer", null, 0m, true, UserID);
+            var uow = new JobBusiness.JobCompletionUoW(jobID, "FIXED", "Replaced washer", null, 0m, true, UserID);
             Assert.True(uow.Save(EasyLinkGlobals.Enums.JobCompleteUOWSaveMethod.CompleteJob));
             var j = LoadJob(jobID);
             Assert.Equal("FIXED", j.JC_Code);
@@ -166,7 +166,7 @@ namespace EasyLinkBusiness.Tests
                 uow.SaveAllChanges();
             }
             var ds = new JobDS(UserID);
-            ds.CompleteJobHierarchy(EasyLinkBusiness.DTO.Job.JobCompleteDataDTO.CreateFromJob(child), "quinn");
+            ds.CompleteJobHierarchy(DTO.Job.JobCompleteDataDTO.CreateFromJob(child), "quinn");
             Assert.Equal(EasyLinkGlobals.Enums.JobCompletionState.Success, ds.SaveStatus);
             Assert.Equal(2, LoadJob(child).Status);
             var p = LoadJob(parent);
@@ -182,12 +182,12 @@ namespace EasyLinkBusiness.Tests
             recs.Columns.Add("Description");
             recs.Rows.Add("Replace hot water unit");
             recs.Rows.Add("Check roof flashing");
-            Assert.True(new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "Replaced washer", recs, 0m, true, UserID).Save("COMPLETIONDATAONLY"));
+            Assert.True(new JobBusiness.JobCompletionUoW(jobID, "FIXED", "Replaced washer", recs, 0m, true, UserID).Save("COMPLETIONDATAONLY"));
             var j = LoadJob(jobID);
             Assert.Contains(j.EHAJobViewNote, x => x.NoteTypeID == 24 && x.Notes == "Replaced washer");
             Assert.Equal(2, j.EHAJobViewNote.Count(x => x.NoteTypeID == 25));
             string details = null;
-            Assert.True(EasyLinkBusiness.JobData.JobQuote.IsAdditionalWorkRequired(jobID, ref details));
+            Assert.True(JobData.JobQuote.IsAdditionalWorkRequired(jobID, ref details));
             Assert.Contains("Check roof flashing", details);
             Assert.Null(j.JC_Code);
         }
@@ -196,7 +196,7 @@ namespace EasyLinkBusiness.Tests
         public void JobCompletionUoW_UnknownUser_Throws()
         {
             int jobID = NewJob(status: 7);
-            Assert.Throws<Exception>(() => new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "", null, 0m, false, -5).Save("COMPLETED"));
+            Assert.Throws<Exception>(() => new JobBusiness.JobCompletionUoW(jobID, "FIXED", "", null, 0m, false, -5).Save("COMPLETED"));
         }
 
         // FBK-1
@@ -224,10 +224,10 @@ namespace EasyLinkBusiness.Tests
         {
             var m = NewFeedbackMenus();
             int job1 = NewJob(status: 6), job2 = NewJob(status: 2);
-            var log = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job1, UserID, "quinn");
+            var log = new JobBusiness.FeedbackUoW(job1, UserID, "quinn");
             log.AddFeedback(0, "Tech was rude", "REF1", m.cat, "Rude", m.type, "Complaint", m.sev, "High");
             Assert.False(log.Save());
-            var log2 = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job2, UserID, "quinn");
+            var log2 = new JobBusiness.FeedbackUoW(job2, UserID, "quinn");
             log2.AddFeedback(0, "Left mess", "REF2", m.cat, "Rude", m.type, "Complaint", m.sev, "High");
             log2.Save();
             Assert.True(log.FeedbackID > 0 && log2.FeedbackID > log.FeedbackID);
@@ -235,26 +235,43 @@ namespace EasyLinkBusiness.Tests
             var ds = new JobFeedbackDS(UserID, null);
             Assert.Equal(new[] { log2.FeedbackID, log.FeedbackID }, ds.GetActiveFeedback(null, null, m.cat, null, null, "id", "desc").Select(f => f.ID).ToArray());
 
-            var esc = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job1, UserID, "quinn");
+            var esc = new JobBusiness.FeedbackUoW(job1, UserID, "quinn");
             esc.AddEscalation(log.FeedbackID, true, "REF1-B");
             esc.AddEscalationEmail("a@example.com", "b@example.com", "Escalation", "Please call");
             esc.Save();
-            var fb = new EasyLinkBusiness.JobData.JobFeedback { JobID = job1 };
+            var fb = new JobData.JobFeedback { JobID = job1 };
             fb.Load();
             Assert.True(fb.Escalated);
             Assert.Equal("REF1-B", fb.Reference);
             Assert.Equal(EasyLinkGlobals.Enums.JobFeedbackStatus.Escalated, fb.StatusID);
 
             // resolving the feedback of a held job completes the job and takes the feedback off the active list
-            var res = new EasyLinkBusiness.JobBusiness.FeedbackUoW(job1, UserID, "quinn");
+            var res = new JobBusiness.FeedbackUoW(job1, UserID, "quinn");
             res.AddStatusChange(log.FeedbackID, (EasyLinkGlobals.Enums.JobFeedbackStatus)m.resolved);
             Assert.True(res.Save());
             Assert.Equal(2, LoadJob(job1).Status);
-            Assert.Equal(new[] { 1, 2, m.resolved }, EasyLinkBusiness.JobData.JobFeedbackStatus.GetJobFeedbackStatuses(log.FeedbackID).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["StatusID"]).ToArray());
+            Assert.Equal(new[] { 1, 2, m.resolved }, JobData.JobFeedbackStatus.GetJobFeedbackStatuses(log.FeedbackID).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["StatusID"]).ToArray());
             Assert.Equal(new[] { log2.FeedbackID }, ds.GetActiveFeedback(null, null, m.cat, null, null, null, null).Select(f => f.ID).ToArray());
             var notes = LoadJob(job1).EHAJobViewNote.Where(n => n.NoteTypeID == 14).Select(n => n.Notes).ToList();
             Assert.Contains(notes, n => n.Contains("changed Reference from REF1 to REF1-B"));
             Assert.Contains(notes, n => n.Contains("Subject: Escalation"));
+        }
+
+        [Fact]
+        public void FeedbackStatuses_ChangesMayNotGoBackAndHiddenStatusesShowOnlyWhenCurrent()
+        {
+            var m = NewFeedbackMenus();
+            var hidden = new MenuEHAJobFeedbackStatus { Name = "Legal " + m.cat, Status = true, ListOrder = 5, HideUntilActive = true };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuEHAJobFeedbackStatus.Add(hidden);
+                uow.SaveAllChanges();
+            }
+            Assert.True(JobData.JobFeedbackStatus.ValidateStatusChange(1, m.resolved));
+            Assert.False(JobData.JobFeedbackStatus.ValidateStatusChange(m.resolved, 2));
+            Assert.DoesNotContain(JobData.JobFeedbackStatus.GetFeedbackStatusesForDDL(true), i => i.Value == hidden.ID.ToString());
+            Assert.Contains(JobData.JobFeedbackStatus.GetFeedbackStatusesForDDL(true, hidden.ID), i => i.Value == hidden.ID.ToString());
+            Assert.DoesNotContain(JobData.JobFeedbackStatus.GetFeedbackStatusesForDDL(true), i => i.Value == m.resolved.ToString());
         }
 
         [Theory]
@@ -330,18 +347,18 @@ namespace EasyLinkBusiness.Tests
         public void ScheduledQuote_RequestReceiveProvideAccept_FoldsQuoteIntoJobPrices()
         {
             int jobID = NewScheduledJob();
-            var await = new EasyLinkBusiness.JobBusiness.ScheduleJobAwaitQuoteUoW(jobID, UserID, "quinn");
+            var await = new JobBusiness.ScheduleJobAwaitQuoteUoW(jobID, UserID, "quinn");
             await.JobType(1, "Roof repair");
             await.EmailQuoteRequest("Quote please", "tradie@example.com", "Please quote the roof", "ops@example.com");
             await.UpdateStatus();
             Assert.True(await.Save());
 
-            var receive = new EasyLinkBusiness.JobBusiness.ScheduleJobReceiveQuoteUoW(jobID, UserID, "quinn");
+            var receive = new JobBusiness.ScheduleJobReceiveQuoteUoW(jobID, UserID, "quinn");
             receive.AddQuoteText("Replace 12 tiles: $500");
             receive.AddStatus();
             Assert.True(receive.Save());
 
-            var provide = new EasyLinkBusiness.JobBusiness.ScheduledJobProvideQuoteUoW(jobID, UserID, "quinn");
+            var provide = new JobBusiness.ScheduledJobProvideQuoteUoW(jobID, UserID, "quinn");
             provide.AddScopeType(1, 2, "Replace tiles", 2m);
             provide.AddQuotedPrice(500m, null, 650m);
             provide.AddCustomerEmail("Your quote", "See attached", "home@example.com", "ops@example.com", "quote.pdf");
@@ -349,7 +366,7 @@ namespace EasyLinkBusiness.Tests
             provide.AddStatus();
             Assert.True(provide.Save());
 
-            var sj = new EasyLinkBusiness.JobData.ScheduledJobDetails(jobID);
+            var sj = new JobData.ScheduledJobDetails(jobID);
             sj.Load();
             Assert.Equal("Replace 12 tiles: $500", sj.VendorQuoteText);
             Assert.Equal(0.3m, sj.QuoteMarkup);
@@ -361,27 +378,27 @@ namespace EasyLinkBusiness.Tests
             using (var uow = new UnitOfWorkMC())
                 Assert.Equal(4, uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Single(d => d.JobViewID == jobID).FileLength);
 
-            var headers = EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false);
+            var headers = JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false);
             int headerID = Convert.ToInt32(headers.Rows[0]["ID"]);
-            Assert.True(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
+            Assert.True(JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
             j = LoadJob(jobID);
             Assert.Equal(650 + 2 * 120, j.JobAmount);
             Assert.Equal(500m + 2 * 120m, j.VendorPrice);
-            EasyLinkBusiness.JobData.JobQuote.QuoteHeader.UpdateQuoteAccepted(headerID, true);
-            Assert.False(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
-            Assert.Equal(1, EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, true).Rows.Count);
+            JobData.JobQuote.QuoteHeader.UpdateQuoteAccepted(headerID, true);
+            Assert.False(JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
+            Assert.Equal(1, JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, true).Rows.Count);
         }
 
         [Fact]
         public void QuoteHeader_RejectingAQuoteNotYetAccepted_ChangesNothing()
         {
             int jobID = NewJob(amount: 100, cost: 50, set: j => j.WorkTypeID = 2);
-            var items = new List<EasyLinkBusiness.JobData.JobQuote.QuoteItem> { new EasyLinkBusiness.JobData.JobQuote.QuoteItem("Gutter", 300m, 200m, 1, EasyLinkGlobals.Enums.QuoteItemType.Other, UserID) };
-            var header = new EasyLinkBusiness.JobData.JobQuote.QuoteHeader(jobID, "Gutter quote", 300m, 200m, 0m, UserID, items);
+            var items = new List<JobData.JobQuote.QuoteItem> { new JobData.JobQuote.QuoteItem("Gutter", 300m, 200m, 1, EasyLinkGlobals.Enums.QuoteItemType.Other, UserID) };
+            var header = new JobData.JobQuote.QuoteHeader(jobID, "Gutter quote", 300m, 200m, 0m, UserID, items);
             Assert.Equal("", header.Save());
-            int headerID = Convert.ToInt32(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false).Rows[0]["ID"]);
-            Assert.Single(EasyLinkBusiness.JobData.JobQuote.QuoteItem.GetQuoteItemsDT(headerID).Rows);
-            Assert.False(EasyLinkBusiness.JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteRejected));
+            int headerID = Convert.ToInt32(JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false).Rows[0]["ID"]);
+            Assert.Single(JobData.JobQuote.QuoteItem.GetQuoteItemsDT(headerID).Rows);
+            Assert.False(JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteRejected));
             Assert.Equal(100, LoadJob(jobID).JobAmount);
         }
 
@@ -390,7 +407,7 @@ namespace EasyLinkBusiness.Tests
         public void JobInvoice_AddJobsTotalRemoveAndExport()
         {
             string number = "INV" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var created = EasyLinkBusiness.JobData.JobInvoice.SaveInvoiceDetails(number, "quinn");
+            var created = JobData.JobInvoice.SaveInvoiceDetails(number, "quinn");
             Assert.Equal("", created.ErrorMessage);
             int inv = created.InvoiceID;
             int client = new Random().Next(700000, 900000);
@@ -402,17 +419,17 @@ namespace EasyLinkBusiness.Tests
             }
             int job1 = NewJob(status: 2, amount: 200, clientCompanyID: client, set: j => { j.GSTRate = 0.1m; j.JC_Code = "FIXED"; });
             int job2 = NewJob(status: 2, amount: 100, clientCompanyID: client, set: j => j.GSTRate = 0.1m);
-            Assert.Equal("", new EasyLinkBusiness.JobData.JobInvoice(job1, inv).SaveJobInvoiceDetails());
-            Assert.Equal("", new EasyLinkBusiness.JobData.JobInvoice(job2, inv).SaveJobInvoiceDetails());
-            Assert.Equal("", EasyLinkBusiness.JobData.JobInvoice.SaveInvoiceTotal(inv));
-            Assert.Equal(0.1m, Math.Round(EasyLinkBusiness.JobData.JobInvoice.GetInvoicedGSTValue(inv.ToString()), 4));
-            Assert.Equal(2, EasyLinkBusiness.JobData.JobInvoice.GetInvoiceJobGridData(inv, UserID).Rows.Count);
-            Assert.Equal(2, EasyLinkBusiness.JobData.JobInvoice.GetInvoiceStatus(inv));
+            Assert.Equal("", new JobData.JobInvoice(job1, inv).SaveJobInvoiceDetails());
+            Assert.Equal("", new JobData.JobInvoice(job2, inv).SaveJobInvoiceDetails());
+            Assert.Equal("", JobData.JobInvoice.SaveInvoiceTotal(inv));
+            Assert.Equal(0.1m, Math.Round(JobData.JobInvoice.GetInvoicedGSTValue(inv.ToString()), 4));
+            Assert.Equal(2, JobData.JobInvoice.GetInvoiceJobGridData(inv, UserID).Rows.Count);
+            Assert.Equal(2, JobData.JobInvoice.GetInvoiceStatus(inv));
 
             string file = null;
             byte[] xlsx;
             using (var uow = new UnitOfWorkMC())
-                xlsx = new EasyLinkBusiness.EntityServices.Job.JobInvoiceES(uow).GetExport(UserID, inv, ref file);
+                xlsx = new EntityServices.Job.JobInvoiceES(uow).GetExport(UserID, inv, ref file);
             using (var pkg = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(xlsx)))
             {
                 var ws = pkg.Workbook.Worksheets["Invoiced Jobs"];
@@ -420,13 +437,13 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal(new[] { LoadJob(job1).Job_No, LoadJob(job2).Job_No }, new[] { ws.Cells[2, 3].Text, ws.Cells[3, 3].Text }.OrderBy(x => x == LoadJob(job2).Job_No).ToArray());
             }
 
-            Assert.Equal("", new EasyLinkBusiness.JobData.JobInvoice(job2, inv).RemoveJob());
-            EasyLinkBusiness.JobData.JobInvoice.SetInvoiceStatus(inv, false);
-            var loaded = new EasyLinkBusiness.JobData.JobInvoice(inv);
+            Assert.Equal("", new JobData.JobInvoice(job2, inv).RemoveJob());
+            JobData.JobInvoice.SetInvoiceStatus(inv, false);
+            var loaded = new JobData.JobInvoice(inv);
             loaded.LoadInvoiceDetails();
             Assert.Equal(number, loaded.InvoiceNumber);
             Assert.False(loaded.InvoiceStatus);
-            var row = EasyLinkBusiness.JobData.JobInvoice.GetInvoiceGridData().Rows.Cast<System.Data.DataRow>().Single(r => (int)r["ID"] == inv);
+            var row = JobData.JobInvoice.GetInvoiceGridData().Rows.Cast<System.Data.DataRow>().Single(r => (int)r["ID"] == inv);
             Assert.Equal(200d, row["TotalInvoiced"]);
             Assert.Null(LoadJob(job2).InvoiceID);
         }
@@ -434,15 +451,15 @@ namespace EasyLinkBusiness.Tests
         [Fact]
         public void JobInvoice_UnknownInvoice_HasNoGSTAndNoStatus()
         {
-            Assert.Equal(0m, EasyLinkBusiness.JobData.JobInvoice.GetInvoicedGSTValue("-1"));
-            Assert.Equal(0, EasyLinkBusiness.JobData.JobInvoice.GetInvoiceStatus(-1));
+            Assert.Equal(0m, JobData.JobInvoice.GetInvoicedGSTValue("-1"));
+            Assert.Equal(0, JobData.JobInvoice.GetInvoiceStatus(-1));
         }
 
         [Fact]
         public void InvoiceRuleDS_SavesRulesAndRefusesDuplicatesAndOverlaps()
         {
             int client = new Random().Next(700000, 900000);
-            var ds = new EasyLinkBusiness.DomainObjectServices.Admin.InvoiceRuleDS(UserID, null);
+            var ds = new DomainObjectServices.Admin.InvoiceRuleDS(UserID, null);
             Assert.True(ds.SaveInvoiceRule(0, true, client, false, 0m, 100m, true).Status);
             Assert.True(ds.SaveInvoiceRule(0, true, client, false, 200m, 500m, true).Status);
             Assert.Equal("A matching rule already exists.", Assert.Throws<Exception>(() => ds.SaveInvoiceRule(0, true, client, false, 0m, 100m, true)).Message);
@@ -509,7 +526,7 @@ namespace EasyLinkBusiness.Tests
                 uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Add(sheet);
                 uow.SaveAllChanges();
             }
-            Assert.True(new EasyLinkBusiness.JobBusiness.JobCompletionUoW(jobID, "FIXED", "", null, 0m, false, UserID).Save("COMPLETED"));
+            Assert.True(new JobBusiness.JobCompletionUoW(jobID, "FIXED", "", null, 0m, false, UserID).Save("COMPLETED"));
             Assert.Equal(sheet.ID, SendCompletionDTO.Deserialise(Queue(jobID).Last().ArgumentCache).JobDocumentID);
             Assert.False(new MSDAJobDS(UserID, null).GetExistingCompletionReport(jobID).Status);
         }
