@@ -1,3 +1,16 @@
+-- job documents live in the documents database (EasyBuildDevDocument), reached from the ADO procedures through dblink
+CREATE EXTENSION IF NOT EXISTS dblink SCHEMA public;
+CREATE OR REPLACE FUNCTION docsdb() RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT format('host=%s port=%s user=postgres dbname=easybuilddevdocument', current_setting('unix_socket_directories'), current_setting('port'))
+$$;
+CREATE OR REPLACE FUNCTION docs_ehajobviewdoc() RETURNS SETOF ehajobviewdoc LANGUAGE sql STABLE AS $$
+    SELECT * FROM public.dblink(docsdb(), 'SELECT * FROM dbo.ehajobviewdoc') AS d(id int, jobviewid int, filename citext, fileattachment bytea,
+        filetype citext, filelength int, attachmenttypeid int, insertedbyid int, inserteddate datetime, externaluploadbyid int, externaluploaddate datetime)
+$$;
+CREATE OR REPLACE FUNCTION docs_ehajobviewimage() RETURNS SETOF ehajobviewimage LANGUAGE sql STABLE AS $$
+    SELECT * FROM public.dblink(docsdb(), 'SELECT * FROM dbo.ehajobviewimage') AS i(id int, jobviewid int, typeid int, filepath citext, jobimage bytea,
+        thumbnail bytea, description citext, insertedbyid int, inserteddate datetime)
+$$;
 -- JOB-1
 -- job sources whose job numbers the system gives (JobDetails.GetJobSourcesForNextJobNo)
 CREATE OR REPLACE FUNCTION prsel_menuehajobsourceidsbyautono()
@@ -237,43 +250,42 @@ RETURNS TABLE ("FileName" citext, "ID" int, "JobViewID" int, "FileType" citext, 
     "InsertedByID" int, "InsertedDate" datetime, "ExternalUploadByID" int, "ExternalUploadDate" datetime) LANGUAGE sql AS $$
     SELECT d.filename, d.id, d.jobviewid, d.filetype, d.filelength, d.attachmenttypeid, d.insertedbyid, d.inserteddate,
            d.externaluploadbyid, d.externaluploaddate
-    FROM ehajobviewdoc d WHERE d.jobviewid = $1 AND ($2 IS NULL OR d.id = $2) ORDER BY d.inserteddate DESC, d.id DESC;
+    FROM docs_ehajobviewdoc() d WHERE d.jobviewid = $1 AND ($2 IS NULL OR d.id = $2) ORDER BY d.inserteddate DESC, d.id DESC;
 $$;
 
--- JOB-5
-CREATE OR REPLACE FUNCTION prins_ehajobdoc(jobviewid int DEFAULT NULL, filename citext DEFAULT NULL, fileattachment bytea DEFAULT NULL,
-    filetype citext DEFAULT NULL, filelength int DEFAULT NULL, attachmenttypeid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
-RETURNS TABLE ("NewJobDocID" int) LANGUAGE sql AS $$
-    INSERT INTO ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
-    VALUES ($1, $2, $3, $4, $5, $6, $7, getdate())
-    RETURNING id;
+CREATE OR REPLACE FUNCTION prins_ehajobdoc(jobviewid int, filename citext, fileattachment bytea, filetype citext, filelength int, attachmenttypeid int, insertedbyid int)
+RETURNS TABLE ("NewJobDocID" int)
+LANGUAGE sql AS $$
+  SELECT d.id FROM public.dblink(docsdb(),
+         format('INSERT INTO dbo.ehajobviewdoc (jobviewid, filename, fileattachment, filetype, filelength, attachmenttypeid, insertedbyid, inserteddate)
+                 VALUES (%s, %L, %L::bytea, %L, %s, %s, %s, getdate()) RETURNING id', $1, $2, $3, $4, COALESCE($5::text, 'NULL'), COALESCE($6::text, 'NULL'), COALESCE($7::text, 'NULL')))
+         AS d(id int)
 $$;
 
 -- JOB-5
 -- deletes an attachment and gives back its job (none when there was no such attachment)
 CREATE OR REPLACE FUNCTION prdel_ehajobviewdoc(attachmentid int DEFAULT NULL)
 RETURNS TABLE ("JobViewID" int) LANGUAGE sql AS $$
-    DELETE FROM ehajobviewdoc d WHERE d.id = $1 RETURNING d.jobviewid;
+    SELECT d.id FROM public.dblink(docsdb(), format('DELETE FROM dbo.ehajobviewdoc WHERE id = %s RETURNING jobviewid', COALESCE($1::text, 'NULL'))) AS d(id int);
 $$;
 
 -- JOB-5
 CREATE OR REPLACE FUNCTION prsel_ehajobviewdocattachment(docid int DEFAULT NULL)
 RETURNS TABLE ("FileAttachment" bytea, "FileType" citext, "FileLength" int, "FileName" citext) LANGUAGE sql AS $$
-    SELECT d.fileattachment, d.filetype, d.filelength, d.filename FROM ehajobviewdoc d WHERE d.id = $1;
+    SELECT d.fileattachment, d.filetype, d.filelength, d.filename FROM docs_ehajobviewdoc() d WHERE d.id = $1;
 $$;
 
--- JOB-5
--- marks attachments as uploaded to the external (insurer) system by a user
-CREATE OR REPLACE FUNCTION prupd_ehajobviewdocexternalupload(docid json DEFAULT NULL, userid int DEFAULT NULL)
+CREATE OR REPLACE FUNCTION prupd_ehajobviewdocexternalupload(docid json, userid int)
 RETURNS void LANGUAGE sql AS $$
-    UPDATE ehajobviewdoc SET externaluploadbyid = $2, externaluploaddate = getdate()
-    WHERE id IN (SELECT k.id FROM json_to_recordset($1) AS k(id int));
+  SELECT public.dblink_exec(docsdb(),
+         format('UPDATE dbo.ehajobviewdoc SET externaluploadbyid = %s, externaluploaddate = getdate() WHERE id = ANY (%L::int[])', $2,
+                (SELECT COALESCE(array_agg(k.id), '{}') FROM json_to_recordset($1) AS k(id int))))
 $$;
 
 -- JOB-5
 CREATE OR REPLACE FUNCTION prsel_ehajobviewimagebyid(id int DEFAULT NULL)
 RETURNS TABLE ("ID" int, "JobViewID" int, "FilePath" citext, "JobImage" bytea, "Description" citext) LANGUAGE sql AS $$
-    SELECT i.id, i.jobviewid, i.filepath, i.jobimage, i.description FROM ehajobviewimage i WHERE i.id = $1;
+    SELECT i.id, i.jobviewid, i.filepath, i.jobimage, i.description FROM docs_ehajobviewimage() i WHERE i.id = $1;
 $$;
 
 -- JOB-6
@@ -1331,3 +1343,160 @@ LANGUAGE sql STABLE AS $$
         WHERE EXISTS (SELECT 1 FROM ehajobviewnote n WHERE n.jobviewid = j.id AND n.notes LIKE 'ETA %')), '{}')) c
 $$;
 
+
+CREATE OR REPLACE FUNCTION prsel_menuehalostreason(id int)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "InsertedByID" int, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT r.id, r.name, r.status, r.listorder, r.insertedbyid, r.inserteddate FROM menuehalostreason r WHERE r.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobquote(jobviewid int, quote boolean, quotedetail citext DEFAULT NULL, addedby citext DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+  UPDATE ehajobview SET quote = $2 WHERE id = $1;
+  UPDATE ehajobquotedetail SET details = $3 WHERE ehajobquotedetail.jobviewid = $1;
+  IF NOT FOUND THEN
+    INSERT INTO ehajobquotedetail (jobviewid, details) VALUES ($1, $3);
+  END IF;
+END $$;
+-- FBK-1
+CREATE OR REPLACE FUNCTION prsel_ehajobfeedbackbyjobid(jobid int)
+RETURNS TABLE ("ID" int, "JobID" int, "InsertedByID" int, "InsertedDate" datetime, "CategoryID" int, "CategoryName" citext, "TypeID" int,
+  "TypeName" citext, "SeverityID" int, "Severity" citext, "StatusID" int, "Status" citext, "Description" citext, "Reference" citext,
+  "Escalated" boolean, "VendorID" int, "TradesmanID" int)
+LANGUAGE sql STABLE AS $$
+  SELECT f.id, f.jobid, f.insertedbyid, f.inserteddate, f.categoryid, c.name, f.typeid, t.name, f.severityid, v.name, f.statusid, s.name,
+         f.description, f.reference, f.escalated, f.vendorid, f.tradesmanid
+    FROM ehajobfeedback f
+    LEFT JOIN menuehajobfeedbackcategory c ON c.id = f.categoryid
+    LEFT JOIN menuehajobfeedbacktype t ON t.id = f.typeid
+    LEFT JOIN menuehajobfeedbackseverity v ON v.id = f.severityid
+    LEFT JOIN menuehajobfeedbackstatus s ON s.id = f.statusid
+   WHERE f.jobid = $1
+   ORDER BY f.id DESC
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobfeedback(jobid int, description citext, reference citext, typeid int, severityid int, statusid int,
+  escalated boolean, categoryid int, vendorid int, tradesmanid int, insertedbyid int)
+RETURNS TABLE ("ID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobfeedback (jobid, description, reference, typeid, severityid, statusid, escalated, categoryid, vendorid, tradesmanid, insertedbyid, inserteddate)
+  VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, getdate()) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobfeedback(id int, jobid int, description citext, reference citext, typeid int, severityid int, statusid int,
+  escalated boolean, categoryid int, vendorid int, tradesmanid int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobfeedback SET jobid = $2, description = $3, reference = $4, typeid = $5, severityid = $6, statusid = $7, escalated = $8,
+         categoryid = $9, vendorid = $10, tradesmanid = $11
+   WHERE ehajobfeedback.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_menuehajobfeedbackcategory(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "AttachToVendor" boolean)
+LANGUAGE sql STABLE AS $$
+  SELECT c.id, c.name, c.status, c.listorder, c.attachtovendor FROM menuehajobfeedbackcategory c WHERE $1 IS NULL OR c.id = $1 ORDER BY c.listorder
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobfeedbackstatus(statusid int, feedbackid int, insertedbyid int)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO ehajobfeedbackstatus (feedbackid, statusid, insertedbyid, inserteddate) VALUES ($2, $1, $3, getdate());
+  UPDATE ehajobfeedback SET statusid = $1 WHERE id = $2
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobfeedbackstatus(feedbackid int)
+RETURNS TABLE ("ID" int, "FeedbackID" int, "StatusID" int, "Status" citext, "InsertedByID" int, "InsertedBy" citext, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT h.id, h.feedbackid, h.statusid, s.name, h.insertedbyid, u.userid, h.inserteddate
+    FROM ehajobfeedbackstatus h
+    LEFT JOIN menuehajobfeedbackstatus s ON s.id = h.statusid
+    LEFT JOIN users u ON u.id = h.insertedbyid
+   WHERE h.feedbackid = $1
+   ORDER BY h.inserteddate, h.id
+$$;
+CREATE OR REPLACE FUNCTION prsel_menuehajobfeedbackstatus(id int DEFAULT NULL, status boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "HideUntilActive" boolean, "MaxStatusDays" int)
+LANGUAGE sql STABLE AS $$
+  SELECT s.id, s.name, s.status, s.listorder, s.hideuntilactive, s.maxstatusdays FROM menuehajobfeedbackstatus s
+   WHERE ($1 IS NULL OR s.id = $1) AND ($2 IS NULL OR s.status = $2) ORDER BY s.listorder
+$$;
+-- QUO-1
+CREATE OR REPLACE FUNCTION prsel_daldefenuserhourlyrate(userid int)
+RETURNS TABLE ("HourlyRate" numeric)
+LANGUAGE sql STABLE AS $$
+  SELECT e.hourlyrate FROM users u JOIN employees e ON e.loginname = u.userid WHERE u.id = $1 ORDER BY e.recordid LIMIT 1
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobquoteheader(jobid int, description citext, jobamount numeric, vendoramount numeric, materials numeric, insertedbyid int)
+RETURNS TABLE ("ID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobquoteheader (jobid, description, accepted, jobamount, materials, vendorcost, insertedbyid, inserteddate)
+  VALUES ($1, $2, false, $3, $5, $4, $6, getdate()) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobquoteheader(quoteheaderid int, accepted boolean DEFAULT NULL, vendorcost numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobquoteheader SET accepted = COALESCE($2, ehajobquoteheader.accepted), vendorcost = COALESCE($3, ehajobquoteheader.vendorcost)
+   WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobquoteheader(jobid int DEFAULT NULL, id int DEFAULT NULL, accepted boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "JobID" int, "Description" citext, "Accepted" boolean, "JobAmount" numeric, "Materials" numeric, "VendorCost" numeric,
+  "InsertedByID" int, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT h.id, h.jobid, h.description, h.accepted, h.jobamount, h.materials, h.vendorcost, h.insertedbyid, h.inserteddate
+    FROM ehajobquoteheader h
+   WHERE ($1 IS NULL OR h.jobid = $1) AND ($2 IS NULL OR $2 = 0 OR h.id = $2) AND ($3 IS NULL OR h.accepted = $3)
+   ORDER BY h.id
+$$;
+CREATE OR REPLACE FUNCTION prins_ehajobquoteitem(quoteheaderid int, description citext, clientunitamount numeric, vendorunitamount numeric,
+  quantity numeric, quoteitemtype int, insertedbyid int)
+RETURNS TABLE ("ID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobquoteitem (quoteheaderid, description, quoteitemtypeid, clientunitamount, vendorunitamount, quantity, insertedbyid, inserteddate)
+  VALUES ($1, $2, $6, $3, $4, $5, $7, getdate()) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobquoteitem(quoteitemid int, vendorcost numeric)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobquoteitem SET vendorunitamount = $2 WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobquoteitem(quoteitemid int DEFAULT NULL, quoteheaderid int DEFAULT NULL, jobid int DEFAULT NULL, accepted boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "QuoteHeaderID" int, "JobID" int, "Description" citext, "QuoteItemTypeID" int, "ClientUnitAmount" numeric,
+  "VendorUnitAmount" numeric, "Quantity" numeric, "ClientProductID" int, "InsertedByID" int, "InsertedDate" datetime)
+LANGUAGE sql STABLE AS $$
+  SELECT i.id, i.quoteheaderid, h.jobid, i.description, i.quoteitemtypeid, i.clientunitamount, i.vendorunitamount, i.quantity, i.clientproductid,
+         i.insertedbyid, i.inserteddate
+    FROM ehajobquoteitem i JOIN ehajobquoteheader h ON h.id = i.quoteheaderid
+   WHERE ($1 IS NULL OR i.id = $1) AND ($2 IS NULL OR i.quoteheaderid = $2) AND ($3 IS NULL OR h.jobid = $3) AND ($4 IS NULL OR h.accepted = $4)
+   ORDER BY i.quoteheaderid, i.id
+$$;
+-- CMP-5
+CREATE OR REPLACE FUNCTION prins_ehajobinvoice(invoicenumber citext, addedby citext)
+RETURNS TABLE ("InvoiceID" int)
+LANGUAGE sql AS $$
+  INSERT INTO ehajobviewinvoice (invoicenumber, invoicedate, totalinvoiced, totalgst, addedby, addeddate, status)
+  VALUES ($1, getdate(), 0, 0, $2, getdate(), true) RETURNING id
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobviewinvoice(invoiceid int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobviewinvoice i
+     SET totalinvoiced = COALESCE((SELECT sum(j.jobamount) FROM ehajobview j WHERE j.invoiceid = i.id), 0),
+         totalgst = COALESCE((SELECT sum(j.jobamount * COALESCE(j.gstrate, 0)) FROM ehajobview j WHERE j.invoiceid = i.id), 0)
+   WHERE i.id = $1
+$$;
+CREATE OR REPLACE FUNCTION prupd_ehajobviewinvoicestate(invoiceid int, invoicestatus boolean)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE ehajobviewinvoice SET status = $2 WHERE id = $1
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehajobviewinvoice(invoiceid int DEFAULT NULL, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "InvoiceNumber" citext, "InvoiceDate" datetime, "TotalInvoiced" double precision, "TotalGST" double precision,
+  "Notes" citext, "AddedBy" citext, "AddedDate" datetime, "InvoiceStatus" boolean, "JobCount" int)
+LANGUAGE sql STABLE AS $$
+  SELECT i.id, i.invoicenumber, i.invoicedate, i.totalinvoiced, i.totalgst, i.notes, i.addedby, i.addeddate, i.status,
+         (SELECT count(*)::int FROM ehajobview j WHERE j.invoiceid = i.id)
+    FROM ehajobviewinvoice i
+   WHERE ($1 IS NULL OR i.id = $1)
+     AND ($2 IS NULL OR EXISTS (SELECT 1 FROM ehajobview j WHERE j.invoiceid = i.id AND j.vendorid = $2))
+     AND ($3 IS NULL OR EXISTS (SELECT 1 FROM ehajobview j WHERE j.invoiceid = i.id AND j.clientcompanyid = $3))
+   ORDER BY i.id DESC
+$$;
+CREATE OR REPLACE FUNCTION prsel_ehainvoicejob(invoiceid int, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JRCVD_DateTime" datetime, "JobType" citext, "JC_Code" citext, "JobAmount" double precision,
+  "GSTRate" numeric, "VendorID" int, "ClientCompanyID" int, "Status" int)
+LANGUAGE sql STABLE AS $$
+  SELECT j.id, j.job_no, j.jrcvd_datetime, j.jobtype, j.jc_code, j.jobamount, j.gstrate, j.vendorid, j.clientcompanyid, j.status
+    FROM ehajobview j
+   WHERE j.invoiceid = $1 AND ($2 IS NULL OR j.vendorid = $2) AND ($3 IS NULL OR j.clientcompanyid = $3)
+   ORDER BY j.id
+$$;

@@ -171,7 +171,8 @@ namespace EasyLinkGlobals
         {
             HoldReasonOnly = 1,
             CompleteJob = 2,
-            JobContinyInfield = 3
+            // MSDAJobDS.CompleteJob: the technician completes the job in the field
+            JobContinyInfield = CompleteJob
         }
 
         public enum JobCompletionMaterialSpendType
@@ -585,7 +586,9 @@ namespace EasyLinkGlobals
             QuoteAccepted = 1,
             QuoteRejected = 2,
             OverwriteExistingEntries = 3,
-            Discrete = 4,
+            // the default: JobQuoteDS.AddNewVariation and MSDAJobDS.AddJobVariation pass new QuoteIntegrationMode() to add a variation
+            // without touching the job's prices (AcceptVariation accepts it later)
+            Discrete = 0,
             // JobQuoteDS.SetQuoteStateOnJob repeats JobQuote.IntegrateQuoteInToJobPrices under these names
             Accept = QuoteAccepted,
             Reject = QuoteRejected

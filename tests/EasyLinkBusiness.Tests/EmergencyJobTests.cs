@@ -369,16 +369,22 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(pdf, file.FileAtt.Take(pdf.Length));
 
             JobDocs.UpdateExternalUpload(new List<int> { second }, w.UserID);
-            Assert.Equal(w.UserID, Sql("SELECT externaluploadbyid FROM ehajobviewdoc WHERE id = @p0", second));
+            var image = new EHAJobViewImage { JobViewID = jobID, TypeID = 1, FilePath = "Image.jpg", JobImage = pdf };
+            using (var uow = new UnitOfWorkMC())    // documents live in the documents database
+            {
+                Assert.Equal(w.UserID, uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewDocs.Single(d => d.ID == second).ExternalUploadByID);
+                uow.context<EasyBuildDocumentEntities>().DALDEFENJobViewImages.Add(image);
+                uow.SaveAllChanges();
+            }
 
             Assert.Equal("", new JobDocs(first, "olive", jobID).DeleteDoc());
             Assert.Single(JobDocs.GetDocGridDT(jobID).Rows);
             Assert.Equal("olive deleted attachment reportv2", Note(jobID, 4));
 
-            var image = new JobImage(Id("INSERT INTO ehajobviewimage (jobviewid, typeid, filepath, jobimage) VALUES (@p0, 1, 'Image.jpg', @p1)", jobID, pdf));
-            Assert.Equal("", image.Load());
-            Assert.Equal("Image.jpg", image.FileName);
-            Assert.Equal(pdf, image.JobImagePhoto);
+            var old = new JobImage(image.ID);
+            Assert.Equal("", old.Load());
+            Assert.Equal("Image.jpg", old.FileName);
+            Assert.Equal(pdf, old.JobImagePhoto);
         }
 
         [Fact]
