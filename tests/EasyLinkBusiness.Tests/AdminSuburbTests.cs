@@ -1,0 +1,93 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using EasyLinkBusiness.AdminData;
+using EasyLinkBusiness.ApplicationServices;
+using EasyLinkBusiness.DomainObjectServices.Admin;
+using EasyLinkBusiness.DomainObjectServices.Config;
+using EasyLinkGlobals;
+using Xunit;
+
+namespace EasyLinkBusiness.Tests
+{
+    /// <summary>
+    /// Administration and suburb jobs (ADM-1 to ADM-7, SUB-1 to SUB-3) against the PostgreSQL stand-in
+    /// </summary>
+    public class AdminSuburbTests
+    {
+        static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>Runs one statement on the EasyBuild database and gives back its first value</summary>
+        static object Sql(string sql)
+        {
+            using (SqlConnection conn = new SqlConnection(DatabaseCore.EasyBuild))
+            using (SqlCommand cmd = new SqlCommand(sql, conn))
+            {
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static int Id(string sql) => Convert.ToInt32(Sql(sql + " RETURNING id"));
+
+        // a country, a state, a zone and two suburbs of this test run
+        static readonly Lazy<(int State, int Zone, int Sub1, int Sub2)> Place = new Lazy<(int, int, int, int)>(() =>
+        {
+            int country = Id($"INSERT INTO menucountry (name, rowguid, gst) VALUES ('Land {Tag}', newid(), 10)");
+            int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid, timezoneinfoid) VALUES ('State {Tag}', {country}, newid(), 'Australia/Sydney')");
+            int zone = Id($"INSERT INTO menuzone (name, stateid, status, rowguid) VALUES ('Zone {Tag}', {state}, true, newid())");
+            int s1 = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, zoneid, rowguid) VALUES ({state}, 'MOUNT ALPHA{Tag}', '9{Tag.Substring(0, 3)}', {zone}, newid())");
+            int s2 = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Beta Creek {Tag}', '8{Tag.Substring(0, 3)}', newid())");
+            return (state, zone, s1, s2);
+        });
+
+        // ---- SUB-3 suburb, postcode and zone lookup, search overrides
+
+        [Fact]
+        public void SUB3_SuburbLookupByNameIdAndZone()
+        {
+            var p = Place.Value;
+            string pc1 = "9" + Tag.Substring(0, 3), pc2 = "8" + Tag.Substring(0, 3);
+            Assert.Equal(p.Sub1, EasyBuildAS.FindSuburbID("MOUNT ALPHA" + Tag, pc1));
+            Assert.Equal(p.Sub1, EasyBuildAS.FindSuburbID("MT ALPHA" + Tag, pc1));
+            Assert.Equal(p.Sub2, EasyBuildAS.FindSuburbID("beta-creek " + Tag, pc2));
+            Assert.Null(EasyBuildAS.FindSuburbID("Nowhere" + Tag, pc2));
+            Assert.Null(EasyBuildAS.FindSuburbID("", pc2));
+            Assert.Equal("Beta Creek " + Tag, EasyBuildAS.GetSuburbName(p.Sub2));
+            Assert.Equal("State " + Tag, EasyBuildAS.GetSuburbData(p.Sub2).StateName);
+            Assert.Equal(p.State, EasyBuildAS.FindState("State " + Tag));
+            Assert.NotNull(EasyBuildAS.GetStateTimezone(p.State));
+
+            var ds = new MasterSuburbDS(1, null);
+            Assert.Equal("Beta Creek " + Tag + ", State " + Tag + ", " + pc2, ds.GetSuburbByID(p.Sub2).SearchResponses.Single().Name);
+            Assert.Equal(new[] { p.Sub1 }, ds.SearchForSuburbByName("ALPHA" + Tag, 100).SearchResponses.Select(r => r.ID));
+
+            int suburbID = 0, stateID = 0, zoneID = 0;
+            Assert.Equal("", ZoneAS.GetSuburbID("MOUNT ALPHA" + Tag, ref suburbID, pc1, ref stateID));
+            Assert.Equal((p.Sub1, p.State), (suburbID, stateID));
+            Assert.Equal("Error. Could not resolve suburb.", ZoneAS.GetSuburbID("Nowhere" + Tag, ref suburbID, pc1, ref stateID));
+            Assert.Equal("", ZoneAS.GetZoneBySuburbID(p.Sub1, ref zoneID));
+            Assert.Equal(p.Zone, zoneID);
+            Assert.StartsWith("Warning", ZoneAS.GetZoneBySuburbID(p.Sub2, ref zoneID));
+            Assert.Equal(pc2, ZoneAS.GetPostcodeAJAX(p.Sub2).Postcode);
+            Assert.Contains(Zones.GetZoneIDList().Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt32(r["ID"]) == p.Zone);
+            Assert.Equal(new[] { "", "Beta Creek " + Tag + " " + pc2, "MOUNT ALPHA" + Tag + " " + pc1 }, Zones.GetSuburbsAJAX(p.State, true).Suburbs.Select(s => s.Text));
+        }
+
+        [Fact]
+        public void SUB3_SearchOverrideIsAddedFoundAndDeleted()
+        {
+            var p = Place.Value;
+            var ds = new SearchOverrideDS(1, null);
+            var added = ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, " Alfa " + Tag + " ", p.Sub1);
+            Assert.True(added.IsValid);
+            Assert.True(ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, "Bet " + Tag, p.Sub2).IsValid);
+            Assert.True(ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, "ALFA " + Tag, p.Sub2).IsDuplicate);
+            Assert.False(ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, "", p.Sub2).CompleteData);
+            Assert.Equal(p.Sub1, EasyBuildAS.FindSuburbIDViaSearchOverride("alfa " + Tag));
+            Assert.Contains(ds.GetSearchOverrides(Enums.SearchOverrideType.Suburb).SearchOverrides, o => o.DodgySuburb == "Bet " + Tag && o.SuburbID == p.Sub2);
+            ds.DeleteSearchOverride(added.SearchOverrideID.Value);
+            Assert.Null(EasyBuildAS.FindSuburbIDViaSearchOverride("alfa " + Tag));
+        }
+    }
+}
