@@ -18,9 +18,9 @@ namespace EasyLinkBusiness.Tests
         static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 
         /// <summary>Runs one statement on the EasyBuild database and gives back its first value</summary>
-        static object Sql(string sql)
+        static object Sql(string sql, bool crm = false)
         {
-            using (SqlConnection conn = new SqlConnection(DatabaseCore.EasyBuild))
+            using (SqlConnection conn = new SqlConnection(crm ? DatabaseCore.CRMConnectionString : DatabaseCore.EasyBuild))
             using (SqlCommand cmd = new SqlCommand(sql, conn))
             {
                 conn.Open();
@@ -28,7 +28,10 @@ namespace EasyLinkBusiness.Tests
             }
         }
 
-        static int Id(string sql) => Convert.ToInt32(Sql(sql + " RETURNING id"));
+        static int Id(string sql, bool crm = false) => Convert.ToInt32(Sql(sql + " RETURNING id", crm));
+
+        static int NewClient(string name, bool directWorks = false) =>
+            Id($"INSERT INTO clientcompany (name, groupcompany, status, rowguid, sendauthorisationcontract, allowassessmentdownload, removeadjusterreference, isdirectworks) VALUES ('{name}', false, true, newid(), false, false, false, {directWorks})");
 
         // a country, a state, a zone and two suburbs of this test run
         static readonly Lazy<(int State, int Zone, int Sub1, int Sub2)> Place = new Lazy<(int, int, int, int)>(() =>
@@ -88,6 +91,52 @@ namespace EasyLinkBusiness.Tests
             Assert.Contains(ds.GetSearchOverrides(Enums.SearchOverrideType.Suburb).SearchOverrides, o => o.DodgySuburb == "Bet " + Tag && o.SuburbID == p.Sub2);
             ds.DeleteSearchOverride(added.SearchOverrideID.Value);
             Assert.Null(EasyBuildAS.FindSuburbIDViaSearchOverride("alfa " + Tag));
+        }
+    
+        // ---- ADM-6 client company and product configuration rules
+
+        [Fact]
+        public void ADM6_ClientCompanyAndProductRules()
+        {
+            int client = NewClient("Client A " + Tag, true), other = NewClient("Client B " + Tag);
+            Assert.Equal("Client A " + Tag, ClientCompanyAS.GetName(client));
+            Assert.True(ClientCompanyAS.IsClientDirectWorks(client));
+            Assert.False(ClientCompanyAS.IsClientDirectWorks(other));
+            Assert.True(ClientCompanyAS.DoesClientExist(other));
+            Assert.False(ClientCompanyAS.DoesClientExist(-1));
+            Assert.Equal("Client B " + Tag, EHAProductConfigurationAS.GetClientColloquialName(other, true));
+
+            int prod1 = Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('Gold {Tag}', 1, {client}, 1, true, false, 3, 1, now())", true);
+            Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('Silver {Tag}', 2, {client}, 2, true, false, 1, 1, now())", true);
+            Assert.Equal(prod1, EHAProductConfigurationAS.GetProductID(client, 1));
+            Assert.Equal(0, EHAProductConfigurationAS.GetProductID(other, 1));
+            Assert.Equal("Gold " + Tag, EHAProductConfigurationAS.GetProductName(prod1));
+            Assert.Equal(1, EHAProductConfigurationAS.GetClientProductIdentifier(prod1));
+            Assert.Equal(new[] { 3, 1 }, new[] { 1, 2 }.Select(k => EHAProductConfigurationAS.GetProductMaxAddresses(client)[k]));
+
+            int renewal = Id($"INSERT INTO menuclientmembershipstatus (clientstatus, clientcompanyid, status, listorder, allowrenewal) VALUES ('Renewal {Tag}', {client}, true, 1, true)", true);
+            Assert.True(EHAProductConfigurationAS.IsInRenewalState(renewal, client));
+            Assert.False(EHAProductConfigurationAS.IsInRenewalState(renewal, other));
+
+            int covered = Place.Value.Sub1, later = Place.Value.Sub2;
+            Sql($"INSERT INTO clientcompanysuburb (clientcompanyid, suburbid, coveredwef, updatedbyid, updated) VALUES ({client}, {covered}, now() - interval '1 day', 1, now()), ({client}, {later}, now() + interval '1 day', 1, now())", true);
+            Assert.True(EHAProductConfigurationAS.IsSuburbCovered(client, covered));
+            Assert.False(EHAProductConfigurationAS.IsSuburbCovered(client, later));
+            Assert.False(EHAProductConfigurationAS.IsSuburbCovered(other, covered));
+        }
+
+        [Fact]
+        public void ADM6_OldCompanyClassReadsCompanyRow()
+        {
+            int company = Id($"INSERT INTO company (name, acn, phone, streetnumber, streetname, streettype, suburb, state, postcode, letterheadname, stormmode, mmsusername, status, rowguid, countryid, addresscountryid, lanteviabrandingcompany) VALUES ('Co {Tag}', '123', '0355', '1', 'Main', 'St', 'Town', 'VIC', '3000', 'Co Pty {Tag}', true, 'mms{Tag}', true, newid(), 1, 1, false)");
+            Company.CompanyInfo info = Company.GetCompanyInfo(company);
+            Assert.Equal(("Co " + Tag, "1 Main St Town, VIC 3000", "Co Pty " + Tag), (info.Name, info.Address, info.LetterHeadName));
+            Assert.True(Company.GetCompanyStormMode(company));
+            Assert.False(Company.GetCompanyStormMode(-1));
+            string user = null, pwd = null;
+            Assert.Equal("", Company.GetMMSCredentials(ref user, ref pwd, company));
+            Assert.Equal("mms" + Tag, user);
+            Assert.Equal("Could not find MMS Login Credentials.", Company.GetMMSCredentials(ref user, ref pwd, -1));
         }
     }
 }
