@@ -46,3 +46,159 @@ CREATE OR REPLACE FUNCTION prsel_companylogobycompanyid(companyid int)
 RETURNS TABLE ("Logo" bytea) LANGUAGE sql AS $$
     SELECT l.logo FROM companylogos l WHERE l.companyid = $1 ORDER BY l.id DESC LIMIT 1;
 $$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_menuehajobtypeall(companyid int, status boolean DEFAULT NULL, id int DEFAULT NULL, code citext DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Code" citext, "Description" citext, "Status" boolean, "ListOrder" int, "MaterialSpend" boolean,
+               "JobTypeGroupID" int, "CompanyID" int) LANGUAGE sql AS $$
+    SELECT t.id, t.code, t.description, COALESCE(t.status, 0) <> 0, t.listorder, COALESCE(t.materialspend, 0) <> 0,
+           t.jobtypegroupid, t.companyid
+    FROM menuehajobtype t
+    WHERE t.companyid = $1 AND ($2 IS NULL OR (COALESCE(t.status, 0) <> 0) = $2) AND ($3 IS NULL OR t.id = $3)
+      AND ($4 IS NULL OR t.code = $4)
+    ORDER BY t.listorder, t.code;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_menuehajobtype(companyid int)
+RETURNS TABLE ("ID" int, "Code" citext, "Description" citext, "ListOrder" int) LANGUAGE sql AS $$
+    SELECT t.id, t.code, t.description, t.listorder FROM menuehajobtype t
+    WHERE t.companyid = $1 AND COALESCE(t.status, 0) <> 0 ORDER BY t.listorder, t.code;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prins_menuehajobtype(code citext, description citext, status boolean, listorder int, insertedby int,
+                                                materialspend boolean, groupid int, companyid int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO menuehajobtype (code, description, status, listorder, insertedbyid, inserteddate, materialspend, jobtypegroupid, companyid)
+    VALUES ($1, $2, $3::int, $4, $5, getdate(), $6::int, $7, $8);
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prupd_menuehajobtype(id int, description citext, status boolean, listorder int, materialspend boolean, groupid int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE menuehajobtype SET description = $2, status = $3::int, listorder = $4, materialspend = $5::int, jobtypegroupid = $6
+    WHERE menuehajobtype.id = $1;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_menuehajobtypebyjobcode(jobcode citext, companyid int)
+RETURNS TABLE ("ID" int) LANGUAGE sql AS $$
+    SELECT t.id FROM menuehajobtype t WHERE t.code = $1 AND t.companyid = $2 ORDER BY t.id LIMIT 1;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_ehajobtypebyclient(companyid int, clientcompanyid int)
+RETURNS TABLE ("ID" int, "Name" citext) LANGUAGE sql AS $$
+    SELECT t.id, t.code FROM clientcompanyjobtype cj JOIN menuehajobtype t ON t.id = cj.jobtypeid
+    WHERE cj.companyid = $1 AND cj.clientcompanyid = $2 AND COALESCE(t.status, 0) <> 0 ORDER BY t.listorder, t.code;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_menujobtypegroup(companyid int, status boolean DEFAULT NULL, id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Code" citext, "ExternalName" citext, "ListOrder" int, "Status" boolean, "HideInFilter" boolean)
+LANGUAGE sql AS $$
+    SELECT g.id, g.code, g.externalname, g.listorder, g.status, COALESCE(g.hideinfilter, false) FROM menujobtypegroup g
+    WHERE g.companyid = $1 AND ($2 IS NULL OR g.status = $2) AND ($3 IS NULL OR g.id = $3)
+    ORDER BY g.listorder, g.code;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_menujobtypegroupbyclient(clientcompanyid int, companyid int)
+RETURNS TABLE ("ID" int, "Name" citext, "HideInFilter" boolean) LANGUAGE sql AS $$
+    SELECT g.id, g.code, COALESCE(g.hideinfilter, false) FROM menujobtypegroup g
+    WHERE g.companyid = $2 AND g.status AND EXISTS (SELECT 1 FROM clientcompanyjobtype cj JOIN menuehajobtype t ON t.id = cj.jobtypeid
+                                                   WHERE cj.clientcompanyid = $1 AND t.jobtypegroupid = g.id)
+    ORDER BY g.listorder, g.code;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_menujobtypegroupbycode(code citext, companyid int)
+RETURNS TABLE ("ID" int) LANGUAGE sql AS $$
+    SELECT g.id FROM menujobtypegroup g WHERE g.code = $1 AND g.companyid = $2 ORDER BY g.id LIMIT 1;
+$$;
+
+-- ADM-1
+CREATE OR REPLACE FUNCTION prsel_menujobtypegroupbyjobtypeid(jobtypeid int)
+RETURNS TABLE ("ID" int, "Code" citext) LANGUAGE sql AS $$
+    SELECT g.id, g.code FROM menuehajobtype t JOIN menujobtypegroup g ON g.id = t.jobtypegroupid WHERE t.id = $1;
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prsel_ehazoneeta(companyid int, stateid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "ZoneID" int, "Zone" citext, "State" citext, "JobTypeGroupID" int, "Code" citext, "ETA" int)
+LANGUAGE sql AS $$
+    SELECT e.id, z.id, z.name, st.name, e.jobtypegroupid, e.code, e.eta
+    FROM menuzone z
+    LEFT JOIN menucountrystate st ON st.id = z.stateid
+    LEFT JOIN (SELECT ze.id, ze.zoneid, ze.jobtypegroupid, g.code, g.listorder, ze.eta FROM ehazoneeta ze
+               JOIN menujobtypegroup g ON g.id = ze.jobtypegroupid WHERE g.companyid = $1) e ON e.zoneid = z.id
+    WHERE z.status AND ($2 IS NULL OR z.stateid = $2)
+    ORDER BY st.name, z.name, e.listorder, e.code;
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prsel_menuzonebystateid(stateid int DEFAULT NULL)
+RETURNS TABLE ("ZoneID" int, "Zone" citext, "State" citext) LANGUAGE sql AS $$
+    SELECT z.id, z.name, st.name FROM menuzone z LEFT JOIN menucountrystate st ON st.id = z.stateid
+    WHERE z.status AND ($1 IS NULL OR z.stateid = $1) ORDER BY st.name, z.name;
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prsel_ehazoneetabyzonegroup(groupid int, zoneid int)
+RETURNS TABLE ("ETA" int) LANGUAGE sql AS $$
+    SELECT (SELECT e.eta FROM ehazoneeta e WHERE e.jobtypegroupid = $1 AND e.zoneid = $2 ORDER BY e.id LIMIT 1);
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prsel_ehazoneetacountbyzonegroup(groupid int, zoneid int)
+RETURNS TABLE ("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM ehazoneeta e WHERE e.jobtypegroupid = $1 AND e.zoneid = $2;
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prins_ehazonegroupeta(groupid int, zoneid int, eta int, userid int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehazoneeta (zoneid, jobtypegroupid, eta, insertedbyid, inserteddate) VALUES ($2, $1, $3, $4, getdate());
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prupd_ehazonegroupeta(groupid int, zoneid int, eta int, userid int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehazoneeta SET eta = $3, updatedbyid = $4, updateddate = getdate()
+    WHERE jobtypegroupid = $1 AND ehazoneeta.zoneid = $2;
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prupd_ehazonegroupetaall(eta int, userid int, companyid int, stateid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehazoneeta e SET eta = $1, updatedbyid = $2, updateddate = getdate()
+    FROM menujobtypegroup g, menuzone z
+    WHERE g.id = e.jobtypegroupid AND g.companyid = $3 AND z.id = e.zoneid AND ($4 IS NULL OR z.stateid = $4);
+$$;
+
+-- ADM-4
+CREATE OR REPLACE FUNCTION prins_ehazonegroupetabygroup(eta int, groupid int, userid int, zones json)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehazoneeta (zoneid, jobtypegroupid, eta, insertedbyid, inserteddate)
+    SELECT z.id, $2, $1, $3, getdate() FROM json_to_recordset($4) AS z(id int)
+    WHERE z.id > 0 AND NOT EXISTS (SELECT 1 FROM ehazoneeta e WHERE e.zoneid = z.id AND e.jobtypegroupid = $2);
+$$;
+
+-- ADM-7
+CREATE OR REPLACE FUNCTION prsel_defaultslookupitem(item citext)
+RETURNS TABLE ("RecordID" int, "Item" citext, "Number" numeric, "Text" citext, "Dates" datetime, "Text2" citext) LANGUAGE sql AS $$
+    SELECT d.recordid, d.item, d.number, d.text, d.dates, d.text2 FROM defaults d WHERE d.item = $1 ORDER BY d.recordid LIMIT 1;
+$$;
+
+-- ADM-7
+CREATE OR REPLACE FUNCTION prupd_defaultsnumberbyitem(item citext, number numeric)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE defaults SET number = $2 WHERE defaults.item = $1;
+$$;
+
+-- ADM-7
+CREATE OR REPLACE FUNCTION prsel_defaultbyid(rowid int)
+RETURNS TABLE ("Text" citext) LANGUAGE sql AS $$
+    SELECT d.text FROM defaults d WHERE d.recordid = $1;
+$$;

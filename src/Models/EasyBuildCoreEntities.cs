@@ -65,7 +65,7 @@ namespace EasyLinkBusiness.Models
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private System.Data.Entity.DbSet<MultipleUseAccessTokens> _MultipleUseAccessTokens;
         public EasyBuildCoreEntities() : 
-                base("name=EasyBuildCoreEntities")
+                base(EasyLinkBusiness.DataAccess.UnitOfWorkMC.EasyBuildCoreEFConn)
         {
         }
         public EasyBuildCoreEntities(string efConnectionString) : 

@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using EasyLinkBusiness.AdminData;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DomainObjectServices.Admin;
 using EasyLinkBusiness.DomainObjectServices.Config;
+using EasyLinkBusiness.DTO.Admin;
+using EasyLinkBusiness.DTO.Config;
+using EasyLinkBusiness.Models;
+using Company = EasyLinkBusiness.AdminData.Company;
 using EasyLinkGlobals;
 using Xunit;
 
@@ -16,6 +21,8 @@ namespace EasyLinkBusiness.Tests
     public class AdminSuburbTests
     {
         static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+        // a job company of this test run (job types and groups are kept per company)
+        static readonly int Co = 100000 + new Random().Next(800000);
 
         /// <summary>Runs one statement on the EasyBuild database and gives back its first value</summary>
         static object Sql(string sql, bool crm = false)
@@ -137,6 +144,104 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", Company.GetMMSCredentials(ref user, ref pwd, company));
             Assert.Equal("mms" + Tag, user);
             Assert.Equal("Could not find MMS Login Credentials.", Company.GetMMSCredentials(ref user, ref pwd, -1));
+        }
+    
+        // ---- ADM-1 job types, job-type groups and trades
+
+        [Fact]
+        public void ADM1_JobTypeGroupsAreSavedListedAndLinkedToProducts()
+        {
+            int zone = Place.Value.Zone;
+            var ds = new JobTypeGroupDS(1, null);
+            Assert.Equal(10, ds.GetNextListOrder(Co));
+            MenuJobTypeGroup plumb = ds.SaveJobTypeGroup(0, "PLUMB" + Tag, true, false, 15, "Plumbing", Co, 1);
+            MenuJobTypeGroup elec = ds.SaveJobTypeGroup(0, "ELEC" + Tag, true, false, 23, "Electrical", Co, 1);
+            Assert.Null(ds.SaveJobTypeGroup(0, "PLUMB" + Tag, true, false, 40, "again", Co, 1));
+            Assert.Equal(30, ds.GetNextListOrder(Co));
+            Assert.Throws<Exception>(() => ds.SaveJobTypeGroup(elec.ID, "PLUMB" + Tag, true, false, 23, "Electrical", Co, 1));
+            ds.SaveJobTypeGroup(elec.ID, "ELEC" + Tag, false, true, 25, "Electrics", Co, 1);
+
+            var dto = (JobTypeGroupDTO)ds.GetJobTypeGroup(elec.ID).Data["JobTypeGroup"];
+            Assert.Equal(("Electrics", false, 25), (dto.ExternalName, dto.Status, dto.ListOrder));
+            Assert.False(ds.GetJobTypeGroup(-1).Status);
+            Assert.Equal(new[] { "", "PLUMB" + Tag }, ds.GetJobTypeGroupByClientForDDL(Co, null, true).Select(k => k.Value));
+            // a new group gets the default ETA in every zone
+            int eta = 0;
+            Assert.Equal("", ETAAdmin.GetETAValue(plumb.ID, zone, ref eta));
+            Assert.Equal(180, eta);
+
+            int client = NewClient("Client JTG " + Tag);
+            int p1 = Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('P1 {Tag}', 1, {client}, 1, true, false, 1, 1, now())", true);
+            int p2 = Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('P2 {Tag}', 2, {client}, 2, true, false, 1, 1, now())", true);
+            Assert.True(ds.SaveJobTypeGroupClientProducts(plumb.ID, new List<int> { p1, p2 }, 1));
+            Assert.Equal(p1, ds.GetJobTypeGroupClientProduct(plumb.ID, client).Key);
+            Assert.True(ds.SaveJobTypeGroupClientProducts(plumb.ID, new List<int> { p2 }, 1));
+            Assert.Equal("P2 " + Tag, ds.GetJobTypeGroupClientProduct(plumb.ID, client).Value);
+            Assert.False(ds.SaveJobTypeGroupClientProducts(0, new List<int> { p2 }, 1));
+        }
+
+        [Fact]
+        public void ADM1_OldJobTypeAdminSavesAndResolvesJobTypes()
+        {
+            int co = Co + 1;
+            var group = new JobTypeAdmin.JobTypeGroup(Id($"INSERT INTO menujobtypegroup (code, listorder, status, insertedbyid, inserteddate, companyid, externalname) VALUES ('ROOF{Tag}', 10, true, 1, now(), {co}, 'Roofing')"), co);
+            string l = group.Load(); Assert.True(l == "", l);
+            Assert.Equal("ROOF" + Tag, group.Group.Code);
+            group.Group.ListOrder = 12;
+            Assert.Equal("", group.Save(1));
+            Assert.Equal(20, JobTypeAdmin.GetNextListOrder(Enums.JobTypeAdminObject.JobTypeGroup, co));
+            Assert.Equal("Error. No User ID supplied.", new JobTypeAdmin.JobTypeGroup(0, co) { Group = new MenuJobTypeGroup { Code = "NEW" + Tag } }.Save());
+
+            var leak = new JobTypeAdmin.JobType("leak" + Tag, co) { Desc = "Leak", Status = true, ListOrder = 5, MaterialSpend = true, GroupID = group.Group.ID, InsertedByID = 1 };
+            Assert.True(leak.IsJobTypeValid());
+            Assert.Equal("", leak.SaveNew());
+            Assert.False(leak.IsJobTypeValid());
+            var burst = new JobTypeAdmin.JobType("BURST" + Tag, co) { Desc = "Burst", Status = true, ListOrder = 8 };
+            Assert.Equal("", burst.SaveNew());
+
+            int leakID = JobTypeAdmin.JobType.GetJobTypeID("LEAK" + Tag, co);
+            Assert.Equal(0, JobTypeAdmin.JobType.GetJobTypeID("NONE" + Tag, co));
+            Assert.True(JobTypeAdmin.JobType.IsMaterialSpend("LEAK" + Tag, co));
+            Assert.False(JobTypeAdmin.JobType.IsMaterialSpend("BURST" + Tag, co));
+            Assert.Equal(group.Group.ID, JobTypeAdmin.JobTypeGroup.GetGroupIDByJobTypeID(leakID));
+            Assert.Equal("ROOF" + Tag, JobTypeAdmin.JobTypeGroup.GetGroupByJobTypeID(leakID));
+            Assert.Equal(10, JobTypeAdmin.GetNextListOrder(Enums.JobTypeAdminObject.JobType, co));
+            Assert.Equal(new[] { "", ("LEAK" + Tag).ToUpper(), ("BURST" + Tag).ToUpper() }, JobTypeAdmin.JobType.GetJobTypesForDDL(co).Select(i => i.Text));
+
+            var loaded = new JobTypeAdmin.JobType(leakID, co);
+            Assert.Equal("", loaded.LoadJobType());
+            loaded.Desc = "Leaking pipe";
+            loaded.Status = false;
+            Assert.Equal("", loaded.Save());
+            var admin = new JobTypeAdmin();
+            admin.SetSorts("ListOrder", "DESC");
+            Assert.Equal(new[] { ("BURST" + Tag).ToUpper() }, admin.GetJobTypeData(co, true).DefaultView.ToTable().Rows.Cast<System.Data.DataRow>().Select(r => r["Code"].ToString()));
+            Assert.Equal("Leaking pipe", admin.GetJobTypeData(co, null).Rows.Cast<System.Data.DataRow>().Single(r => (int)r["ID"] == leakID)["Description"]);
+
+            string err = JobTypeAS.GetJobTypeID("NONE" + Tag, co, ref leakID);
+            Assert.Equal("Error. Could not resolve Job Type code.", err);
+        }
+
+        [Fact]
+        public void ADM1_TradesGroupJobTypeGroups()
+        {
+            var groups = new JobTypeGroupDS(1, null);
+            int g1 = groups.SaveJobTypeGroup(0, "GLAZ" + Tag, true, false, 900, "Glazing", 29, 1).ID;
+            int g2 = groups.SaveJobTypeGroup(0, "LOCK" + Tag, true, false, 901, "Locks", 29, 1).ID;
+            var ds = new TradeDS(1, null);
+            Assert.True(ds.CheckTradeNameUnique("Glass " + Tag, null));
+            MenuEHATrade trade = ds.AddNewTrade("Glass " + Tag, new List<int> { g1 });
+            Assert.False(ds.CheckTradeNameUnique("Glass " + Tag, null));
+            Assert.True(ds.CheckTradeNameUnique("Glass " + Tag, trade.ID));
+            Assert.False(ds.CheckJobTypeGroupUnallocated(g1, null));
+            Assert.True(ds.CheckJobTypeGroupUnallocated(g1, trade.ID));
+            Assert.True(ds.CheckJobTypeGroupsUnallocated(new List<int> { g2 }, null));
+            ds.UpdateTrade(trade.ID, "Glass and locks " + Tag, true, new List<int> { g2 });
+            TradeDTO dto = ds.GetTradeByID(trade.ID);
+            Assert.Equal("Glass and locks " + Tag, dto.Trade.Name);
+            Assert.Equal(new[] { "LOCK" + Tag }, dto.JobTypeGroups.Select(k => k.Value));
+            Assert.Contains(ds.GetActiveTradesForDDL(true), k => k.Key == trade.ID);
+            Assert.Contains(ds.GetActiveJobTypeGroupsForDDL(false), k => k.Key == g1);
         }
     }
 }

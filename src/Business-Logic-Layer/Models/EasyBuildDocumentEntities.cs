@@ -6,7 +6,7 @@ namespace EasyLinkBusiness.Models
     public class EasyBuildDocumentEntities : DbContext
     {
         public EasyBuildDocumentEntities()
-            : base("name=EasyBuildDocumentEntities")
+            : base(EasyLinkBusiness.DataAccess.UnitOfWorkMC.EasyLinkDocsEFConn)
         {
         }
     

@@ -6,7 +6,7 @@ namespace EasyLinkBusiness.CRMData
     public class EasyBuildClientEntities : DbContext
     {
         public EasyBuildClientEntities()
-            : base("name=EasyBuildClientEntities")
+            : base(EasyLinkBusiness.DataAccess.UnitOfWorkMC.EasyBuildClientEFConn)
         {
         }
     

@@ -7,7 +7,7 @@ namespace EasyLinkBusiness.Models
     public class EasyLinkEntities : DbContext
     {
         public EasyLinkEntities()
-            : base("name=EasyLinkEntities")
+            : base(EasyLinkBusiness.DataAccess.UnitOfWorkMC.EasyLinkEFConn)
         {
         }
 
