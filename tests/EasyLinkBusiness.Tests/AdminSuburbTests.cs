@@ -41,14 +41,15 @@ namespace EasyLinkBusiness.Tests
             Id($"INSERT INTO clientcompany (name, groupcompany, status, rowguid, sendauthorisationcontract, allowassessmentdownload, removeadjusterreference, isdirectworks) VALUES ('{name}', false, true, newid(), false, false, false, {directWorks})");
 
         // a country, a state, a zone and two suburbs of this test run
-        static readonly Lazy<(int State, int Zone, int Sub1, int Sub2)> Place = new Lazy<(int, int, int, int)>(() =>
+        static readonly Lazy<(int State, int Zone, int Zone2, int Sub1, int Sub2)> Place = new Lazy<(int, int, int, int, int)>(() =>
         {
             int country = Id($"INSERT INTO menucountry (name, rowguid, gst) VALUES ('Land {Tag}', newid(), 10)");
             int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid, timezoneinfoid) VALUES ('State {Tag}', {country}, newid(), 'Australia/Sydney')");
             int zone = Id($"INSERT INTO menuzone (name, stateid, status, rowguid) VALUES ('Zone {Tag}', {state}, true, newid())");
+            int zone2 = Id($"INSERT INTO menuzone (name, stateid, status, rowguid) VALUES ('Zone2 {Tag}', {state}, true, newid())");
             int s1 = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, zoneid, rowguid) VALUES ({state}, 'MOUNT ALPHA{Tag}', '9{Tag.Substring(0, 3)}', {zone}, newid())");
             int s2 = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Beta Creek {Tag}', '8{Tag.Substring(0, 3)}', newid())");
-            return (state, zone, s1, s2);
+            return (state, zone, zone2, s1, s2);
         });
 
         // ---- SUB-3 suburb, postcode and zone lookup, search overrides
@@ -242,6 +243,69 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "LOCK" + Tag }, dto.JobTypeGroups.Select(k => k.Value));
             Assert.Contains(ds.GetActiveTradesForDDL(true), k => k.Key == trade.ID);
             Assert.Contains(ds.GetActiveJobTypeGroupsForDDL(false), k => k.Key == g1);
+        }
+    
+        // ---- ADM-4 ETA matrix and ETA lookup
+
+        /// <summary>Two job-type groups with a job type each, operated by a new client, in company co</summary>
+        static (int G1, int G2, int Client) EtaSetup(int co, string t)
+        {
+            int g1 = Id($"INSERT INTO menujobtypegroup (code, listorder, status, insertedbyid, inserteddate, companyid) VALUES ('G1{t}', 1, true, 1, now(), {co})");
+            int g2 = Id($"INSERT INTO menujobtypegroup (code, listorder, status, insertedbyid, inserteddate, companyid) VALUES ('G2{t}', 2, true, 1, now(), {co})");
+            int client = NewClient("Client ETA " + t);
+            foreach (int g in new[] { g1, g2 })
+            {
+                int jt = Id($"INSERT INTO menuehajobtype (code, status, listorder, jobtypegroupid, companyid) VALUES ('JT{g}', 1, 1, {g}, {co})");
+                Sql($"INSERT INTO clientcompanyjobtype (clientcompanyid, jobtypeid, insertedbyid, inserteddate, companyid) VALUES ({client}, {jt}, 1, now(), {co})");
+            }
+            return (g1, g2, client);
+        }
+
+        [Fact]
+        public void ADM4_EtaDSKeepsTheMatrixAndETAASLooksItUp()
+        {
+            var p = Place.Value;
+            int co = Co + 2, zone2 = p.Zone2;
+            var (g1, g2, client) = EtaSetup(co, Tag);
+            var ds = new ETA_DS(1, null);
+            ds.UpdateETA(co, "G1" + Tag, p.Zone, 45, 1);
+            ds.UpdateETA(co, "G1" + Tag, p.Zone, 50, 1);
+
+            var data = ds.GetETAAdminData(p.State, co, client).ToList();
+            Assert.Equal(50, data.Single(d => !d.ETANotSet).ETA);
+            Assert.Equal(new[] { (g1, zone2), (g2, p.Zone), (g2, zone2) }, data.Where(d => d.ETANotSet).Select(d => (d.JobTypeGroupID, d.ZoneID)).OrderBy(x => x));
+            Assert.Equal(2, ds.GetETAsForJQGrid(1, 10, "Code", "asc", p.State, co, client, 1).records);
+
+            // the missing cells get the default ETA, the existing ones the new value
+            ds.UpdateETAAll(co, p.State, client, 60, 1, null);
+            Assert.Equal(new[] { 60, 180, 180, 180 }, ds.GetETAAdminData(p.State, co, client).Select(d => d.ETA).OrderBy(e => e));
+
+            int eta = 0;
+            Assert.Equal("", ETAAS.GetETA(p.Sub1, "JT" + g2, co, ref eta));
+            Assert.Equal(180, eta);
+            Assert.StartsWith("Warning", ETAAS.GetETA(p.Sub2, "JT" + g2, co, ref eta));
+            Assert.Equal("Error. Could not resolve Job Type code.", ETAAS.GetETA(p.Sub1, "NONE" + Tag, co, ref eta));
+        }
+
+        [Fact]
+        public void ADM4_OldETAAdminPivotsAndUpdatesTheMatrix()
+        {
+            int co = Co + 3, state = Place.Value.State, zone = Place.Value.Zone;
+            var (g1, g2, _) = EtaSetup(co, Tag + "o");
+            Assert.Equal("", ETAAdmin.UpdateETA(zone, "G1" + Tag + "o", 30, 1, co));
+            Assert.Equal("Error. Could not resolve Trade column.", ETAAdmin.UpdateETA(zone, "NONE" + Tag, 30, 1, co));
+            Assert.Equal("", ETAAdmin.UpdateETA(zone, "G1" + Tag + "o", 35, 1, co));
+
+            System.Data.DataTable pivot = ETAAdmin.GetETAData(true, co, state);
+            Assert.Equal(new[] { "ID", "Zone", "State", "G1" + Tag + "o" }, pivot.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal("35", pivot.Select($"ID = '{zone}'").Single()["G1" + Tag + "o"]);
+            Assert.Equal(ETAAdmin.NullETAValue, pivot.Select($"ID <> '{zone}'").First()["G1" + Tag + "o"]);
+
+            // every zone of the state gets the value, missing cells are added
+            Assert.Equal("", ETAAdmin.UpdateAll(40, 1, co, state));
+            Assert.All(ETAAdmin.GetETAData(false, co, state).Rows.Cast<System.Data.DataRow>(), r => Assert.Equal(40, r["ETA"]));
+            int eta = 0;
+            Assert.Equal("No ETA set for this Zone and Trade", ETAAdmin.GetETAValue(g2, zone, ref eta));
         }
     }
 }

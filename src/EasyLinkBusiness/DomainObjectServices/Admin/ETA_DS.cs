@@ -109,6 +109,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                                     noROW.Zone = z.Name;
                                     noROW.Code = tmp3.Code;
                                     noROW.JobTypeGroupID = tmp3.ID;
+                                    noROW.State = _states.Where(s => s.ID == z.StateID).Select(s => s.Name).FirstOrDefault();
                                     noROW.ETANotSet = true;
                                     eTts.Add(noROW);
                                 }
