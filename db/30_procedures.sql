@@ -202,3 +202,41 @@ CREATE OR REPLACE FUNCTION prsel_defaultbyid(rowid int)
 RETURNS TABLE ("Text" citext) LANGUAGE sql AS $$
     SELECT d.text FROM defaults d WHERE d.recordid = $1;
 $$;
+
+-- ADM-3 (MenuEHARecommendation is the table MenuDALDEFENRecommendation)
+CREATE OR REPLACE FUNCTION prsel_menueharecommendationall(companyid int, id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Description" citext, "Status" boolean, "ListOrder" int, "IsRequired" boolean, "ClientCompanyID" int,
+               "ClientName" citext, "JobTypeID" int, "JobType" citext, "JC_Code" citext) LANGUAGE sql AS $$
+    SELECT r.id, r.description, r.status, r.listorder, r.isrequired, r.clientcompanyid, cc.name, r.jobtypeid, t.code, r.jc_code
+    FROM menudaldefenrecommendation r
+    LEFT JOIN clientcompany cc ON cc.id = r.clientcompanyid
+    LEFT JOIN menuehajobtype t ON t.id = r.jobtypeid
+    WHERE r.companyid = $1 AND ($2 IS NULL OR r.id = $2)
+    ORDER BY r.listorder, r.description;
+$$;
+
+-- ADM-3
+CREATE OR REPLACE FUNCTION prsel_menueharecommendation(companyid int)
+RETURNS TABLE ("ID" int, "Description" citext, "ListOrder" int) LANGUAGE sql AS $$
+    SELECT r.id, r.description, r.listorder FROM menudaldefenrecommendation r
+    WHERE r.companyid = $1 AND r.status ORDER BY r.listorder, r.description;
+$$;
+
+-- ADM-3
+CREATE OR REPLACE FUNCTION prins_menueharecommendation(description citext, status boolean, listorder int, insertedbyid int,
+                                                       isrequired boolean, companyid int, jc_code citext DEFAULT NULL,
+                                                       clientcompanyid int DEFAULT NULL, jobtypeid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO menudaldefenrecommendation (description, status, listorder, insertedbyid, inserteddate, isrequired, jc_code,
+                                            clientcompanyid, jobtypeid, companyid)
+    VALUES ($1, $2, $3, $4, getdate(), $5, NULLIF($7, ''), NULLIF($8, 0), NULLIF($9, 0), $6);
+$$;
+
+-- ADM-3
+CREATE OR REPLACE FUNCTION prupd_menueharecommendation(id int, description citext, status boolean, listorder int, isrequired boolean,
+                                                       jc_code citext DEFAULT NULL, clientcompanyid int DEFAULT NULL, jobtypeid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE menudaldefenrecommendation SET description = $2, status = $3, listorder = $4, isrequired = $5, jc_code = NULLIF($6, ''),
+           clientcompanyid = NULLIF($7, 0), jobtypeid = NULLIF($8, 0)
+    WHERE menudaldefenrecommendation.id = $1;
+$$;

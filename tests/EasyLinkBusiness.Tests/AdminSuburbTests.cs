@@ -307,5 +307,60 @@ namespace EasyLinkBusiness.Tests
             int eta = 0;
             Assert.Equal("No ETA set for this Zone and Trade", ETAAdmin.GetETAValue(g2, zone, ref eta));
         }
+    
+        // ---- ADM-3 completion codes and recommendations
+
+        [Fact]
+        public void ADM3_CompletionCodesAreSavedWithTheirClientRules()
+        {
+            int c1 = NewClient("Client CC1 " + Tag), c2 = NewClient("Client CC2 " + Tag);
+            var ds = new CompletionCodeDS(1, null);
+            EHAJobCompletionCode fixedCode = ds.SaveCompletionCode(0, true, "FIX" + Tag, "Fixed", 10, c1, new List<int> { c1 }, null, null);
+            EHAJobCompletionCode quoted = ds.SaveCompletionCode(0, true, "QUO" + Tag, "Quoted", 20, null, null, null, null);
+            Assert.Throws<Exception>(() => ds.SaveCompletionCode(0, true, "FIX" + Tag, "Again", 30, null, null, null, null));
+            Assert.Throws<Exception>(() => ds.SaveCompletionCode(quoted.ID, true, "FIX" + Tag, "Quoted", 20, null, null, null, null));
+            Assert.True(ClientCompanyAS.IsCompletionCodeMaterialSpend("FIX" + Tag, c1));
+
+            ds.SaveCompletionCode(fixedCode.ID, false, "FIX" + Tag, "Fixed on site", 10, c1, new List<int> { c2 }, new List<int> { c1 }, null);
+            var read = ds.GetCompletionCode(fixedCode.ID);
+            var dto = (EHAJobCompletionCodeDTO)read.Data["CompletionCode"];
+            Assert.Equal(("Fixed on site", false), (dto.Description, dto.Status));
+            Assert.Equal(new[] { c2 }, (List<int>)read.Data["MaterialClients"]);
+            Assert.Equal(new[] { c1 }, (List<int>)read.Data["HideInAppClients"]);
+            Assert.False(ClientCompanyAS.IsCompletionCodeMaterialSpend("FIX" + Tag, c1));
+            Assert.False(ds.GetCompletionCode(-1).Status);
+
+            var grid = ds.GetCompletionCodeListForJQGrid(1, 2, "ID", "desc", 0);
+            Assert.Contains(grid.rows, r => r.id == fixedCode.ID && r.cell[4] == "Client CC1 " + Tag);
+            Assert.DoesNotContain(ds.GetCompletionCodeListForJQGrid(1, 2, "ID", "desc", 1).rows, r => r.id == fixedCode.ID);
+            Assert.Throws<ArgumentException>(() => ds.GetCompletionCodeListForJQGrid(1, 2, "NoSuchColumn", "asc", 1));
+        }
+
+        [Fact]
+        public void ADM3_OldRecommendationAdminSavesAndLists()
+        {
+            int co = Co + 4, client = NewClient("Client Rec " + Tag);
+            Assert.Equal(10, RecommendationAdmin.GetNextListOrder(co));
+            var gutter = new RecommendationAdmin.Recommendation(co) { Desc = "Clean gutters", Status = true, ListOrder = 10, InsertedByID = 1, IsRequired = true, ClientCompanyID = client, JC_Code = "FIX" };
+            var roof = new RecommendationAdmin.Recommendation(co) { Desc = "Replace roof", Status = true, ListOrder = 14, InsertedByID = 1 };
+            Assert.Equal("", gutter.SaveNew());
+            Assert.Equal("", roof.SaveNew());
+            Assert.Equal(20, RecommendationAdmin.GetNextListOrder(co));
+
+            var admin = new RecommendationAdmin();
+            admin.SetSorts("ListOrder", "DESC");
+            var rows = admin.GetRecommendationData(co).DefaultView.ToTable().Rows.Cast<System.Data.DataRow>().ToList();
+            Assert.Equal(new[] { "Replace roof", "Clean gutters" }, rows.Select(r => r["Description"].ToString()));
+
+            var loaded = new RecommendationAdmin.Recommendation((int)rows[1]["ID"], co);
+            Assert.Equal("", loaded.LoadRecommendation());
+            Assert.Equal((client, "FIX", true), (loaded.ClientCompanyID, loaded.JC_Code, loaded.IsRequired));
+            loaded.Status = false;
+            loaded.ClientCompanyID = 0;
+            Assert.Equal("", loaded.Save());
+            Assert.Equal("", loaded.LoadRecommendation());
+            Assert.Equal((0, false), (loaded.ClientCompanyID, loaded.Status));
+            Assert.Equal(20, RecommendationAdmin.GetNextListOrder(co));
+        }
     }
 }
