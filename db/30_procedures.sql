@@ -240,3 +240,31 @@ RETURNS void LANGUAGE sql AS $$
            clientcompanyid = NULLIF($7, 0), jobtypeid = NULLIF($8, 0)
     WHERE menudaldefenrecommendation.id = $1;
 $$;
+
+-- ADM-7 (a holiday without a state is kept in every state)
+CREATE OR REPLACE FUNCTION prsel_publicholidaycheckdate(checkdate datetime, stateid int)
+RETURNS TABLE ("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM publicholiday p
+    WHERE p.holidaydate::date = $1::date AND (p.stateid = $2 OR p.stateid IS NULL);
+$$;
+
+-- ADM-7
+CREATE OR REPLACE FUNCTION prsel_publicholidaybydaterange(fromdate datetime, todate datetime, stateid int)
+RETURNS TABLE ("ID" int, "HolidayDate" datetime, "Name" citext, "StateID" int) LANGUAGE sql AS $$
+    SELECT p.id, p.holidaydate, p.name, p.stateid FROM publicholiday p
+    WHERE p.holidaydate >= $1 AND p.holidaydate <= $2 AND (p.stateid = $3 OR p.stateid IS NULL)
+    ORDER BY p.holidaydate;
+$$;
+
+-- ADM-7 (an item with a permission shows only to users holding it)
+CREATE OR REPLACE FUNCTION prsel_menuehamenubyuserid(userid int)
+RETURNS TABLE ("HeaderID" int, "HeaderName" citext, "HeaderListOrder" int, "ItemID" int, "ItemListOrder" int, "Name" citext,
+               "Link" citext, "MenuItemTypeID" int, "IsDefault" boolean, "OnlyShowOnPages" citext, "NeverShowInSubMenu" boolean,
+               "Target" citext) LANGUAGE sql AS $$
+    SELECT h.id, h.name, h.listorder, i.id, i.listorder, i.name, i.link, i.menuitemtypeid, i.isdefault, i.onlyshowonpages,
+           i.nevershowinsubmenu, NULL::citext
+    FROM menuehamenuitem i JOIN menuehamenuheader h ON h.id = i.headerid
+    WHERE i.status AND h.status
+      AND (i.permissionid IS NULL OR EXISTS (SELECT 1 FROM ehauserpermission p WHERE p.userid = $1 AND p.permissiondetailid = i.permissionid))
+    ORDER BY h.listorder, h.id, i.listorder, i.id;
+$$;

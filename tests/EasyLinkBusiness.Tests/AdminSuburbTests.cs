@@ -6,6 +6,8 @@ using EasyLinkBusiness.AdminData;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DomainObjectServices.Admin;
 using EasyLinkBusiness.DomainObjectServices.Config;
+using EasyLinkBusiness.DataAccess;
+using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.DTO.Admin;
 using EasyLinkBusiness.DTO.Config;
 using EasyLinkBusiness.Models;
@@ -361,6 +363,153 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", loaded.LoadRecommendation());
             Assert.Equal((0, false), (loaded.ClientCompanyID, loaded.Status));
             Assert.Equal(20, RecommendationAdmin.GetNextListOrder(co));
+        }
+    
+        // ---- ADM-7 system configuration
+
+        [Fact]
+        public void ADM7_DefaultsThroughDefaultsDSAndOldDefaultsData()
+        {
+            string item = "Test default " + Tag;
+            int id = Convert.ToInt32(Sql($"INSERT INTO defaults (item, text, number, rowguid) VALUES ('{item}', 'hello', 12.5, newid()) RETURNING recordid"));
+            Sql($"INSERT INTO defaults (item, text, rowguid) VALUES ('{item} two', 'other', newid())");
+            var ds = new DefaultsDS(1, null);
+            int hits = 0;
+            Assert.Equal(id, ds.SearchDefaultByItem("default " + Tag, ref hits).RecordID);
+            Assert.Equal(2, hits);
+            Assert.Null(ds.SearchDefaultByItem(" ", ref hits));
+            Assert.Contains(ds.GetDefaultsForDDL(), k => k.Key == id && k.Value == id + " - " + item);
+            var valid = ds.ValidateParams("7.25", "not a date");
+            Assert.Equal(7.25m, valid[typeof(decimal?)]);
+            Assert.False(valid.ContainsKey(typeof(DateTime?)));
+            ds.SaveDefaultsParams(id, "changed", "t2", 7.25m, new DateTime(2031, 2, 3));
+            Assert.Equal(("changed", "t2"), (ds.GetDefault(id).Text, ds.GetDefault(id).Text2));
+
+            string err = null;
+            Assert.Equal(7.25f, DefaultsData.GetNumberFromDefaults(item, ref err));
+            Assert.Equal("changed", DefaultsData.GetTextFromDefaults(item, ref err));
+            Assert.Equal(new DateTime(2031, 2, 3), DefaultsData.GetDateFromDefaults(item, ref err));
+            DefaultsData.SaveNumberToDefaults(item, 9f);
+            Assert.Equal(9f, DefaultsData.GetNumberFromDefaults(item, ref err));
+            Assert.Equal("changed", DefaultsData.GetTextFromDefaultsByRecordID(id));
+            DefaultsData.GetNumberFromDefaults("Missing " + Tag, ref err);
+            Assert.Equal("Defaults table error : Could not find item : 'Missing " + Tag + "' in Defaults table.", err);
+            DefaultsData.GetDateFromDefaults(item + " two", ref err);
+            Assert.Contains("Dates value not set", err);
+        }
+
+        [Fact]
+        public void ADM7_AppSettingsAndMenus()
+        {
+            int set1 = Id($"INSERT INTO applicationsetting (mnemonic, description, setting) VALUES ('TEST_{Tag}_A', 'a', '1')", true);
+            Id($"INSERT INTO applicationsetting (mnemonic, description, setting) VALUES ('TEST_{Tag}_B', 'b', '2')", true);
+            var apps = new AppSettingDS(1, null);
+            int hits = 0;
+            Assert.Equal(set1, apps.SearchAppSettingByMnemonic("TEST_" + Tag, ref hits).ID);
+            Assert.Equal(2, hits);
+            apps.SaveAppSettingsParams(set1, "changed", "5", "{}");
+            Assert.Equal(("changed", "5", "{}"), (apps.GetAppSetting(set1).Description, apps.GetAppSetting(set1).Setting, apps.GetAppSetting(set1).SettingPayload));
+            Assert.Contains(apps.GetAppSettingsForDDL(true), k => k.Key == set1);
+
+            int user = Co, perm = 900000 + new Random().Next(90000);
+            int header = Id($"INSERT INTO menuehamenuheader (name, status, listorder) VALUES ('Admin {Tag}', true, 1)");
+            int open = Id($"INSERT INTO menuehamenuitem (headerid, name, status, listorder, link, menuitemtypeid, isdefault, onlyshowonpages, nevershowinsubmenu) VALUES ({header}, 'Jobs', true, 1, 'jobs.aspx', 1, true, 'a.aspx,b.aspx', false)");
+            int locked = Id($"INSERT INTO menuehamenuitem (headerid, name, status, listorder, link, permissionid, menuitemtypeid, isdefault, nevershowinsubmenu) VALUES ({header}, 'Users', true, 2, 'users.aspx', {perm}, 1, false, true)");
+            var menus = new MainMenuDS(1, null);
+            Assert.Contains(menus.GetMenuHeadersForDDL(true), k => k.Key == header);
+            Assert.Equal(new[] { "", "Jobs", "Users" }, menus.GetMenuOptionsForDDL(header, true).Select(k => k.Value));
+            menus.SaveMenuOptionParams(locked, header, "Users and roles", true, 3, "users.aspx", (Enums.UserPermissions)perm, 1, false, null, true);
+            Assert.Equal("Users and roles", menus.GetMenuOption(locked).Name);
+
+            Func<IEnumerable<string>> mine = () => MainMenu.GetMainMenu(user).Items.Where(i => i.HeaderID == header).Select(i => i.Name);
+            Assert.Equal(new[] { "Jobs" }, mine());
+            Assert.True(MainMenu.GetMainMenu(user).Items.Single(i => i.ID == open).ShowOnThisPage("b.aspx"));
+            Sql($"INSERT INTO ehauserpermission (userid, permissiondetailid) VALUES ({user}, {perm})");
+            Assert.Equal(new[] { "Jobs", "Users and roles" }, mine());
+        }
+
+        [Fact]
+        public void ADM7_PublicHolidaysMoveTheBusinessDate()
+        {
+            int state = Place.Value.State, otherState = state + 100000;
+            Sql($"INSERT INTO publicholiday (holidaydate, stateid, insertedby, inserteddate, name, rowguid) VALUES ('2030-01-07', {state}, 1, now(), 'Test day', newid())");
+            Assert.True(PublicHolidayAS.IsDatePublicHoliday(new DateTime(2030, 1, 7, 10, 0, 0), state));
+            Assert.False(PublicHolidayAS.IsDatePublicHoliday(new DateTime(2030, 1, 7, 10, 0, 0), otherState));
+            Assert.False(PublicHoliday.IsDatePublicHoliday(new DateTime(2030, 1, 8), state));
+            Assert.Equal(new DateTime?[] { new DateTime(2030, 1, 7) }, PublicHoliday.GetPublicHolidays(new DateTime(2030, 1, 1), new DateTime(2030, 1, 31), state));
+            // from a Friday, the weekend and the Monday holiday are skipped
+            Assert.Equal(new DateTime(2030, 1, 9, 9, 0, 0), PublicHolidayAS.GetBusinessDate(new DateTime(2030, 1, 4, 9, 0, 0), 1, state));
+            Assert.Equal(new DateTime(2030, 1, 8, 9, 0, 0), PublicHolidayAS.GetBusinessDate(new DateTime(2030, 1, 4, 9, 0, 0), 1, otherState));
+            Assert.True(PublicHolidayAS.HasBusinessDatePassed(new DateTime(2020, 1, 1), 1, state));
+            Assert.False(PublicHolidayAS.HasBusinessDatePassed(DateTime.Now, 3, state));
+        }
+
+        [Fact]
+        public void ADM7_SalesChannelsAndVouchers()
+        {
+            int client = NewClient("Client Sales " + Tag), noUser = -Co;
+            using (var uow = new UnitOfWorkMC())
+            {
+                var es = new MemberSourceES(uow);
+                Assert.Empty(es.ValidateForSave("Web " + Tag, client, false));
+                es.AddNew(client, "Web " + Tag, true, true, 5, true);
+                uow.SaveAllChanges();
+                Assert.True(es.AddNew(client, "Phone " + Tag, false, false, null, false).ListOrder > 5);
+                uow.SaveAllChanges();
+                Assert.Equal(new[] { "valDupeName" }, es.ValidateForSave("Web " + Tag, client, false).Keys);
+                Assert.Equal(new[] { "valName" }, es.ValidateForSave(" ", client, false).Keys);
+                var grid = es.GetMemberSourcesForJQGrid(1, 10, "Name", "desc", client, -1, noUser);
+                Assert.Equal(new[] { "Web " + Tag, "Phone " + Tag }, grid.rows.Select(r => r.cell[1]));
+                Assert.Equal("Client Sales " + Tag, grid.rows[0].cell[6]);
+                Assert.Equal(new[] { "Web " + Tag }, es.GetMemberSourcesForJQGrid(1, 10, "Name", "asc", client, 1, noUser).rows.Select(r => r.cell[1]));
+                Assert.Throws<ArgumentException>(() => es.GetMemberSourcesForJQGrid(1, 10, "Nope", "asc", client, 1, noUser));
+                int channel = grid.rows[0].id;
+                es.Update(channel, "Web shop " + Tag, 7, true, true, true);
+                uow.SaveAllChanges();
+
+                var vouchers = new DiscountVoucherCodeES(uow);
+                Assert.Equal(new[] { "valDescription", "valType", "valValue", "valExpiryDate" },
+                             vouchers.ValidateForSave("V1" + Tag, channel, "", 0, 0m, false, "31/13/2030", "").Keys);
+                var v = vouchers.AddNew(client, channel, "V1" + Tag, "Ten off", 1, 10m, true, true, "2030-12-31", "23:59", 1);
+                vouchers.AddNew(client, channel, "V2" + Tag, "Five off", 2, 5m, false, false, "2030-06-30", "12:00", 1);
+                uow.SaveAllChanges();
+                Assert.Equal(new[] { "valDupeDiscountVoucherName" }, vouchers.ValidateForSave("V1" + Tag, channel, "d", 1, 1m, false, "2030-01-01", "").Keys);
+                vouchers.Update(v.ID, channel, "V1" + Tag, "Twelve off", 1, 12m, true, true, "2031-01-31", "10:00");
+                uow.SaveAllChanges();
+            }
+            using (var uow = new UnitOfWorkMC())
+            {
+                var vgrid = new DiscountVoucherCodeES(uow).GetDiscountVouchersForJQGrid(1, 10, "Name", "asc", client, 1, noUser);
+                Assert.Equal(new[] { ("V1" + Tag, "12.00", "%", "Web shop " + Tag) }, vgrid.rows.Select(r => (r.cell[1], r.cell[2], r.cell[3], r.cell[6])));
+            }
+        }
+
+        [Fact]
+        public void ADM7_SystemHealthAndTasks()
+        {
+            var ds = new SystemHealthDS(1, null);
+            Assert.Equal("Advisory " + Tag, ds.SaveAdvisory(Enums.SystemHealthStatus.Warning, "Advisory " + Tag, " ").Description);
+            Assert.Equal((4, null), (ds.GetAdvisory().StatusID, ds.GetAdvisory().OutageDesc));
+
+            int sysA = Id($"INSERT INTO ehasystemhealth (name, statusid, checkedtimestamp, listorder) VALUES ('Pump {Tag}', 1, now(), 50)");
+            int sysB = Id($"INSERT INTO ehasystemhealth (name, statusid, checkedtimestamp, listorder) VALUES ('Import {Tag}', 1, now(), 51)");
+            var all = ds.GetSystemHealthDetails(true);
+            var changed = ds.UpdateHealthAfterRun(all.Where(h => h.ID == sysA).ToList(), all.Where(h => h.ID == sysB).Select(h => { h.OutageDesc = "down"; return h; }).ToList());
+            Assert.Equal(new[] { (sysA, 1), (sysB, 2) }, changed.Select(h => (h.ID, h.StatusID)));
+            Assert.Equal("down", ds.GetSystemHealthDetailsDTO().SystemHealthDetails.Single(h => h.ID == sysB).OutageDesc);
+            // EasyLink Refresh counts as offline when its last check is older than 7 minutes
+            Sql("UPDATE ehasystemhealth SET checkedtimestamp = now() - interval '1 hour' WHERE id = 3");
+            Assert.Equal(2, ds.GetSystemHealthDetails(false).Single(h => h.ID == 3).StatusID);
+            Assert.Equal(1, ds.GetSystemHealthDetails(true).Single(h => h.ID == 3).StatusID);
+
+            int parent = Id($"INSERT INTO ehasystemtask (name, status, lastmodified, lastmodifiedbyid, ehapumpid, listorder, jobleveltask) VALUES ('Task {Tag}', true, now(), 1, 1, 1, false)");
+            int child = Id($"INSERT INTO ehasystemtask (name, status, lastmodified, lastmodifiedbyid, ehapumpid, listorder, jobleveltask, parentid) VALUES ('Report {Tag}', true, now(), 1, 1, 2, false, {parent})");
+            var tasks = new SystemTaskDS(1, null);
+            Assert.Contains(tasks.GetSystemTasksForDDL(true), k => k.Key == child);
+            Assert.DoesNotContain(tasks.GetSystemTasksForDDL(false), k => k.Key == child);
+            tasks.SaveSystemtaskStatus(parent, false);
+            Assert.False(tasks.GetSystemTask(parent).Status);
+            Assert.Null(tasks.SaveSystemtaskStatus(-1, true));
         }
     }
 }
