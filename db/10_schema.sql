@@ -1163,33 +1163,6 @@ CREATE TABLE vw_daldefenjobsmsdata (
     jobtype_id int,
     PRIMARY KEY (jobid)
 );
-CREATE TABLE vw_ehaclientproduct (
-    id int NOT NULL,
-    clientcompanyid int NOT NULL,
-    externalid citext,
-    productcode citext,
-    description citext,
-    salesprice numeric(18,2) NOT NULL,
-    contractorcost numeric(18,2) NOT NULL,
-    jobtypeid int,
-    jobtypegroupid int,
-    worktypeid int,
-    clientproducttypeid int NOT NULL,
-    status boolean NOT NULL,
-    zeropricejob boolean NOT NULL,
-    inclusions citext,
-    exclusions citext,
-    instructions citext,
-    homescheduledpricetypeid int,
-    certificatepricerule numeric(18,2),
-    estimatedduration numeric(18,2),
-    clientproducttypename citext,
-    jobtypename citext,
-    jobtypegroupname citext,
-    homescheduledpricetypename citext,
-    worktypename citext,
-    PRIMARY KEY (id)
-);
 CREATE TABLE vw_ehahomescheduledexport (
     id int NOT NULL,
     job_no citext,

@@ -48,3 +48,17 @@ LEFT JOIN menuehacountry ec ON ec.countryid = c.id;
 CREATE VIEW vw_daldefen_ebjobdetails AS
 SELECT jd.id, jd.projectid, jd.companyid, jd.statusid, jd.substatusid, jd.insurancecontactid, jd.insertedbyid, jd.inserteddate
 FROM jobdetails jd;
+
+-- client products with the names of their type, job type, group, price type and work type (ClientProductDS grid and export)
+CREATE VIEW vw_ehaclientproduct AS
+SELECT p.id, p.clientcompanyid, p.externalid, p.productcode, p.description, p.salesprice, p.contractorcost, p.jobtypeid,
+       p.jobtypegroupid, p.worktypeid, p.clientproducttypeid, p.status, p.zeropricejob, p.inclusions, p.exclusions,
+       p.instructions, p.homescheduledpricetypeid, p.certificatepricerule, p.estimatedduration,
+       pt.name AS clientproducttypename, jt.code AS jobtypename, g.code AS jobtypegroupname,
+       hp.displayname AS homescheduledpricetypename, wt.name AS worktypename
+FROM menuehaclientproduct p
+LEFT JOIN menuehaclientproducttype pt ON pt.id = p.clientproducttypeid
+LEFT JOIN menuehajobtype jt ON jt.id = p.jobtypeid
+LEFT JOIN menujobtypegroup g ON g.id = p.jobtypegroupid
+LEFT JOIN menuehahomescheduledpricetype hp ON hp.id = p.homescheduledpricetypeid
+LEFT JOIN menuehaworktype wt ON wt.id = p.worktypeid;

@@ -13,3 +13,13 @@ INSERT INTO menudiscounttype (id, name, status, listorder, shortname) VALUES
     (2, 'Amount', true, 2, '$')
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('menudiscounttype', 'id'), GREATEST((SELECT max(id) FROM menudiscounttype), 100));
+-- ADM-2 (client product types: EnumFileHandling.ClientProductType)
+INSERT INTO menuehaclientproducttype (id, name, status, listorder, modifiedbyid, lastmodified) VALUES
+    (1, 'Approved Part', true, 1, 1, getdate()),
+    (2, 'Composite Product', true, 2, 1, getdate()),
+    (3, 'Named Service', true, 3, 1, getdate()),
+    (4, 'Service Fee', true, 4, 1, getdate())
+ON CONFLICT DO NOTHING;
+-- ADM-2 (work types: Enums.JobWorkType)
+INSERT INTO menuehaworktype (id, name, status, listorder) VALUES (1, 'Emergency', true, 1), (2, 'Scheduled', true, 2)
+ON CONFLICT DO NOTHING;

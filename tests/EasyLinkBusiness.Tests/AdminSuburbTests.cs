@@ -9,6 +9,8 @@ using EasyLinkBusiness.DomainObjectServices.Config;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.DTO.Admin;
+using EasyLinkBusiness.DTO.Admin.ClientProduct;
+using EasyLinkBusiness.DataTransformServices.Admin;
 using EasyLinkBusiness.DTO.Config;
 using EasyLinkBusiness.Models;
 using Company = EasyLinkBusiness.AdminData.Company;
@@ -510,6 +512,60 @@ namespace EasyLinkBusiness.Tests
             tasks.SaveSystemtaskStatus(parent, false);
             Assert.False(tasks.GetSystemTask(parent).Status);
             Assert.Null(tasks.SaveSystemtaskStatus(-1, true));
+        }
+    
+        // ---- ADM-2 client products, parts lists and their export
+
+        static ClientProductSaveDTO Product(int client, int type, string code, decimal? price, decimal? cost, int? group = null, int? workType = null) =>
+            new ClientProductSaveDTO { ClientCompanyID = client, ClientProductTypeID = type, ProductCode = code, Description = code + " desc", SalesPrice = price, CostPrice = cost, JobTypeGroupID = group, WorkTypeID = workType, Status = true };
+
+        static string[] Errors(ClientProductSaveDTO dto) => dto.ParseToBaseJSON().ErrorMessages.Keys.OrderBy(k => k).ToArray();
+
+        [Fact]
+        public void ADM2_ClientProductsAreValidatedSavedListedAndExported()
+        {
+            int co = Co + 5, client = NewClient("CP " + Tag), noUser = -Co;
+            var (g1, g2, _) = EtaSetup(co, Tag + "p");
+            var ds = new ClientProductDS(noUser, null);
+            var saved = ds.Save(Product(client, 1, "PART-" + Tag, 10m, 6m, g1), 1).ParseToBaseJSON();
+            Assert.True(saved.Status);
+            int partID = (int)saved.Data["ClientProductID"];
+            var composite = Product(client, 2, "COMP-" + Tag, null, null, null, 2);
+            composite.ZeroPriceJob = true;
+            Assert.Empty(Errors(ds.Save(composite, 1)));
+
+            Assert.Equal(new[] { "valMissingCostPrice", "valMissingSalesPrice", "valProductCode" }, Errors(ds.Save(Product(client, 1, " ", null, null, g1), 1)));
+            Assert.Equal(new[] { "valJobTypeGroup" }, Errors(ds.Save(Product(client, 1, "P2-" + Tag, 1m, 1m), 1)));
+            Assert.Equal(new[] { "valWorkType" }, Errors(ds.Save(Product(client, 2, "P3-" + Tag, 1m, 1m, null, 9), 1)));
+            Assert.Equal(new[] { "valNoClientProductTypeID" }, Errors(ds.Save(Product(client, 9, "P4-" + Tag, 1m, 1m), 1)));
+            Assert.Equal(new[] { "valSaveFatal" }, Errors(ds.Save(null, 1)));
+
+            var edit = Product(client, 1, "PART-" + Tag, 12m, 7m, g1);
+            edit.ClientProductID = partID;
+            Assert.Empty(Errors(ds.Save(edit, 1)));
+            var details = ds.GetClientProduct(partID);
+            Assert.Equal(12m, details.ClientProductEntity.SalesPrice);
+
+            int jt1 = JobTypeAdmin.JobType.GetJobTypeID("JT" + g1, co), jt2 = JobTypeAdmin.JobType.GetJobTypeID("JT" + g2, co);
+            Assert.True(JobTypeAS.PartsListExists(jt1, client));
+            Assert.False(JobTypeAS.PartsListExists(jt2, client));
+            Assert.False(JobTypeAS.PartsListExists(null, client));
+
+            var grid = ds.GetClientProductsForGrid(1, 10, false, null, null, null, "ProductCode", "desc", client, 0, 1, noUser, 0);
+            Assert.Equal(new[] { ("PART-" + Tag, "Approved Part", "G1" + Tag + "p"), ("COMP-" + Tag, "Composite Product", null) },
+                         grid.SourceData.Select(d => (d.ProductCode, d.ClientProductType, d.JobTypeGroup)));
+            Assert.Equal(new[] { "0", "1", "2", "3", "4" }, ds.GetProductTypesForDDL(true).Select(k => k.Key).Take(5));
+            Assert.Contains(ds.GetWorkTypesForDDL(false), k => k.Value == "Scheduled");
+
+            string filename = null;
+            byte[] xlsx = new ClientProductDTS().GetExport(noUser, ref filename);
+            Assert.Equal("ClientProductsExport.xlsx", filename);
+            using (var pck = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(xlsx)))
+            {
+                var ws = pck.Workbook.Worksheets["CP " + Tag];
+                Assert.Equal(("Product Code", "Sales Price"), (ws.Cells[1, 2].Text, ws.Cells[1, 5].Text));
+                Assert.Equal(new[] { ("PART-" + Tag, "Not Allowed"), ("COMP-" + Tag, "Allowed") }, new[] { 2, 3 }.Select(r => (ws.Cells[r, 2].Text, ws.Cells[r, 7].Text)));
+            }
         }
     }
 }

@@ -26,7 +26,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
         public List<EasyLinkKVP<string, string>> GetDDLJobTypes(int companyID)
         {
             return (from _jt in Context<EasyLinkEntities>().MenuEHAJobType
-                    where _jt.Status.HasValue && Convert.ToBoolean(_jt.Status.Value) == true && _jt.CompanyID.HasValue && _jt.CompanyID.Value == companyID
+                    where _jt.Status.HasValue && _jt.Status.Value != 0 && _jt.CompanyID.HasValue && _jt.CompanyID.Value == companyID
                     orderby _jt.ListOrder
                     select new EasyLinkKVP<string, string>
                     {
@@ -41,7 +41,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
             var clientCompanyJobType = clientCompanyJobTypeRepository.GetQuery().Where(jt => jt.CompanyID == companyID && jt.ClientCompanyID == clientCompanyID).Select(jt => jt.JobTypeID).ToList();
                     
             return (from _jt in Context<EasyLinkEntities>().MenuEHAJobType
-                    where clientCompanyJobType.Contains(_jt.ID) && _jt.Status.HasValue && Convert.ToBoolean(_jt.Status.Value) == true && _jt.CompanyID.HasValue && _jt.CompanyID.Value == companyID
+                    where clientCompanyJobType.Contains(_jt.ID) && _jt.Status.HasValue && _jt.Status.Value != 0 && _jt.CompanyID.HasValue && _jt.CompanyID.Value == companyID
                     orderby _jt.ListOrder
                     select new EasyLinkKVP<string, string>
                     {
@@ -57,7 +57,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.Admin
             var clientCompanyJobType = clientCompanyJobTypeRepository.GetQuery().Where(jt => jt.CompanyID == companyID && jt.ClientCompanyID == clientCompanyID).Select(jt => jt.JobTypeID).ToList();
 
             return (from _jt in Context<EasyLinkEntities>().MenuEHAJobType
-                    where clientCompanyJobType.Contains(_jt.ID) && _jt.Status.HasValue && Convert.ToBoolean(_jt.Status.Value) == true && _jt.CompanyID.HasValue && _jt.CompanyID.Value == companyID
+                    where clientCompanyJobType.Contains(_jt.ID) && _jt.Status.HasValue && _jt.Status.Value != 0 && _jt.CompanyID.HasValue && _jt.CompanyID.Value == companyID
                     orderby _jt.ListOrder
                     select new JobTypeDTO
                     {
