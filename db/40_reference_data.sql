@@ -23,3 +23,8 @@ ON CONFLICT DO NOTHING;
 -- ADM-2 (work types: Enums.JobWorkType)
 INSERT INTO menuehaworktype (id, name, status, listorder) VALUES (1, 'Emergency', true, 1), (2, 'Scheduled', true, 2)
 ON CONFLICT DO NOTHING;
+-- SUB-1 (ApplicationSettingRepository: setting 3 holds the areas of interest, the states offered for suburb categorisation)
+INSERT INTO applicationsetting (id, mnemonic, description, setting, settingpayload) VALUES
+    (3, 'SuburbCategorisationAreasOfInterest', 'States shown for suburb categorisation', NULL, NULL)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('applicationsetting', 'id'), GREATEST((SELECT max(id) FROM applicationsetting), 100));

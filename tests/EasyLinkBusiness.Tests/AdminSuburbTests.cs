@@ -9,6 +9,7 @@ using EasyLinkBusiness.DomainObjectServices.Config;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.DTO.Admin;
+using EasyLinkBusiness.DTO.Admin.Suburbs;
 using EasyLinkBusiness.DTO.Admin.ClientProduct;
 using EasyLinkBusiness.DataTransformServices.Admin;
 using EasyLinkBusiness.DTO.Config;
@@ -566,6 +567,57 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal(("Product Code", "Sales Price"), (ws.Cells[1, 2].Text, ws.Cells[1, 5].Text));
                 Assert.Equal(new[] { ("PART-" + Tag, "Not Allowed"), ("COMP-" + Tag, "Allowed") }, new[] { 2, 3 }.Select(r => (ws.Cells[r, 2].Text, ws.Cells[r, 7].Text)));
             }
+        }
+    
+        // ---- SUB-1 suburb categorisation
+
+        static SuburbCategorisationItemContract Cat(int type, int? category, bool reset = false) =>
+            new SuburbCategorisationItemContract { CategoryTypeID = type, CategoryID = category, ResetCategory = reset };
+
+        [Fact]
+        public void SUB1_SuburbsAreCategorisedOneByOneAndByRangeAndExported()
+        {
+            int country = Convert.ToInt32(Sql($"SELECT countryid FROM menucountrystate WHERE id = {Place.Value.State}"));
+            int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid) VALUES ('Cat State {Tag}', {country}, newid())");
+            int[] subs = new[] { "1001", "1002", "1003" }.Select((pc, i) => Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Town{i} {Tag}', '{pc}', newid())")).ToArray();
+            int type = Id($"INSERT INTO menudaldefensuburbcategorytype (name, userassignable, status, listorder, updatedbyid, updateddate, showincategorisation, usesearchcontrol, allocationadminfilter, allocationexportgroup, kpifilter) VALUES ('Region {Tag}', true, true, 1, 1, now(), true, false, false, false, false)");
+            var ds = new SuburbCategorisationDS(1, null);
+
+            Assert.True(ds.ValidateCategory(" ", type, null).NameIsMissing);
+            Assert.True(ds.ValidateCategory(new string('x', 31), type, null).NameIsTooLong);
+            int metro = ds.AddNewCategory(type, "Metro " + Tag).ID, rural = ds.AddNewCategory(type, "Rural " + Tag).ID;
+            Assert.True(ds.ValidateCategory("Metro " + Tag, type, null).NameIsDuplicated);
+            Assert.True(ds.ValidateCategory("Metro " + Tag, type, metro).IsValid);
+            ds.UpdateCategory(rural, type, "Country " + Tag);
+            Assert.Equal(new[] { "Metro " + Tag }, ds.SearchForCategoryByType("Metro " + Tag, type, 5).SearchResponses.Select(r => r.Name));
+
+            Assert.True(ds.AddAreaOfInterest(state));
+            Assert.False(ds.AddAreaOfInterest(state));
+            Assert.Contains(ds.GetAreasOfInterest().StateList, st => st.ID == state);
+
+            var states = new List<int> { state };
+            Assert.True(ds.ApplyCategoriesToSuburbRange("1001-1002", states, new List<SuburbCategorisationItemContract> { Cat(type, metro) }));
+            Assert.True(ds.ApplyCategoriesToSuburb(subs[2], new List<SuburbCategorisationItemContract> { Cat(type, rural) }));
+            var grid = ds.GetSuburbCategorisationForGrid(1, 10, "Name", "asc", true, null, null, "category:Metro " + Tag, states);
+            Assert.Equal(new[] { subs[0], subs[1] }, grid.PageSuburbData.Select(x => x.ID));
+            Assert.Equal("Metro " + Tag, grid.PageLookupSuburbCategories[Tuple.Create(type, subs[1])]);
+            Assert.Equal(3, ds.GetSuburbCategorisationForGrid(1, 10, "Postcode", "desc", false, null, null, null, states).RecordCount);
+            Assert.Equal(new[] { "Country " + Tag }, ds.GetSuburbCategoryData(subs[2]).Categories.Select(c => c.CategoryName));
+            Assert.Equal(2, ds.DeleteSuburbCategory(metro));
+
+            string filename = "suburbs.xlsx";
+            var dts = new SuburbCategorisationDTS();
+            byte[] xlsx = dts.GenerateTransformAsExcel(dts.CreateSearchBasedParameterObject("1001-1003", 1, ref filename));
+            using (var pck = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(xlsx)))
+            {
+                var ws = pck.Workbook.Worksheets["Cat State " + Tag];
+                Assert.Equal(new[] { ("Town0 " + Tag, "1001"), ("Town1 " + Tag, "1002"), ("Town2 " + Tag, "1003") }, new[] { 2, 3, 4 }.Select(r => (ws.Cells[r, 1].Text, ws.Cells[r, 2].Text)));
+            }
+
+            ds.ApplyCategoriesToSuburbRange("1001,1002", states, new List<SuburbCategorisationItemContract> { Cat(type, null, true) });
+            Assert.Equal(0, ds.DeleteSuburbCategory(metro));
+            Assert.True(ds.DeleteAreaOfInterest(state));
+            Assert.False(ds.DeleteAreaOfInterest(state));
         }
     }
 }
