@@ -2356,19 +2356,6 @@ CREATE TABLE vw_memberaddresssearch (
     deliverypointid citext,
     PRIMARY KEY (id)
 );
-CREATE TABLE vw_suburbclientsuburb (
-    id int NOT NULL,
-    suburbid int NOT NULL,
-    suburbname citext,
-    postcode citext,
-    stateid int NOT NULL,
-    statename citext,
-    clientcompanyid int NOT NULL,
-    coveredwef datetime NOT NULL,
-    usecallingcode boolean NOT NULL,
-    countrycode citext,
-    PRIMARY KEY (id)
-);
 CREATE TABLE vw_memberjobexport (
     id int NOT NULL,
     job_no citext,

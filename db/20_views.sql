@@ -62,3 +62,15 @@ LEFT JOIN menuehajobtype jt ON jt.id = p.jobtypeid
 LEFT JOIN menujobtypegroup g ON g.id = p.jobtypegroupid
 LEFT JOIN menuehahomescheduledpricetype hp ON hp.id = p.homescheduledpricetypeid
 LEFT JOIN menuehaworktype wt ON wt.id = p.worktypeid;
+
+-- client coverage suburbs (CRM ClientCompanySuburb) with their suburb, state and country, which live in the EasyBuild
+-- core database: read there through dblink on this server (ClientSuburbDS, SuburbCategorisationDS)
+CREATE EXTENSION IF NOT EXISTS dblink;
+CREATE VIEW vw_suburbclientsuburb AS
+SELECT cs.id, cs.suburbid, s.suburbname, s.postcode, s.stateid, s.statename, cs.clientcompanyid, cs.coveredwef,
+       s.usecallingcode, s.countrycode
+FROM clientcompanysuburb cs
+JOIN dblink('host=127.0.0.1 dbname=easybuilddev user=postgres port=' || current_setting('port'),
+            'SELECT suburbid, suburbname, postcode, stateid, statename, usecallingcode, countrycode FROM dbo.vw_daldefenmastersuburb')
+     AS s(suburbid int, suburbname citext, postcode citext, stateid int, statename citext, usecallingcode boolean, countrycode citext)
+  ON s.suburbid = cs.suburbid;

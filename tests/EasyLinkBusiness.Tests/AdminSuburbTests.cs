@@ -6,6 +6,7 @@ using EasyLinkBusiness.AdminData;
 using EasyLinkBusiness.ApplicationServices;
 using EasyLinkBusiness.DomainObjectServices.Admin;
 using EasyLinkBusiness.DomainObjectServices.Config;
+using EasyLinkBusiness.DomainObjectServices.Product;
 using EasyLinkBusiness.DataAccess;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.DTO.Admin;
@@ -618,6 +619,46 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0, ds.DeleteSuburbCategory(metro));
             Assert.True(ds.DeleteAreaOfInterest(state));
             Assert.False(ds.DeleteAreaOfInterest(state));
+        }
+    
+        // ---- SUB-2 client coverage suburbs
+
+        [Fact]
+        public void SUB2_ClientCoverageSuburbsAreAddedDatedAndRemoved()
+        {
+            int state = Place.Value.State, client = NewClient("Client Cover " + Tag), noUser = -Co;
+            int north = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Cover{Tag} North', '5001', newid())");
+            int south = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Cover{Tag} South', '5002', newid())");
+            int late = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Late{Tag}', '5003', newid())");
+            string yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), tomorrow = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+            var ds = new ClientSuburbDS(noUser, null);
+
+            Assert.True(ds.AddNewClientSuburbs(client, "Cover" + Tag, "not a date").InvalidDate);
+            Assert.Equal(2, ds.AddNewClientSuburbs(client, "Cover" + Tag, yesterday).AddedNew);
+            Assert.Equal(2, ds.AddNewClientSuburbs(client, "Cover" + Tag, yesterday).SkippedNew);
+            Assert.Equal(1, ds.AddNewClientSuburb(client, late, tomorrow).AddedNew);
+            Assert.True(EHAProductConfigurationAS.IsSuburbCovered(client, north));
+            Assert.False(EHAProductConfigurationAS.IsSuburbCovered(client, late));
+
+            var found = EasyBuildAS.FindSuburbsAndCheck(client, new List<EasyLinkKVP<string, string>> {
+                new EasyLinkKVP<string, string> { Key = "Cover" + Tag + " South", Value = "5002" },
+                new EasyLinkKVP<string, string> { Key = "Late" + Tag, Value = "5003" },
+                new EasyLinkKVP<string, string> { Key = "Nowhere" + Tag, Value = "5003" } });
+            Assert.Equal(new[] { (true, true), (true, false), (false, false) }, found.Values.Select(f => (f.Found, f.Covered)));
+            Assert.True(EasyBuildAS.FindSuburbsAndCheckHandlingDuplicates(client, new List<EasyLinkKVP<string, string>> { new EasyLinkKVP<string, string> { Key = "Cover" + Tag + " North", Value = "5001" } }).Single().Value.Covered);
+
+            var grid = ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", true, null, null, "Cover" + Tag, client);
+            Assert.Equal(new[] { ("Cover" + Tag + " North", "State " + Tag), ("Cover" + Tag + " South", "State " + Tag) }, grid.DisplayPage.Select(d => (d.SuburbName, d.StateName)));
+            int lateID = ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", true, null, null, "Late" + Tag, client).DisplayPage.Single().ID;
+            Assert.Equal(late, ds.GetClientSuburbByID(lateID).SuburbData.SuburbID);
+            Assert.Equal(2, ds.GetSearchSuburbsList(1, 10, "Name", "asc", true, null, null, "Cover" + Tag).RecordCount);
+
+            Assert.True(ds.UpdateClientSuburbs(null, client, "Late" + Tag, "x").InvalidDate);
+            ds.UpdateClientSuburbs(null, client, "Late" + Tag, yesterday);
+            Assert.True(EHAProductConfigurationAS.IsSuburbCovered(client, late));
+            ds.DeleteClientSuburbs(null, client, "Cover" + Tag);
+            ds.DeleteClientSuburbs(lateID, client, null);
+            Assert.Equal(0, ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", false, null, null, null, client).RecordCount);
         }
     }
 }
