@@ -626,7 +626,9 @@ namespace EasyLinkBusiness.Tests
         [Fact]
         public void SUB2_ClientCoverageSuburbsAreAddedDatedAndRemoved()
         {
-            int state = Place.Value.State, client = NewClient("Client Cover " + Tag), noUser = -Co;
+            int country = Convert.ToInt32(Sql($"SELECT countryid FROM menucountrystate WHERE id = {Place.Value.State}"));
+            int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid) VALUES ('Cover State {Tag}', {country}, newid())");
+            int client = NewClient("Client Cover " + Tag), noUser = -Co;
             int north = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Cover{Tag} North', '5001', newid())");
             int south = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Cover{Tag} South', '5002', newid())");
             int late = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Late{Tag}', '5003', newid())");
@@ -648,7 +650,7 @@ namespace EasyLinkBusiness.Tests
             Assert.True(EasyBuildAS.FindSuburbsAndCheckHandlingDuplicates(client, new List<EasyLinkKVP<string, string>> { new EasyLinkKVP<string, string> { Key = "Cover" + Tag + " North", Value = "5001" } }).Single().Value.Covered);
 
             var grid = ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", true, null, null, "Cover" + Tag, client);
-            Assert.Equal(new[] { ("Cover" + Tag + " North", "State " + Tag), ("Cover" + Tag + " South", "State " + Tag) }, grid.DisplayPage.Select(d => (d.SuburbName, d.StateName)));
+            Assert.Equal(new[] { ("Cover" + Tag + " North", "Cover State " + Tag), ("Cover" + Tag + " South", "Cover State " + Tag) }, grid.DisplayPage.Select(d => (d.SuburbName, d.StateName)));
             int lateID = ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", true, null, null, "Late" + Tag, client).DisplayPage.Single().ID;
             Assert.Equal(late, ds.GetClientSuburbByID(lateID).SuburbData.SuburbID);
             Assert.Equal(2, ds.GetSearchSuburbsList(1, 10, "Name", "asc", true, null, null, "Cover" + Tag).RecordCount);
