@@ -268,3 +268,181 @@ RETURNS TABLE ("HeaderID" int, "HeaderName" citext, "HeaderListOrder" int, "Item
       AND (i.permissionid IS NULL OR EXISTS (SELECT 1 FROM ehauserpermission p WHERE p.userid = $1 AND p.permissiondetailid = i.permissionid))
     ORDER BY h.listorder, h.id, i.listorder, i.id;
 $$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflow(status boolean DEFAULT NULL, clientcompanyid int DEFAULT NULL,
+                                                   requiresjob boolean DEFAULT NULL, id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Title" citext, "JobTypeID" int, "Code" citext, "JobEvent" int, "Status" boolean, "StartNodeID" int,
+               "ClientCompanyID" int, "ClientName" citext, "RequiresJob" boolean, "CancelJobOnCancelScript" boolean) LANGUAGE sql AS $$
+    SELECT w.id, w.title, w.jobtypeid, t.code, w.jobevent, w.status, w.startnodeid, w.clientcompanyid, cc.name,
+           COALESCE(w.requiresjob, true), w.canceljoboncancelscript
+    FROM ehascriptworkflow w
+    LEFT JOIN menuehajobtype t ON t.id = w.jobtypeid
+    LEFT JOIN clientcompany cc ON cc.id = w.clientcompanyid
+    WHERE ($1 IS NULL OR w.status = $1) AND ($2 IS NULL OR w.clientcompanyid = $2)
+      AND ($3 IS NULL OR COALESCE(w.requiresjob, true) = $3) AND ($4 IS NULL OR w.id = $4)
+    ORDER BY cc.name, w.title;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflowbyclientid(jobeventid int, clientid int)
+RETURNS TABLE ("ID" int, "Title" citext, "JobTypeID" int, "JobEvent" int, "Status" boolean, "StartNodeID" int,
+               "ClientCompanyID" int, "ClientName" citext, "RequiresJob" boolean) LANGUAGE sql AS $$
+    SELECT w.id, w.title, w.jobtypeid, w.jobevent, w.status, w.startnodeid, w.clientcompanyid, cc.name, COALESCE(w.requiresjob, true)
+    FROM ehascriptworkflow w LEFT JOIN clientcompany cc ON cc.id = w.clientcompanyid
+    WHERE w.jobevent = $1 AND w.clientcompanyid = $2 AND w.status AND w.requiresjob = false
+    ORDER BY w.id;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prins_ehascriptworkflow(startnodeid int, jobevent int, title citext, status boolean, insertedby int,
+                                                   requiresjob boolean, clientid int, jobtype int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehascriptworkflow (startnodeid, jobtypeid, jobevent, title, status, insertedbyid, inserteddate, requiresjob,
+                                   clientcompanyid, canceljoboncancelscript)
+    VALUES ($1, $8, $2, $3, $4, $5, getdate(), $6, NULLIF($7, 0), false);
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prupd_ehascriptworkflowstartnode(id int, startnodeid int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehascriptworkflow SET startnodeid = $2 WHERE ehascriptworkflow.id = $1;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prsel_ehaworkflownodebyid(nodeid int)
+RETURNS TABLE ("ID" int, "LeftID" int, "RightID" int, "OtherID" int, "NodeTitle" citext, "Text" citext, "IsDecision" boolean,
+               "DecisionLeftText" citext, "DecisionRightText" citext, "DecisionOtherText" citext, "IsQuestion" boolean,
+               "Question" citext, "IsFormatVariable" boolean, "FormatVariable" int, "IsDescription" boolean,
+               "CompleteActionID" int, "CompleteActionParam" citext, "NodeDataID" int) LANGUAGE sql AS $$
+    SELECT n.id, n.leftid, n.rightid, n.otherid, d.title, d.text, d.isdecision, d.lefttext, d.righttext, d.othertext, d.isquestion,
+           d.question, d.isformatvariable, d.formatvariable, d.isdescription, d.completeactionid, d.completeactionparam, n.nodedataid
+    FROM ehaworkflownode n JOIN ehaworkflownodedata d ON d.id = n.nodedataid WHERE n.id = $1;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prins_ehaworkflownodedata(isdecision boolean, isdescription boolean, isquestion boolean,
+        isformatvariable boolean, text citext, title citext, status boolean, insertedby int, lefttext citext DEFAULT NULL,
+        righttext citext DEFAULT NULL, othertext citext DEFAULT NULL, formatvariable int DEFAULT NULL, question citext DEFAULT NULL,
+        completeactionid int DEFAULT NULL, completeactionparam citext DEFAULT NULL)
+RETURNS TABLE ("NewDataID" int) LANGUAGE sql AS $$
+    INSERT INTO ehaworkflownodedata (isdecision, isdescription, isquestion, isformatvariable, text, title, status, insertedbyid,
+                                     inserteddate, lefttext, righttext, othertext, formatvariable, question, completeactionid,
+                                     completeactionparam)
+    VALUES ($1, $2, $3, $4, $5, $6, $7, $8, getdate(), $9, $10, $11, $12, $13, $14, $15) RETURNING id;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prupd_ehaworkflownodedata(id int, isdecision boolean, isdescription boolean, isquestion boolean,
+        isformatvariable boolean, text citext, title citext, lefttext citext DEFAULT NULL, righttext citext DEFAULT NULL,
+        othertext citext DEFAULT NULL, formatvariable int DEFAULT NULL, question citext DEFAULT NULL,
+        completeactionid int DEFAULT NULL, completeactionparam citext DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehaworkflownodedata SET isdecision = $2, isdescription = $3, isquestion = $4, isformatvariable = $5, text = $6,
+           title = $7, lefttext = $8, righttext = $9, othertext = $10, formatvariable = $11, question = $12,
+           completeactionid = $13, completeactionparam = $14
+    WHERE ehaworkflownodedata.id = $1;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prins_ehaworkflownode(nodedataid int, insertedby int, status boolean, leftid int DEFAULT NULL,
+                                                 rightid int DEFAULT NULL, otherid int DEFAULT NULL)
+RETURNS TABLE ("NewNodeID" int) LANGUAGE sql AS $$
+    INSERT INTO ehaworkflownode (nodedataid, leftid, rightid, otherid, status, insertedbyid, inserteddate)
+    VALUES ($1, $4, $5, $6, $3, $2, getdate()) RETURNING id;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prupd_ehaworkflownode(id int, leftid int DEFAULT NULL, rightid int DEFAULT NULL, otherid int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehaworkflownode SET leftid = $2, rightid = $3, otherid = $4 WHERE ehaworkflownode.id = $1;
+$$;
+
+-- ADM-5 (the node itself and every node below it)
+CREATE OR REPLACE FUNCTION prsel_ehaworkflownodedescendantsbyid(id int)
+RETURNS TABLE ("ID" int, "NodeDataID" int) LANGUAGE sql AS $$
+    WITH RECURSIVE tree AS (
+        SELECT n.id, n.nodedataid, n.leftid, n.rightid, n.otherid FROM ehaworkflownode n WHERE n.id = $1
+        UNION
+        SELECT c.id, c.nodedataid, c.leftid, c.rightid, c.otherid FROM tree t
+        JOIN ehaworkflownode c ON c.id IN (t.leftid, t.rightid, t.otherid))
+    SELECT tree.id, tree.nodedataid FROM tree;
+$$;
+
+-- ADM-5 (how many parents the node has outside the nodes to be deleted)
+CREATE OR REPLACE FUNCTION prsel_ehaworkflownodeparentbyid(orphanlist json, id int)
+RETURNS TABLE ("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM ehaworkflownode p
+    WHERE $2 IN (p.leftid, p.rightid, p.otherid)
+      AND p.id NOT IN (SELECT o.id FROM json_to_recordset($1) AS o(id int, foreignid int));
+$$;
+
+-- ADM-5 (the nodes, their data and response items; links to them are cleared)
+CREATE OR REPLACE FUNCTION prdel_ehaworkflownode(nodelist json)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehaworkflownode SET leftid = NULLIF(leftid, l.id), rightid = NULLIF(rightid, l.id), otherid = NULLIF(otherid, l.id)
+    FROM json_to_recordset($1) AS l(id int, foreignid int)
+    WHERE l.id IN (ehaworkflownode.leftid, ehaworkflownode.rightid, ehaworkflownode.otherid);
+    DELETE FROM ehaworkflownode WHERE id IN (SELECT l.id FROM json_to_recordset($1) AS l(id int, foreignid int));
+    DELETE FROM ehaworkflownodedataresponseitem WHERE nodedataid IN (SELECT l.foreignid FROM json_to_recordset($1) AS l(id int, foreignid int));
+    DELETE FROM ehaworkflownodedata WHERE id IN (SELECT l.foreignid FROM json_to_recordset($1) AS l(id int, foreignid int));
+$$;
+
+-- ADM-5 (a row when the child is linked from the parent)
+CREATE OR REPLACE FUNCTION prsel_ehaworkflownodebyparentid(parentid int, childid int)
+RETURNS TABLE ("ID" int) LANGUAGE sql AS $$
+    SELECT n.id FROM ehaworkflownode n WHERE n.id = $1 AND $2 IN (n.leftid, n.rightid, n.otherid);
+$$;
+
+-- ADM-5 (the steps of the script below the root, but the current one)
+CREATE OR REPLACE FUNCTION prsel_ehaworkflownodelistbyrootnode(rootnodeid int, currentnodeid int)
+RETURNS TABLE ("ID" int, "Title" citext) LANGUAGE sql AS $$
+    SELECT n.id, d.title FROM prsel_ehaworkflownodedescendantsbyid($1) t
+    JOIN ehaworkflownode n ON n.id = t."ID" JOIN ehaworkflownodedata d ON d.id = n.nodedataid
+    WHERE n.id <> $2 ORDER BY n.id;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prsel_ehaworkflowcompletionoptionsbynodes(completeaction int, nodelist json)
+RETURNS TABLE ("CompleteActionParam" citext) LANGUAGE sql AS $$
+    SELECT d.completeactionparam FROM ehaworkflownode n JOIN ehaworkflownodedata d ON d.id = n.nodedataid
+    WHERE d.completeactionid = $1 AND n.id IN (SELECT l.id FROM json_to_recordset($2) AS l(id int));
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prsel_ehaworkflownoderesponseitemsbyid(nodeid int)
+RETURNS TABLE ("ID" int, "NodeDataID" int, "Description" citext, "EnableTextEntry" boolean, "ListOrder" int, "Status" boolean,
+               "InsertedByID" int) LANGUAGE sql AS $$
+    SELECT r.id, r.nodedataid, r.description, r.enabletextentry, r.listorder, r.status, r.insertedbyid
+    FROM ehaworkflownode n JOIN ehaworkflownodedataresponseitem r ON r.nodedataid = n.nodedataid
+    WHERE n.id = $1 ORDER BY r.listorder, r.id;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prins_ehaworkflownodedataresponseitem(nodedataid int, description citext, enabletextentry boolean,
+                                                                 listorder int, status boolean, insertedbyid int)
+RETURNS TABLE ("ID" int) LANGUAGE sql AS $$
+    INSERT INTO ehaworkflownodedataresponseitem (nodedataid, description, enabletextentry, listorder, status, insertedbyid, inserteddate)
+    VALUES ($1, $2, $3, $4, $5, $6, getdate()) RETURNING id;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prupd_ehaworkflownodedataresponseitem(id int, description citext, enabletextentry boolean, listorder int,
+                                                                 status boolean)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehaworkflownodedataresponseitem SET description = $2, enabletextentry = $3, listorder = $4, status = $5
+    WHERE ehaworkflownodedataresponseitem.id = $1;
+$$;
+
+-- ADM-5
+CREATE OR REPLACE FUNCTION prdel_ehaworkflownodedataresponseitem(id int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ehaworkflownodedataresponseitem WHERE ehaworkflownodedataresponseitem.id = $1;
+$$;
+
+-- ADM-5 (actions that need no job, or all of them)
+CREATE OR REPLACE FUNCTION prsel_menuehaworkflowcompleteaction(status boolean DEFAULT NULL, requiresjob boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext) LANGUAGE sql AS $$
+    SELECT a.id, a.name FROM menuehaworkflowcompleteaction a
+    WHERE ($1 IS NULL OR a.status = $1) AND ($2 IS NULL OR a.requiresjob = $2) ORDER BY a.listorder;
+$$;

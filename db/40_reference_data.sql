@@ -28,3 +28,13 @@ INSERT INTO applicationsetting (id, mnemonic, description, setting, settingpaylo
     (3, 'SuburbCategorisationAreasOfInterest', 'States shown for suburb categorisation', NULL, NULL)
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('applicationsetting', 'id'), GREATEST((SELECT max(id) FROM applicationsetting), 100));
+-- ADM-5 (script step completion actions: ScriptWorkflow.CompleteActionTypes; those acting on a job require one)
+INSERT INTO menuehaworkflowcompleteaction (id, name, requiresjob, listorder, status) VALUES
+    (1, 'Do Nothing', false, 1, true), (2, 'Navigate to URL', false, 2, true), (3, 'Allocate Job', true, 3, true),
+    (4, 'Set Job Type', true, 4, true), (5, 'Start Workflow', false, 5, true), (6, 'Script Launcher', false, 6, true),
+    (7, 'Lost Job', true, 7, true), (8, 'Create Direct', true, 8, true), (9, 'Create Quoted', true, 9, true),
+    (10, 'Cancel then Create Direct', true, 10, true), (11, 'Cancel then Create Quoted', true, 11, true),
+    (12, 'Display Recommendation', true, 12, true), (13, 'Job Type then BRARETRA Payment Gateway', true, 13, true),
+    (14, 'Resolved over Phone', true, 14, true), (15, 'Job Type then DRATERIO Payment Gateway', true, 15, true),
+    (16, 'Job Type Scheduled then DRATERIO Payment Gateway', true, 16, true)
+ON CONFLICT DO NOTHING;

@@ -662,5 +662,107 @@ namespace EasyLinkBusiness.Tests
             ds.DeleteClientSuburbs(lateID, client, null);
             Assert.Equal(0, ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", false, null, null, null, client).RecordCount);
         }
+    
+        // ---- ADM-5 call-script authoring and the script launcher
+
+        [Fact]
+        public void ADM5_ScriptsAreSavedListedAndLaunched()
+        {
+            int client = NewClient("Client Script " + Tag), other = NewClient("Client Script2 " + Tag);
+            var ds = new ScriptDS(1, null);
+            int triage = (int)ds.SaveScript(0, client, null, 8, true, false, "Triage " + Tag, 1, true).Data["ScriptID"];
+            int create = (int)ds.SaveScript(0, client, null, 1, true, true, "Create " + Tag, 1, false).Data["ScriptID"];
+            ds.SaveScript(create, client, null, 1, false, true, "Create job " + Tag, 1, false);
+            Assert.Throws<Exception>(() => ds.SaveScript(int.MaxValue, client, null, 1, true, true, "x", 1, false));
+
+            var script = (EHAScriptWorkflowDTO)ds.GetScript(create).Data["Script"];
+            Assert.Equal(("Create job " + Tag, false, true), (script.Title, script.Status, script.RequiresAJob));
+            Assert.False(ds.GetScript(-1).Status);
+            Assert.False((bool)ds.CheckAllowRequiresJob(client).Data["Allowed"]);
+            Assert.True((bool)ds.CheckAllowRequiresJob(other).Data["Allowed"]);
+            Assert.True(EHAProductConfigurationAS.IsClientSetupForTriage(client));
+            var grid = ds.GetScriptListForJQGrid(1, 10, "ID", "asc", client, 0, 0, 1, 1, Enums.UserMode.Normal);
+            Assert.Equal(new[] { triage }, grid.rows.Select(r => r.id));
+            Assert.Equal(2, ds.GetScriptListForJQGrid(1, 10, "Title", "desc", client, 0, 0, 2, 1, Enums.UserMode.Normal).records);
+
+            Assert.Equal(new[] { "", "Triage " + Tag }, ScriptWorkflow.GetWorkflowsForDDL(client, false).Select(i => i.Text));
+            ScriptWorkflow.Workflow wf = null;
+            Assert.True(ScriptWorkflow.IsClientScriptEvent(null, ScriptWorkflow.JobEvents.Triage, client, ref wf));
+            Assert.Equal((triage, ScriptWorkflow.ScriptMode.JobLess), (wf.ID, wf.Mode));
+            Assert.False(ScriptWorkflow.IsClientScriptEvent(null, ScriptWorkflow.JobEvents.Triage, other, ref wf));
+
+            int product = 7;
+            foreach (var (desc, prod) in new[] { ("Leak", "NULL"), ("Power out", "NULL"), ("Gold only", product.ToString()) })
+                Sql($"INSERT INTO ehascriptlauncher (clientcompanyid, workflowid, problemdescription, status, listorder, insertedbyid, inserteddate, clientproductid) VALUES ({client}, {triage}, '{desc} {Tag}', true, 1, 1, now(), {prod})");
+            System.Data.DataTable ui = new ScriptLauncherDS(1, null).GetScriptLauncherForUI(client, product);
+            Assert.Equal(new object[] { triage, "Leak " + Tag, triage, "Power out " + Tag, triage, "Gold only " + Tag }, ui.Rows[0].ItemArray.Take(6));
+            Assert.Equal(2, new ScriptLauncherDS(1, null).GetScriptLauncherForUI(client, 0).Rows[0].ItemArray.Count(v => v is string));
+        }
+
+        static ScriptWorkflow.WorkflowStep Step(string title, Action<ScriptWorkflow.WorkflowStep> set = null)
+        {
+            var step = new ScriptWorkflow.WorkflowStep { Title = title, Text = title + " text", dtResponseItems = ScriptWorkflow.GetResponseItems(0) };
+            set?.Invoke(step);
+            return step;
+        }
+
+        [Fact]
+        public void ADM5_OldScriptWorkflowEditsTheNodeTree()
+        {
+            int client = NewClient("Client Tree " + Tag);
+            var wf = new ScriptWorkflow.Workflow { Title = "Tree " + Tag, Status = true, InsertedByID = 1, JobEvent = ScriptWorkflow.JobEvents.Create, ClientID = client, RequiresJob = true };
+            Assert.Equal("", wf.SaveNew());
+            var admin = new ScriptWorkflow();
+            admin.SetSorts("ID", "DESC");
+            wf = new ScriptWorkflow.Workflow((int)admin.GetScriptData().DefaultView.ToTable().Select($"Title = 'Tree {Tag}'").Single()["ID"]);
+
+            int root = Step("Ask", s => { s.IsDecision = true; s.DecisionLeftText = "Yes"; s.DecisionRightText = "No"; }).SaveNew(1);
+            int yes = Step("Which room", s =>
+            {
+                s.IsQuestion = true; s.Question = "Where?";
+                var item = s.dtResponseItems.NewRow();
+                item["Description"] = "Kitchen"; item["EnableTextEntry"] = false; item["ListOrder"] = 1; item["Status"] = true; item["InsertedByID"] = 1;
+                s.dtResponseItems.Rows.Add(item);
+            }).SaveNew(1);
+            int no = Step("Allocate", s => { s.CompleteActionID = ScriptWorkflow.CompleteActionTypes.AllocateJob; s.CompleteActionParameter = "42"; }).SaveNew(1);
+            int below = Step("Below no").SaveNew(1);
+            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(root, yes, no, 0));
+            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(no, below, 0, 0));
+            wf.StartNode = root;
+            Assert.Equal("", wf.SaveStartNode());
+            Assert.Equal("", wf.Load());
+            Assert.Equal((root, "Tree " + Tag, client, true), (wf.StartNode, wf.Title, wf.ClientID, wf.RequiresJob));
+            Assert.Equal(new[] { yes, no, below }, wf.GetNodeIDTitleList(root).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ID"]));
+
+            var step = new ScriptWorkflow.WorkflowStep(root);
+            step.Load();
+            Assert.Equal((yes, no, "Yes", true), (step.LeftID, step.RightID, step.DecisionLeftText, step.IsDecision));
+            var question = new ScriptWorkflow.WorkflowStep(yes);
+            question.Load();
+            Assert.Equal("Kitchen", question.dtResponseItems.Rows[0]["Description"]);
+            question.dtResponseItems.Rows[0]["Description"] = "Bathroom";
+            question.Question = "Which room?";
+            Assert.Equal("", question.Save());
+            question.Load();
+            Assert.Equal(("Which room?", "Bathroom"), (question.Question, question.dtResponseItems.Rows[0]["Description"]));
+
+            Assert.False(ScriptWorkflow.WorkflowStep.CheckOrphan(root, no));
+            Assert.True(ScriptWorkflow.WorkflowStep.CheckOrphan(yes, no));
+            Assert.Equal(new[] { 42 }, ScriptWorkflow.GetCompletionOptions(new List<int> { root, yes, no }, ScriptWorkflow.CompleteActionTypes.AllocateJob));
+            Assert.Empty(ScriptWorkflow.GetCompletionOptions(new List<int> { root, yes }, ScriptWorkflow.CompleteActionTypes.AllocateJob));
+            Assert.Throws<NotSupportedException>(() => ScriptWorkflow.GetCompletionOptions(new List<int> { root }, ScriptWorkflow.CompleteActionTypes.URL));
+
+            // deleting the "no" branch takes the step below it too; the question step linked from it stays
+            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(below, yes, 0, 0));
+            Assert.Equal("", new ScriptWorkflow.WorkflowStep(no).Delete());
+            step.Load();
+            Assert.Equal((yes, 0), (step.LeftID, step.RightID));
+            Assert.Equal(new[] { yes }, wf.GetNodeIDTitleList(root).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ID"]));
+
+            var actions = WorkflowCompletionAction.GetActionsForDDL(true, false).Select(i => i.Text).ToList();
+            Assert.Contains("Do Nothing", actions);
+            Assert.DoesNotContain("Allocate Job", actions);
+            Assert.Contains("Allocate Job", WorkflowCompletionAction.GetActionsForDDL(false, true).Select(i => i.Text));
+        }
     }
 }

@@ -43,10 +43,11 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                     .Include(x => x.MenuEHAJobType)
                     ;
 
+                var clients = uow.context<EasyLinkEntities>().vw_EHAClientCompany;
                 var result = dto.Select(u => new EHAScriptWorkflowDTO
                 {
                     ClientCompanyID = (u.ClientCompanyID.HasValue ? u.ClientCompanyID : 0),
-                    ClientName = uow.context<EasyLinkEntities>().vw_EHAClientCompany.Where(cc => cc.Status == true && cc.ID == u.ClientCompanyID).Select(cc => cc.Name).FirstOrDefault(),
+                    ClientName = clients.Where(cc => cc.Status == true && cc.ID == u.ClientCompanyID).Select(cc => cc.Name).FirstOrDefault(),
                     Code = u.MenuEHAJobType.Code,
                     ID = u.ID,
                     JobEvent = u.JobEvent.ToString(),
@@ -130,7 +131,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                     .Where(wf => (clientID == 0 || (wf.ClientCompanyID.HasValue && wf.ClientCompanyID == clientID))
                         && (jobtypeID == 0 || (wf.JobTypeID.HasValue && wf.JobTypeID == jobtypeID))
                         && (EventID == 0 || (wf.JobEvent == EventID))
-                        && (statusID == 2 || wf.Status == Convert.ToBoolean(statusID)));
+                        && (statusID == 2 || wf.Status == (statusID != 0)));
                 var events = uow.context<EasyLinkEntities>().MenuEHAJobEvent.Where(je => je.Status == true);
                 var activeClients = uow.context<EasyLinkEntities>().vw_EHAClientCompany.Where(cc => cc.Status == true);
 
