@@ -697,6 +697,10 @@ namespace EasyLinkBusiness.Tests
             System.Data.DataTable ui = new ScriptLauncherDS(1, null).GetScriptLauncherForUI(client, product);
             Assert.Equal(new object[] { triage, "Leak " + Tag, triage, "Power out " + Tag, triage, "Gold only " + Tag }, ui.Rows[0].ItemArray.Take(6));
             Assert.Equal(2, new ScriptLauncherDS(1, null).GetScriptLauncherForUI(client, 0).Rows[0].ItemArray.Count(v => v is string));
+            // the launcher admin grid lists the launchers of JALVIREN's clients
+            Assert.Empty(ds.GetScriptLauncherGridSource(true, client));
+            Sql($"INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, insertedbyid, inserteddate) VALUES ({client}, 29, 1, now())");
+            Assert.Equal(new[] { ("Leak " + Tag, "Client Script " + Tag, "Triage " + Tag) }, ds.GetScriptLauncherGridSource(true, client).Where(l => l.ProblemDescription.StartsWith("Leak")).Select(l => (l.ProblemDescription, l.ClientCompanyName, l.Workflow)));
         }
 
         static ScriptWorkflow.WorkflowStep Step(string title, Action<ScriptWorkflow.WorkflowStep> set = null)
