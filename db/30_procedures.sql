@@ -446,3 +446,27 @@ RETURNS TABLE ("ID" int, "Name" citext) LANGUAGE sql AS $$
     SELECT a.id, a.name FROM menuehaworkflowcompleteaction a
     WHERE ($1 IS NULL OR a.status = $1) AND ($2 IS NULL OR a.requiresjob = $2) ORDER BY a.listorder;
 $$;
+
+-- ADM-5 (each step below the node with its depth, the node itself at level 1)
+CREATE OR REPLACE FUNCTION prsel_ehaworkflownodetreelevel(id int)
+RETURNS TABLE ("ID" int, "TreeLevel" int) LANGUAGE sql AS $$
+    WITH RECURSIVE tree AS (
+        SELECT n.id, n.leftid, n.rightid, n.otherid, 1 AS lvl, ARRAY[n.id] AS path FROM ehaworkflownode n WHERE n.id = $1
+        UNION ALL
+        SELECT c.id, c.leftid, c.rightid, c.otherid, t.lvl + 1, t.path || c.id FROM tree t
+        JOIN ehaworkflownode c ON c.id IN (t.leftid, t.rightid, t.otherid) WHERE NOT c.id = ANY (t.path))
+    SELECT tree.id, min(tree.lvl)::int FROM tree GROUP BY tree.id ORDER BY 2, 1;
+$$;
+
+-- ADM-5 (the active script of the job's client for the event: one for the job's type before one for any type)
+CREATE OR REPLACE FUNCTION prsel_ehascriptworkflowbyjobid(jobid int, jobevent int)
+RETURNS TABLE ("ID" int, "Job_No" citext, "JobType" citext, "JobTypeID" int, "JobEvent" int, "Title" citext, "StartNodeID" int,
+               "Suburb" citext, "ETA" int, "JRCVD_DateTime" datetime, "MemberContact" citext) LANGUAGE sql AS $$
+    SELECT j.id, j.job_no, t.code, j.jobtypeid, w.jobevent, w.title, w.startnodeid, j.suburb, j.eta, j.jrcvd_datetime, j.sitecontactname
+    FROM ehajobview j
+    JOIN ehascriptworkflow w ON w.clientcompanyid = j.clientcompanyid AND w.jobevent = $2 AND w.status
+                            AND COALESCE(w.requiresjob, true) AND (w.jobtypeid IS NULL OR w.jobtypeid = j.jobtypeid)
+    LEFT JOIN menuehajobtype t ON t.id = j.jobtypeid
+    WHERE j.id = $1
+    ORDER BY w.jobtypeid NULLS LAST, w.id DESC LIMIT 1;
+$$;

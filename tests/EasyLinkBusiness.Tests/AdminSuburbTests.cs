@@ -750,6 +750,10 @@ namespace EasyLinkBusiness.Tests
             question.Load();
             Assert.Equal(("Which room?", "Bathroom"), (question.Question, question.dtResponseItems.Rows[0]["Description"]));
 
+            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(below, yes, 0, 0));
+            var nav = new ScriptWorkflow.NavHelper(root);
+            Assert.Equal("", nav.Load());
+            Assert.Equal((1, 3), (nav.CurrentStep, nav.MaxStep));
             Assert.False(ScriptWorkflow.WorkflowStep.CheckOrphan(root, no));
             Assert.True(ScriptWorkflow.WorkflowStep.CheckOrphan(yes, no));
             Assert.Equal(new[] { 42 }, ScriptWorkflow.GetCompletionOptions(new List<int> { root, yes, no }, ScriptWorkflow.CompleteActionTypes.AllocateJob));
@@ -757,7 +761,6 @@ namespace EasyLinkBusiness.Tests
             Assert.Throws<NotSupportedException>(() => ScriptWorkflow.GetCompletionOptions(new List<int> { root }, ScriptWorkflow.CompleteActionTypes.URL));
 
             // deleting the "no" branch takes the step below it too; the question step linked from it stays
-            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(below, yes, 0, 0));
             Assert.Equal("", new ScriptWorkflow.WorkflowStep(no).Delete());
             step.Load();
             Assert.Equal((yes, 0), (step.LeftID, step.RightID));
