@@ -470,3 +470,32 @@ RETURNS TABLE ("ID" int, "Job_No" citext, "JobType" citext, "JobTypeID" int, "Jo
     WHERE j.id = $1
     ORDER BY w.jobtypeid NULLS LAST, w.id DESC LIMIT 1;
 $$;
+
+-- ADM-6 (ClientHours: the client's in-hours window, in ticks)
+CREATE OR REPLACE FUNCTION prsel_clientcompanynormalhours(clientcompanyid int)
+RETURNS TABLE ("InHoursStartTime" bigint, "InHoursFinishTime" bigint) LANGUAGE sql AS $$
+    SELECT ic.inhoursstarttime, ic.inhoursfinishtime FROM clientcompanyinternalcompany ic
+    WHERE ic.clientcompanyid = $1 ORDER BY (ic.inhoursstarttime IS NULL), ic.id LIMIT 1;
+$$;
+
+-- ADM-6 (ClientWorkTypeMapping: the scheduled-works client and job company of an emergency client)
+CREATE OR REPLACE FUNCTION prsel_ehaclientcompanyworktypemapbyemergencyclientid(emergencyclientid int)
+RETURNS TABLE ("ID" int, "EmergencyClientID" int, "ScheduledClientID" int, "CompanyID" int) LANGUAGE sql AS $$
+    SELECT m.id, m.emergencyclientid, m.scheduledclientid, m.companyid FROM ehaclientcompanyworktypemap m
+    WHERE m.emergencyclientid = $1 ORDER BY m.id LIMIT 1;
+$$;
+
+-- ADM-6 (ClientJobType: a row when the client operates the job type)
+CREATE OR REPLACE FUNCTION prsel_clientcompanyjobtype(clientcompanyid int, companyid int, jobtypeid int)
+RETURNS TABLE ("ID" int, "JobTypeID" int) LANGUAGE sql AS $$
+    SELECT cj.id, cj.jobtypeid FROM clientcompanyjobtype cj
+    WHERE cj.clientcompanyid = $1 AND cj.companyid = $2 AND cj.jobtypeid = $3;
+$$;
+
+-- ADM-6 (ClientJobType: the client's job type in a job-type group)
+CREATE OR REPLACE FUNCTION prsel_clientcompanyjobtypebyjobtypegroup(clientcompanyid int, companyid int, jobtypegroupid int)
+RETURNS TABLE ("JobTypeID" int) LANGUAGE sql AS $$
+    SELECT cj.jobtypeid FROM clientcompanyjobtype cj JOIN menuehajobtype t ON t.id = cj.jobtypeid
+    WHERE cj.clientcompanyid = $1 AND cj.companyid = $2 AND t.jobtypegroupid = $3
+    ORDER BY t.listorder, t.id LIMIT 1;
+$$;

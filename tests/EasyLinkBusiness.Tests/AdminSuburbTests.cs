@@ -140,6 +140,33 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
+        public void ADM6_ClientHoursJobTypesAndWorkTypeMapping()
+        {
+            int co = Co + 6, client = NewClient("Client Hours " + Tag), scheduled = NewClient("Client Sched " + Tag);
+            TimeSpan start = TimeSpan.Zero, end = TimeSpan.Zero;
+            Assert.Equal("No Client hours have been entered for this Client", ClientCompanyAS.GetNormalHours(client, ref start, ref end));
+            Sql($"INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, inhoursstarttime, inhoursfinishtime, insertedbyid, inserteddate) VALUES ({client}, 29, {TimeSpan.FromHours(8).Ticks}, {TimeSpan.FromHours(17).Ticks}, 1, now())");
+            Assert.Equal("", ClientCompanyAS.GetNormalHours(client, ref start, ref end));
+            Assert.Equal((8.0, 17.0), (start.TotalHours, end.TotalHours));
+
+            Sql($"INSERT INTO ehaclientcompanyworktypemap (emergencyclientid, scheduledclientid, insertedbyid, inserteddate, companyid) VALUES ({client}, {scheduled}, 1, now(), {co})");
+            Assert.Equal((scheduled, co), (ClientCompanyAS.GetMappedScheduledWorksClient(client), ClientCompanyAS.GetMappedCompanyIDForClient(client)));
+            Assert.Equal(0, ClientCompanyAS.GetMappedScheduledWorksClient(scheduled));
+
+            // an old job type resolves to the client's job type of the same group
+            var (g1, _, etaClient) = EtaSetup(co, Tag + "h");
+            int old = Id($"INSERT INTO menuehajobtype (code, status, listorder, jobtypegroupid, companyid) VALUES ('OLD{Tag}', 1, 1, {g1}, {co})");
+            int clientJobType = JobTypeAdmin.JobType.GetJobTypeID("JT" + g1, co);
+            Assert.True(ClientCompanyAS.DoesClientOperateJobType(etaClient, co, clientJobType));
+            Assert.False(ClientCompanyAS.DoesClientOperateJobType(etaClient, co, old));
+            Assert.Equal(clientJobType, ClientCompanyAS.GetClientJobTypeByJobTypeGroup(etaClient, co, g1));
+            int newID = 0; string newCode = null;
+            Assert.True(JobTypeAS.TryResolveJobType(etaClient, "OLD" + Tag, co, ref newID, ref newCode));
+            Assert.Equal((clientJobType, "JT" + g1), (newID, newCode));
+            Assert.False(JobTypeAS.TryResolveJobType(client, "OLD" + Tag, co, ref newID, ref newCode));
+        }
+
+        [Fact]
         public void ADM6_OldCompanyClassReadsCompanyRow()
         {
             int company = Id($"INSERT INTO company (name, acn, phone, streetnumber, streetname, streettype, suburb, state, postcode, letterheadname, stormmode, mmsusername, status, rowguid, countryid, addresscountryid, lanteviabrandingcompany) VALUES ('Co {Tag}', '123', '0355', '1', 'Main', 'St', 'Town', 'VIC', '3000', 'Co Pty {Tag}', true, 'mms{Tag}', true, newid(), 1, 1, false)");
