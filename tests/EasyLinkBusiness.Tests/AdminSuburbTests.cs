@@ -532,6 +532,9 @@ namespace EasyLinkBusiness.Tests
             Sql("UPDATE ehasystemhealth SET checkedtimestamp = now() - interval '1 hour' WHERE id = 3");
             Assert.Equal(2, ds.GetSystemHealthDetails(false).Single(h => h.ID == 3).StatusID);
             Assert.Equal(1, ds.GetSystemHealthDetails(true).Single(h => h.ID == 3).StatusID);
+            Assert.NotEqual(Enums.SystemHealthStatus.Good, ConfigurationAS.GetOverallSystemHealthStatus());
+            ds.UpdateHealthAfterRun(ds.GetSystemHealthDetails(true).Where(h => h.ID == sysB || h.ID == 3).ToList(), null);
+            ds.SaveAdvisory(Enums.SystemHealthStatus.Good, null, null);
 
             int parent = Id($"INSERT INTO ehasystemtask (name, status, lastmodified, lastmodifiedbyid, ehapumpid, listorder, jobleveltask) VALUES ('Task {Tag}', true, now(), 1, 1, 1, false)");
             int child = Id($"INSERT INTO ehasystemtask (name, status, lastmodified, lastmodifiedbyid, ehapumpid, listorder, jobleveltask, parentid) VALUES ('Report {Tag}', true, now(), 1, 1, 2, false, {parent})");
@@ -609,6 +612,15 @@ namespace EasyLinkBusiness.Tests
             int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid) VALUES ('Cat State {Tag}', {country}, newid())");
             int[] subs = new[] { "1001", "1002", "1003" }.Select((pc, i) => Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Town{i} {Tag}', '{pc}', newid())")).ToArray();
             int type = Id($"INSERT INTO menudaldefensuburbcategorytype (name, userassignable, status, listorder, updatedbyid, updateddate, showincategorisation, usesearchcontrol, allocationadminfilter, allocationexportgroup, kpifilter) VALUES ('Region {Tag}', true, true, 1, 1, now(), true, false, false, false, false)");
+            var types = new SuburbCategoryTypeDS(1, null);
+            Assert.False(types.ValidateDisplaySettings(true, null));
+            Assert.False(types.ValidateDisplaySettings(false, 10));
+            Assert.True(types.ValidateDisplaySettings(true, 120));
+            int area = types.AddNewSuburbCategoryType("Area " + Tag, true, false, null, false, false, false, false).ID;
+            Assert.False(types.CheckSuburbCategoryTypeNameExists("Area " + Tag, area));
+            Assert.True(types.CheckSuburbCategoryTypeNameExists("Area " + Tag, null));
+            types.UpdateSuburbCategoryType(area, "Areas " + Tag, true, true, 100, false, false, false, false, false, 5);
+            Assert.Equal(("Areas " + Tag, false, 100), (types.GetSuburbCategoryType(area).Name, types.GetSuburbCategoryType(area).Status, types.GetSuburbCategoryType(area).DisplayColumnWidth));
             var ds = new SuburbCategorisationDS(1, null);
 
             Assert.True(ds.ValidateCategory(" ", type, null).NameIsMissing);
