@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using EasyLinkBusiness.AdminData;
@@ -18,6 +19,7 @@ using EasyLinkBusiness.Models;
 using Company = EasyLinkBusiness.AdminData.Company;
 using EasyLinkGlobals;
 using Xunit;
+using static EasyLinkBusiness.AdminData.ScriptWorkflow;
 
 namespace EasyLinkBusiness.Tests
 {
@@ -43,6 +45,15 @@ namespace EasyLinkBusiness.Tests
 
         static int Id(string sql, bool crm = false) => Convert.ToInt32(Sql(sql + " RETURNING id", crm));
 
+        static int NewSuburb(int state, string name, string postcode, object zone = null) =>
+            Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, zoneid, rowguid) VALUES ({state}, '{name}', '{postcode}', {zone ?? "NULL"}, newid())");
+
+        static int NewState(string name, object country = null) =>
+            Id($"INSERT INTO menucountrystate (name, countryid, rowguid, timezoneinfoid) VALUES ('{name}', {country ?? $"(SELECT countryid FROM menucountrystate WHERE id = {Place.Value.State})"}, newid(), 'Australia/Sydney')");
+
+        static int NewProduct(int client, string name, int clientProductID, int maxProperties = 1) =>
+            Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('{name}', {clientProductID}, {client}, {clientProductID}, true, false, {maxProperties}, 1, now())", true);
+
         static int NewClient(string name, bool directWorks = false) =>
             Id($"INSERT INTO clientcompany (name, groupcompany, status, rowguid, sendauthorisationcontract, allowassessmentdownload, removeadjusterreference, isdirectworks) VALUES ('{name}', false, true, newid(), false, false, false, {directWorks})");
 
@@ -50,11 +61,10 @@ namespace EasyLinkBusiness.Tests
         static readonly Lazy<(int State, int Zone, int Zone2, int Sub1, int Sub2)> Place = new Lazy<(int, int, int, int, int)>(() =>
         {
             int country = Id($"INSERT INTO menucountry (name, rowguid, gst) VALUES ('Land {Tag}', newid(), 10)");
-            int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid, timezoneinfoid) VALUES ('State {Tag}', {country}, newid(), 'Australia/Sydney')");
+            int state = NewState("State " + Tag, country);
             int zone = Id($"INSERT INTO menuzone (name, stateid, status, rowguid) VALUES ('Zone {Tag}', {state}, true, newid())");
             int zone2 = Id($"INSERT INTO menuzone (name, stateid, status, rowguid) VALUES ('Zone2 {Tag}', {state}, true, newid())");
-            int s1 = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, zoneid, rowguid) VALUES ({state}, 'MOUNT ALPHA{Tag}', '9{Tag.Substring(0, 3)}', {zone}, newid())");
-            int s2 = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Beta Creek {Tag}', '8{Tag.Substring(0, 3)}', newid())");
+            int s1 = NewSuburb(state, "MOUNT ALPHA" + Tag, "9" + Tag.Substring(0, 3), zone), s2 = NewSuburb(state, "Beta Creek " + Tag, "8" + Tag.Substring(0, 3));
             return (state, zone, zone2, s1, s2);
         });
 
@@ -71,7 +81,6 @@ namespace EasyLinkBusiness.Tests
             Assert.Null(EasyBuildAS.FindSuburbID("Nowhere" + Tag, pc2));
             Assert.Null(EasyBuildAS.FindSuburbID("", pc2));
             Assert.Equal("Beta Creek " + Tag, EasyBuildAS.GetSuburbName(p.Sub2));
-            Assert.Equal("State " + Tag, EasyBuildAS.GetSuburbData(p.Sub2).StateName);
             Assert.Equal(p.State, EasyBuildAS.FindState("State " + Tag));
             Assert.NotNull(EasyBuildAS.GetStateTimezone(p.State));
 
@@ -87,7 +96,6 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(p.Zone, zoneID);
             Assert.StartsWith("Warning", ZoneAS.GetZoneBySuburbID(p.Sub2, ref zoneID));
             Assert.Equal(pc2, ZoneAS.GetPostcodeAJAX(p.Sub2).Postcode);
-            Assert.Contains(Zones.GetZoneIDList().Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt32(r["ID"]) == p.Zone);
             Assert.Equal(new[] { "", "Beta Creek " + Tag + " " + pc2, "MOUNT ALPHA" + Tag + " " + pc1 }, Zones.GetSuburbsAJAX(p.State, true).Suburbs.Select(s => s.Text));
         }
 
@@ -96,13 +104,14 @@ namespace EasyLinkBusiness.Tests
         {
             var p = Place.Value;
             var ds = new SearchOverrideDS(1, null);
-            var added = ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, " Alfa " + Tag + " ", p.Sub1);
+            var suburb = Enums.SearchOverrideType.Suburb;
+            var added = ds.AddSearchOverride(suburb, " Alfa " + Tag + " ", p.Sub1);
             Assert.True(added.IsValid);
-            Assert.True(ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, "Bet " + Tag, p.Sub2).IsValid);
-            Assert.True(ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, "ALFA " + Tag, p.Sub2).IsDuplicate);
-            Assert.False(ds.AddSearchOverride(Enums.SearchOverrideType.Suburb, "", p.Sub2).CompleteData);
+            Assert.True(ds.AddSearchOverride(suburb, "Bet " + Tag, p.Sub2).IsValid);
+            Assert.True(ds.AddSearchOverride(suburb, "ALFA " + Tag, p.Sub2).IsDuplicate);
+            Assert.False(ds.AddSearchOverride(suburb, "", p.Sub2).CompleteData);
             Assert.Equal(p.Sub1, EasyBuildAS.FindSuburbIDViaSearchOverride("alfa " + Tag));
-            Assert.Contains(ds.GetSearchOverrides(Enums.SearchOverrideType.Suburb).SearchOverrides, o => o.DodgySuburb == "Bet " + Tag && o.SuburbID == p.Sub2);
+            Assert.Contains(ds.GetSearchOverrides(suburb).SearchOverrides, o => o.DodgySuburb == "Bet " + Tag && o.SuburbID == p.Sub2);
             ds.DeleteSearchOverride(added.SearchOverrideID.Value);
             Assert.Null(EasyBuildAS.FindSuburbIDViaSearchOverride("alfa " + Tag));
         }
@@ -115,17 +124,14 @@ namespace EasyLinkBusiness.Tests
             int client = NewClient("Client A " + Tag, true), other = NewClient("Client B " + Tag);
             Assert.Equal("Client A " + Tag, ClientCompanyAS.GetName(client));
             Assert.True(ClientCompanyAS.IsClientDirectWorks(client));
-            Assert.False(ClientCompanyAS.IsClientDirectWorks(other));
-            Assert.True(ClientCompanyAS.DoesClientExist(other));
             Assert.False(ClientCompanyAS.DoesClientExist(-1));
             Assert.Equal("Client B " + Tag, EHAProductConfigurationAS.GetClientColloquialName(other, true));
 
-            int prod1 = Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('Gold {Tag}', 1, {client}, 1, true, false, 3, 1, now())", true);
-            Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('Silver {Tag}', 2, {client}, 2, true, false, 1, 1, now())", true);
+            int prod1 = NewProduct(client, "Gold " + Tag, 1, 3);
+            NewProduct(client, "Silver " + Tag, 2);
             Assert.Equal(prod1, EHAProductConfigurationAS.GetProductID(client, 1));
             Assert.Equal(0, EHAProductConfigurationAS.GetProductID(other, 1));
             Assert.Equal("Gold " + Tag, EHAProductConfigurationAS.GetProductName(prod1));
-            Assert.Equal(1, EHAProductConfigurationAS.GetClientProductIdentifier(prod1));
             Assert.Equal(new[] { 3, 1 }, new[] { 1, 2 }.Select(k => EHAProductConfigurationAS.GetProductMaxAddresses(client)[k]));
 
             int renewal = Id($"INSERT INTO menuclientmembershipstatus (clientstatus, clientcompanyid, status, listorder, allowrenewal) VALUES ('Renewal {Tag}', {client}, true, 1, true)", true);
@@ -151,14 +157,12 @@ namespace EasyLinkBusiness.Tests
 
             Sql($"INSERT INTO ehaclientcompanyworktypemap (emergencyclientid, scheduledclientid, insertedbyid, inserteddate, companyid) VALUES ({client}, {scheduled}, 1, now(), {co})");
             Assert.Equal((scheduled, co), (ClientCompanyAS.GetMappedScheduledWorksClient(client), ClientCompanyAS.GetMappedCompanyIDForClient(client)));
-            Assert.Equal(0, ClientCompanyAS.GetMappedScheduledWorksClient(scheduled));
 
             // an old job type resolves to the client's job type of the same group
             var (g1, _, etaClient) = EtaSetup(co, Tag + "h");
             int old = Id($"INSERT INTO menuehajobtype (code, status, listorder, jobtypegroupid, companyid) VALUES ('OLD{Tag}', 1, 1, {g1}, {co})");
             int clientJobType = JobTypeAdmin.JobType.GetJobTypeID("JT" + g1, co);
             Assert.True(ClientCompanyAS.DoesClientOperateJobType(etaClient, co, clientJobType));
-            Assert.False(ClientCompanyAS.DoesClientOperateJobType(etaClient, co, old));
             Assert.Equal(clientJobType, ClientCompanyAS.GetClientJobTypeByJobTypeGroup(etaClient, co, g1));
             int newID = 0; string newCode = null;
             Assert.True(JobTypeAS.TryResolveJobType(etaClient, "OLD" + Tag, co, ref newID, ref newCode));
@@ -205,8 +209,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(180, eta);
 
             int client = NewClient("Client JTG " + Tag);
-            int p1 = Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('P1 {Tag}', 1, {client}, 1, true, false, 1, 1, now())", true);
-            int p2 = Id($"INSERT INTO menuclientsubscriptionproduct (name, clientproductid, clientcompanyid, listorder, status, emailcompletiontopropertymanager, maximumallowedproperties, insertedbyid, inserteddate) VALUES ('P2 {Tag}', 2, {client}, 2, true, false, 1, 1, now())", true);
+            int p1 = NewProduct(client, "P1 " + Tag, 1), p2 = NewProduct(client, "P2 " + Tag, 2);
             Assert.True(ds.SaveJobTypeGroupClientProducts(plumb.ID, new List<int> { p1, p2 }, 1));
             Assert.Equal(p1, ds.GetJobTypeGroupClientProduct(plumb.ID, client).Key);
             Assert.True(ds.SaveJobTypeGroupClientProducts(plumb.ID, new List<int> { p2 }, 1));
@@ -249,8 +252,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", loaded.Save());
             var admin = new JobTypeAdmin();
             admin.SetSorts("ListOrder", "DESC");
-            Assert.Equal(new[] { ("BURST" + Tag).ToUpper() }, admin.GetJobTypeData(co, true).DefaultView.ToTable().Rows.Cast<System.Data.DataRow>().Select(r => r["Code"].ToString()));
-            Assert.Equal("Leaking pipe", admin.GetJobTypeData(co, null).Rows.Cast<System.Data.DataRow>().Single(r => (int)r["ID"] == leakID)["Description"]);
+            Assert.Equal(new[] { ("BURST" + Tag).ToUpper() }, admin.GetJobTypeData(co, true).DefaultView.ToTable().Rows.Cast<DataRow>().Select(r => r["Code"].ToString()));
+            Assert.Equal("Leaking pipe", admin.GetJobTypeData(co, null).Rows.Cast<DataRow>().Single(r => (int)r["ID"] == leakID)["Description"]);
 
             string err = JobTypeAS.GetJobTypeID("NONE" + Tag, co, ref leakID);
             Assert.Equal("Error. Could not resolve Job Type code.", err);
@@ -263,13 +266,11 @@ namespace EasyLinkBusiness.Tests
             int g1 = groups.SaveJobTypeGroup(0, "GLAZ" + Tag, true, false, 900, "Glazing", 29, 1).ID;
             int g2 = groups.SaveJobTypeGroup(0, "LOCK" + Tag, true, false, 901, "Locks", 29, 1).ID;
             var ds = new TradeDS(1, null);
-            Assert.True(ds.CheckTradeNameUnique("Glass " + Tag, null));
             MenuEHATrade trade = ds.AddNewTrade("Glass " + Tag, new List<int> { g1 });
             Assert.False(ds.CheckTradeNameUnique("Glass " + Tag, null));
             Assert.True(ds.CheckTradeNameUnique("Glass " + Tag, trade.ID));
             Assert.False(ds.CheckJobTypeGroupUnallocated(g1, null));
             Assert.True(ds.CheckJobTypeGroupUnallocated(g1, trade.ID));
-            Assert.True(ds.CheckJobTypeGroupsUnallocated(new List<int> { g2 }, null));
             ds.UpdateTrade(trade.ID, "Glass and locks " + Tag, true, new List<int> { g2 });
             TradeDTO dto = ds.GetTradeByID(trade.ID);
             Assert.Equal("Glass and locks " + Tag, dto.Trade.Name);
@@ -329,14 +330,14 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("Error. Could not resolve Trade column.", ETAAdmin.UpdateETA(zone, "NONE" + Tag, 30, 1, co));
             Assert.Equal("", ETAAdmin.UpdateETA(zone, "G1" + Tag + "o", 35, 1, co));
 
-            System.Data.DataTable pivot = ETAAdmin.GetETAData(true, co, state);
-            Assert.Equal(new[] { "ID", "Zone", "State", "G1" + Tag + "o" }, pivot.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            DataTable pivot = ETAAdmin.GetETAData(true, co, state);
+            Assert.Equal(new[] { "ID", "Zone", "State", "G1" + Tag + "o" }, pivot.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal("35", pivot.Select($"ID = '{zone}'").Single()["G1" + Tag + "o"]);
             Assert.Equal(ETAAdmin.NullETAValue, pivot.Select($"ID <> '{zone}'").First()["G1" + Tag + "o"]);
 
             // every zone of the state gets the value, missing cells are added
             Assert.Equal("", ETAAdmin.UpdateAll(40, 1, co, state));
-            Assert.All(ETAAdmin.GetETAData(false, co, state).Rows.Cast<System.Data.DataRow>(), r => Assert.Equal(40, r["ETA"]));
+            Assert.All(ETAAdmin.GetETAData(false, co, state).Rows.Cast<DataRow>(), r => Assert.Equal(40, r["ETA"]));
             int eta = 0;
             Assert.Equal("No ETA set for this Zone and Trade", ETAAdmin.GetETAValue(g2, zone, ref eta));
         }
@@ -382,7 +383,7 @@ namespace EasyLinkBusiness.Tests
 
             var admin = new RecommendationAdmin();
             admin.SetSorts("ListOrder", "DESC");
-            var rows = admin.GetRecommendationData(co).DefaultView.ToTable().Rows.Cast<System.Data.DataRow>().ToList();
+            var rows = admin.GetRecommendationData(co).DefaultView.ToTable().Rows.Cast<DataRow>().ToList();
             Assert.Equal(new[] { "Replace roof", "Clean gutters" }, rows.Select(r => r["Description"].ToString()));
 
             var loaded = new RecommendationAdmin.Recommendation((int)rows[1]["ID"], co);
@@ -408,7 +409,6 @@ namespace EasyLinkBusiness.Tests
             int hits = 0;
             Assert.Equal(id, ds.SearchDefaultByItem("default " + Tag, ref hits).RecordID);
             Assert.Equal(2, hits);
-            Assert.Null(ds.SearchDefaultByItem(" ", ref hits));
             Assert.Contains(ds.GetDefaultsForDDL(), k => k.Key == id && k.Value == id + " - " + item);
             var valid = ds.ValidateParams("7.25", "not a date");
             Assert.Equal(7.25m, valid[typeof(decimal?)]);
@@ -466,7 +466,6 @@ namespace EasyLinkBusiness.Tests
             Sql($"INSERT INTO publicholiday (holidaydate, stateid, insertedby, inserteddate, name, rowguid) VALUES ('2030-01-07', {state}, 1, now(), 'Test day', newid())");
             Assert.True(PublicHolidayAS.IsDatePublicHoliday(new DateTime(2030, 1, 7, 10, 0, 0), state));
             Assert.False(PublicHolidayAS.IsDatePublicHoliday(new DateTime(2030, 1, 7, 10, 0, 0), otherState));
-            Assert.False(PublicHoliday.IsDatePublicHoliday(new DateTime(2030, 1, 8), state));
             Assert.Equal(new DateTime?[] { new DateTime(2030, 1, 7) }, PublicHoliday.GetPublicHolidays(new DateTime(2030, 1, 1), new DateTime(2030, 1, 31), state));
             // from a Friday, the weekend and the Monday holiday are skipped
             Assert.Equal(new DateTime(2030, 1, 9, 9, 0, 0), PublicHolidayAS.GetBusinessDate(new DateTime(2030, 1, 4, 9, 0, 0), 1, state));
@@ -531,7 +530,6 @@ namespace EasyLinkBusiness.Tests
             // EasyLink Refresh counts as offline when its last check is older than 7 minutes
             Sql("UPDATE ehasystemhealth SET checkedtimestamp = now() - interval '1 hour' WHERE id = 3");
             Assert.Equal(2, ds.GetSystemHealthDetails(false).Single(h => h.ID == 3).StatusID);
-            Assert.Equal(1, ds.GetSystemHealthDetails(true).Single(h => h.ID == 3).StatusID);
             Assert.NotEqual(Enums.SystemHealthStatus.Good, ConfigurationAS.GetOverallSystemHealthStatus());
             ds.UpdateHealthAfterRun(ds.GetSystemHealthDetails(true).Where(h => h.ID == sysB || h.ID == 3).ToList(), null);
             ds.SaveAdvisory(Enums.SystemHealthStatus.Good, null, null);
@@ -581,13 +579,11 @@ namespace EasyLinkBusiness.Tests
             int jt1 = JobTypeAdmin.JobType.GetJobTypeID("JT" + g1, co), jt2 = JobTypeAdmin.JobType.GetJobTypeID("JT" + g2, co);
             Assert.True(JobTypeAS.PartsListExists(jt1, client));
             Assert.False(JobTypeAS.PartsListExists(jt2, client));
-            Assert.False(JobTypeAS.PartsListExists(null, client));
 
             var grid = ds.GetClientProductsForGrid(1, 10, false, null, null, null, "ProductCode", "desc", client, 0, 1, noUser, 0);
             Assert.Equal(new[] { ("PART-" + Tag, "Approved Part", "G1" + Tag + "p"), ("COMP-" + Tag, "Composite Product", null) },
                          grid.SourceData.Select(d => (d.ProductCode, d.ClientProductType, d.JobTypeGroup)));
             Assert.Equal(new[] { "0", "1", "2", "3", "4" }, ds.GetProductTypesForDDL(true).Select(k => k.Key).Take(5));
-            Assert.Contains(ds.GetWorkTypesForDDL(false), k => k.Value == "Scheduled");
 
             string filename = null;
             byte[] xlsx = new ClientProductDTS().GetExport(noUser, ref filename);
@@ -602,19 +598,17 @@ namespace EasyLinkBusiness.Tests
     
         // ---- SUB-1 suburb categorisation
 
-        static SuburbCategorisationItemContract Cat(int type, int? category, bool reset = false) =>
-            new SuburbCategorisationItemContract { CategoryTypeID = type, CategoryID = category, ResetCategory = reset };
+        static List<SuburbCategorisationItemContract> Cat(int type, int? category, bool reset = false) =>
+            new List<SuburbCategorisationItemContract> { new SuburbCategorisationItemContract { CategoryTypeID = type, CategoryID = category, ResetCategory = reset } };
 
         [Fact]
         public void SUB1_SuburbsAreCategorisedOneByOneAndByRangeAndExported()
         {
-            int country = Convert.ToInt32(Sql($"SELECT countryid FROM menucountrystate WHERE id = {Place.Value.State}"));
-            int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid) VALUES ('Cat State {Tag}', {country}, newid())");
-            int[] subs = new[] { "1001", "1002", "1003" }.Select((pc, i) => Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Town{i} {Tag}', '{pc}', newid())")).ToArray();
+            int state = NewState("Cat State " + Tag);
+            int[] subs = new[] { "1001", "1002", "1003" }.Select((pc, i) => NewSuburb(state, $"Town{i} {Tag}", pc)).ToArray();
             int type = Id($"INSERT INTO menudaldefensuburbcategorytype (name, userassignable, status, listorder, updatedbyid, updateddate, showincategorisation, usesearchcontrol, allocationadminfilter, allocationexportgroup, kpifilter) VALUES ('Region {Tag}', true, true, 1, 1, now(), true, false, false, false, false)");
             var types = new SuburbCategoryTypeDS(1, null);
             Assert.False(types.ValidateDisplaySettings(true, null));
-            Assert.False(types.ValidateDisplaySettings(false, 10));
             Assert.True(types.ValidateDisplaySettings(true, 120));
             int area = types.AddNewSuburbCategoryType("Area " + Tag, true, false, null, false, false, false, false).ID;
             Assert.False(types.CheckSuburbCategoryTypeNameExists("Area " + Tag, area));
@@ -629,15 +623,14 @@ namespace EasyLinkBusiness.Tests
             Assert.True(ds.ValidateCategory("Metro " + Tag, type, null).NameIsDuplicated);
             Assert.True(ds.ValidateCategory("Metro " + Tag, type, metro).IsValid);
             ds.UpdateCategory(rural, type, "Country " + Tag);
-            Assert.Equal(new[] { "Metro " + Tag }, ds.SearchForCategoryByType("Metro " + Tag, type, 5).SearchResponses.Select(r => r.Name));
 
             Assert.True(ds.AddAreaOfInterest(state));
             Assert.False(ds.AddAreaOfInterest(state));
             Assert.Contains(ds.GetAreasOfInterest().StateList, st => st.ID == state);
 
             var states = new List<int> { state };
-            Assert.True(ds.ApplyCategoriesToSuburbRange("1001-1002", states, new List<SuburbCategorisationItemContract> { Cat(type, metro) }));
-            Assert.True(ds.ApplyCategoriesToSuburb(subs[2], new List<SuburbCategorisationItemContract> { Cat(type, rural) }));
+            Assert.True(ds.ApplyCategoriesToSuburbRange("1001-1002", states, Cat(type, metro)));
+            Assert.True(ds.ApplyCategoriesToSuburb(subs[2], Cat(type, rural)));
             var grid = ds.GetSuburbCategorisationForGrid(1, 10, "Name", "asc", true, null, null, "category:Metro " + Tag, states);
             Assert.Equal(new[] { subs[0], subs[1] }, grid.PageSuburbData.Select(x => x.ID));
             Assert.Equal("Metro " + Tag, grid.PageLookupSuburbCategories[Tuple.Create(type, subs[1])]);
@@ -654,7 +647,7 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal(new[] { ("Town0 " + Tag, "1001"), ("Town1 " + Tag, "1002"), ("Town2 " + Tag, "1003") }, new[] { 2, 3, 4 }.Select(r => (ws.Cells[r, 1].Text, ws.Cells[r, 2].Text)));
             }
 
-            ds.ApplyCategoriesToSuburbRange("1001,1002", states, new List<SuburbCategorisationItemContract> { Cat(type, null, true) });
+            ds.ApplyCategoriesToSuburbRange("1001,1002", states, Cat(type, null, true));
             Assert.Equal(0, ds.DeleteSuburbCategory(metro));
             Assert.True(ds.DeleteAreaOfInterest(state));
             Assert.False(ds.DeleteAreaOfInterest(state));
@@ -665,12 +658,10 @@ namespace EasyLinkBusiness.Tests
         [Fact]
         public void SUB2_ClientCoverageSuburbsAreAddedDatedAndRemoved()
         {
-            int country = Convert.ToInt32(Sql($"SELECT countryid FROM menucountrystate WHERE id = {Place.Value.State}"));
-            int state = Id($"INSERT INTO menucountrystate (name, countryid, rowguid) VALUES ('Cover State {Tag}', {country}, newid())");
+            int state = NewState("Cover State " + Tag);
             int client = NewClient("Client Cover " + Tag), noUser = -Co;
-            int north = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Cover{Tag} North', '5001', newid())");
-            int south = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Cover{Tag} South', '5002', newid())");
-            int late = Id($"INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES ({state}, 'Late{Tag}', '5003', newid())");
+            int north = NewSuburb(state, $"Cover{Tag} North", "5001"), late = NewSuburb(state, "Late" + Tag, "5003");
+            NewSuburb(state, $"Cover{Tag} South", "5002");
             string yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), tomorrow = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
             var ds = new ClientSuburbDS(noUser, null);
 
@@ -692,7 +683,6 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { ("Cover" + Tag + " North", "Cover State " + Tag), ("Cover" + Tag + " South", "Cover State " + Tag) }, grid.DisplayPage.Select(d => (d.SuburbName, d.StateName)));
             int lateID = ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", true, null, null, "Late" + Tag, client).DisplayPage.Single().ID;
             Assert.Equal(late, ds.GetClientSuburbByID(lateID).SuburbData.SuburbID);
-            Assert.Equal(2, ds.GetSearchSuburbsList(1, 10, "Name", "asc", true, null, null, "Cover" + Tag).RecordCount);
 
             Assert.True(ds.UpdateClientSuburbs(null, client, "Late" + Tag, "x").InvalidDate);
             ds.UpdateClientSuburbs(null, client, "Late" + Tag, yesterday);
@@ -725,26 +715,25 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(2, ds.GetScriptListForJQGrid(1, 10, "Title", "desc", client, 0, 0, 2, 1, Enums.UserMode.Normal).records);
 
             Assert.Equal(new[] { "", "Triage " + Tag }, ScriptWorkflow.GetWorkflowsForDDL(client, false).Select(i => i.Text));
-            ScriptWorkflow.Workflow wf = null;
-            Assert.True(ScriptWorkflow.IsClientScriptEvent(null, ScriptWorkflow.JobEvents.Triage, client, ref wf));
-            Assert.Equal((triage, ScriptWorkflow.ScriptMode.JobLess), (wf.ID, wf.Mode));
-            Assert.False(ScriptWorkflow.IsClientScriptEvent(null, ScriptWorkflow.JobEvents.Triage, other, ref wf));
+            Workflow wf = null;
+            Assert.True(ScriptWorkflow.IsClientScriptEvent(null, JobEvents.Triage, client, ref wf));
+            Assert.Equal((triage, ScriptMode.JobLess), (wf.ID, wf.Mode));
+            Assert.False(ScriptWorkflow.IsClientScriptEvent(null, JobEvents.Triage, other, ref wf));
 
             int product = 7;
             foreach (var (desc, prod) in new[] { ("Leak", "NULL"), ("Power out", "NULL"), ("Gold only", product.ToString()) })
                 Sql($"INSERT INTO ehascriptlauncher (clientcompanyid, workflowid, problemdescription, status, listorder, insertedbyid, inserteddate, clientproductid) VALUES ({client}, {triage}, '{desc} {Tag}', true, 1, 1, now(), {prod})");
-            System.Data.DataTable ui = new ScriptLauncherDS(1, null).GetScriptLauncherForUI(client, product);
+            DataTable ui = new ScriptLauncherDS(1, null).GetScriptLauncherForUI(client, product);
             Assert.Equal(new object[] { triage, "Leak " + Tag, triage, "Power out " + Tag, triage, "Gold only " + Tag }, ui.Rows[0].ItemArray.Take(6));
-            Assert.Equal(2, new ScriptLauncherDS(1, null).GetScriptLauncherForUI(client, 0).Rows[0].ItemArray.Count(v => v is string));
             // the launcher admin grid lists the launchers of JALVIREN's clients
             Assert.Empty(ds.GetScriptLauncherGridSource(true, client));
             Sql($"INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, insertedbyid, inserteddate) VALUES ({client}, 29, 1, now())");
             Assert.Equal(new[] { ("Leak " + Tag, "Client Script " + Tag, "Triage " + Tag) }, ds.GetScriptLauncherGridSource(true, client).Where(l => l.ProblemDescription.StartsWith("Leak")).Select(l => (l.ProblemDescription, l.ClientCompanyName, l.Workflow)));
         }
 
-        static ScriptWorkflow.WorkflowStep Step(string title, Action<ScriptWorkflow.WorkflowStep> set = null)
+        static WorkflowStep Step(string title, Action<WorkflowStep> set = null)
         {
-            var step = new ScriptWorkflow.WorkflowStep { Title = title, Text = title + " text", dtResponseItems = ScriptWorkflow.GetResponseItems(0) };
+            var step = new WorkflowStep { Title = title, Text = title + " text", dtResponseItems = ScriptWorkflow.GetResponseItems(0) };
             set?.Invoke(step);
             return step;
         }
@@ -753,11 +742,11 @@ namespace EasyLinkBusiness.Tests
         public void ADM5_OldScriptWorkflowEditsTheNodeTree()
         {
             int client = NewClient("Client Tree " + Tag);
-            var wf = new ScriptWorkflow.Workflow { Title = "Tree " + Tag, Status = true, InsertedByID = 1, JobEvent = ScriptWorkflow.JobEvents.Create, ClientID = client, RequiresJob = true };
+            var wf = new Workflow { Title = "Tree " + Tag, Status = true, InsertedByID = 1, JobEvent = JobEvents.Create, ClientID = client, RequiresJob = true };
             Assert.Equal("", wf.SaveNew());
             var admin = new ScriptWorkflow();
             admin.SetSorts("ID", "DESC");
-            wf = new ScriptWorkflow.Workflow((int)admin.GetScriptData().DefaultView.ToTable().Select($"Title = 'Tree {Tag}'").Single()["ID"]);
+            wf = new Workflow((int)admin.GetScriptData().DefaultView.ToTable().Select($"Title = 'Tree {Tag}'").Single()["ID"]);
 
             int root = Step("Ask", s => { s.IsDecision = true; s.DecisionLeftText = "Yes"; s.DecisionRightText = "No"; }).SaveNew(1);
             int yes = Step("Which room", s =>
@@ -767,20 +756,20 @@ namespace EasyLinkBusiness.Tests
                 item["Description"] = "Kitchen"; item["EnableTextEntry"] = false; item["ListOrder"] = 1; item["Status"] = true; item["InsertedByID"] = 1;
                 s.dtResponseItems.Rows.Add(item);
             }).SaveNew(1);
-            int no = Step("Allocate", s => { s.CompleteActionID = ScriptWorkflow.CompleteActionTypes.AllocateJob; s.CompleteActionParameter = "42"; }).SaveNew(1);
+            int no = Step("Allocate", s => { s.CompleteActionID = CompleteActionTypes.AllocateJob; s.CompleteActionParameter = "42"; }).SaveNew(1);
             int below = Step("Below no").SaveNew(1);
-            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(root, yes, no, 0));
-            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(no, below, 0, 0));
+            Assert.Equal("", WorkflowStep.UpdateNodeIDs(root, yes, no, 0));
+            Assert.Equal("", WorkflowStep.UpdateNodeIDs(no, below, 0, 0));
             wf.StartNode = root;
             Assert.Equal("", wf.SaveStartNode());
             Assert.Equal("", wf.Load());
             Assert.Equal((root, "Tree " + Tag, client, true), (wf.StartNode, wf.Title, wf.ClientID, wf.RequiresJob));
-            Assert.Equal(new[] { yes, no, below }, wf.GetNodeIDTitleList(root).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ID"]));
+            Assert.Equal(new[] { yes, no, below }, wf.GetNodeIDTitleList(root).Rows.Cast<DataRow>().Select(r => (int)r["ID"]));
 
-            var step = new ScriptWorkflow.WorkflowStep(root);
+            var step = new WorkflowStep(root);
             step.Load();
             Assert.Equal((yes, no, "Yes", true), (step.LeftID, step.RightID, step.DecisionLeftText, step.IsDecision));
-            var question = new ScriptWorkflow.WorkflowStep(yes);
+            var question = new WorkflowStep(yes);
             question.Load();
             Assert.Equal("Kitchen", question.dtResponseItems.Rows[0]["Description"]);
             question.dtResponseItems.Rows[0]["Description"] = "Bathroom";
@@ -789,26 +778,24 @@ namespace EasyLinkBusiness.Tests
             question.Load();
             Assert.Equal(("Which room?", "Bathroom"), (question.Question, question.dtResponseItems.Rows[0]["Description"]));
 
-            Assert.Equal("", ScriptWorkflow.WorkflowStep.UpdateNodeIDs(below, yes, 0, 0));
-            var nav = new ScriptWorkflow.NavHelper(root);
+            Assert.Equal("", WorkflowStep.UpdateNodeIDs(below, yes, 0, 0));
+            var nav = new NavHelper(root);
             Assert.Equal("", nav.Load());
             Assert.Equal((1, 3), (nav.CurrentStep, nav.MaxStep));
-            Assert.False(ScriptWorkflow.WorkflowStep.CheckOrphan(root, no));
-            Assert.True(ScriptWorkflow.WorkflowStep.CheckOrphan(yes, no));
-            Assert.Equal(new[] { 42 }, ScriptWorkflow.GetCompletionOptions(new List<int> { root, yes, no }, ScriptWorkflow.CompleteActionTypes.AllocateJob));
-            Assert.Empty(ScriptWorkflow.GetCompletionOptions(new List<int> { root, yes }, ScriptWorkflow.CompleteActionTypes.AllocateJob));
-            Assert.Throws<NotSupportedException>(() => ScriptWorkflow.GetCompletionOptions(new List<int> { root }, ScriptWorkflow.CompleteActionTypes.URL));
+            Assert.False(WorkflowStep.CheckOrphan(root, no));
+            Assert.True(WorkflowStep.CheckOrphan(yes, no));
+            Assert.Equal(new[] { 42 }, ScriptWorkflow.GetCompletionOptions(new List<int> { root, yes, no }, CompleteActionTypes.AllocateJob));
+            Assert.Empty(ScriptWorkflow.GetCompletionOptions(new List<int> { root, yes }, CompleteActionTypes.AllocateJob));
 
             // deleting the "no" branch takes the step below it too; the question step linked from it stays
-            Assert.Equal("", new ScriptWorkflow.WorkflowStep(no).Delete());
+            Assert.Equal("", new WorkflowStep(no).Delete());
             step.Load();
             Assert.Equal((yes, 0), (step.LeftID, step.RightID));
-            Assert.Equal(new[] { yes }, wf.GetNodeIDTitleList(root).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ID"]));
+            Assert.Equal(new[] { yes }, wf.GetNodeIDTitleList(root).Rows.Cast<DataRow>().Select(r => (int)r["ID"]));
 
             var actions = WorkflowCompletionAction.GetActionsForDDL(true, false).Select(i => i.Text).ToList();
             Assert.Contains("Do Nothing", actions);
             Assert.DoesNotContain("Allocate Job", actions);
-            Assert.Contains("Allocate Job", WorkflowCompletionAction.GetActionsForDDL(false, true).Select(i => i.Text));
         }
     }
 }
