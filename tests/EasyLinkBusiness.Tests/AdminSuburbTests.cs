@@ -154,6 +154,10 @@ namespace EasyLinkBusiness.Tests
             Sql($"INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, inhoursstarttime, inhoursfinishtime, insertedbyid, inserteddate) VALUES ({client}, 29, {TimeSpan.FromHours(8).Ticks}, {TimeSpan.FromHours(17).Ticks}, 1, now())");
             Assert.Equal("", ClientCompanyAS.GetNormalHours(client, ref start, ref end));
             Assert.Equal((8.0, 17.0), (start.TotalHours, end.TotalHours));
+            // an operator user (no client, no vendor) picks from JALVIREN's clients
+            var ddl = ClientCompanyAS.GetJALVIRENClientListForDDL(-Co, true, new List<int> { scheduled });
+            Assert.Equal(("0", ""), (ddl[0].Key, ddl[0].Value));
+            Assert.Contains(ddl, k => k.Key == client.ToString() && k.Value == "Client Hours " + Tag);
 
             Sql($"INSERT INTO ehaclientcompanyworktypemap (emergencyclientid, scheduledclientid, insertedbyid, inserteddate, companyid) VALUES ({client}, {scheduled}, 1, now(), {co})");
             Assert.Equal((scheduled, co), (ClientCompanyAS.GetMappedScheduledWorksClient(client), ClientCompanyAS.GetMappedCompanyIDForClient(client)));
@@ -182,6 +186,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", Company.GetMMSCredentials(ref user, ref pwd, company));
             Assert.Equal("mms" + Tag, user);
             Assert.Equal("Could not find MMS Login Credentials.", Company.GetMMSCredentials(ref user, ref pwd, -1));
+            Sql("INSERT INTO companylogos (companyid, logo, insertedbyid, inserteddate) VALUES (29, '\\x89504e47', 1, now())");
+            Assert.NotEmpty(Company.GetJALVIRENLogo());
         }
     
         // ---- ADM-1 job types, job-type groups and trades
