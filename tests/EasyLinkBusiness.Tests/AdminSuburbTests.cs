@@ -96,6 +96,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(p.Zone, zoneID);
             Assert.StartsWith("Warning", ZoneAS.GetZoneBySuburbID(p.Sub2, ref zoneID));
             Assert.Equal(pc2, ZoneAS.GetPostcodeAJAX(p.Sub2).Postcode);
+            Assert.Equal(pc2, EasyLinkBusiness.UserData.ContactAddress.GetPostCode(p.Sub2, Enums.ContactType.PersonCommercial));
+            Assert.Equal("", EasyLinkBusiness.UserData.ContactAddress.GetPostCode(-1, Enums.ContactType.PersonCommercial));
             Assert.Equal(new[] { "", "Beta Creek " + Tag + " " + pc2, "MOUNT ALPHA" + Tag + " " + pc1 }, Zones.GetSuburbsAJAX(p.State, true).Suburbs.Select(s => s.Text));
         }
 
