@@ -146,3 +146,29 @@ LEFT JOIN menustreettype st ON st.id = a.streettypeid
 LEFT JOIN menucountrystatecitysuburb s ON s.id = a.suburbid
 LEFT JOIN menucountrystate cs ON cs.id = s.stateid
 CROSS JOIN LATERAL (SELECT concat_ws(' ', a.streetnumber, a.streetname, st.name, NULLIF(a.streetsuffix, ''))::citext AS line1) l;
+
+-- client products with the names of their type, job type, group, price type and work type (ClientProductDS grid and export)
+CREATE VIEW vw_ehaclientproduct AS
+SELECT p.id, p.clientcompanyid, p.externalid, p.productcode, p.description, p.salesprice, p.contractorcost, p.jobtypeid,
+       p.jobtypegroupid, p.worktypeid, p.clientproducttypeid, p.status, p.zeropricejob, p.inclusions, p.exclusions,
+       p.instructions, p.homescheduledpricetypeid, p.certificatepricerule, p.estimatedduration,
+       pt.name AS clientproducttypename, jt.code AS jobtypename, g.code AS jobtypegroupname,
+       hp.displayname AS homescheduledpricetypename, wt.name AS worktypename
+FROM menuehaclientproduct p
+LEFT JOIN menuehaclientproducttype pt ON pt.id = p.clientproducttypeid
+LEFT JOIN menuehajobtype jt ON jt.id = p.jobtypeid
+LEFT JOIN menujobtypegroup g ON g.id = p.jobtypegroupid
+LEFT JOIN menuehahomescheduledpricetype hp ON hp.id = p.homescheduledpricetypeid
+LEFT JOIN menuehaworktype wt ON wt.id = p.worktypeid;
+
+-- client coverage suburbs (CRM ClientCompanySuburb) with their suburb, state and country, which live in the EasyBuild
+-- core database: read there through dblink on this server (ClientSuburbDS, SuburbCategorisationDS)
+CREATE EXTENSION IF NOT EXISTS dblink SCHEMA public;
+CREATE VIEW vw_suburbclientsuburb AS
+SELECT cs.id, cs.suburbid, s.suburbname, s.postcode, s.stateid, s.statename, cs.clientcompanyid, cs.coveredwef,
+       s.usecallingcode, s.countrycode
+FROM clientcompanysuburb cs
+JOIN public.dblink(format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+            'SELECT suburbid, suburbname, postcode, stateid, statename, usecallingcode, countrycode FROM dbo.vw_daldefenmastersuburb')
+     AS s(suburbid int, suburbname citext, postcode citext, stateid int, statename citext, usecallingcode boolean, countrycode citext)
+  ON s.suburbid = cs.suburbid;

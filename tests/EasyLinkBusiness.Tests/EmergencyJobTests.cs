@@ -58,7 +58,7 @@ namespace EasyLinkBusiness.Tests
                 ContactID = Id("INSERT INTO clientcontact (clientofficeid, firstname, lastname, nominatedjalvirencontact, status, internaladjuster, keycontact, rowguid) VALUES (@p0, 'Nora', @p1, @p2, true, false, true, newid())",
                     officeID, "Contact " + Tag, nominatedContact);
                 GroupID = Id("INSERT INTO menujobtypegroup (code, externalname, status, insertedbyid, inserteddate, listorder) VALUES (@p0, @p0, true, 1, getdate(), 1)", "PL" + Tag);
-                JobTypeID = Id("INSERT INTO menuehajobtype (code, description, jobtypegroupid, status, listorder) VALUES (@p0, 'Burst pipe', @p1, 1, 1)", "BP" + Tag, GroupID);
+                JobTypeID = Id("INSERT INTO menuehajobtype (code, description, jobtypegroupid, status, listorder, companyid) VALUES (@p0, 'Burst pipe', @p1, 1, 1, @p2)", "BP" + Tag, GroupID, CompanyID);
                 VendorID = Id("INSERT INTO vendorcompany (name, commercialterms, lanteviasuper, lanteviaworkcover, hidevendor, agreereleaseinformation, iskudosmember, status, rowguid) VALUES (@p0, false, false, false, false, false, false, 1, newid())", "Vendor " + Tag);
                 TechID = Id("INSERT INTO users (userid, firstname, lastname, status, imageclearedforrelease, vendorid) VALUES (@p0, 'Terry', 'Tech', true, false, @p1)", "terry" + Tag, VendorID);
                 UserID = Id("INSERT INTO users (userid, firstname, lastname, status, imageclearedforrelease) VALUES (@p0, 'Olive', 'Operator', true, false)", "olive" + Tag);
@@ -560,7 +560,7 @@ namespace EasyLinkBusiness.Tests
         public void ScriptCompletion_SetsTheJobTypeItsPriceAndCallout()
         {
             var w = new World();
-            int electrical = Id("INSERT INTO menuehajobtype (code, description, jobtypegroupid, status, listorder) VALUES (@p0, 'Electrical', @p1, 1, 2)", "EL" + w.Tag, w.GroupID);
+            int electrical = Id("INSERT INTO menuehajobtype (code, description, jobtypegroupid, status, listorder, companyid) VALUES (@p0, 'Electrical', @p1, 1, 2, @p2)", "EL" + w.Tag, w.GroupID, w.CompanyID);
             Sql("INSERT INTO clientcompanyprice (clientcompanyid, jobtypegroupid, inhoursprice, outhoursprice, publicholidayprice) VALUES (@p0, @p1, 130, 130, 130)", w.ClientID, w.GroupID);
             int jobID = w.Create().JobID;
             Sql("UPDATE ehajobview SET jobamount = 0 WHERE id = @p0", jobID);
