@@ -300,3 +300,20 @@ INSERT INTO menuehaworkflowcompleteaction (id, name, requiresjob, listorder, sta
     (14, 'Resolved over Phone', true, 14, true), (15, 'Job Type then DRATERIO Payment Gateway', true, 15, true),
     (16, 'Job Type Scheduled then DRATERIO Payment Gateway', true, 16, true)
 ON CONFLICT DO NOTHING;
+
+-- JOB-1 for client 1373: its internal company (29, EasyLink), in-hours window, nominated contact, and one job type
+INSERT INTO company (id, name, status, rowguid, countryid, addresscountryid, lanteviabrandingcompany, estimatemarkupdefault) VALUES
+    (29, 'EasyLink', true, newid(), 1, 1, false, 0)
+ON CONFLICT DO NOTHING;
+INSERT INTO clientcompanyinternalcompany (clientcompanyid, companyid, inhoursstarttime, inhoursfinishtime, insertedbyid, inserteddate)
+SELECT 1373, 29, 288000000000, 612000000000, 1, getdate() WHERE NOT EXISTS (SELECT 1 FROM clientcompanyinternalcompany WHERE clientcompanyid = 1373);
+INSERT INTO clientoffice (id, clientcompanyid, title, status, rowguid) VALUES (1, 1373, 'Head office', true, newid()) ON CONFLICT DO NOTHING;
+INSERT INTO clientcontact (id, clientofficeid, firstname, lastname, nominatedjalvirencontact, status, internaladjuster, keycontact, rowguid) VALUES
+    (1, 1, 'Claims', 'Desk', true, true, false, true, newid())
+ON CONFLICT DO NOTHING;
+INSERT INTO menujobtypegroup (id, code, externalname, status, insertedbyid, inserteddate, listorder) VALUES (1, 'PLUMB', 'Plumbing', true, 1, getdate(), 1)
+ON CONFLICT DO NOTHING;
+INSERT INTO menuehajobtype (id, code, description, jobtypegroupid, status, listorder, companyid) VALUES (1, 'BP', 'Burst pipe', 1, 1, 1, 29)
+ON CONFLICT DO NOTHING;
+INSERT INTO users (id, userid, firstname, lastname, status, imageclearedforrelease) VALUES (1, 'example', 'Example', 'Operator', true, false)
+ON CONFLICT DO NOTHING;
