@@ -1901,3 +1901,11 @@ RETURNS TABLE ("JobTypeID" int) LANGUAGE sql AS $$
     WHERE cj.clientcompanyid = $1 AND cj.companyid = $2 AND t.jobtypegroupid = $3
     ORDER BY t.listorder, t.id LIMIT 1;
 $$;
+
+-- QUO-2
+-- the parts markup rate a client is charged on variations: the variation markup default of the client's internal company (MarkupService.GetByClient)
+CREATE OR REPLACE FUNCTION prsel_clientcompanymarkuprate(clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("MarkupRate" numeric) LANGUAGE sql AS $$
+    SELECT c.variationmarkupdefault FROM clientcompanyinternalcompany ci JOIN company c ON c.id = ci.companyid
+    WHERE ci.clientcompanyid = $1 ORDER BY ci.id LIMIT 1;
+$$;

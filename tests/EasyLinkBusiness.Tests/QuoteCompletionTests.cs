@@ -331,10 +331,77 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(message, r.ErrorMessages["valFatal"]);
         }
 
-        // QUO-1
-        static int NewScheduledJob()
+        // a technician of a vendor with client prices (in hours 60 a job) on a client whose labour sells at 100 an hour for the group and whose parts carry 25%
+        static (int tech, int client, int group) NewVariationPricing(bool vendorPriced = true)
         {
-            int jobID = NewJob(status: 15, amount: 0, cost: 0, set: j => j.WorkTypeID = 2);
+            int client = new Random().Next(700000, 900000), group = new Random().Next(700000, 900000), vendor = new Random().Next(700000, 900000);
+            var company = new Company { LetterheadName = "QC Variations", Status = true, rowguid = Guid.NewGuid(), CountryID = 1, AddressCountryID = 1, VariationMarkUpDefault = 0.25m };
+            var tech = new Users { UserID = "qt" + Guid.NewGuid().ToString("N").Substring(0, 6), FirstName = "Tess", LastName = "Tech", Status = true, VendorID = vendor };
+            using (var uow = new UnitOfWorkMC())
+            {
+                var ctx = uow.context<EasyBuildCoreEntities>();
+                ctx.Company.Add(company);
+                ctx.ClientCompanyHourlyRate.Add(new ClientCompanyHourlyRate { ClientCompanyID = client, CompanyID = 1, JobTypeGroupID = group, InHoursHourlyRate = 100m, OutHoursHourlyRate = 150m,
+                    PublicHolidayHourlyRate = 200m, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.context<EasyLinkEntities>().Users.Add(tech);
+                uow.SaveAllChanges();
+                ctx.ClientCompanyInternalCompany.Add(new ClientCompanyInternalCompany { ClientCompanyID = client, CompanyID = company.ID, InsertedByID = 1, InsertedDate = DateTime.Now });
+                uow.SaveAllChanges();
+            }
+            if (vendorPriced)
+                EmergencyJobTests.Sql("INSERT INTO vendorclientprice (vendorid, clientid, inhoursprice, outhoursprice) VALUES (@p0, @p1, 60, 90)", vendor, client);
+            return (tech.ID, client, group);
+        }
+
+        static JobVariationDTO NewVariation(int jobID, int client, int group)
+        {
+            var v = new JobVariationDTO { JobID = jobID, ClientID = client, JobTypeGroupID = group, JobPriceType = 1, VariationLabel = "Extra pipework", CustomerMarkup = 0.1m, CustomerDiscount = 0.5m };
+            v.Labour.Add(new JobVariationItemDTO { Description = "Replace pipe", Quantity = 2m });
+            v.Labour.Add(new JobVariationItemDTO { Description = "Less travel", Quantity = 0.5m, IsReduction = true });
+            v.Parts.Add(new JobVariationItemDTO { Description = "Copper pipe", Cost = 40m });
+            v.Parts.Add(new JobVariationItemDTO { Description = "Unused valve", Cost = 8m, IsReduction = true });
+            return v;
+        }
+
+        [Fact]
+        public void MSDAJobDS_AddJobVariation_PricesTheTechniciansLabourAndPartsThenAccepts()
+        {
+            var p = NewVariationPricing();
+            int jobID = NewScheduledJob(p.client);
+            var ds = new MSDAJobDS(p.tech, null);
+            var r = ds.AddJobVariation(NewVariation(jobID, p.client, p.group));
+            Assert.True(r.Status);
+            var labour = r.VariationResult.Labour[0];
+            var part = r.VariationResult.Parts[0];
+            Assert.Equal((220m, 110m), (labour.PriceToCustomer, labour.PriceToCustomerDiscounted));
+            Assert.Equal((55m, 27.5m), (part.PriceToCustomer, part.PriceToCustomerDiscounted));
+            Assert.Equal(-1m, r.VariationResult.Parts[1].Quantity);
+            Assert.Equal(0, LoadJob(jobID).JobAmount);
+
+            Assert.True(ds.AcceptJobVariation(jobID, r.QuoteHeaderID).Status);
+            var j = LoadJob(jobID);
+            Assert.Equal(200 - 50 + 50 - 10, j.JobAmount);
+            Assert.Equal(120m - 30m + 40m - 8m, j.VendorPrice);
+        }
+
+        [Theory]
+        [InlineData(false, true, "User has no VendorID")]
+        [InlineData(true, false, "Cannot Price the variation")]
+        public void MSDAJobDS_AddJobVariation_RefusesAUserWithoutVendorOrAnUnpricedVendor(bool technician, bool vendorPriced, string reason)
+        {
+            var p = NewVariationPricing(vendorPriced);
+            int jobID = NewScheduledJob(p.client), user = technician ? p.tech : UserID;
+            var r = new MSDAJobDS(user, null).AddJobVariation(NewVariation(jobID, p.client, p.group));
+            Assert.Equal("Error adding variation to Scheduled Job, see log", r.ErrorMessages["Error:AddJobVariation"]);
+            using (var uow = new UnitOfWorkMC())
+                Assert.Contains(uow.context<EasyLinkEntities>().EHAErrorLog.Where(e => e.UserID == user).ToList(), e => e.ErrorMessage.Contains("JobID: " + jobID) && e.ErrorMessage.Contains(reason));
+            Assert.Equal(0, JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false).Rows.Count);
+        }
+
+        // QUO-1
+        static int NewScheduledJob(int clientCompanyID = 1)
+        {
+            int jobID = NewJob(status: 15, amount: 0, cost: 0, clientCompanyID: clientCompanyID, set: j => j.WorkTypeID = 2);
             using (var uow = new UnitOfWorkMC())
             {
                 uow.context<EasyLinkEntities>().EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = jobID, EmergencyID = 2, InsertedByID = UserID, InsertedDate = DateTime.Now });
