@@ -144,7 +144,7 @@ namespace EasyLinkGlobals
             EasyBuild = 1,
             Solvatra_Insurance = 2,
             SYNOTIA = 3,
-            Salesforce = 4
+            Salesforce = SYNOTIA
         }
 
         public enum HomeScheduledPriceType

@@ -152,6 +152,21 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
+        public void SaveAllocation_PushesTheNewTechnicianOfASynotiaJobToTheClientsSalesforce()
+        {
+            World w = MakeWorld();
+            Sql($"UPDATE ehajobview SET jobsource = 9, clientcompanyid = 1373, externalid = 'SF{w.Tag}' WHERE id = {w.JobID}");
+            Sql($"UPDATE users SET externalid = 'U{w.Tag}' WHERE id = {w.T1}");
+            Sql($"UPDATE vendoravailable SET externalid = 'V{w.Tag}' WHERE vendorid = {w.V1} AND companyid = {Company}");
+            bool fatal = true;
+
+            string result = new JobVendor(w.JobID, w.V1, w.T1, 100m).SaveAllocation(ref fatal);
+
+            Assert.Contains(EasyLinkExternalInterfaces.ExternalServices.Sent.ToArray(), s => s[1] == "SF" + w.Tag && s[2] == "U" + w.Tag && s[3] == "V" + w.Tag);
+            Assert.Equal(("EasyLink was unable to allocate the Technician in Salesforce. Please do this manually.", false), (result, fatal));
+        }
+
+        [Fact]
         public void CheckVendorForAllocation_ReportsEachCheck()
         {
             World w = MakeWorld();
