@@ -317,3 +317,22 @@ INSERT INTO menuehajobtype (id, code, description, jobtypegroupid, status, listo
 ON CONFLICT DO NOTHING;
 INSERT INTO users (id, userid, firstname, lastname, status, imageclearedforrelease) VALUES (1, 'example', 'Example', 'Operator', true, false)
 ON CONFLICT DO NOTHING;
+
+-- CRM-11 (CRM dashboard KPI modes as MemberKPIES.GetMetrics numbers them, and the KPIs the dashboard lists:
+-- per-channel children, SYNOTIA's dynamic sales-channel children, the forecast entering renewal, the renewal summaries)
+INSERT INTO menumemberkpimode (id, name, listorder, status) VALUES
+    (1, 'Membership Total', 1, true), (2, 'Membership New Business', 2, true), (3, 'Membership Renewals', 3, true),
+    (4, 'Membership Forecast Renewals', 4, true), (5, 'Renewals Summary', 5, true)
+ON CONFLICT DO NOTHING;
+INSERT INTO menumemberkpi (id, modeid, name, isdrilldown, parentid, dynamicwhere, getchildrenmethodname, status, listorder, clientcompanyid) VALUES
+    (1, 2, 'New Business', true, NULL, NULL, NULL, true, 1, NULL),
+    (2, 2, 'Public Portal', false, 1, 'SourceID = 2', NULL, true, 1, NULL),
+    (3, 2, 'EasyLink User', false, 1, 'SourceID = 3', NULL, true, 2, NULL),
+    (4, 2, 'Sales Channels', true, NULL, 'Status = true', 'GetSYNOTIASalesChannels', true, 2, 1140),
+    (5, 3, 'Renewals', false, NULL, NULL, NULL, true, 1, NULL),
+    (6, 4, 'Subscriptions Expiring', false, NULL, NULL, NULL, true, 1, NULL),
+    (7, 4, 'Entering Renewal', false, NULL, 'GetRenewalDateThresholdOffset,2', NULL, true, 2, NULL),
+    (8, 5, 'Renewals Due', false, NULL, 'Due;', NULL, true, 1, NULL),
+    (9, 5, 'Renewed', false, NULL, 'Renewed;', NULL, true, 2, NULL),
+    (10, 5, 'Renewal Rate', false, NULL, 'Rate;', NULL, true, 3, NULL)
+ON CONFLICT DO NOTHING;

@@ -399,11 +399,12 @@ namespace EasyLinkGlobals
 
         public enum KPIMode
         {
-            New = 1,
-            Renewing = 2,
-            Forecasting = 3,
-            RenewalSummary = 4,
-            Lifetime = 5
+            // MenuMemberKPI.ModeID as MemberKPIES.GetMetrics reads it: 1 total, 2 new business, 3 renewals, 4 forecast, 5 renewal summary
+            Lifetime = 1,
+            New = 2,
+            Renewing = 3,
+            Forecasting = 4,
+            RenewalSummary = 5
         }
 
         public enum KPIs

@@ -14,6 +14,7 @@ using CrmRepo = EasyLinkBusiness.DataAccess.Repository.CRM;
 using JobDS = EasyLinkBusiness.DomainObjectServices.Job.JobDS;
 using EasyLinkBusiness.EntityServices.CRM;
 using EasyLinkBusiness.DTO;
+using EasyLinkBusiness.DTO.JSON;
 
 namespace EasyLinkBusiness.Tests
 {
@@ -581,6 +582,96 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains("['2200 - 0700', 1]", metrics.OnlinePaymentRenewalViewTimeOfDay);
             }
         }
+        // CRM-11: a subscription of the client given (source 3 unless given), renewed on the day given
+        static void KpiMember(int client, DateTime? joined, bool active, DateTime? renewalDate = null, DateTime? renewed = null, int source = 3)
+        {
+            using (var uow = new UoW())
+            {
+                var ctx = uow.context<EasyBuildClientEntities>();
+                var member = new Member { ClientCompanyID = client, SalutationID = 1, SourceID = source, ApplicationID = 1 };
+                var product = new MemberProduct { Member = member, ClientSubscriptionProductID = 1, SourceID = source, ApplicationID = 1, JoinDate = joined, MembershipRenewalDate = renewalDate, Status = active, InsertedByID = User, InsertedDate = DateTime.Now };
+                ctx.MemberProduct.Add(product);
+                if (renewed.HasValue)
+                    ctx.MemberRenewal.Add(new MemberRenewal { Member = member, MemberProduct = product, DateRenewalDue = renewed.Value, SourceID = source, InsertedByID = User, InsertedDate = renewed.Value });
+                uow.SaveAllChanges();
+            }
+        }
+
+        static object[] Metrics(DataTransferBaseJSON result, params int[] keys) { return keys.Select(k => result.Data[k.ToString()]).ToArray(); }
+        static IEnumerable<string> Names(DataTransferBaseJSON list) { return ((List<CRMKPIListItemDTO>)list.Data["Items"]).Select(i => i.Name); }
+
+        [Fact]
+        public void CRM11_SummaryAndNewBusinessKpis()
+        {
+            int client = -200000 - new Random().Next(1000000);
+            KpiMember(client, DateTime.Today, true);
+            KpiMember(client, DateTime.Today.AddYears(-2), true, renewed: DateTime.Now);
+            KpiMember(client, DateTime.Today.AddYears(-3), false, source: 2);
+            KpiMember(client, null, true);
+            var ds = new CRMDashboardDS(User, null);
+
+            Assert.Equal(new object[] { "2", "1", "50.0%" }, ds.GetCRMSummary(client).Data.Values.ToArray());
+            Assert.Equal(new[] { "New Business" }, Names(ds.GetKPIList(client, KPIMode.New)));
+            Assert.Equal(new object[] { 1, 0, 1, 3 }, Metrics(ds.GetKPIItemSimple(1, client, null, null), 3, 4, 9, 10));
+            Assert.Equal(new[] { "Public Portal", "EasyLink User" }, Names(ds.GetChildKPIList(client, 1)));
+            Assert.Equal(new object[] { 0, 1 }, Metrics(ds.GetChildKPIItemSimple(2, 1, client, null, null), 3, 10));
+            Assert.Equal(new object[] { 1, 2 }, Metrics(ds.GetChildKPIItemSimple(3, 1, client, null, null), 3, 10));
+            Assert.Equal(new object[] { "Lifetime", 10 }, ds.GetKPIHeader(KPIMode.Lifetime).Data.Values.Skip(7).ToArray());
+            Assert.Equal(9, ds.GetKPIHeader(KPIMode.New).Data["ColumnCount"]);
+            Assert.Throws<EasyLinkException>(() => ds.GetKPIHeader((KPIMode)9));
+        }
+
+        [Fact]
+        public void CRM11_DynamicSalesChannels()
+        {
+            var source = new MenuMemberSource { Name = Unique("Channel"), Status = true, ApplicationID = 1, StyleID = 1, UserAssignable = true, ReportingVisible = true, ClientCompanyID = 1140, ListOrder = 9 };
+            using (var uow = new UoW()) { uow.context<EasyBuildClientEntities>().MenuMemberSource.Add(source); uow.SaveAllChanges(); }
+            KpiMember(1140, DateTime.Today, true, source: source.ID);
+            var ds = new CRMDashboardDS(User, null);
+            var channel = ((List<CRMKPIListItemDTO>)ds.GetChildKPIList(1140, 4).Data["Items"]).Single(i => i.Name == source.Name);
+            Assert.Equal(int.Parse("99994" + source.ID), channel.ID);
+            Assert.Equal(new object[] { 1, 1 }, Metrics(ds.GetChildKPIItemSimple(channel.ID, 4, 1140, null, null), 3, 10));
+            Assert.Throws<EasyLinkException>(() => ds.GetChildKPIItemSimple(999940, 4, 1140, null, null));
+            // unknown parent; no children nor method; no channels for the client
+            Assert.Equal(new[] { "Could not find Child KPIs", "No method to get child KPIs defined", "Could not find dynamic Child KPIs" },
+                new[] { -5, 5, 4 }.Select(p => ds.GetChildKPIList(Client, p)).Where(l => !l.Status).Select(l => l.ErrorMessages["valChildKPIList"]));
+        }
+
+        [Fact]
+        public void CRM11_RenewalsForecastAndSummary()
+        {
+            int client = -200000 - new Random().Next(1000000);
+            DateTime nextMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(20);
+            KpiMember(client, DateTime.Today.AddYears(-2), true, DateTime.Today, DateTime.Today);
+            KpiMember(client, DateTime.Today.AddYears(-1), true, nextMonth);
+            var ds = new CRMDashboardDS(User, null);
+
+            Assert.Equal(new object[] { 1, 1 }, Metrics(ds.GetKPIItemSimple(5, client, null, null), 3, 10));
+            Assert.Equal(new object[] { 1, 1, 1, 1, 0 }, Metrics(ds.GetKPIItemSimple(6, client, null, null), 3, 4, 5, 6, 7));
+            Assert.Equal(new object[] { 1, 1 }, Metrics(ds.GetKPIItemSimple(7, client, null, null), 3, 6));
+            Assert.Equal(new object[] { 2, 2 }, Metrics(ds.GetKPIItemSimple(8, client, null, null), 7, 8));
+            Assert.Equal(new object[] { 1, 1 }, Metrics(ds.GetKPIItemSimple(9, client, null, null), 7, 8));
+            Assert.Equal(new object[] { 50, 50, 0 }, Metrics(ds.GetKPIItemSimple(10, client, null, null), 7, 8, 3));
+            Assert.Throws<EasyLinkException>(() => ds.GetKPIItemSimple(-5, client, null, null));
+            Assert.Equal("1 Week", ds.GetKPIHeader(KPIMode.Forecasting).Data["3"]);
+            Assert.Equal(new object[] { "Open Total", 8 }, ds.GetKPIHeader(KPIMode.RenewalSummary).Data.Values.Skip(5).ToArray());
+        }
+
+        [Fact]
+        public void CRM11_RenewalForecastQueryAndThreshold()
+        {
+            DateTime day = new DateTime(2400, 1, 1).AddDays(new Random().Next(36500));
+            KpiMember(Other, day.AddYears(-1), true, day);
+            KpiMember(Other, day.AddYears(-1), true, day.AddDays(35));
+            KpiMember(Other, day.AddYears(-1), true, day.AddDays(36));
+            Assert.Equal(new object[] { 1, 2, "35" }, new CRMDashboardDS(User, null).QueryRenewalForecast(Other, day, day.AddDays(1)).Data.Values.ToArray());
+            Assert.Throws<InvalidOperationException>(() => new CRMDashboardDS(User, null).QueryRenewalForecast(null, day, day));
+            using var uow = new UoW();
+            var es = new MemberKPIES(uow);
+            Assert.Equal(-35, es.GetRenewalDateThresholdOffset(MemberKPIES.RenewalForcastMode.EnteringRenewal, Other));
+            Assert.Throws<EasyLinkException>(() => es.GetRenewalDateThresholdOffset((MemberKPIES.RenewalForcastMode)3, Other));
+        }
+
         [Fact]
         public void CRM3_GridMetadataCustomData()
         {
