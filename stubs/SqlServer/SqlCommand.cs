@@ -127,6 +127,7 @@ namespace System.Data.SqlClient
         /// <summary>Runs one statement; returns its row count (@@ROWCOUNT).</summary>
         int Run(string sql, List<NpgsqlParameter> values, List<ResultSet> sets, ref int affected, Dictionary<string, string> spelling)
         {
+            var geography = _connection.GeographyColumns;
             using var cmd = new NpgsqlCommand(sql, _connection.Pg) { CommandTimeout = CommandTimeout };
             foreach (var v in values) cmd.Parameters.Add(v);
             try
@@ -137,7 +138,7 @@ namespace System.Data.SqlClient
                 {
                     if (r.FieldCount > 0 && !(r.FieldCount == 1 && r.GetDataTypeName(0) == "void"))
                     {
-                        var set = ResultSet.Load(r, spelling);
+                        var set = ResultSet.Load(r, spelling, geography);
                         sets.Add(set);
                         rows = set.Rows.Count;
                     }

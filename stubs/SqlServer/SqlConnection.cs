@@ -2,6 +2,8 @@
 // connection string. "initial catalog" picks the database (lower-cased; "master" is the postgres database);
 // host:port come from SQLSERVER_STANDIN_PG (default 127.0.0.1:5432), the user from SQLSERVER_STANDIN_PG_USER
 // (default postgres); a password, if the server wants one, from PGPASSWORD. search_path is dbo, public.
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Data.Common;
 using Npgsql;
 
@@ -40,6 +42,18 @@ namespace System.Data.SqlClient
         protected override DbProviderFactory DbProviderFactory => SqlClientFactory.Instance;
 
         internal NpgsqlConnection Pg => _pg;
+
+        static readonly ConcurrentDictionary<string, HashSet<(uint, int)>> _geographyColumns = new ConcurrentDictionary<string, HashSet<(uint, int)>>();
+
+        /// <summary>The columns of the geography domain in this database (table OID, column number), read once.</summary>
+        internal HashSet<(uint, int)> GeographyColumns => _geographyColumns.GetOrAdd(_pg.Host + ":" + _pg.Port + "/" + _pg.Database, _ =>
+        {
+            var columns = new HashSet<(uint, int)>();
+            using var cmd = new NpgsqlCommand("SELECT a.attrelid::bigint, a.attnum::int FROM pg_attribute a JOIN pg_type t ON t.oid = a.atttypid WHERE t.typname = 'geography' AND NOT a.attisdropped", _pg);
+            using var r = cmd.ExecuteReader();
+            while (r.Read()) columns.Add(((uint)r.GetInt64(0), r.GetInt32(1)));
+            return columns;
+        });
 
         public override void Open()
         {

@@ -20,7 +20,8 @@ namespace System.Data.SqlClient
         public string[] DataTypeNames;
         public List<object[]> Rows = new List<object[]>();
 
-        public static ResultSet Load(NpgsqlDataReader r, Dictionary<string, string> spelling)
+        /// <summary>geography: the columns of that domain (table OID, column number) report SQL Server's type name.</summary>
+        public static ResultSet Load(NpgsqlDataReader r, Dictionary<string, string> spelling, HashSet<(uint, int)> geography)
         {
             int n = r.FieldCount;
             var rs = new ResultSet { Columns = new string[n], Types = new Type[n], DataTypeNames = new string[n] };
@@ -31,6 +32,9 @@ namespace System.Data.SqlClient
                 rs.DataTypeNames[i] = r.GetDataTypeName(i);
                 rs.Types[i] = rs.DataTypeNames[i] == "refcursor" ? typeof(string) : r.GetFieldType(i);
             }
+            if (geography.Count > 0 && rs.DataTypeNames.Contains("bytea"))
+                foreach (var c in r.GetColumnSchema())
+                    if (geography.Contains((c.TableOID, c.ColumnAttributeNumber ?? 0))) rs.DataTypeNames[c.ColumnOrdinal.Value] = "sys.geography";
             while (r.Read())
             {
                 var row = new object[n];

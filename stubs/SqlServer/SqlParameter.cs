@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.Json;
+using Microsoft.SqlServer.Server;
 using Npgsql;
 using NpgsqlTypes;
 
@@ -118,6 +119,7 @@ namespace System.Data.SqlClient
                 NpgsqlDbType.Time => v is DateTime d ? d.TimeOfDay : v is string ts ? TimeSpan.Parse(ts, CultureInfo.InvariantCulture) : v,
                 NpgsqlDbType.Uuid => v is string g ? Guid.Parse(g) : v,
                 NpgsqlDbType.Json => Json(v),
+                NpgsqlDbType.Bytea => v is IBinarySerialize u ? Udt(u) : v,
                 _ => v,
             };
             var p = new NpgsqlParameter { Value = v };
@@ -145,11 +147,19 @@ namespace System.Data.SqlClient
             SqlDbType.Date => NpgsqlDbType.Date, SqlDbType.DateTime or SqlDbType.DateTime2 or SqlDbType.SmallDateTime => NpgsqlDbType.Timestamp,
             SqlDbType.DateTimeOffset => NpgsqlDbType.TimestampTz, SqlDbType.Time => NpgsqlDbType.Time,
             SqlDbType.UniqueIdentifier => NpgsqlDbType.Uuid,
-            SqlDbType.Binary or SqlDbType.VarBinary or SqlDbType.Image or SqlDbType.Timestamp => NpgsqlDbType.Bytea,
+            SqlDbType.Binary or SqlDbType.VarBinary or SqlDbType.Image or SqlDbType.Timestamp or SqlDbType.Udt => NpgsqlDbType.Bytea,
             SqlDbType.Structured => NpgsqlDbType.Json,
-            SqlDbType.Variant or SqlDbType.Udt => NpgsqlDbType.Unknown,
+            SqlDbType.Variant => NpgsqlDbType.Unknown,
             _ => NpgsqlDbType.Citext, // Char, NChar, VarChar, NVarChar, Text, NText, Xml
         };
+
+        /// <summary>A user-defined type's value (geography) as SQL Server stores it: its own binary serialization.</summary>
+        static byte[] Udt(IBinarySerialize value)
+        {
+            using var ms = new MemoryStream();
+            using (var w = new BinaryWriter(ms)) value.Write(w);
+            return ms.ToArray();
+        }
 
         internal static string Text(object v) => v switch
         {

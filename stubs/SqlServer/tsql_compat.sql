@@ -16,6 +16,8 @@ CREATE DOMAIN public.smalldatetime AS timestamp(0);
 CREATE DOMAIN public.datetimeoffset AS timestamptz;
 CREATE DOMAIN public.tinyint AS smallint CHECK (VALUE BETWEEN 0 AND 255);
 CREATE DOMAIN public.uniqueidentifier AS uuid;
+-- geography holds what SQL Server stores for it: the value's own binary serialization (IBinarySerialize).
+CREATE DOMAIN public.geography AS bytea;
 
 -- bit: 1/0 compared with and assigned to boolean columns.
 CREATE FUNCTION public.tsql_bool_eq_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 = ($2 <> 0)';

@@ -10,6 +10,7 @@ using EasyLinkBusiness.DataAccess.Repository.Job;
 using EasyLinkBusiness.DomainObjectServices.Job;
 using EasyLinkBusiness.DTO.Job;
 using EasyLinkBusiness.EntityServices.Job;
+using EasyLinkBusiness.EntityServices.Location;
 using EasyLinkBusiness.JobBusiness;
 using EasyLinkBusiness.Models;
 using EasyLinkBusiness.JobData;
@@ -702,6 +703,29 @@ namespace EasyLinkBusiness.Tests
             JobInfieldDTO details = feed.GetJobDetailsForInfield(open);
             Assert.Equal(JobDetails.GetJobNumber(open), details.Job_No);
             Assert.Null(feed.GetJobDetailsForInfield(-open).Job_No);
+        }
+
+        [Fact]
+        public void Location_StoresTheTechniciansPositionAsAGeographyPointOnlyWhenAskedTo()
+        {
+            var w = new World();
+            int jobID = w.Dispatched();
+            EHAMSDALocation point, plain;
+            using (var uow = new UnitOfWorkMC())
+            {
+                var locations = new EHAMSDALocationES(uow);
+                point = locations.CreateNew(w.TechID, jobID, -33.87m, 151.21m, "arrive", true);
+                plain = locations.CreateNew(w.TechID, null, -34.05m, 151.1m, "idle", false);
+                uow.SaveAllChanges();
+            }
+            using (var uow = new UnitOfWorkMC())
+            {
+                var read = uow.context<EasyLinkEntities>().EHAMSDALocation.AsNoTracking().Where(l => l.ID == point.ID || l.ID == plain.ID).ToDictionary(l => l.ID);
+                Assert.Equal((-33.87, 151.21), (read[point.ID].Position.Latitude, read[point.ID].Position.Longitude));
+                Assert.Equal(4326, read[point.ID].Position.CoordinateSystemId);
+                Assert.Null(read[plain.ID].Position);
+                Assert.Equal(-34.05m, read[plain.ID].Latitude);
+            }
         }
 
         [Fact]
