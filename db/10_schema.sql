@@ -1156,8 +1156,8 @@ CREATE TABLE ehamsdalocation (
     geocodeddata citext,
     isactive boolean NOT NULL,
     inserteddate datetime NOT NULL,
-    latitude numeric(18,2),
-    longitude numeric(18,2),
+    latitude numeric(18,6),
+    longitude numeric(18,6),
     PRIMARY KEY (id)
 );
 CREATE TABLE ehamsdapermissionstatus (
@@ -1314,8 +1314,8 @@ CREATE TABLE company (
     rowguid uniqueidentifier NOT NULL,
     mmsusername citext,
     mmspassword citext,
-    latitude numeric(18,2),
-    longitude numeric(18,2),
+    latitude numeric(18,6),
+    longitude numeric(18,6),
     commercialbuilderslicencenumber citext,
     commercialbuilderslicencecontactname citext,
     commercialbuilderslicencecompanyname citext,
@@ -1434,8 +1434,8 @@ CREATE TABLE employees (
     stateid int,
     countryid int,
     postcode citext,
-    locationlatitude numeric(18,2),
-    locationlongitude numeric(18,2),
+    locationlatitude numeric(18,6),
+    locationlongitude numeric(18,6),
     vendorid int,
     rowguid uniqueidentifier NOT NULL,
     autopay boolean NOT NULL,

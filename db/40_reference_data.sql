@@ -112,8 +112,8 @@ INSERT INTO menuehaevent (id, eventname, status, listorder, jobeventid, communic
     (1, 'Custom Message', true, 1, 13, 2, true), (2, 'Manual SMS', true, 2, 13, 2, false),
     (3, 'Reservation', true, 3, 1, 2, false), (4, 'Reservation After Hours', true, 4, 1, 2, false),
     (5, 'Close Or Redirect', true, 5, 10, 2, false), (6, 'En Route Message 1', true, 6, 21, 2, false),
-    (7, 'En Route Message X', true, 7, 21, 2, false), (8, 'Schedule Booking', true, 8, 23, 2, false),
-    (9, 'Booking Reminder', true, 9, 25, 2, false), (10, 'Vendor Allocated', true, 10, 3, 2, true),
+    (7, 'En Route Message X', true, 7, 21, 2, false), (8, 'Schedule Booking', true, 8, 13, 2, false),
+    (9, 'Booking Reminder', true, 9, 13, 2, false), (10, 'Vendor Allocated', true, 10, 3, 2, true),
     (11, 'Technician Arrived', true, 11, 5, 2, false), (12, 'Job Completed', true, 12, 6, 2, false)
 ON CONFLICT DO NOTHING;
 INSERT INTO menuehamessagetype (id, messagetype, status, listorder) VALUES (1, 'SMS', true, 1), (2, 'MMS', true, 2) ON CONFLICT DO NOTHING;
@@ -186,7 +186,7 @@ ON CONFLICT DO NOTHING;
 INSERT INTO menustreettype (id, code, name, listorder, status, rowguid) VALUES
     (1, 'ST', 'Street', 1, true, newid()), (2, 'RD', 'Road', 2, true, newid())
 ON CONFLICT DO NOTHING;
-INSERT INTO menucountry (id, name, callingcode, rowguid, gst) VALUES (1, 'Australia', '61', newid(), 10) ON CONFLICT DO NOTHING;
+INSERT INTO menucountry (id, name, callingcode, rowguid, gst) VALUES (1, 'Australia', '61', newid(), 0.1) ON CONFLICT DO NOTHING;
 INSERT INTO menucountrystate (id, name, countryid, rowguid, longname, timezoneinfoid) VALUES
     (1, 'NSW', 1, newid(), 'New South Wales', 'AUS Eastern Standard Time'), (2, 'VIC', 1, newid(), 'Victoria', 'AUS Eastern Standard Time')
 ON CONFLICT DO NOTHING;

@@ -45,6 +45,8 @@ CREATE FUNCTION public.getutcdate() RETURNS timestamp LANGUAGE sql STABLE AS $$S
 CREATE FUNCTION public.sysdatetime() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp';
 CREATE FUNCTION public.sysutcdatetime() RETURNS timestamp LANGUAGE sql STABLE AS $$SELECT statement_timestamp() AT TIME ZONE 'UTC'$$;
 CREATE FUNCTION public.sysdatetimeoffset() RETURNS timestamptz LANGUAGE sql STABLE AS 'SELECT statement_timestamp()';
+-- A string assigned to a date column is converted, as SQL Server does.
+CREATE CAST (citext AS timestamp) WITH INOUT AS ASSIGNMENT;
 
 -- The date part names and abbreviations of DATEADD/DATEDIFF/DATEPART (the stand-in sends them as strings).
 CREATE FUNCTION public.tsql_datepart_name(p text) RETURNS text LANGUAGE sql IMMUTABLE AS $$

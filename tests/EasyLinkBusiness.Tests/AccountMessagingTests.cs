@@ -752,6 +752,8 @@ namespace EasyLinkBusiness.Tests
         {
             Users user = NewUser("pw");
             EHAJobView job = NewJob();
+            Configure(8, NewTemplate("Booked").ID, job.ClientCompanyID);
+            Configure(9, NewTemplate("Reminder").ID, job.ClientCompanyID);
             var ds = new JobDS(user.ID);
             Assert.True(ds.QueueScheduleBookingCommsEmail(job.ID, false).Status);
             Assert.True(ds.QueueScheduleBookingCommsSMS(job.ID, false).Status);

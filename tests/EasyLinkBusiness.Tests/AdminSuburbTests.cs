@@ -60,7 +60,7 @@ namespace EasyLinkBusiness.Tests
         // a country, a state, a zone and two suburbs of this test run
         static readonly Lazy<(int State, int Zone, int Zone2, int Sub1, int Sub2)> Place = new Lazy<(int, int, int, int, int)>(() =>
         {
-            int country = Id($"INSERT INTO menucountry (name, rowguid, gst) VALUES ('Land {Tag}', newid(), 10)");
+            int country = Id($"INSERT INTO menucountry (name, rowguid, gst) VALUES ('Land {Tag}', newid(), 0.1)");
             int state = NewState("State " + Tag, country);
             int zone = Id($"INSERT INTO menuzone (name, stateid, status, rowguid) VALUES ('Zone {Tag}', {state}, true, newid())");
             int zone2 = Id($"INSERT INTO menuzone (name, stateid, status, rowguid) VALUES ('Zone2 {Tag}', {state}, true, newid())");

@@ -40,7 +40,7 @@ namespace EasyLinkBusiness.Tests
 
         internal static int Id(string text, params object[] args) => Convert.ToInt32(Sql(text + " RETURNING id", args));
 
-        /// <summary>A client with a nominated contact and in-hours times, a state with a timezone, a suburb, a job type and a user</summary>
+        /// <summary>A client with a nominated contact and in-hours times, a state of the reference country with a timezone, a suburb, a job type and a user</summary>
         internal sealed class World
         {
             public readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -48,7 +48,7 @@ namespace EasyLinkBusiness.Tests
 
             public World(bool nominatedContact = true)
             {
-                CountryID = Id("INSERT INTO menucountry (name, rowguid, gst) VALUES (@p0, newid(), 0.1)", "Country " + Tag);
+                CountryID = 1;
                 StateID = Id("INSERT INTO menucountrystate (name, countryid, rowguid, timezoneinfoid) VALUES (@p0, @p1, newid(), 'Australia/Sydney')", "ST" + Tag, CountryID);
                 SuburbID = Id("INSERT INTO menucountrystatecitysuburb (stateid, name, postcode, rowguid) VALUES (@p0, @p1, '2000', newid())", StateID, "Suburb " + Tag);
                 CompanyID = Id("INSERT INTO company (name, status, rowguid, countryid, addresscountryid, lanteviabrandingcompany, estimatemarkupdefault) VALUES (@p0, true, newid(), @p1, @p1, false, 12.5)", "Company " + Tag, CountryID);
@@ -128,6 +128,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(parent.Address, copy.Address);
             Assert.Equal(parent.CallerName, copy.CallerName);
             Assert.Equal(parent.ClientCompanyID, copy.ClientCompanyID);
+            Assert.Equal(0.1m, copy.GSTRate);
         }
 
         [Fact]
@@ -714,17 +715,17 @@ namespace EasyLinkBusiness.Tests
             using (var uow = new UnitOfWorkMC())
             {
                 var locations = new EHAMSDALocationES(uow);
-                point = locations.CreateNew(w.TechID, jobID, -33.87m, 151.21m, "arrive", true);
-                plain = locations.CreateNew(w.TechID, null, -34.05m, 151.1m, "idle", false);
+                point = locations.CreateNew(w.TechID, jobID, -33.868820m, 151.209296m, "arrive", true);
+                plain = locations.CreateNew(w.TechID, null, -34.051234m, 151.1m, "idle", false);
                 uow.SaveAllChanges();
             }
             using (var uow = new UnitOfWorkMC())
             {
                 var read = uow.context<EasyLinkEntities>().EHAMSDALocation.AsNoTracking().Where(l => l.ID == point.ID || l.ID == plain.ID).ToDictionary(l => l.ID);
-                Assert.Equal((-33.87, 151.21), (read[point.ID].Position.Latitude, read[point.ID].Position.Longitude));
+                Assert.Equal((-33.86882, 151.209296), (read[point.ID].Position.Latitude, read[point.ID].Position.Longitude));
                 Assert.Equal(4326, read[point.ID].Position.CoordinateSystemId);
                 Assert.Null(read[plain.ID].Position);
-                Assert.Equal(-34.05m, read[plain.ID].Latitude);
+                Assert.Equal(-34.051234m, read[plain.ID].Latitude);
             }
         }
 

@@ -506,9 +506,11 @@ namespace EasyLinkBusiness.Tests
 
             Assert.Equal("", new JobData.JobInvoice(job2, inv).RemoveJob());
             JobData.JobInvoice.SetInvoiceStatus(inv, false);
+            Assert.Equal("", new JobData.JobInvoice(inv, number, "2026-12-01", "On account").UpdateInvoiceDetails());
             var loaded = new JobData.JobInvoice(inv);
             loaded.LoadInvoiceDetails();
             Assert.Equal(number, loaded.InvoiceNumber);
+            Assert.Equal(new DateTime(2026, 12, 1).ToString(), loaded.InvoiceDate);
             Assert.False(loaded.InvoiceStatus);
             var row = JobData.JobInvoice.GetInvoiceGridData().Rows.Cast<System.Data.DataRow>().Single(r => (int)r["ID"] == inv);
             Assert.Equal(200d, row["TotalInvoiced"]);
