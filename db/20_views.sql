@@ -103,7 +103,7 @@ FROM (SELECT DISTINCT vs.suburbid, vs.vendorid, vs.priorityid, jt.jobtypegroupid
       WHERE vs.companyid = 29) a;
 -- a job's data as message templates use it: [COLUMN] tokens of SMSTokeniser, contact mobiles of JobMobileMessageDS (MSG-1)
 CREATE VIEW vw_daldefenjobsmsdata AS
-SELECT j.id AS jobid, j.job_no AS jobno, j.easybuildid AS easybuild_id, NULL::citext AS project_id, j.jrcvd_datetime AS jrcvd,
+SELECT j.id AS jobid, j.job_no AS jobno, j.easybuildid AS easybuild_id, d.projectid AS project_id, j.jrcvd_datetime AS jrcvd,
        j.eta, j.timezoneinfoid AS tmz, j.callername AS caller_name, j.callerphone AS caller_phone, j.callermobile AS caller_mobile,
        j.sitecontactname AS sitecontact_name, j.sitecontactmobile AS sitecontact_mobile, j.sitecontactphone AS sitecontact_phone,
        concat_ws(', ', j.address, j.suburb)::citext AS address, coalesce(jt.code, j.jobtype) AS job_type, cc.name AS client_name,
@@ -172,3 +172,57 @@ JOIN public.dblink(format('host=%s port=%s user=postgres dbname=easybuilddev', c
             'SELECT suburbid, suburbname, postcode, stateid, statename, usecallingcode, countrycode FROM dbo.vw_daldefenmastersuburb')
      AS s(suburbid int, suburbname citext, postcode citext, stateid int, statename citext, usecallingcode boolean, countrycode citext)
   ON s.suburbid = cs.suburbid;
+
+-- CRM-11: the online portal's sessions by type: a renewal session carries the member's CRM ID (session field 65, the
+-- renewal funnel's member step), any other is a join (OnlineMetricRepository)
+CREATE VIEW vw_sessiontypes AS
+SELECT s.id, s.inserteddate, s.sourceid, s.status, s.userid,
+       (CASE WHEN EXISTS (SELECT 1 FROM sessionstep ss WHERE ss.sessionid = s.id AND ss.sessionfieldid = 65) THEN 'RENEW' ELSE 'JOIN' END)::citext AS sessiontype
+FROM session s;
+
+-- CRM-9: the EasyLink users, who invite client-portal users (ClientUserRepository), read from the EasyLink database through
+-- dblink; they are of the EasyLink User channel (3), may invite, take payments and invite in every channel
+CREATE VIEW vw_ehausers AS
+SELECT u.*, 3 AS sourceid, 1 AS caninvite, 0 AS nopaymentgateway, 0 AS onlyinviteinchannel
+FROM public.dblink(format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+            'SELECT id, userid, password, salutation, firstname, lastname, vendorid, clientcompanyid, salt, status, email FROM dbo.users')
+     AS u(id int, userid citext, password citext, salutation citext, firstname citext, lastname citext, vendorid int, clientcompanyid int,
+          salt citext, status boolean, email citext);
+
+-- a vendor's active users (technicians) with their start suburb and instructions, an open complaint against them, an embargo
+-- from one whose severity enforces it, and their login if it was today (vw_UserTechnicianAllocationRepository)
+CREATE VIEW vw_daldefenusertechnicianallocation AS
+SELECT u.id AS userid, u.firstname, u.lastname, u.mobile, u.vendorid,
+       EXISTS (SELECT 1 FROM ehajobfeedback f WHERE f.tradesmanid = u.id AND f.statusid <> 5 AND (f.typeid IS NULL OR f.typeid <> 1)) AS complaint,
+       EXISTS (SELECT 1 FROM ehajobfeedback f JOIN menuehajobfeedbackseverity fs ON fs.id = f.severityid
+               WHERE f.tradesmanid = u.id AND f.statusid <> 5 AND fs.enforceembargo) AS embargo,
+       vu.businessdayinstruction, vu.nonbusinessdayinstruction, vu.startsuburbid, s.name AS startsuburbname,
+       (CASE WHEN u.lastloggedin >= current_date THEN u.lastloggedin END)::datetime AS loggedintoday,
+       'vw_DALDEFENUserTechnicianAllocation'::citext AS discriminator
+FROM users u
+LEFT JOIN ehavendoruser vu ON vu.userid = u.id
+LEFT JOIN menucountrystatecitysuburb s ON s.id = vu.startsuburbid
+WHERE u.vendorid IS NOT NULL AND u.status;
+
+-- the SYNOTIA client's (1373) members in their shape from before products: each member with its first product
+CREATE VIEW vw_synotia_membersbackwardscompat AS
+SELECT m.id, m.clientcompanyid, mp.status, m.salutationid, m.firstname, m.lastname, m.gender, mp.cosigner, m.dateofbirth,
+       m.tempmembernumber, m.clientmembernumber, mp.joindate, mp.membershiprenewaldate, m.freetextnote, m.phone, m.mobile,
+       m.afterhoursphone, m.email, m.primarycontactmethodid, m.acceptedcompanytandc, mp.acceptedproducttandc, m.marketingconsent,
+       m.electronicmarketingconsent, mp.joinedatincident, mp.alertwheninarea, mp.referralsourceid,
+       COALESCE(m.insertedbyid, mp.insertedbyid) AS insertedbyid, COALESCE(m.inserteddate, mp.inserteddate) AS inserteddate,
+       m.lastexporteddate, m.existingclientmember, m.australianresident, m.sourceid, mp.clientstatusid, m.applicationid,
+       mp.clientreferrercode, mp.clientsubscriptionproductid, m.clientmembershiplevel, mp.id AS memberproductid
+FROM member m
+JOIN LATERAL (SELECT * FROM memberproduct p WHERE p.memberid = m.id AND NOT p.isdeleted ORDER BY p.id LIMIT 1) mp ON true
+WHERE m.clientcompanyid = 1373;
+
+-- INT-1: each job in the JALREBEX feed, its own values beside the feed's (JobDS.GetJALREBEXJobsToUpdate)
+CREATE VIEW vw_ehajobdataracvwip AS
+SELECT j.id AS jobid, j.job_no, j.jc_code, f.jccode AS jalrebex_jccode, j.status, j.mdtcomment, f.mdtcomment AS jalrebex_mdtcomment,
+       j.address, f.address AS jalrebex_address, j.suburb, f.suburb AS jalrebex_suburb, j.suburbid, j.postcode,
+       f.postcode AS jalrebex_postcode, j.callername, f.callername AS jalrebex_callername, j.callerphone,
+       f.callerphone AS jalrebex_callerphone, j.member_no, f.memberno AS jalrebex_memberno, j.jobtype, f.jobtype AS jalrebex_jobtype,
+       j.jobtypeid, j.joinedatincident, f.joinatincident AS jalrebex_joinatincident
+FROM ehajobjalrebexfeed f
+JOIN ehajobview j ON j.id = f.jobid;

@@ -654,17 +654,17 @@ namespace EasyLinkBusiness.Tests
             var company = new Models.Company { Name = Unique("Co"), Status = true, rowguid = Guid.NewGuid(), SMSUsername = "smsuser", SMSPassword = "smspw", MMSUsername = "mmsuser", MMSPassword = "mmspw" };
             Save(company);
             EHAJobView job = NewEasyBuildJob();
-            Scalar("UPDATE JobDetails SET CompanyID = " + company.ID + " WHERE ID = @ID", (int)job.EasyBuildID);
+            Scalar("UPDATE JobDetails SET CompanyID = " + company.ID + ", ProjectID = 'P' + CAST(ID AS varchar(10)) WHERE ID = @ID", (int)job.EasyBuildID);
             var photos = new UserDS(user.ID, null);
             photos.SetUserPhoto((int)job.UserID, Png(20));
             photos.UpdateImageClearedForReleaseSetting((int)job.UserID, true);
             var template = new MobileMessageTemplateDS(1, null)
-                .SaveMobileMessageTemplate(0, 2, Unique("mms"), "SMS [JOBNO]", "MMS [JOBNO]", "Tech for [JOBNO]", 2, 1, true);
+                .SaveMobileMessageTemplate(0, 2, Unique("mms"), "SMS [JOBNO]", "MMS [JOBNO] [PROJECT_ID]", "Tech for [JOBNO]", 2, 1, true);
             Configure(12, template.ID, job.ClientCompanyID);
 
             var ds = new JobMobileMessageDS(user.ID, null);
             var mms = ds.RefreshMessageArgumentCache(job.ID, new SMSMessageDTO { SMSEventID = 12 }, user.ID);
-            Assert.Equal((2, "Tech for " + job.Job_No, "MMS " + job.Job_No, company.ID), ((int)mms.MessageTypeID, mms.Subject, mms.SMSMessage, (int)mms.CompanyID));
+            Assert.Equal((2, "Tech for " + job.Job_No, "MMS " + job.Job_No + " P" + job.EasyBuildID, company.ID), ((int)mms.MessageTypeID, mms.Subject, mms.SMSMessage, (int)mms.CompanyID));
             Assert.True(mms.ImageFound && mms.Image.Length > 0);
             Assert.Equal(company.ID, ds.GetCompanyID(job.ID));
             Assert.Null(ds.GetCompanyID(NewJob().ID));
@@ -775,18 +775,15 @@ namespace EasyLinkBusiness.Tests
         {
             Users user = NewUser("pw");
             EHAJobView job = NewJob(), same = NewJob();
-            var changed = new vw_EHAJobDataRACVWIP
-            {
-                JobID = job.ID, Job_No = job.Job_No, Address = job.Address, JALREBEX_Address = "9 New Rd", CallerName = job.CallerName,
-                JALREBEX_CallerName = "Carol Smith", Member_No = null, JALREBEX_MemberNo = "M123", Suburb = job.Suburb, JALREBEX_Suburb = job.Suburb
-            };
-            var unchanged = new vw_EHAJobDataRACVWIP { JobID = same.ID, Job_No = same.Job_No, Address = same.Address, JALREBEX_Address = same.Address, CallerName = same.CallerName, JALREBEX_CallerName = same.CallerName };
-            Save(changed, unchanged);
+            const string feedRow = "INSERT INTO EHAJobJALREBEXFeed (JobID, Address, CallerName, MemberNo, Suburb, JoinAtIncident) VALUES (@ID, {0}, 'Carlton', 0)";
+            Scalar(string.Format(feedRow, "'9 New Rd', 'Carol Smith', 'M123'"), job.ID);
+            Scalar(string.Format(feedRow, "'1 Main St', 'Carol Caller', NULL"), same.ID);
             var ds = new JobDS(user.ID);
             var feed = ds.GetJALREBEXJobsToUpdate().Where(f => f.JobID == job.ID || f.JobID == same.ID).ToList();
             Assert.Equal(2, feed.Count);
+            var changed = feed.Single(f => f.JobID == job.ID);
 
-            EHAJobView updated = ds.UpdateJALREBEXJob(feed.Single(f => f.JobID == job.ID));
+            EHAJobView updated = ds.UpdateJALREBEXJob(changed);
             Assert.Equal(("9 New Rd", "Carol Smith", "M123"), (updated.Address, updated.CallerName, updated.Member_No));
             Assert.Null(ds.UpdateJALREBEXJob(feed.Single(f => f.JobID == same.ID))); // nothing to change
             using (var uow = new UnitOfWorkMC())
@@ -796,6 +793,7 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains("JALREBEX changed Caller Name from Carol Caller to Carol Smith", notes);
                 Assert.Equal("9 New Rd", uow.context<EasyLinkEntities>().EHAJobView.Single(j => j.ID == job.ID).Address);
             }
+            Assert.Null(ds.UpdateJALREBEXJob(ds.GetJALREBEXJobsToUpdate().Single(f => f.JobID == job.ID))); // the view reads the job as updated
             changed.JobID = int.MaxValue;
             Assert.Throws<NullReferenceException>(() => ds.UpdateJALREBEXJob(changed));
             Assert.Throws<NullReferenceException>(() => ds.UpdateJALREBEXJob(null));

@@ -437,7 +437,7 @@ namespace EasyLinkBusiness.Tests
             Assert.True(PortalUser(secondID).NoPaymentGateway);
 
             var grid = ds.GetClientUsersForJQGrid(1, 500, false, null, null, null, "Username", "asc", 1, Client, -1, 0);
-            Assert.Equal("Pending", grid.rows.Single(r => r.id == firstID).cell[5]);
+            Assert.Equal(new[] { "Olive Operator", "Pending" }, grid.rows.Single(r => r.id == firstID).cell.GetRange(4, 2));
             Assert.True(ds.RevokeInvitation(firstID).Status);
             grid = ds.GetClientUsersForJQGrid(1, 500, false, null, null, null, "Username", "asc", 1, Client, -1, 0);
             Assert.Equal("Revoked", grid.rows.Single(r => r.id == firstID).cell[5]);
@@ -542,7 +542,7 @@ namespace EasyLinkBusiness.Tests
                 Assert.Throws<InvalidOperationException>(() => repo.getEntityByID(1));
             }
         }
-        static void OnlineSession(DateTime at, string type, params object[] steps)
+        static void OnlineSession(DateTime at, params object[] steps)
         {
             using (var uow = new UoW())
             {
@@ -552,8 +552,6 @@ namespace EasyLinkBusiness.Tests
                 for (int i = 0; i < steps.Length; i += 2)
                     ctx.SessionStep.Add(new SessionStep { Session = session, DateInserted = at, SessionFieldID = (int)steps[i], FieldData = (string)steps[i + 1] });
                 uow.SaveAllChanges();
-                ctx.vw_SessionTypes.Add(new vw_SessionTypes { ID = session.ID, InsertedDate = at, SourceID = 2, Status = true, SessionType = type });
-                uow.SaveAllChanges();
             }
         }
 
@@ -561,10 +559,10 @@ namespace EasyLinkBusiness.Tests
         public void CRM11_OnlineFunnelAndResponseTimes()
         {
             DateTime day = new DateTime(1990, 1, 1).AddDays(new Random().Next(3650));
-            OnlineSession(day.AddHours(8), "JOIN", 52, TimeSpan.FromSeconds(3).Ticks.ToString(), 1, "x", 4, "1", 34, "fp", 46, "ok");
-            OnlineSession(day.AddHours(12), "JOIN", 52, TimeSpan.FromSeconds(12).Ticks.ToString(), 1, "y");
-            OnlineSession(day.AddHours(23), "RENEW", 65, "42", 34, "fp", 46, "ok", 38, "1");
-            OnlineSession(day.AddDays(2), "JOIN", 52, TimeSpan.FromSeconds(40).Ticks.ToString());
+            OnlineSession(day.AddHours(8), 52, TimeSpan.FromSeconds(3).Ticks.ToString(), 1, "x", 4, "1", 34, "fp", 46, "ok");
+            OnlineSession(day.AddHours(12), 52, TimeSpan.FromSeconds(12).Ticks.ToString(), 1, "y");
+            OnlineSession(day.AddHours(23), 65, "42", 34, "fp", 46, "ok", 38, "1");
+            OnlineSession(day.AddDays(2), 52, TimeSpan.FromSeconds(40).Ticks.ToString());
 
             using (var uow = new UoW())
             {
