@@ -71,6 +71,66 @@ FROM vw_ehajoblist l
 JOIN ehajobview j ON j.id = l.id
 WHERE j.processheld OR l.jobtypeid = -1 OR l.statusid = 6;
 
+-- EXP-2
+-- jobs with their status, source, work type, state, vendor, technician, client and EasyBuild project number (the JALREBEX
+-- reconciliation); status, source and work type are joined (their IDs are NOT NULL), quoted jobs need further works
+CREATE VIEW vw_ehajobexport AS
+SELECT j.id, j.job_no, j.jrcvd_datetime, j.callername, j.jobtype, COALESCE(j.quote, false) AS furtherworksrequired, j.address,
+       j.callerphone, j.callermobile, j.calleremail, j.dp_datetime, j.er_datetime, j.ar_datetime, j.jc_datetime, j.jc_code, j.jobamount,
+       s.id AS statusid, s.description AS statusname, js.id AS jobsourceid, js.name AS jobsourcename, wt.id AS worktypeid, wt.name AS worktype,
+       j.suburbid, j.suburb AS suburbname, j.postcode, st.name AS statename, j.vendorid, v.name AS vendorname, j.userid AS technicianid,
+       u.firstname AS technicianfirstname, u.lastname AS technicianlastname, j.clientcompanyid, cc.name AS clientcompanyname,
+       d.projectid AS easybuildid, j.stateid, j.timezoneinfoid, j.kpistart_datetime
+FROM ehajobview j
+JOIN menuehajobviewstatus s ON s.id = j.status
+JOIN menuehajobsource js ON js.id = j.jobsource
+JOIN menuehaworktype wt ON wt.id = j.worktypeid
+LEFT JOIN menucountrystate st ON st.id = j.stateid
+LEFT JOIN vendorcompany v ON v.id = j.vendorid
+LEFT JOIN users u ON u.id = j.userid
+LEFT JOIN clientcompany cc ON cc.id = j.clientcompanyid
+LEFT JOIN jobdetails d ON d.id = j.easybuildid;
+
+-- EXP-3
+-- scheduled jobs (HomeScheduledDTS): report uploaded is the job's documentation attached, e-mailed the first inspection report
+-- sent (job tracking 1), reschedules the reschedule events (job tracking 2), attended completed arrived and completed, lost the
+-- last Lost status and finalised the last Complete, Exported, Lost or Cancel status of the status history
+CREATE VIEW vw_ehahomescheduledexport AS
+SELECT j.id, j.job_no, j.externalid AS externaljobid, j.clientcompanyid, j.address AS siteaddress, j.suburb AS suburbname, j.postcode,
+       jt.code AS jobtypename, j.jrcvd_datetime AS registered, sc.appointmentdate, sc.appointmenttimeslotid,
+       ts.starttime AS appointmentwindowstartticks, ts.endtime AS appointmentwindowendticks, j.ar_datetime AS arrivedtimestamp,
+       j.jc_datetime AS completedtimestamp, j.documentationattached AS reportuploaded,
+       (SELECT min(t.inserteddate) FROM ehajobtracking t WHERE t.jobid = j.id AND t.jobtrackingtypeid = 1)::datetime AS emailedtimestamp,
+       j.callername, j.calleremail, j.callerphone, j.callermobile, j.member_no AS customerreference, j.sitecontactname,
+       j.sitecontactemail, j.sitecontactmobile, j.sitecontactphone,
+       (SELECT count(*) FROM ehajobtracking t WHERE t.jobid = j.id AND t.jobtrackingtypeid = 2)::int AS rescheduleevents,
+       j.ar_datetime IS NOT NULL AND j.jc_datetime IS NOT NULL AS attendedcompleted, j.status AS statusid, s.description AS currentstatusname,
+       (SELECT max(h.inserteddate) FROM ehajobviewstatus h WHERE h.jobid = j.id AND h.statusid = 4)::datetime AS losttimestamp,
+       sc.lostreasonid, l.name AS lostreason,
+       (SELECT max(h.inserteddate) FROM ehajobviewstatus h WHERE h.jobid = j.id AND h.statusid IN (2, 3, 4, 5))::datetime AS finalisedtimestamp,
+       j.timezoneinfoid, j.jobamount, sc.gstrate, sc.customermarkuprate, sc.customerdiscountrate
+FROM ehajobview j
+JOIN ehajobviewscheduled sc ON sc.jobid = j.id
+LEFT JOIN menuehajobtype jt ON jt.id = j.jobtypeid
+LEFT JOIN ehatimeslot ts ON ts.id = sc.appointmenttimeslotid
+LEFT JOIN menuehajobviewstatus s ON s.id = j.status
+LEFT JOIN menuehalostreason l ON l.id = sc.lostreasonid;
+
+-- EXP-2, EXP-4
+-- the jobs linked to members' subscriptions (MemberJob; the reconciliation exports): the job as vw_ehajobexport of the EasyLink
+-- database gives it, read there through dblink on this server
+CREATE EXTENSION IF NOT EXISTS dblink SCHEMA public;
+CREATE VIEW vw_memberjobexport AS
+SELECT (r.j).*, mj.memberid AS subscriptionid, mj.memberproductid AS subscriptionproductid, m.clientmembernumber, mp.membershiprenewaldate,
+       mp.clientsubscriptionproductid, p.name AS productname, mj.inserteddate AS joblinkdate
+FROM memberjob mj
+JOIN member m ON m.id = mj.memberid
+JOIN memberproduct mp ON mp.id = mj.memberproductid
+LEFT JOIN menuclientsubscriptionproduct p ON p.id = mp.clientsubscriptionproductid
+JOIN public.dblink(format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+            'SELECT j FROM dbo.vw_ehajobexport j') AS r(j vw_ehajobexport)
+  ON (r.j).id = mj.jobid;
+
 -- VEN-1: the available active vendors of company 29 (EasyLink) by job type and suburb, with priority, open complaint
 -- and configuration (VendorAS.GetVendorListForDDL through vw_VendorAllocationRepository)
 CREATE VIEW vw_daldefenvendorallocation AS

@@ -251,26 +251,23 @@ namespace EasyLinkBusiness.Tests
         [InlineData(true)]
         public void HomeScheduledDTS_ExportsTheClientsActiveAndRecentlyFinalisedJobs(bool asCSV)
         {
-            int client = NewClientID();
-            string[] jobNos = { "H" + client + "A", "H" + client + "B", "H" + client + "C" };
-            using (var uow = new UnitOfWorkMC())
-            {
-                var set = uow.context<EasyLinkEntities>().vw_EHAHomeScheduledExport;
-                set.Add(new vw_EHAHomeScheduledExport { ID = client, Job_No = jobNos[0], ClientCompanyID = client, SiteAddress = "1 Home St", Registered = DateTime.Today.AddDays(-3), RescheduleEvents = 1 });
-                set.Add(new vw_EHAHomeScheduledExport { ID = client + 1, Job_No = jobNos[1], ClientCompanyID = client, SiteAddress = "2 Home St", FinalisedTimestamp = DateTime.Today.AddDays(-2), ArrivedTimestamp = DateTime.Today.AddDays(-4).AddHours(9), CompletedTimestamp = DateTime.Today.AddDays(-4).AddHours(11) });
-                set.Add(new vw_EHAHomeScheduledExport { ID = client + 2, Job_No = jobNos[2], ClientCompanyID = client, SiteAddress = "3 Home St", FinalisedTimestamp = DateTime.Today.AddDays(-40) });
-                uow.SaveAllChanges();
-            }
+            var w = new EmergencyJobTests.World();
+            JobData.JobDetails[] jobs = { w.Create("1 Home St", 2), w.Create("2 Home St", 2), w.Create("3 Home St", 2) };
+            DateTime arrived = DateTime.Today.AddDays(-4).AddHours(9);
+            EmergencyJobTests.Sql("UPDATE ehajobview SET ar_datetime = @p0, jc_datetime = @p1 WHERE id = @p2", arrived, arrived.AddHours(2), jobs[1].JobID);
+            EmergencyJobTests.Sql("INSERT INTO ehajobviewstatus (jobid, statusid, insertedbyid, inserteddate) VALUES (@p0, 2, 1, @p1), (@p2, 4, 1, @p3)",
+                jobs[1].JobID, DateTime.Today.AddDays(-2), jobs[2].JobID, DateTime.Today.AddDays(-40));
+            new DomainObjectServices.Job.JobDS(w.UserID).SetRescheduleEventTracking(jobs[0].JobID);
 
             var dts = new HomeScheduledDTS();
             var p = (HomeScheduledDTS.HomeScheduledParameters)dts.CreateParameterObject();
-            p.ClientCompanyFilter = client; p.CompletionCutoffDays = 30; p.GenerateHeader = true;
+            p.ClientCompanyFilter = w.ClientID; p.CompletionCutoffDays = 30; p.GenerateHeader = true;
             string text = asCSV ? dts.GenerateTransformAsCSV(p) : string.Join("\n", ReadSheet(dts.GenerateTransformAsExcel(p)).Select(r => string.Join(",", r)));
+            string[] Row(int i) => text.Split('\n').Single(l => l.StartsWith(jobs[i].JobNo)).Trim().Split(',');
 
-            Assert.Contains(jobNos[0], text);
-            Assert.Contains(jobNos[1], text);
-            Assert.DoesNotContain(jobNos[2], text);
-            Assert.Contains("120", text); // minutes on site of the second job
+            Assert.Equal("1", Row(0)[20]); // reschedules
+            Assert.Equal(new[] { "120", "", "Yes" }, Row(1).Skip(21).Take(3)); // minutes on site, hours to report, attended and completed
+            Assert.DoesNotContain(jobs[2].JobNo, text);
         }
     
         static MemberProduct AddMember(int client, string lastName, DateTime joined, bool active = true, DateTime? renewal = null)
@@ -399,26 +396,27 @@ namespace EasyLinkBusiness.Tests
         [InlineData(typeof(JALREBEXJobReconcilliationDTS))]
         public void ReconcilliationDTS_ExportsTheClientsIncidentsLinkedInTheRange(Type dtsType)
         {
-            int client = NewClientID();
-            DateTime day = DateTime.Today.AddDays(-4);
-            var jobs = new[] { day.AddHours(9), day.AddHours(10), day.AddDays(-20) }.Select(at => AddJob(client, at, arriveMins: 40, code: "EHFR")).ToArray();
-            string[] jobNos = jobs.Select(j => j.Job_No).ToArray();
+            var w = new EmergencyJobTests.World();
+            MemberProduct member = AddMember(w.ClientID, "Alpha" + w.Tag, DateTime.Today.AddDays(-100));
+            JobData.JobDetails[] jobs = { w.Create(), w.Create(), w.Create() };
+            DateTime old = DateTime.Today.AddDays(-20);
             using (var uow = new UnitOfWorkMC())
             {
-                foreach (EHAJobView j in jobs)
+                foreach (JobData.JobDetails j in jobs)
                 {
-                    uow.context<EasyBuildClientEntities>().vw_MemberJobExport.Add(new vw_MemberJobExport { ID = j.ID, Job_No = j.Job_No, ClientCompanyID = client, JRCVD_DateTime = j.JRCVD_DateTime,
-                        JobLinkDate = j.JRCVD_DateTime.Value, StatusID = 3, WorkTypeID = 1, JobSourceID = 1, SubscriptionID = client, SubscriptionProductID = client, ClientSubscriptionProductID = 1 });
-                    uow.context<EasyLinkEntities>().vw_EHAJobExport.Add(new vw_EHAJobExport { ID = j.ID, Job_No = j.Job_No, ClientCompanyID = client, JRCVD_DateTime = j.JRCVD_DateTime,
-                        StatusID = 3, WorkTypeID = 1, JobSourceID = 1 });
+                    Assert.True(new JobBusiness.JobCompletionUoW(j.JobID, "EHFR", "", null, 0m, false, w.UserID).Save(EasyLinkGlobals.Enums.JobCompleteUOWSaveMethod.CompleteJob));
+                    uow.context<EasyBuildClientEntities>().MemberJob.Add(new MemberJob { MemberID = member.MemberID, MemberProductID = member.ID, JobID = j.JobID,
+                        InsertedByID = 1, InsertedDate = j == jobs[2] ? old : DateTime.Now });
                 }
                 uow.SaveAllChanges();
             }
+            EmergencyJobTests.Sql("UPDATE ehajobview SET jrcvd_datetime = @p0 WHERE id = @p1", old, jobs[2].JobID);
+            string[] jobNos = jobs.Select(j => j.JobNo).ToArray();
 
             var dts = (IDataTransFormService)Activator.CreateInstance(dtsType);
             IDataTransformParameters p = dts.CreateParameterObject();
             dynamic d = p;
-            d.ClientCompanyFilter = client; d.StartDateFilter = day.AddDays(-1); d.EndDateFilter = day; d.GenerateHeader = true;
+            d.ClientCompanyFilter = w.ClientID; d.StartDateFilter = DateTime.Today.AddDays(-1); d.EndDateFilter = DateTime.Today; d.GenerateHeader = true;
             string sheet = string.Join("\n", ReadSheet(dts.GenerateTransformAsExcel(p)).Select(r => string.Join(",", r)));
             string csv = dts.GenerateTransformAsCSV(p);
 
