@@ -91,9 +91,11 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- JOB-1
+-- a status change of a job: its history row, and the job takes the status (JobDetails.UpdateJobStatus, CMP-1)
 CREATE OR REPLACE FUNCTION prins_ehajobviewstatus(jobid int DEFAULT NULL, statusid int DEFAULT NULL, insertedbyid int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO ehajobviewstatus (jobid, statusid, insertedbyid, inserteddate) VALUES ($1, $2, $3, getdate());
+    UPDATE ehajobview SET status = $2 WHERE ehajobview.id = $1;
 $$;
 
 -- JOB-1

@@ -143,6 +143,9 @@ namespace EasyLinkBusiness.Tests
             Assert.NotNull(j.JC_DateTime);
             Assert.Equal(2, j.Status);
             Assert.Equal(EasyLinkGlobals.Enums.JobCompletionState.CompletedSuccess, uow.SaveStatus);
+            int held = NewJob(status: 7, clientCompanyID: 1373); // this client's jobs are held on completion
+            Assert.True(new JobBusiness.JobCompletionUoW(held, "FIXED", "", null, 0m, false, UserID).Save(EasyLinkGlobals.Enums.JobCompleteUOWSaveMethod.CompleteJob));
+            Assert.Equal(6, LoadJob(held).Status);
         }
 
         [Fact]
