@@ -1320,10 +1320,12 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 
-CREATE OR REPLACE FUNCTION prsel_menuehalostreason(id int)
+-- CMP-2, ADM-7 (a lost reason, or all of them; @Status filters active ones)
+CREATE OR REPLACE FUNCTION prsel_menuehalostreason(id int DEFAULT NULL, status boolean DEFAULT NULL)
 RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "InsertedByID" int, "InsertedDate" datetime)
 LANGUAGE sql STABLE AS $$
-  SELECT r.id, r.name, r.status, r.listorder, r.insertedbyid, r.inserteddate FROM menuehalostreason r WHERE r.id = $1
+  SELECT r.id, r.name, r.status, r.listorder, r.insertedbyid, r.inserteddate FROM menuehalostreason r
+  WHERE ($1 IS NULL OR r.id = $1) AND ($2 IS NULL OR r.status = $2) ORDER BY r.listorder, r.id
 $$;
 CREATE OR REPLACE FUNCTION prupd_ehajobquote(jobviewid int, quote boolean, quotedetail citext DEFAULT NULL, addedby citext DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
@@ -1910,4 +1912,134 @@ CREATE OR REPLACE FUNCTION prsel_clientcompanymarkuprate(clientcompanyid int DEF
 RETURNS TABLE ("MarkupRate" numeric) LANGUAGE sql AS $$
     SELECT c.variationmarkupdefault FROM clientcompanyinternalcompany ci JOIN company c ON c.id = ci.companyid
     WHERE ci.clientcompanyid = $1 ORDER BY ci.id LIMIT 1;
+$$;
+
+-- KPI-1
+-- a KPI of the menu with the export its drill-down gives (KPI.Load, KPIExport.GetKPIExportType)
+CREATE OR REPLACE FUNCTION prsel_menuehakpibyid(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "IsPercentage" boolean, "WorkTypeID" int, "ExportTypeID" int, "Status" boolean, "ListOrder" int)
+LANGUAGE sql STABLE AS $$
+    SELECT k.id, k.name, k.ispercentage, k.worktypeid, k.exporttypeid, k.status, k.listorder FROM menuehakpi k WHERE k.id = $1;
+$$;
+
+-- JOB-9
+-- the steps of a scheduled works job in workflow order, each with when the job last reached it (none when it did not)
+CREATE OR REPLACE FUNCTION prsel_ehajobviewstatusbyscheduled(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Description" citext, "StatusChange" datetime) LANGUAGE sql STABLE AS $$
+    SELECT s.id, s.description, (SELECT max(h.inserteddate) FROM ehajobviewstatus h WHERE h.jobid = $1 AND h.statusid = s.id)::datetime
+    FROM unnest(ARRAY[15, 17, 18, 19, 16, 2, 4]) WITH ORDINALITY AS w(statusid, step)
+    JOIN menuehajobviewstatus s ON s.id = w.statusid ORDER BY w.step;
+$$;
+
+-- JOB-9, QUO-1
+-- the quote inclusions (standard notes) on offer, and whether the job includes each (ScheduledJobInclusions)
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduledinclusionbyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "ItemDescription" citext, "Selected" boolean) LANGUAGE sql STABLE AS $$
+    SELECT q.id, q.itemdescription, s.id IS NOT NULL FROM ehaquoteinclusion q
+    LEFT JOIN ehajobviewscheduledinclusion s ON s.inclusionid = q.id AND s.jobid = $1
+    WHERE q.status OR s.id IS NOT NULL ORDER BY q.listorder, q.id;
+$$;
+
+-- JOB-9, QUO-1 (@InclusionIDList: key list)
+CREATE OR REPLACE FUNCTION prins_ehajobviewscheduledinclusion(jobid int DEFAULT NULL, insertedbyid int DEFAULT NULL, inclusionidlist json DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewscheduledinclusion (jobid, inclusionid, insertedbyid, inserteddate)
+    SELECT $1, l.id, $2, getdate() FROM json_to_recordset($3) AS l(id int);
+$$;
+
+-- JOB-9, QUO-1
+CREATE OR REPLACE FUNCTION prdel_ehajobviewscheduledinclusion(jobid int DEFAULT NULL, inclusionidlist json DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ehajobviewscheduledinclusion
+    WHERE ehajobviewscheduledinclusion.jobid = $1 AND inclusionid IN (SELECT l.id FROM json_to_recordset($2) AS l(id int));
+$$;
+
+-- QUO-1 (the inclusions of a key list, QuoteInclusion.GetQuoteInclusions)
+CREATE OR REPLACE FUNCTION prsel_ehaquoteinclusionbyidlist(idlist json DEFAULT NULL)
+RETURNS TABLE ("ID" int, "ItemDescription" citext) LANGUAGE sql STABLE AS $$
+    SELECT q.id, q.itemdescription FROM ehaquoteinclusion q WHERE q.id IN (SELECT l.id FROM json_to_recordset($1) AS l(id int)) ORDER BY q.listorder, q.id;
+$$;
+
+-- JOB-9, QUO-1
+-- the set-price products on offer, and whether and how many of each the job includes (ScheduledJobSetPriceList)
+CREATE OR REPLACE FUNCTION prsel_ehajobviewscheduledsetpricebyjobid(jobid int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "ItemDescription" citext, "Price" numeric, "Cost" numeric, "Selected" boolean, "Quantity" int)
+LANGUAGE sql STABLE AS $$
+    SELECT p.id, p.itemdescription, p.price, p.cost, s.id IS NOT NULL, s.quantity FROM ehasetpriceproduct p
+    LEFT JOIN ehajobviewscheduledsetprice s ON s.setpriceid = p.id AND s.jobid = $1
+    WHERE p.status OR s.id IS NOT NULL ORDER BY p.listorder, p.id;
+$$;
+
+-- JOB-9, QUO-1 (@SetPriceIDList: foreign key list of product ID and quantity)
+CREATE OR REPLACE FUNCTION prins_ehajobviewscheduledsetprice(jobid int DEFAULT NULL, insertedbyid int DEFAULT NULL, setpriceidlist json DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO ehajobviewscheduledsetprice (jobid, setpriceid, quantity, insertedbyid, inserteddate)
+    SELECT $1, l.id, l.foreignid, $2, getdate() FROM json_to_recordset($3) AS l(id int, foreignid int);
+$$;
+
+-- JOB-9, QUO-1 (@SetPriceIDQtyList: foreign key list of product ID and new quantity)
+CREATE OR REPLACE FUNCTION prupd_ehajobviewscheduledsetprice(jobid int DEFAULT NULL, setpriceidqtylist json DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE ehajobviewscheduledsetprice SET quantity = l.foreignid FROM json_to_recordset($2) AS l(id int, foreignid int)
+    WHERE ehajobviewscheduledsetprice.jobid = $1 AND ehajobviewscheduledsetprice.setpriceid = l.id;
+$$;
+
+-- JOB-9, QUO-1 (@SetPriceIDList: key list)
+CREATE OR REPLACE FUNCTION prdel_ehajobviewscheduledsetprice(jobid int DEFAULT NULL, setpriceidlist json DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ehajobviewscheduledsetprice
+    WHERE ehajobviewscheduledsetprice.jobid = $1 AND setpriceid IN (SELECT l.id FROM json_to_recordset($2) AS l(id int));
+$$;
+
+-- QUO-1 (the products of a foreign key list, SetPriceProduct.GetSetPriceProducts)
+CREATE OR REPLACE FUNCTION prsel_ehasetpriceproductbyidlist(idlist json DEFAULT NULL)
+RETURNS TABLE ("ID" int, "ItemDescription" citext, "Price" numeric, "Cost" numeric) LANGUAGE sql STABLE AS $$
+    SELECT p.id, p.itemdescription, p.price, p.cost FROM ehasetpriceproduct p
+    WHERE p.id IN (SELECT l.id FROM json_to_recordset($1) AS l(id int, foreignid int)) ORDER BY p.listorder, p.id;
+$$;
+
+-- ACC-4
+-- the client companies a contractor works for: those it has prices with (VendorClientPrice, EasyBuild core database,
+-- read through dblink from the CRM database the caller connects to)
+CREATE OR REPLACE FUNCTION prsel_contractorclientmapping(vendorid int DEFAULT NULL, company citext DEFAULT NULL)
+RETURNS TABLE ("ClientCompanyID" int) LANGUAGE sql STABLE AS $$
+    SELECT DISTINCT p.clientid FROM public.dblink(
+        format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+        format('SELECT clientid FROM dbo.vendorclientprice WHERE vendorid = %L', $1)) AS p(clientid int)
+    ORDER BY 1;
+$$;
+
+-- CMP-4
+-- the manager on call (AdminUser.GetManagerOnCall)
+CREATE OR REPLACE FUNCTION prsel_daldefenusermanageroncall()
+RETURNS TABLE ("ID" int, "FirstName" citext, "LastName" citext, "Mobile" citext, "Email" citext) LANGUAGE sql STABLE AS $$
+    SELECT u.id, u.firstname, u.lastname, u.mobile, u.email FROM users u WHERE u.managementoncall = 1 ORDER BY u.id LIMIT 1;
+$$;
+
+-- CMP-4
+CREATE OR REPLACE FUNCTION prsel_menuehapaymenttype(id int DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "UsesPaymentGateway" boolean, "Hidden" boolean)
+LANGUAGE sql STABLE AS $$
+    SELECT p.id, p.name, p.status, p.listorder, p.usespaymentgateway, p.hidden FROM menuehapaymenttype p WHERE p.id = $1;
+$$;
+
+-- CMP-5
+-- the jobs of an invoice for export (JobInvoice.GetInvoiceJobExportSelect), of the caller's vendor or client when given
+CREATE OR REPLACE FUNCTION prsel_ehainvoicejobexport(invoiceid int DEFAULT NULL, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL)
+RETURNS TABLE ("Incident Date" datetime, "Job Number" citext, "EasyBuild Project ID" citext, "Job Type" citext, "Completion Code" citext,
+    "Invoice Number" citext, "Calculated Cost ex GST" double precision, "Calculated Cost inc GST" double precision, "Docs Attached" citext)
+LANGUAGE sql STABLE AS $$
+    SELECT j.jrcvd_datetime, j.job_no, jd.projectid, j.jobtype, j.jc_code, i.invoicenumber, j.jobamount,
+           j.jobamount * (1 + COALESCE(j.gstrate, 0)), CASE WHEN j.documentationattached THEN 'Yes' ELSE 'No' END::citext
+    FROM ehajobview j JOIN ehajobviewinvoice i ON i.id = j.invoiceid LEFT JOIN jobdetails jd ON jd.id = j.easybuildid
+    WHERE j.invoiceid = $1 AND ($2 IS NULL OR j.vendorid = $2) AND ($3 IS NULL OR j.clientcompanyid = $3)
+    ORDER BY j.jrcvd_datetime, j.id;
+$$;
+
+-- ADM-7
+-- a scope type of scheduled works, or all of them (@Status filters active ones)
+CREATE OR REPLACE FUNCTION prsel_menuehascopetype(id int DEFAULT NULL, status boolean DEFAULT NULL)
+RETURNS TABLE ("ID" int, "Name" citext, "Status" boolean, "ListOrder" int, "PriceTypeID" int) LANGUAGE sql STABLE AS $$
+    SELECT t.id, t.name, t.status, t.listorder, t.pricetypeid FROM menuehascopetype t
+    WHERE ($1 IS NULL OR t.id = $1) AND ($2 IS NULL OR t.status = $2) ORDER BY t.listorder, t.id;
 $$;

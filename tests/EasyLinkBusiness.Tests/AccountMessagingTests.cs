@@ -351,6 +351,16 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { mapped.ToString() }, ClientFilterData.ClientsForMember(clientUser.ID).Select(i => i.Value));
             Assert.Equal(new[] { lone.ToString() }, ClientFilterData.ClientsForMember(loneUser.ID).Select(i => i.Value));
             Assert.Equal(new[] { own.ToString() }, ClientFilterData.ClientsForAction(clientUser.ID).Select(i => i.Value));
+
+            // an external contractor's user sees the clients it has prices with
+            Users contractorUser = NewUser("pw");
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().Users.Single(u => u.ID == contractorUser.ID).VendorID = vendor + 1;
+                uow.SaveAllChanges();
+            }
+            EmergencyJobTests.Sql("INSERT INTO vendorclientprice (vendorid, clientid) VALUES (@p0, @p1), (@p0, @p2)", vendor + 1, mapped, lone);
+            Assert.Equal(new[] { mapped, lone }.OrderBy(i => i).Select(i => i.ToString()), ClientCompanyAS.GetJALVIRENClientListForDDL(contractorUser.ID, false).Select(k => k.Key));
         }
 
         /// <summary>A PNG of random pixels (incompressible: 600 x 600 is over UserDS's photo size limit)</summary>

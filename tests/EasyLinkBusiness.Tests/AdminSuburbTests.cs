@@ -465,6 +465,13 @@ namespace EasyLinkBusiness.Tests
             Assert.True(MainMenu.GetMainMenu(user).Items.Single(i => i.ID == open).ShowOnThisPage("b.aspx"));
             Sql($"INSERT INTO ehauserpermission (userid, permissiondetailid) VALUES ({user}, {perm})");
             Assert.Equal(new[] { "Jobs", "Users and roles" }, mine());
+
+            int scope = Id($"INSERT INTO menuehascopetype (name, status, listorder, pricetypeid) VALUES ('Scope {Tag}', true, 1, 2)");
+            int retired = Id($"INSERT INTO menuehascopetype (name, status, listorder, pricetypeid) VALUES ('Old scope {Tag}', false, 2, 1)");
+            var scopes = JobImmutables.ScopeType.GetScopeTypesForDDL(true);
+            Assert.Contains(scopes, i => i.Value == scope.ToString() && i.Text == "Scope " + Tag);
+            Assert.DoesNotContain(scopes, i => i.Value == retired.ToString());
+            Assert.Equal(2, (int)JobImmutables.ScopeType.GetSchedulePriceType(scope));
         }
 
         [Fact]

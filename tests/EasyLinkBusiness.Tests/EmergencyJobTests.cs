@@ -666,6 +666,10 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(2, booked.PaymentTypeID);
             Assert.Equal(6, Sql("SELECT statusid FROM jobdetails WHERE id = @p0", JobDetails.GetEasyBuildJobID(jobID)));
             Assert.StartsWith("From: ops@example.com", Note(jobID, 23));
+            DataTable history = ScheduledJobDetails.GetScheduledJobStatusHistoryDT(jobID);
+            Assert.Equal(new[] { 15, 17, 18, 19, 16, 2 }, history.Rows.Cast<DataRow>().Select(r => (int)r["ID"]));
+            Assert.Equal(new[] { 15, 16 }, history.Rows.Cast<DataRow>().Where(r => !r.IsNull("StatusChange")).Select(r => (int)r["ID"]));
+            Assert.Equal(16, Col("status", jobID));
 
             var move = new ScheduledJobScheduleUoW(jobID, emergency.UserID, "olive");
             move.AddAppointment(day.AddDays(1), afternoon);

@@ -67,6 +67,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0.5m, arrival["Today"]);
             Assert.Equal(0.5m, dispatch["YTD"]);
             Assert.Equal(0.5m, dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 18)["MonthToday"]);
+            Assert.Equal(2, (int)KPIExport.GetKPIExportType(EasyLinkGlobals.Enums.KPIs.EHAKPI_SalesConversion)); // its drill-down export
         }
     
         static List<string[]> ReadSheet(byte[] xlsx)

@@ -92,11 +92,16 @@ namespace EasyLinkBusiness.Tests
         {
             int jobID = NewJob(status: 1);
             var reason = new MenuEHALostReason { Name = "Customer fixed it", Status = true, ListOrder = 1, InsertedByID = 1, InsertedDate = DateTime.Now };
+            var retired = new MenuEHALostReason { Name = "Retired", Status = false, ListOrder = 2, InsertedByID = 1, InsertedDate = DateTime.Now };
             using (var uow = new UnitOfWorkMC())
             {
-                uow.context<EasyLinkEntities>().MenuEHALostReason.Add(reason);
+                uow.context<EasyLinkEntities>().MenuEHALostReason.AddRange(new[] { reason, retired });
                 uow.SaveAllChanges();
             }
+            Func<bool, IEnumerable<string>> ddl = active => JobImmutables.LostReason.GetLostReasonsForDDL(active).Select(i => i.Value);
+            Assert.Contains(reason.ID.ToString(), ddl(true));
+            Assert.DoesNotContain(retired.ID.ToString(), ddl(true));
+            Assert.Contains(retired.ID.ToString(), ddl(false));
             Assert.True(new JobBusiness.LostJobUoW(jobID, UserID, "quinn").Save(reason.ID, "tap washer"));
             var j = LoadJob(jobID);
             Assert.Equal(4, j.Status);
@@ -428,8 +433,13 @@ namespace EasyLinkBusiness.Tests
             receive.AddStatus();
             Assert.True(receive.Save());
 
+            int keep = EmergencyJobTests.Id("INSERT INTO ehaquoteinclusion (itemdescription, status, listorder) VALUES ('Rubbish removed', true, 1)");
+            int drop = EmergencyJobTests.Id("INSERT INTO ehaquoteinclusion (itemdescription, status, listorder) VALUES ('Council permit', true, 2)");
+            int guard = EmergencyJobTests.Id("INSERT INTO ehasetpriceproduct (itemdescription, price, cost, status, listorder) VALUES ('Gutter guard', 40, 25, true, 1)");
             var provide = new JobBusiness.ScheduledJobProvideQuoteUoW(jobID, UserID, "quinn");
             provide.AddScopeType(1, 2, "Replace tiles", 2m);
+            provide.AddSoWNotes(new List<int> { keep, drop });
+            provide.AddSetPrice(new Dictionary<int, int> { { guard, 2 } });
             provide.AddQuotedPrice(500m, null, 650m);
             provide.AddCustomerEmail("Your quote", "See attached", "home@example.com", "ops@example.com", "quote.pdf");
             provide.AddQuote(new System.IO.MemoryStream(new byte[] { 37, 80, 68, 70 }), "quote.pdf");
@@ -452,11 +462,19 @@ namespace EasyLinkBusiness.Tests
             int headerID = Convert.ToInt32(headers.Rows[0]["ID"]);
             Assert.True(JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
             j = LoadJob(jobID);
-            Assert.Equal(650 + 2 * 120, j.JobAmount);
-            Assert.Equal(500m + 2 * 120m, j.VendorPrice);
+            Assert.Equal(650 + 2 * 120 + 2 * 40, j.JobAmount);
+            Assert.Equal(500m + 2 * 120m + 2 * 25m, j.VendorPrice);
             JobData.JobQuote.QuoteHeader.UpdateQuoteAccepted(headerID, true);
             Assert.False(JobData.JobQuote.QuoteHeader.IntegrateQuoteInToJobPrices(jobID, headerID, "quinn", UserID, EasyLinkGlobals.Enums.QuoteIntegrationMode.QuoteAccepted));
             Assert.Equal(1, JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, true).Rows.Count);
+
+            var renote = new JobBusiness.ScheduledJobProvideQuoteUoW(jobID, UserID, "quinn");
+            renote.AddSoWNotes(new List<int> { keep });
+            renote.AddSetPrice(new Dictionary<int, int> { { guard, 3 } });
+            Assert.True(renote.Save());
+            Assert.Equal(new[] { keep }, JobData.ScheduledJobInclusions.GetJobInclusions(jobID));
+            Assert.Equal(new Dictionary<int, int> { { guard, 3 } }, JobData.ScheduledJobSetPriceList.GetJobSetPriceProducts(jobID));
+            Assert.Contains(LoadJob(jobID).EHAJobViewNote, n => n.Notes == "quinn removed the note inclusion: \"Council permit\"");
         }
 
         [Fact]
@@ -506,6 +524,15 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal("Job Number", ws.Cells[1, 3].Text);
                 Assert.Equal(new[] { LoadJob(job1).Job_No, LoadJob(job2).Job_No }, new[] { ws.Cells[2, 3].Text, ws.Cells[3, 3].Text }.OrderBy(x => x == LoadJob(job2).Job_No).ToArray());
             }
+            var rows = new System.Data.DataTable(); // the export select, run as its caller runs it
+            using (var cn = new System.Data.SqlClient.SqlConnection(DatabaseCore.EasyBuild))
+            using (var cmd = new System.Data.SqlClient.SqlCommand(JobData.JobInvoice.GetInvoiceJobExportSelect(), cn) { CommandType = System.Data.CommandType.StoredProcedure })
+            {
+                cmd.Parameters.AddWithValue("@InvoiceID", inv);
+                new System.Data.SqlClient.SqlDataAdapter(cmd).Fill(rows);
+            }
+            Assert.Equal(new[] { (LoadJob(job1).Job_No, 220d), (LoadJob(job2).Job_No, 110d) },
+                rows.Rows.Cast<System.Data.DataRow>().Select(r => ((string)r["Job Number"], Math.Round((double)r["Calculated Cost inc GST"], 2))).OrderBy(x => x.Item2 < 200));
 
             Assert.Equal("", new JobData.JobInvoice(job2, inv).RemoveJob());
             JobData.JobInvoice.SetInvoiceStatus(inv, false);
@@ -716,6 +743,25 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("QC Insurance", receipt.CompanyName);
             Assert.Equal("RC" + jobID, receipt.ReceiptNo);
             Assert.Contains(LoadJob(jobID).EHAJobViewNote, n => n.Notes.StartsWith("Payment processed successfully for") && n.Notes.EndsWith("through BRARETRA Payment Gateway"));
+        }
+
+        [Fact]
+        public void BRARETRAPayment_FailureOverriddenByTheManagerOnCall()
+        {
+            int jobID = NewSubscriberJob(50, clientCompanyID: NewReceiptClient());
+            var ds = new JobDS(UserID);
+            ds.StartBRARETRAPaymentAttempt(jobID);
+            EmergencyJobTests.Sql("UPDATE users SET managementoncall = CASE WHEN id = @p0 THEN 1 ELSE 0 END WHERE managementoncall = 1 OR id = @p0", UserID);
+            var r = ds.OverrideBRARETRADigitalOrderFailure(jobID, "RX" + jobID, 2, "caller insists");
+            Assert.Equal("Quinn Cole", r.ManagerOnCall);
+            Assert.Contains(LoadJob(jobID).EHAJobViewNote, n => n.Notes == "Payment not successful. Failure Overridden. Manager Authorising: Quinn Cole Authorising Comment: caller insists");
+            var card = new MenuEHAPaymentType { Name = "Card", Status = true, ListOrder = 1, UsesPaymentGateway = true };
+            using (var uow = new UnitOfWorkMC())
+            {
+                uow.context<EasyLinkEntities>().MenuEHAPaymentType.Add(card);
+                uow.SaveAllChanges();
+            }
+            Assert.True(JobImmutables.PaymentType.GetUsesPaymentGateway(card.ID));
         }
 
         [Fact]
