@@ -453,6 +453,11 @@ namespace EasyLinkBusiness.Tests
         {
             World w = MakeWorld();
             var c = MakeAllocationClient(w);
+            // a second page: Gamma also works a glazing job type of the client
+            int glazing = Id($"INSERT INTO menujobtypegroup (code, externalname, listorder, status, insertedbyid, inserteddate, companyid) VALUES ('H{w.Tag}', 'H{w.Tag}', 2, true, 1, now(), {Company})");
+            int glass = Id($"INSERT INTO menuehajobtype (code, description, status, companyid, jobtypegroupid) VALUES ('GL{w.Tag}', 'Glazing {w.Tag}', 1, {Company}, {glazing})");
+            Sql($"INSERT INTO clientcompanyjobtype (clientcompanyid, jobtypeid, insertedbyid, inserteddate, companyid) VALUES ({c.Client}, {glass}, 1, now(), {Company})");
+            Sql($"INSERT INTO vendorjobtype (vendorid, jobtypeid, companyid) VALUES ({w.V3}, {glass}, {Company})");
             int office = AddOfficeUser(w.Tag);
             var ds = new ContractorAllocationDS(office, null);
 
@@ -462,7 +467,7 @@ namespace EasyLinkBusiness.Tests
             byte[] upload;
             using (ExcelPackage excel = ReadFile(workbook.DownloadBinaryID.Value))
             {
-                Assert.Equal(new[] { "Instructions", "Contractors", c.Tab }, excel.Workbook.Worksheets.Select(s => s.Name).ToArray());
+                Assert.Equal(new[] { "Instructions", "Contractors", c.Tab, "C" + w.Tag + " H" + w.Tag }, excel.Workbook.Worksheets.Select(s => s.Name).ToArray());
                 ExcelWorksheet page = excel.Workbook.Worksheets[c.Tab];
                 Assert.Equal("Zone " + w.Tag, page.Cells[1, 2].Text);
                 Assert.Equal(new[] { w.SuburbID.ToString(), c.Suburb2.ToString() }, new[] { page.Cells[3, 1].Text, page.Cells[4, 1].Text });
@@ -473,6 +478,10 @@ namespace EasyLinkBusiness.Tests
                 page.Cells[3, 6].Value = "Alpha " + w.Tag;
                 page.Cells[3, 7].Value = null;
                 page.Cells[4, 5].Value = "Gamma " + w.Tag;
+                // the glazing page shows Gamma in the first suburb too: taken out there, not placed in the second
+                ExcelWorksheet glazingPage = excel.Workbook.Worksheets["C" + w.Tag + " H" + w.Tag];
+                Assert.Equal(new[] { "Gamma " + w.Tag }, Contractors(glazingPage, 3));
+                glazingPage.Cells[3, 5, 3, 14].Value = null;
                 upload = excel.GetAsByteArray();
             }
 

@@ -12,9 +12,9 @@ using System.Linq;
 namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
 {
     /// <summary>
-    /// Integrates an uploaded, validated allocation workbook: for each page, the page's suburbs get exactly the
-    /// contractors (and priorities) of the page among the contractors that work the page's job types, and each
-    /// contractor placed on a page gets the page's job types
+    /// Integrates an uploaded, validated allocation workbook: for each page, the page's suburbs get the contractors
+    /// (and priorities) of the page and lose those that work the page's job types but stand in that suburb on no page
+    /// of the workbook, and each contractor placed on a page gets the page's job types
     /// </summary>
     internal class ContractorAllocationIntegrationDS : ContractorAllocationHelperBaseDS
     {
@@ -61,7 +61,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 int easyBuildUserID = PermissionAS.GetEasyBuildUserID(_UserID);
                 int changes = 0;
                 foreach (KeyValuePair<TabPageMetaDataDTO, List<int>> page in pageSuburbs)
-                    changes += IntegratePage(page.Key, page.Value, cells.Where(c => c.Page == page.Key && c.VendorID != 0).ToList(), easyBuildUserID);
+                    changes += IntegratePage(page.Key, page.Value, cells.Where(c => c.Page == page.Key && c.VendorID != 0).ToList(), cells, easyBuildUserID);
 
                 using (UnitOfWorkMC u = new UnitOfWorkMC())
                 {
@@ -83,7 +83,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
             return response;
         }
 
-        private int IntegratePage(TabPageMetaDataDTO page, List<int> suburbIDs, List<ContractorAllocationValidationDS.AllocationCell> cells, int easyBuildUserID)
+        private int IntegratePage(TabPageMetaDataDTO page, List<int> suburbIDs, List<ContractorAllocationValidationDS.AllocationCell> cells, List<ContractorAllocationValidationDS.AllocationCell> workbookCells, int easyBuildUserID)
         {
             int changes = 0;
             List<int> pageJobTypeIDs = GetPageJobTypeIDs(page);
@@ -106,6 +106,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 foreach (VendorSuburb allocation in current)
                 {
                     ContractorAllocationValidationDS.AllocationCell cell = cells.FirstOrDefault(c => c.SuburbID == allocation.SuburbID.Value && c.VendorID == allocation.VendorID.Value);
+                    // a suburb row has no job type: another page of the workbook may hold the allocation
+                    if (cell == null && workbookCells.Any(c => c.SuburbID == allocation.SuburbID.Value && c.VendorID == allocation.VendorID.Value))
+                        continue;
                     if (cell == null)
                     {
                         vendorSuburbRepo.Delete(allocation);
