@@ -680,10 +680,14 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(jobID, Assert.Single(list.Rows.Cast<DataRow>())["ID"]);
 
             // JOB-8 trades feed
-            Sql("UPDATE ehajobview SET vendorid = @p0, userid = @p1 WHERE id = @p2", emergency.VendorID, emergency.TechID, jobID);
+            Sql("UPDATE ehajobview SET vendorid = @p0, userid = @p1, jobtypeid = @p2 WHERE id = @p3", emergency.VendorID, emergency.TechID, scheduled.JobTypeID, jobID);
             JobInfieldDTO slot = Assert.Single(new MSDAJobDS(emergency.TechID, null).GetJobListTradesByUserID(day.AddDays(1)));
             Assert.Equal(TimeSpan.FromHours(12).Ticks, slot.StartTicks);
             Assert.Empty(new MSDAJobDS(emergency.TechID, null).GetJobListTradesByUserID(day));
+            // the infield labour rate of manually scheduled work is the in-hours rate
+            Sql("INSERT INTO clientcompanyhourlyrate (clientcompanyid, companyid, jobtypegroupid, inhourshourlyrate, outhourshourlyrate, publicholidayhourlyrate, insertedbyid, inserteddate) "
+                + "VALUES (@p0, 1, @p1, 90, 120, 150, 1, getdate())", scheduled.ClientID, scheduled.GroupID);
+            Assert.Equal(90m, new MSDAJobDS(emergency.TechID, null).GetJobDetailsTradesForInfield(jobID).LabourRate);
         }
 
         // JOB-8

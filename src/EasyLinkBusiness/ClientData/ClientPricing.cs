@@ -44,7 +44,8 @@ namespace EasyLinkBusiness.ClientData
         private static decimal GetRate(string procedure, string column, int clientCompanyID, int jobTypeGroupID, PriceTypes priceType)
         {
             decimal rate = 0;
-            string prefix = priceType == PriceTypes.Normal ? "InHours" : (priceType == PriceTypes.After_Hours ? "OutHours" : "PublicHoliday");
+            // booked work (RatePerHour, InfieldManualScheduled) is charged at the in-hours rate
+            string prefix = priceType == PriceTypes.After_Hours ? "OutHours" : (priceType == PriceTypes.Weekend ? "PublicHoliday" : "InHours");
 
             using (SqlConnection myConnection = new SqlConnection(DatabaseCore.EasyBuild))
             {
