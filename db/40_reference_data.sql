@@ -109,9 +109,9 @@ INSERT INTO menuehacommunicationtask (id, name, status, listorder, clientcompany
     (8, 'Send jalmeBex Rating', true, 8, NULL, 26, true, 3, 5, 10, true, 1)
 ON CONFLICT DO NOTHING;
 INSERT INTO menuehaevent (id, eventname, status, listorder, jobeventid, communicationtaskhandlerid, allowmultipleconfigs) VALUES
-    (1, 'Custom Message', true, 1, 13, 2, true), (2, 'Manual SMS', true, 2, 13, 2, false),
+    (1, 'Custom Message', true, 1, 13, 2, true), (2, 'Close Or Redirect', true, 2, 10, 2, false),
     (3, 'Reservation', true, 3, 1, 2, false), (4, 'Reservation After Hours', true, 4, 1, 2, false),
-    (5, 'Close Or Redirect', true, 5, 10, 2, false), (6, 'En Route Message 1', true, 6, 21, 2, false),
+    (5, 'Manual SMS', true, 5, 13, 2, false), (6, 'En Route Message 1', true, 6, 21, 2, false),
     (7, 'En Route Message X', true, 7, 21, 2, false), (8, 'Schedule Booking', true, 8, 23, 2, false),
     (9, 'Booking Reminder', true, 9, 25, 2, false), (10, 'Vendor Allocated', true, 10, 3, 2, true),
     (11, 'Technician Arrived', true, 11, 5, 2, false), (12, 'Job Completed', true, 12, 6, 2, false)
@@ -281,6 +281,12 @@ INSERT INTO menuehaclientproducttype (id, name, status, listorder, modifiedbyid,
     (2, 'Composite Product', true, 2, 1, getdate()),
     (3, 'Named Service', true, 3, 1, getdate()),
     (4, 'Service Fee', true, 4, 1, getdate())
+ON CONFLICT DO NOTHING;
+-- ADM-2 (home scheduled price types of a named service: Enums.HomeScheduledPriceType)
+INSERT INTO menuehahomescheduledpricetype (id, name, displayname, status, listorder, modifiedbyid, lastmodified) VALUES
+    (1, 'FixedPrice', 'Fixed Price', true, 1, 1, getdate()),
+    (2, 'HourlyRate', 'Hourly Rate', true, 2, 1, getdate()),
+    (3, 'Quote', 'Quote', true, 3, 1, getdate())
 ON CONFLICT DO NOTHING;
 -- ADM-2 (work types: Enums.JobWorkType)
 INSERT INTO menuehaworktype (id, name, status, listorder) VALUES (1, 'Emergency', true, 1), (2, 'Scheduled', true, 2)

@@ -124,7 +124,8 @@ namespace EasyLinkGlobals
         public enum EHAEvent
         {
             CUSTOM_MESSAGE = 1,
-            ManualSMS = 2,
+            // JobCommunicationQueueDS.AddManualSMSToCommunicationQueue queues the manual SMS as event 5
+            ManualSMS = 5,
             // MSDAJobDS queues the en-route SMS with SMSEventID = 6
             EnRouteMessage1 = 6,
             EnRouteMessageX = 7
@@ -149,6 +150,10 @@ namespace EasyLinkGlobals
 
         public enum HomeScheduledPriceType
         {
+            // MenuEHAHomeScheduledPriceType IDs; ClientProductDS refuses a named service whose price type is not one of them
+            FixedPrice = 1,
+            HourlyRate = 2,
+            Quote = 3
         }
 
         public static class Infield
@@ -344,7 +349,8 @@ namespace EasyLinkGlobals
 
         public enum JobStatusCodes
         {
-            Lost = (int)JobStatus.Lost
+            // JobDS.CompleteMultipleLostJobs completes these through JobES.SetLostJobComplete, which takes only Lost - Awaiting Invoice
+            Lost = (int)JobStatus.Lost_Awaiting_Invoice
         }
 
         public enum JobTrackingType

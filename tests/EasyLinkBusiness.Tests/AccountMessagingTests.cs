@@ -702,8 +702,8 @@ namespace EasyLinkBusiness.Tests
 
             var item = CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, "0433333333", "Carol", "Your plumber is late");
             Assert.Equal(4, item.CommunicationTaskID);
-            var cache = SMSMessageDTO.Deserialise(item.ArgumentCache);
-            Assert.Equal(("0433333333", "Your plumber is late"), (cache.PhoneNumber, cache.SMSMessage));
+            var cache = new JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, SMSMessageDTO.Deserialise(item.ArgumentCache), user.ID);
+            Assert.Equal(("0433333333", "Your plumber is late", "Carol"), (cache.PhoneNumber, cache.SMSMessage, cache.SenderName));
             using (var uow = new UnitOfWorkMC())
                 Assert.Contains(uow.context<EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == job.ID).Select(n => n.Notes).ToList(),
                     n => n.StartsWith("Manual SMS to Carol was submitted for processing for Mobile No: 0433333333"));

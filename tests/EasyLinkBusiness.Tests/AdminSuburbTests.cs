@@ -571,6 +571,16 @@ namespace EasyLinkBusiness.Tests
             var composite = Product(client, 2, "COMP-" + Tag, null, null, null, 2);
             composite.ZeroPriceJob = true;
             Assert.Empty(Errors(ds.Save(composite, 1)));
+            int serviceClient = NewClient("NS " + Tag);
+            ClientProductSaveDTO Named(int priceType)
+            {
+                var named = Product(serviceClient, 3, "SVC-" + Tag, 90m, 50m);
+                (named.ExternalID, named.JobTypeID, named.HomeScheduledPriceTypeID) = ("SVC-" + Tag, JobTypeAdmin.JobType.GetJobTypeID("JT" + g1, co), priceType);
+                return named;
+            }
+            Assert.Equal(new[] { "valHomeScheduledPriceType" }, Errors(ds.Save(Named(9), 1)));
+            Assert.Empty(Errors(ds.Save(Named((int)Enums.HomeScheduledPriceType.FixedPrice), 1)));
+            Assert.Equal("Fixed Price", ds.GetHomeScheduledPriceTypesForDDL(false)[0].Value);
 
             Assert.Equal(new[] { "valMissingCostPrice", "valMissingSalesPrice", "valProductCode" }, Errors(ds.Save(Product(client, 1, " ", null, null, g1), 1)));
             Assert.Equal(new[] { "valJobTypeGroup" }, Errors(ds.Save(Product(client, 1, "P2-" + Tag, 1m, 1m), 1)));

@@ -76,11 +76,11 @@ namespace EasyLinkBusiness.Tests
         [Fact]
         public void CompleteMultipleLostJobs_AddsPriceAndCostToLostJobsOnly()
         {
-            int lost1 = NewJob(status: 4), lost2 = NewJob(status: 4, amount: 0, cost: 0), open = NewJob(status: 1);
+            int lost1 = NewJob(status: 11), lost2 = NewJob(status: 11, amount: 0, cost: 0), open = NewJob(status: 1);
             int n = new JobDS(UserID).CompleteMultipleLostJobs(new List<int> { lost1, lost2, open, -1 }, 25m, 10m);
             Assert.Equal(2, n);
             var j1 = LoadJob(lost1);
-            Assert.Equal(125, j1.JobAmount);
+            Assert.Equal((125, 2), (j1.JobAmount, j1.Status));
             Assert.Equal(70m, j1.VendorPrice);
             Assert.Contains(j1.EHAJobViewNote, x => x.Notes.Contains("Lost to Complete wizard"));
             Assert.Equal(25, LoadJob(lost2).JobAmount);

@@ -10,9 +10,9 @@ namespace EasyLinkBusiness.AdminData
         /// </summary>
         public enum SMSEventIDs
         {
+            CloseOrRedirect = 2,
             Reservation = 3,
-            ReservationAfterHours = 4,
-            CloseOrRedirect = 5
+            ReservationAfterHours = 4
         }
     }
 }
