@@ -66,7 +66,8 @@ namespace EasyLinkBusiness.Tests
             DataRow dispatch = dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 24);
             Assert.Equal(0.5m, arrival["Today"]);
             Assert.Equal(0.5m, dispatch["YTD"]);
-            Assert.Equal(0.5m, dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 18)["MonthToday"]);
+            DataRow sales = dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 18);
+            Assert.Equal((0.5m, 0.5m), (sales["MonthToday"], sales["WeekToday"]));
         }
     
         static List<string[]> ReadSheet(byte[] xlsx)

@@ -191,7 +191,7 @@ namespace EasyLinkBusiness.KPIData
 
             int todayCount = BaseQuery.Where(dt => dt.Date == cachedDates.Today.Date).Count();
             int yesterdayCount = BaseQuery.Where(dt => dt.Date == cachedDates.Yesterday.Date).Count();
-            int weekTodayCount = BaseQuery.Where(dt => dt.Date >= cachedDates.WeekStart.Date && dt <= cachedDates.Today).Count();
+            int weekTodayCount = BaseQuery.Where(dt => dt.Date >= cachedDates.WeekStart.Date && dt.Date <= cachedDates.Today.Date).Count();
             int lastWeekCount = BaseQuery.Where(dt => dt.Date >= cachedDates.PreviousWeekStart.Date && dt.Date <= cachedDates.WeekStart.AddDays(-1)).Count();
             int monthTodayCount = BaseQuery.Where(dt => dt.Month == cachedDates.Today.Month && dt.Year == cachedDates.Today.Year).Count();
             int lastMonthCount = BaseQuery.Where(dt => dt.Month == cachedDates.PreviousMonthStart.Month).Count();
