@@ -1,6 +1,8 @@
 // Stand-in for the report service client (EasyLinkReport.Services): the report service cannot be reached here.
 using System.Collections.Generic;
+using System.Text;
 using EasyLinkBusiness.DTO.JSON;
+using Newtonsoft.Json;
 
 namespace EasyLinkReport.Services
 {
@@ -19,14 +21,15 @@ namespace EasyLinkReport.Services
     }
 
     /// <summary>
-    /// The DRATERIO job completion report. Nothing is sent: each request is recorded in Sent and answered
-    /// with NextReport as Data["Report"] (no report, Status false, unless a test sets one)
+    /// The DRATERIO job completion report. Nothing is sent: each request is recorded in Sent and answered, as the
+    /// service does, with the report as Data["Report"]: a small text document of the report's name and its arguments
+    /// (the job and its completion). A test may set NextResult to answer otherwise
     /// </summary>
     public class DRATERIOCompletionReport
     {
         public static readonly List<CompletionReportSettings> Sent = new List<CompletionReportSettings>();
 
-        public static object NextReport;
+        public static DataTransferBaseJSON NextResult;
 
         private readonly CompletionReportSettings mSettings;
 
@@ -37,13 +40,12 @@ namespace EasyLinkReport.Services
 
         public DataTransferBaseJSON GetReport()
         {
-            Sent.Add(mSettings);
+            lock (Sent) Sent.Add(mSettings);
+            if (NextResult != null)
+                return NextResult;
             DataTransferBaseJSON result = DataTransferBaseJSON.CreateNewTransferBase();
-            if (NextReport != null)
-            {
-                result.Status = true;
-                result.Data.Add("Report", NextReport);
-            }
+            result.Status = true;
+            result.Data.Add("Report", Encoding.UTF8.GetBytes(mSettings.reportName + "\n" + JsonConvert.SerializeObject(mSettings.args, Formatting.Indented)));
             return result;
         }
     }

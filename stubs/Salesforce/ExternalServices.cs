@@ -4,19 +4,30 @@ using System.Collections.Generic;
 namespace EasyLinkExternalInterfaces
 {
     /// <summary>
-    /// Calls to the client's Salesforce system. Nothing is sent: each call is recorded in Sent and answered
-    /// with NextResult (an error text unless a test sets it; an empty string means success)
+    /// Calls to the client's Salesforce system. Each call is recorded in Sent, and the technician and contractor of
+    /// each external job are kept in Technicians. The answer is the service's: an empty string on success, an error
+    /// text for a call that names no external job, or NextResult when a test sets it
     /// </summary>
     public static class ExternalServices
     {
         public static readonly List<string[]> Sent = new List<string[]>();
 
-        public static string NextResult = "Salesforce stand-in: not sent";
+        public static readonly Dictionary<string, string[]> Technicians = new Dictionary<string, string[]>();
+
+        public static string NextResult;
 
         public static string UpdateJobTechnician(string externalJobID, string externalUserID, string externalVendorID)
         {
-            Sent.Add(new[] { "UpdateJobTechnician", externalJobID, externalUserID, externalVendorID });
-            return NextResult;
+            lock (Sent)
+            {
+                Sent.Add(new[] { "UpdateJobTechnician", externalJobID, externalUserID, externalVendorID });
+                if (NextResult != null)
+                    return NextResult;
+                if (string.IsNullOrWhiteSpace(externalJobID))
+                    return "No external job ID given";
+                Technicians[externalJobID] = new[] { externalUserID, externalVendorID };
+                return string.Empty;
+            }
         }
     }
 }

@@ -613,10 +613,15 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "Replace hose" }, dto.payload.jobRecommendations);
         }
 
-        [Fact]
-        public void QueueJobDoc_RunNow_ReturnsTheReportFromTheReportService()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)] // client 2677: the DRATERIO report service
+        public void QueueJobDoc_RunNow_ReturnsTheReportFromTheReportService(bool draterio)
         {
-            int client = NewReceiptClient(), group = new Random().Next(700000, 900000);
+            if (draterio)
+                EmergencyJobTests.Sql("INSERT INTO clientcompany (id, name, groupcompany, status, rowguid, sendauthorisationcontract, allowassessmentdownload, removeadjusterreference) "
+                    + "VALUES (2677, 'DRATERIO', false, true, gen_random_uuid(), false, false, false) ON CONFLICT DO NOTHING");
+            int client = draterio ? 2677 : NewReceiptClient(), group = new Random().Next(700000, 900000);
             var jobType = new MenuEHAJobType { Code = "PLUMB", Description = "Plumbing", JobTypeGroupID = group };
             var product = new MenuClientSubscriptionProduct { ClientProductID = 1, ClientCompanyID = client, Name = "Home Assist", Status = true, InsertedDate = DateTime.Now };
             using (var uow = new UnitOfWorkMC())
@@ -629,15 +634,11 @@ namespace EasyLinkBusiness.Tests
                 uow.SaveAllChanges();
             }
             int jobID = NewJob(status: 9, clientCompanyID: client, set: j => j.JobTypeID = jobType.ID);
-            EasyBuildWebServiceClient.Clients.EasyBuildiPadWSClient.NextResponse = new EasyBuildWebServiceClient.Contracts.ReportResponse { Status = true, reportBase64 = "JVBERg==" };
-            try
-            {
-                var r = new MSDAJobDS(UserID, null).QueueJobDoc(jobID, false, new CompletionDataPayloadDTO { completionCode = "FIXED" }, true, "https://reports.invalid", true);
-                Assert.Equal("JVBERg==", r.Data["Report"]);
-                Assert.Contains(EasyBuildWebServiceClient.Clients.EasyBuildiPadWSClient.Sent, c => (int)c[1] == jobID && (string)c[2] == "FIXED" && (string)c[4] == "Home Assist" && (bool)c[5]);
-                Assert.True(Queue(jobID).Single().IsCompleted);
-            }
-            finally { EasyBuildWebServiceClient.Clients.EasyBuildiPadWSClient.NextResponse = null; }
+            var r = new MSDAJobDS(UserID, null).QueueJobDoc(jobID, false, new CompletionDataPayloadDTO { completionCode = "FIXED" }, true, "https://reports.invalid", !draterio);
+            string report = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String((string)r.Data["Report"]));
+            Assert.Contains(draterio ? "\"JobID\": " + jobID : "Job: " + jobID + "\nCompletion code: FIXED\nProduct: Home Assist", report);
+            Assert.Contains("FIXED", report);
+            Assert.True(Queue(jobID).Single().IsCompleted);
         }
 
         // CMP-4

@@ -162,8 +162,9 @@ namespace EasyLinkBusiness.Tests
 
             string result = new JobVendor(w.JobID, w.V1, w.T1, 100m).SaveAllocation(ref fatal);
 
-            Assert.Contains(EasyLinkExternalInterfaces.ExternalServices.Sent.ToArray(), s => s[1] == "SF" + w.Tag && s[2] == "U" + w.Tag && s[3] == "V" + w.Tag);
-            Assert.Equal(("EasyLink was unable to allocate the Technician in Salesforce. Please do this manually.", false), (result, fatal));
+            Assert.Equal(("", false), (result, fatal));
+            Assert.Equal(new[] { "U" + w.Tag, "V" + w.Tag }, EasyLinkExternalInterfaces.ExternalServices.Technicians["SF" + w.Tag]);
+            Assert.Equal("Uploaded technician change to Client system.", Sql($"SELECT notes FROM ehajobviewnote WHERE jobviewid = {w.JobID} AND notetypeid = 34"));
         }
 
         [Fact]
