@@ -292,6 +292,7 @@ namespace EasyLinkBusiness.KPIData
             mValid = false;
             mScore = 0;
             mRating = null;
+            mRedWarning = false;
         }
     }
 }

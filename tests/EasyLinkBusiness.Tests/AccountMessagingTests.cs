@@ -734,7 +734,7 @@ namespace EasyLinkBusiness.Tests
             Users user = NewUser("pw");
             EHAJobView job = NewJob();
             var ds = new JobDS(user.ID);
-            Assert.True(ds.QueueJobEmail(job.ID, new System.Net.Mail.MailMessage()).Status);
+            Assert.True(ds.QueueJobEmail(job.ID, new System.Net.Mail.MailMessage("ops@example.com", "home@example.com", "Job done", "<b>Done</b>") { IsBodyHtml = true }).Status);
             Assert.True(ds.QueueJobRiskManagementPlan(job.ID, new SWMSJobRiskManagementPlanDTO { JobID = job.ID, CaseID = 7 }).Status);
             Assert.True(ds.QueueJobRiskManagementPlanReport(job.ID, new SWMSReportDTO { JobID = job.ID, EasyBuildID = 8 }).Status);
             Assert.True(ds.QueueSendiCareRating(job.ID, new jalmeBexRatingDTO { JobID = job.ID }).Status);
@@ -742,7 +742,8 @@ namespace EasyLinkBusiness.Tests
             var queue = Queue(job.ID);
             Assert.Equal(new[] { 5, 6, 7, 8 }, queue.Select(q => q.CommunicationTaskID));
             Assert.All(queue, q => Assert.Equal(user.ID, q.InsertedByID));
-            Assert.Equal(job.ID, EmailMessageDTO.Deserialise(queue[0].ArgumentCache).jobID);
+            var email = EmailMessageDTO.Deserialise(queue[0].ArgumentCache);
+            Assert.Equal((job.ID, "ops@example.com", "home@example.com", "Job done", "<b>Done</b>", true), (email.jobID, email.emailFrom, email.emailTo.Single(), email.emailSubject, email.emailBody, email.isBodyHtml));
             Assert.Equal(8, SWMSReportDTO.Deserialise(queue[2].ArgumentCache).EasyBuildID);
             Assert.Throws<NullReferenceException>(() => ds.QueueJobEmail(int.MaxValue, null));
         }

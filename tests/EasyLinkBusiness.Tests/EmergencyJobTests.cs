@@ -367,7 +367,7 @@ namespace EasyLinkBusiness.Tests
             JobDocs.FileDetails file = JobDocs.OpenFile(first);
             Assert.Equal("reportv2", file.FileName);
             Assert.Equal(".pdf", file.FileType);
-            Assert.Equal(pdf, file.FileAtt.Take(pdf.Length));
+            Assert.Equal(pdf, file.FileAtt);
 
             JobDocs.UpdateExternalUpload(new List<int> { second }, w.UserID);
             var image = new EHAJobViewImage { JobViewID = jobID, TypeID = 1, FilePath = "Image.jpg", JobImage = pdf };

@@ -610,10 +610,12 @@ namespace EasyLinkBusiness.Tests
             AddJob(client, early.AddHours(1), arriveMins: 20, code: "EHFRP", set: j => j.VendorID = vendor);
             AddJob(client, late, arriveMins: 200, code: "OTHER", set: j => j.VendorID = vendor);
             AddJob(client, late.AddHours(1), code: "OTHER", set: j => j.VendorID = vendor);
+            AddJob(client, early, arriveMins: 200, code: "EHFR", set: j => j.VendorID = vendor - 1); // listed first: late on a full repair
 
-            var perf = new VendorPerformance(null, null, "EHFR", 60, vendor, "EHFRP", client);
+            var perf = new VendorPerformance(null, null, "EHFR", 60, null, "EHFRP", client);
             perf.Load();
-            DataRow row = perf.Vendors.Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { true, false }, perf.Vendors.Rows.Cast<DataRow>().Select(r => r["JaggedWarning"]));
+            DataRow row = perf.Vendors.Rows.Cast<DataRow>().Single(r => (int)r["VendorID"] == vendor);
 
             Assert.Equal("Good", row["Month1RatingName"]);
             Assert.Equal(DBNull.Value, row["Month2RatingName"]);

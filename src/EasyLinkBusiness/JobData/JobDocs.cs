@@ -138,7 +138,7 @@ namespace EasyLinkBusiness.JobData
             string fileType = System.IO.Path.GetExtension(filePath);
             string fileName = System.IO.Path.GetFileNameWithoutExtension(filePath);
             fileName = fileName.Replace(",", string.Empty).Replace(".", string.Empty);
-            byte[] fileData = new byte[checked(fileLength + 1)];
+            byte[] fileData = new byte[fileLength];
             fileStream.Read(fileData, 0, fileLength);
 
             using (System.Data.SqlClient.SqlCommand cmd = cn.CreateCommand())

@@ -41,6 +41,11 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
 
             EmailMessageDTO emailDto = new EmailMessageDTO();
             emailDto.jobID = jobId;
+            emailDto.emailFrom = mailMsg.From.Address;
+            emailDto.emailTo = mailMsg.To.Select(a => a.Address).ToList();
+            emailDto.emailSubject = mailMsg.Subject;
+            emailDto.emailBody = mailMsg.Body;
+            emailDto.isBodyHtml = mailMsg.IsBodyHtml;
 
             //this will add job DI to queue and also return job DI to get the FIRST queue object
             List<EHAJobCommunicationQueue> listqueueJob = new List<EHAJobCommunicationQueue>();
