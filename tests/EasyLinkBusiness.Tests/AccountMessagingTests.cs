@@ -712,8 +712,8 @@ namespace EasyLinkBusiness.Tests
 
             var item = CommunicationQueueAS.AddManualSMSToJobCommunicationQueue(user.ID, job.ID, "0433333333", "Carol", "Your plumber is late");
             Assert.Equal(4, item.CommunicationTaskID);
-            var cache = SMSMessageDTO.Deserialise(item.ArgumentCache);
-            Assert.Equal(("0433333333", "Your plumber is late"), (cache.PhoneNumber, cache.SMSMessage));
+            var cache = new JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, SMSMessageDTO.Deserialise(item.ArgumentCache), user.ID);
+            Assert.Equal(("0433333333", "Your plumber is late", "Carol"), (cache.PhoneNumber, cache.SMSMessage, cache.SenderName));
             using (var uow = new UnitOfWorkMC())
                 Assert.Contains(uow.context<EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == job.ID).Select(n => n.Notes).ToList(),
                     n => n.StartsWith("Manual SMS to Carol was submitted for processing for Mobile No: 0433333333"));
@@ -744,7 +744,7 @@ namespace EasyLinkBusiness.Tests
             Users user = NewUser("pw");
             EHAJobView job = NewJob();
             var ds = new JobDS(user.ID);
-            Assert.True(ds.QueueJobEmail(job.ID, new System.Net.Mail.MailMessage()).Status);
+            Assert.True(ds.QueueJobEmail(job.ID, new System.Net.Mail.MailMessage("ops@example.com", "home@example.com", "Job done", "<b>Done</b>") { IsBodyHtml = true }).Status);
             Assert.True(ds.QueueJobRiskManagementPlan(job.ID, new SWMSJobRiskManagementPlanDTO { JobID = job.ID, CaseID = 7 }).Status);
             Assert.True(ds.QueueJobRiskManagementPlanReport(job.ID, new SWMSReportDTO { JobID = job.ID, EasyBuildID = 8 }).Status);
             Assert.True(ds.QueueSendiCareRating(job.ID, new jalmeBexRatingDTO { JobID = job.ID }).Status);
@@ -752,7 +752,8 @@ namespace EasyLinkBusiness.Tests
             var queue = Queue(job.ID);
             Assert.Equal(new[] { 5, 6, 7, 8 }, queue.Select(q => q.CommunicationTaskID));
             Assert.All(queue, q => Assert.Equal(user.ID, q.InsertedByID));
-            Assert.Equal(job.ID, EmailMessageDTO.Deserialise(queue[0].ArgumentCache).jobID);
+            var email = EmailMessageDTO.Deserialise(queue[0].ArgumentCache);
+            Assert.Equal((job.ID, "ops@example.com", "home@example.com", "Job done", "<b>Done</b>", true), (email.jobID, email.emailFrom, email.emailTo.Single(), email.emailSubject, email.emailBody, email.isBodyHtml));
             Assert.Equal(8, SWMSReportDTO.Deserialise(queue[2].ArgumentCache).EasyBuildID);
             Assert.Throws<NullReferenceException>(() => ds.QueueJobEmail(int.MaxValue, null));
         }

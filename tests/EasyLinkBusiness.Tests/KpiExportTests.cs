@@ -66,7 +66,8 @@ namespace EasyLinkBusiness.Tests
             DataRow dispatch = dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 24);
             Assert.Equal(0.5m, arrival["Today"]);
             Assert.Equal(0.5m, dispatch["YTD"]);
-            Assert.Equal(0.5m, dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 18)["MonthToday"]);
+            DataRow sales = dt.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["ID"]) == 18);
+            Assert.Equal((0.5m, 0.5m), (sales["MonthToday"], sales["WeekToday"]));
             Assert.Equal(2, (int)KPIExport.GetKPIExportType(EasyLinkGlobals.Enums.KPIs.EHAKPI_SalesConversion)); // its drill-down export
         }
     
@@ -608,10 +609,12 @@ namespace EasyLinkBusiness.Tests
             AddJob(client, early.AddHours(1), arriveMins: 20, code: "EHFRP", set: j => j.VendorID = vendor);
             AddJob(client, late, arriveMins: 200, code: "OTHER", set: j => j.VendorID = vendor);
             AddJob(client, late.AddHours(1), code: "OTHER", set: j => j.VendorID = vendor);
+            AddJob(client, early, arriveMins: 200, code: "EHFR", set: j => j.VendorID = vendor - 1); // listed first: late on a full repair
 
-            var perf = new VendorPerformance(null, null, "EHFR", 60, vendor, "EHFRP", client);
+            var perf = new VendorPerformance(null, null, "EHFR", 60, null, "EHFRP", client);
             perf.Load();
-            DataRow row = perf.Vendors.Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { true, false }, perf.Vendors.Rows.Cast<DataRow>().Select(r => r["JaggedWarning"]));
+            DataRow row = perf.Vendors.Rows.Cast<DataRow>().Single(r => (int)r["VendorID"] == vendor);
 
             Assert.Equal("Good", row["Month1RatingName"]);
             Assert.Equal(DBNull.Value, row["Month2RatingName"]);
