@@ -116,10 +116,15 @@ LEFT JOIN ehatimeslot ts ON ts.id = sc.appointmenttimeslotid
 LEFT JOIN menuehajobviewstatus s ON s.id = j.status
 LEFT JOIN menuehalostreason l ON l.id = sc.lostreasonid;
 
+-- the EasyLink database (EasyBuildDev), reached from the other databases through dblink on this server
+CREATE EXTENSION IF NOT EXISTS dblink SCHEMA public;
+CREATE OR REPLACE FUNCTION easylinkdb() RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port'))
+$$;
+
 -- EXP-2, EXP-4
 -- the jobs linked to members' subscriptions (MemberJob; the reconciliation exports): the job as vw_ehajobexport of the EasyLink
 -- database gives it, read there through dblink on this server
-CREATE EXTENSION IF NOT EXISTS dblink SCHEMA public;
 CREATE VIEW vw_memberjobexport AS
 SELECT (r.j).*, mj.memberid AS subscriptionid, mj.memberproductid AS subscriptionproductid, m.clientmembernumber, mp.membershiprenewaldate,
        mp.clientsubscriptionproductid, p.name AS productname, mj.inserteddate AS joblinkdate
@@ -127,7 +132,7 @@ FROM memberjob mj
 JOIN member m ON m.id = mj.memberid
 JOIN memberproduct mp ON mp.id = mj.memberproductid
 LEFT JOIN menuclientsubscriptionproduct p ON p.id = mp.clientsubscriptionproductid
-JOIN public.dblink(format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+JOIN public.dblink(easylinkdb(),
             'SELECT j FROM dbo.vw_ehajobexport j') AS r(j vw_ehajobexport)
   ON (r.j).id = mj.jobid;
 
@@ -223,12 +228,11 @@ LEFT JOIN menuehaworktype wt ON wt.id = p.worktypeid;
 
 -- client coverage suburbs (CRM ClientCompanySuburb) with their suburb, state and country, which live in the EasyBuild
 -- core database: read there through dblink on this server (ClientSuburbDS, SuburbCategorisationDS)
-CREATE EXTENSION IF NOT EXISTS dblink SCHEMA public;
 CREATE VIEW vw_suburbclientsuburb AS
 SELECT cs.id, cs.suburbid, s.suburbname, s.postcode, s.stateid, s.statename, cs.clientcompanyid, cs.coveredwef,
        s.usecallingcode, s.countrycode
 FROM clientcompanysuburb cs
-JOIN public.dblink(format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+JOIN public.dblink(easylinkdb(),
             'SELECT suburbid, suburbname, postcode, stateid, statename, usecallingcode, countrycode FROM dbo.vw_daldefenmastersuburb')
      AS s(suburbid int, suburbname citext, postcode citext, stateid int, statename citext, usecallingcode boolean, countrycode citext)
   ON s.suburbid = cs.suburbid;
@@ -244,7 +248,7 @@ FROM session s;
 -- dblink; they are of the EasyLink User channel (3), may invite, take payments and invite in every channel
 CREATE VIEW vw_ehausers AS
 SELECT u.*, 3 AS sourceid, 1 AS caninvite, 0 AS nopaymentgateway, 0 AS onlyinviteinchannel
-FROM public.dblink(format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+FROM public.dblink(easylinkdb(),
             'SELECT id, userid, password, salutation, firstname, lastname, vendorid, clientcompanyid, salt, status, email FROM dbo.users')
      AS u(id int, userid citext, password citext, salutation citext, firstname citext, lastname citext, vendorid int, clientcompanyid int,
           salt citext, status boolean, email citext);

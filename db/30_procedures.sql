@@ -2003,8 +2003,7 @@ $$;
 -- read through dblink from the CRM database the caller connects to)
 CREATE OR REPLACE FUNCTION prsel_contractorclientmapping(vendorid int DEFAULT NULL, company citext DEFAULT NULL)
 RETURNS TABLE ("ClientCompanyID" int) LANGUAGE sql STABLE AS $$
-    SELECT DISTINCT p.clientid FROM public.dblink(
-        format('host=%s port=%s user=postgres dbname=easybuilddev', current_setting('unix_socket_directories'), current_setting('port')),
+    SELECT DISTINCT p.clientid FROM public.dblink(easylinkdb(),
         format('SELECT clientid FROM dbo.vendorclientprice WHERE vendorid = %L', $1)) AS p(clientid int)
     ORDER BY 1;
 $$;
