@@ -1147,7 +1147,7 @@ LANGUAGE sql STABLE AS $$
     GROUP BY 1, 2
 $$;
 
--- KPI-2 (per contractor, the last three whole months: Month1 three months ago .. Month3 last month)
+-- KPI-2 (per contractor, the last three whole months: Month1 last month .. Month3 three months ago)
 CREATE OR REPLACE FUNCTION prsel_ehavendorbykpi(arrivalkpi int, completecode citext, completecodeparts citext, vendorid int DEFAULT NULL, clientcompanyid int DEFAULT NULL)
 RETURNS TABLE ("VendorID" int, "VendorName" citext, "CountMonth1" int, "CountMonth2" int, "CountMonth3" int,
                "KPI1Month1" int, "KPI1Month2" int, "KPI1Month3" int, "KPI2Month1" int, "KPI2Month2" int, "KPI2Month3" int)
@@ -1156,9 +1156,9 @@ LANGUAGE sql STABLE AS $$
     d AS (SELECT x.*, (extract(year FROM age(m.thismonth, x.monthstart)) * 12 + extract(month FROM age(m.thismonth, x.monthstart)))::int AS ago
           FROM ehavendor_monthlyjobs($4, $1, $2, $3, $5) x, m)
     SELECT d.vendorid, v.name,
-           coalesce(sum(d.jobcount) FILTER (WHERE ago = 3), 0)::int, coalesce(sum(d.jobcount) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.jobcount) FILTER (WHERE ago = 1), 0)::int,
-           coalesce(sum(d.ontime) FILTER (WHERE ago = 3), 0)::int, coalesce(sum(d.ontime) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.ontime) FILTER (WHERE ago = 1), 0)::int,
-           coalesce(sum(d.fullrepair) FILTER (WHERE ago = 3), 0)::int, coalesce(sum(d.fullrepair) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.fullrepair) FILTER (WHERE ago = 1), 0)::int
+           coalesce(sum(d.jobcount) FILTER (WHERE ago = 1), 0)::int, coalesce(sum(d.jobcount) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.jobcount) FILTER (WHERE ago = 3), 0)::int,
+           coalesce(sum(d.ontime) FILTER (WHERE ago = 1), 0)::int, coalesce(sum(d.ontime) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.ontime) FILTER (WHERE ago = 3), 0)::int,
+           coalesce(sum(d.fullrepair) FILTER (WHERE ago = 1), 0)::int, coalesce(sum(d.fullrepair) FILTER (WHERE ago = 2), 0)::int, coalesce(sum(d.fullrepair) FILTER (WHERE ago = 3), 0)::int
     FROM d LEFT JOIN vendorcompany v ON v.id = d.vendorid
     WHERE d.ago BETWEEN 1 AND 3
     GROUP BY d.vendorid, v.name ORDER BY v.name, d.vendorid

@@ -542,13 +542,16 @@ namespace EasyLinkBusiness.Tests
                 Assert.Throws<InvalidOperationException>(() => repo.getEntityByID(1));
             }
         }
-        static void OnlineSession(DateTime at, params object[] steps)
+        // an online session; one that made a member is linked to it
+        static void OnlineSession(DateTime at, bool madeMember, params object[] steps)
         {
             using (var uow = new UoW())
             {
                 var ctx = uow.context<EasyBuildClientEntities>();
                 var session = new Session { Token = Guid.NewGuid(), InsertedDate = at, SourceID = 2, Status = true };
                 ctx.Session.Add(session);
+                if (madeMember)
+                    ctx.MemberSession.Add(new MemberSession { Session = session, Member = new Member { ClientCompanyID = Client, SalutationID = 1, SourceID = 2, ApplicationID = 1 } });
                 for (int i = 0; i < steps.Length; i += 2)
                     ctx.SessionStep.Add(new SessionStep { Session = session, DateInserted = at, SessionFieldID = (int)steps[i], FieldData = (string)steps[i + 1] });
                 uow.SaveAllChanges();
@@ -559,10 +562,10 @@ namespace EasyLinkBusiness.Tests
         public void CRM11_OnlineFunnelAndResponseTimes()
         {
             DateTime day = new DateTime(1990, 1, 1).AddDays(new Random().Next(3650));
-            OnlineSession(day.AddHours(8), 52, TimeSpan.FromSeconds(3).Ticks.ToString(), 1, "x", 4, "1", 34, "fp", 46, "ok");
-            OnlineSession(day.AddHours(12), 52, TimeSpan.FromSeconds(12).Ticks.ToString(), 1, "y");
-            OnlineSession(day.AddHours(23), 65, "42", 34, "fp", 46, "ok", 38, "1");
-            OnlineSession(day.AddDays(2), 52, TimeSpan.FromSeconds(40).Ticks.ToString());
+            OnlineSession(day.AddHours(8), true, 52, TimeSpan.FromSeconds(3).Ticks.ToString(), 1, "x", 4, "1", 34, "fp", 46, "ok");
+            OnlineSession(day.AddHours(12), false, 52, TimeSpan.FromSeconds(12).Ticks.ToString(), 1, "y");
+            OnlineSession(day.AddHours(23), false, 65, "42", 34, "fp", 46, "ok", 38, "1");
+            OnlineSession(day.AddDays(2), true, 52, TimeSpan.FromSeconds(40).Ticks.ToString());
 
             using (var uow = new UoW())
             {
@@ -574,10 +577,12 @@ namespace EasyLinkBusiness.Tests
                 Assert.Equal("1,0,1,0,0,0", metrics.CalculateHistogramValues());
 
                 metrics.GetOnlinePaymentMeasures(day, day);
-                Assert.Equal(new[] { 2, 2, 1, 1, 1 }, new[] { metrics.OnlinePaymentSubsPageViews, metrics.OnlinePaymentSubsEligableViews, metrics.OnlinePaymentSubsDetailsViews, metrics.OnlinePaymentSubsPaymentViews, metrics.OnlinePaymentSubsSubmissions });
+                Assert.Equal(new[] { 2, 2, 1, 1, 1, 1 }, new[] { metrics.OnlinePaymentSubsPageViews, metrics.OnlinePaymentSubsEligableViews, metrics.OnlinePaymentSubsDetailsViews, metrics.OnlinePaymentSubsPaymentViews, metrics.OnlinePaymentSubsSubmissions, metrics.OnlinePaymentSubsSuccesses });
                 Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new[] { metrics.OnlinePaymentRenewalPageViews, metrics.OnlinePaymentRenewalMemberViews, metrics.OnlinePaymentRenewalPaymentViews, metrics.OnlinePaymentRenewalSubmissions, metrics.OnlinePaymentRenewalSuccesses });
                 Assert.Contains("['0700 - 0900', 1]", metrics.OnlinePaymentSubsViewTimeOfDay);
                 Assert.Contains("['2200 - 0700', 1]", metrics.OnlinePaymentRenewalViewTimeOfDay);
+                metrics.GetOnlinePaymentMeasures(day.AddDays(2), day.AddDays(2));
+                Assert.Equal(1, metrics.OnlinePaymentSubsSuccesses);
             }
         }
         // CRM-11: a subscription of the client given (source 3 unless given), renewed on the day given

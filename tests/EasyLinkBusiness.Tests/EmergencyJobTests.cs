@@ -177,13 +177,13 @@ namespace EasyLinkBusiness.Tests
 
         [Theory]
         [InlineData("Pitt", 2)]
-        [InlineData("14 Pitt", 1)]
+        [InlineData("Pitt Lane", 1)]
         [InlineData("Nowhere", 0)]
         public void JobGrid_FindsTheClientsJobsByKeyword(string keyword, int found)
         {
             var w = new World();
             w.Create("12 Pitt Street");
-            w.Create("14 Pitt Street");
+            w.Create("14 Pitt Lane");
             string sql = JobList.GetJobGridSelect(0, keyword + " " + w.Tag, w.UserID, Enums.JobListModes.AllJobsDetailMode, w.ClientID);
             DataTable rows = Query(sql);
 

@@ -605,11 +605,11 @@ namespace EasyLinkBusiness.Tests
             int client = NewClientID(), vendor = NewClientID();
             DateTime thisMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             DateTime early = thisMonth.AddMonths(-3).AddDays(1), late = thisMonth.AddMonths(-1).AddDays(1);
-            AddJob(client, early, arriveMins: 30, code: "EHFR", set: j => j.VendorID = vendor);
-            AddJob(client, early.AddHours(1), arriveMins: 20, code: "EHFRP", set: j => j.VendorID = vendor);
-            AddJob(client, late, arriveMins: 200, code: "OTHER", set: j => j.VendorID = vendor);
-            AddJob(client, late.AddHours(1), code: "OTHER", set: j => j.VendorID = vendor);
-            AddJob(client, early, arriveMins: 200, code: "EHFR", set: j => j.VendorID = vendor - 1); // listed first: late on a full repair
+            AddJob(client, late, arriveMins: 30, code: "EHFR", set: j => j.VendorID = vendor);
+            AddJob(client, late.AddHours(1), arriveMins: 20, code: "EHFRP", set: j => j.VendorID = vendor);
+            AddJob(client, early, arriveMins: 200, code: "OTHER", set: j => j.VendorID = vendor);
+            AddJob(client, early.AddHours(1), code: "OTHER", set: j => j.VendorID = vendor);
+            AddJob(client, late, arriveMins: 200, code: "EHFR", set: j => j.VendorID = vendor - 1); // listed first: late on a full repair
 
             var perf = new VendorPerformance(null, null, "EHFR", 60, null, "EHFRP", client);
             perf.Load();
@@ -622,7 +622,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal((int)EasyLinkGlobals.Enums.VendorPerformanceTrend.Up, row["Trend"]);
 
             DataTable history = VendorPerformanceHistory.GetVendorPerformance(vendor, 60, "EHFR", "EHFRP", client);
-            Assert.Equal(new[] { "Poor/Poor", "Good/Good" }, history.Rows.Cast<DataRow>().Select(r => r["KPI1RatingName"] + "/" + r["OverallRatingName"]).ToArray());
+            Assert.Equal(new[] { "Good/Good", "Poor/Poor" }, history.Rows.Cast<DataRow>().Select(r => r["KPI1RatingName"] + "/" + r["OverallRatingName"]).ToArray());
             Assert.Equal(2, VendorPerformanceHistory.GetVendorPerformanceDetail(vendor, early.Year, early.Month, client).Rows.Count);
         }
     }

@@ -478,6 +478,32 @@ namespace EasyLinkBusiness.Tests
         }
 
         [Fact]
+        public void ScheduledQuote_TimeAndMaterials_CostsTheContractorsLabourAtItsInHoursRate()
+        {
+            int jobID = NewScheduledJob(), client = -300000 - new Random().Next(1000000);
+            EmergencyJobTests.Sql("INSERT INTO vendorclientprice (vendorid, clientid, inhourshourlyrate, outhourshourlyrate) VALUES (1, @p0, 55, 80)", client);
+            var provide = new JobBusiness.ScheduledJobProvideQuoteUoW(jobID, UserID, "quinn");
+            provide.AddTimeAndMaterials(90m, 0.2m, client);
+            provide.AddQuote(new System.IO.MemoryStream(new byte[] { 37, 80, 68, 70 }), "quote.pdf");
+            Assert.True(provide.Save());
+            int headerID = Convert.ToInt32(JobData.JobQuote.QuoteHeader.GetQuoteHeadersDT(jobID, false).Rows[0]["ID"]);
+            var labour = JobData.JobQuote.QuoteItem.GetQuoteItemsDT(headerID).Select("QuoteItemTypeID = " + (int)EasyLinkGlobals.Enums.QuoteItemType.VendorLabour).Single();
+            Assert.Equal(new object[] { 90m, 55m }, new[] { labour["ClientUnitAmount"], labour["VendorUnitAmount"] });
+        }
+
+        [Fact]
+        public void UpdateNotes_AddsAndRemovesTheScheduledJobsScopeOfWorkInclusions()
+        {
+            int jobID = NewScheduledJob();
+            int keep = EmergencyJobTests.Id("INSERT INTO ehaquoteinclusion (itemdescription, status, listorder) VALUES ('Rubbish removed', true, 1)");
+            int drop = EmergencyJobTests.Id("INSERT INTO ehaquoteinclusion (itemdescription, status, listorder) VALUES ('Council permit', true, 2)");
+            Assert.True(new JobBusiness.UpdateNotesUoW(jobID, UserID, "quinn").Save(new List<int> { keep, drop }));
+            Assert.Equal(new[] { keep, drop }, JobData.ScheduledJobInclusions.GetJobInclusions(jobID).OrderBy(i => i));
+            Assert.True(new JobBusiness.UpdateNotesUoW(jobID, UserID, "quinn").Save(new List<int> { keep }));
+            Assert.Equal(new[] { keep }, JobData.ScheduledJobInclusions.GetJobInclusions(jobID));
+        }
+
+        [Fact]
         public void QuoteHeader_RejectingAQuoteNotYetAccepted_ChangesNothing()
         {
             int jobID = NewJob(amount: 100, cost: 50, set: j => j.WorkTypeID = 2);

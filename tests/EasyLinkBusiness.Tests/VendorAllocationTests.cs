@@ -479,10 +479,12 @@ namespace EasyLinkBusiness.Tests
                 page.Cells[3, 6].Value = "Alpha " + w.Tag;
                 page.Cells[3, 7].Value = null;
                 page.Cells[4, 5].Value = "Gamma " + w.Tag;
-                // the glazing page shows Gamma in the first suburb too: taken out there, not placed in the second
+                // the glazing page shows Gamma in the first suburb too: taken out there, not placed in the second;
+                // Beta, who holds the first suburb, is put there and keeps its one row
                 ExcelWorksheet glazingPage = excel.Workbook.Worksheets["C" + w.Tag + " H" + w.Tag];
                 Assert.Equal(new[] { "Gamma " + w.Tag }, Contractors(glazingPage, 3));
                 glazingPage.Cells[3, 5, 3, 14].Value = null;
+                glazingPage.Cells[3, 5].Value = "Beta " + w.Tag;
                 upload = excel.GetAsByteArray();
             }
 
@@ -506,6 +508,7 @@ namespace EasyLinkBusiness.Tests
             Assert.True(result.IsCompleted, result.Message);
             Assert.Equal("1 2", Sql($"SELECT string_agg(priorityid::text, ' ' ORDER BY vendorid DESC) FROM vendorsuburb WHERE suburbid = {w.SuburbID}"));
             Assert.Equal(w.V3, Convert.ToInt32(Sql($"SELECT vendorid FROM vendorsuburb WHERE suburbid = {c.Suburb2} AND priorityid = 1")));
+            Assert.Equal(1L, Sql($"SELECT count(*) FROM vendorjobtype WHERE vendorid = {w.V2} AND jobtypeid = {glass}"));
             Assert.Equal((int)AllocationWorkbookStatus.Integrated, ds.GetWorkbookDetails(workbook.ID).Workbook.StatusID);
         }
 

@@ -47,6 +47,8 @@ namespace EasyLinkBusiness.JobBusiness
                 {
                     try
                     {
+                        ScheduledJobInclusions.SaveNew(myConnection, myTransaction, mJobID, mUserID, mToBeInserted);
+                        ScheduledJobInclusions.Delete(myConnection, myTransaction, mJobID, mToBeDeleted);
                         myTransaction.Commit();
                         bSaved = true;
                     }

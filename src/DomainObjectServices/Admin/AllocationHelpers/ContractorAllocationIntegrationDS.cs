@@ -98,6 +98,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 List<int> pageVendorIDs = vendorJobTypeRepo.GetQueryByJALVIREN()
                     .Where(vj => vj.VendorID.HasValue && vj.JobTypeID.HasValue && pageJobTypeIDs.Contains(vj.JobTypeID.Value))
                     .Select(vj => vj.VendorID.Value).Distinct().ToList();
+                // a contractor placed on the page may already hold the suburb through another page's job types
+                pageVendorIDs.AddRange(cells.Select(c => c.VendorID));
 
                 List<VendorSuburb> current = vendorSuburbRepo.GetQueryByJALVIREN()
                     .Where(vs => vs.SuburbID.HasValue && vs.VendorID.HasValue && suburbIDs.Contains(vs.SuburbID.Value) && pageVendorIDs.Contains(vs.VendorID.Value))

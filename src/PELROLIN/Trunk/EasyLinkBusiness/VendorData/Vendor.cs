@@ -953,6 +953,7 @@ namespace EasyLinkBusiness.VendorData
 
                                 switch (jobPriceType)
                                 {
+                                    case PriceTypes.RatePerHour: //Booked work, at the in-hours rate
                                     case PriceTypes.InHours: //In Hours
                                         price = Conversions.ToDecimal(Interaction.IIf(Information.IsDBNull(dr["InHoursHourlyRate"]), 0, dr["InHoursHourlyRate"]));
                                         break;
@@ -1019,6 +1020,7 @@ namespace EasyLinkBusiness.VendorData
 
                                 switch (jobPriceType)
                                 {
+                                    case PriceTypes.RatePerHour: //Booked work, at the in-hours rate
                                     case PriceTypes.InHours: //In Hours
                                         price = Conversions.ToDecimal(Interaction.IIf(Information.IsDBNull(dr["DefaultInHoursHourlyRate"]), 0, dr["DefaultInHoursHourlyRate"]));
                                         break;

@@ -103,7 +103,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.CRM
             var strSessType = GetSessionType(SessionType.Join);
             var results = from _ms in Context<EasyBuildClientEntities>().MemberSession
                           join _v in Context<EasyBuildClientEntities>().vw_SessionTypes
-                          on _ms.ID equals _v.ID
+                          on _ms.SessionID equals _v.ID
                           where _v.SourceID == 2
                              && _v.SessionType == strSessType
                              && (fromDate == null || _v.InsertedDate >= fromDate.Value)
