@@ -459,6 +459,10 @@ namespace EasyLinkBusiness.Tests
             int glass = Id($"INSERT INTO menuehajobtype (code, description, status, companyid, jobtypegroupid) VALUES ('GL{w.Tag}', 'Glazing {w.Tag}', 1, {Company}, {glazing})");
             Sql($"INSERT INTO clientcompanyjobtype (clientcompanyid, jobtypeid, insertedbyid, inserteddate, companyid) VALUES ({c.Client}, {glass}, 1, now(), {Company})");
             Sql($"INSERT INTO vendorjobtype (vendorid, jobtypeid, companyid) VALUES ({w.V3}, {glass}, {Company})");
+            // Delta, a roofer on no page, holds both suburbs
+            int roof = Id($"INSERT INTO menuehajobtype (code, description, status, companyid) VALUES ('RF{w.Tag}', 'Roofing {w.Tag}', 1, {Company})");
+            int delta = AddVendor("Delta " + w.Tag, c.Suburb2, roof, 2);
+            Sql($"INSERT INTO vendorsuburb (vendorid, suburbid, priorityid, companyid) VALUES ({delta}, {w.SuburbID}, 3, {Company})");
             int office = AddOfficeUser(w.Tag);
             var ds = new ContractorAllocationDS(office, null);
 
@@ -480,11 +484,12 @@ namespace EasyLinkBusiness.Tests
                 page.Cells[3, 7].Value = null;
                 page.Cells[4, 5].Value = "Gamma " + w.Tag;
                 // the glazing page shows Gamma in the first suburb too: taken out there, not placed in the second;
-                // Beta, who holds the first suburb, is put there and keeps its one row
+                // Beta and Delta, who hold the first suburb, are put there and keep their one row; Delta keeps the second suburb
                 ExcelWorksheet glazingPage = excel.Workbook.Worksheets["C" + w.Tag + " H" + w.Tag];
                 Assert.Equal(new[] { "Gamma " + w.Tag }, Contractors(glazingPage, 3));
                 glazingPage.Cells[3, 5, 3, 14].Value = null;
                 glazingPage.Cells[3, 5].Value = "Beta " + w.Tag;
+                glazingPage.Cells[3, 6].Value = "Delta " + w.Tag;
                 upload = excel.GetAsByteArray();
             }
 
@@ -506,7 +511,8 @@ namespace EasyLinkBusiness.Tests
             WorkbookIntegrationRepsonse result = ds.IntegrateWorkbook(queued);
 
             Assert.True(result.IsCompleted, result.Message);
-            Assert.Equal("1 2", Sql($"SELECT string_agg(priorityid::text, ' ' ORDER BY vendorid DESC) FROM vendorsuburb WHERE suburbid = {w.SuburbID}"));
+            Assert.Equal("2 1 2", Sql($"SELECT string_agg(priorityid::text, ' ' ORDER BY vendorid DESC) FROM vendorsuburb WHERE suburbid = {w.SuburbID}"));
+            Assert.Equal(2, Convert.ToInt32(Sql($"SELECT priorityid FROM vendorsuburb WHERE suburbid = {c.Suburb2} AND vendorid = {delta}")));
             Assert.Equal(w.V3, Convert.ToInt32(Sql($"SELECT vendorid FROM vendorsuburb WHERE suburbid = {c.Suburb2} AND priorityid = 1")));
             Assert.Equal(1L, Sql($"SELECT count(*) FROM vendorjobtype WHERE vendorid = {w.V2} AND jobtypeid = {glass}"));
             Assert.Equal((int)AllocationWorkbookStatus.Integrated, ds.GetWorkbookDetails(workbook.ID).Workbook.StatusID);

@@ -98,6 +98,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 List<int> pageVendorIDs = vendorJobTypeRepo.GetQueryByJALVIREN()
                     .Where(vj => vj.VendorID.HasValue && vj.JobTypeID.HasValue && pageJobTypeIDs.Contains(vj.JobTypeID.Value))
                     .Select(vj => vj.VendorID.Value).Distinct().ToList();
+                List<int> shownVendorIDs = pageVendorIDs.ToList();
                 // a contractor placed on the page may already hold the suburb through another page's job types
                 pageVendorIDs.AddRange(cells.Select(c => c.VendorID));
 
@@ -109,7 +110,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin.AllocationHelpers
                 {
                     ContractorAllocationValidationDS.AllocationCell cell = cells.FirstOrDefault(c => c.SuburbID == allocation.SuburbID.Value && c.VendorID == allocation.VendorID.Value);
                     // a suburb row has no job type: another page of the workbook may hold the allocation
-                    if (cell == null && workbookCells.Any(c => c.SuburbID == allocation.SuburbID.Value && c.VendorID == allocation.VendorID.Value))
+                    if (cell == null && (!shownVendorIDs.Contains(allocation.VendorID.Value) || workbookCells.Any(c => c.SuburbID == allocation.SuburbID.Value && c.VendorID == allocation.VendorID.Value)))
                         continue;
                     if (cell == null)
                     {
