@@ -530,6 +530,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { jobType.ID }, read.SelectedJobTypeIDs);
             var list = ds.GetProductSMSConfigListForJQGrid(1, 10, "ID", "asc", client.ToString(), "", "");
             Assert.Equal(("Technician Arrived", template.TemplateName), (list.Items.Single().EventName, list.Items.Single().TemplateName));
+            Assert.Throws<ArgumentException>(() => ds.GetProductSMSConfigListForJQGrid(1, 10, "NoSuchColumn", "asc", client.ToString(), "", ""));
             Assert.Contains("'Technician Arrived' event for", new MobileMessageTemplateDS(1, null).GetMobileMessageTemplate(template.ID).RelatedConfigDescription);
 
             ds.DeleteProductSMSConfig(configID);

@@ -363,12 +363,13 @@ namespace EasyLinkBusiness.Tests
             Assert.Throws<Exception>(() => ds.SaveCompletionCode(quoted.ID, true, "FIX" + Tag, "Quoted", 20, null, null, null, null));
             Assert.True(ClientCompanyAS.IsCompletionCodeMaterialSpend("FIX" + Tag, c1));
 
-            ds.SaveCompletionCode(fixedCode.ID, false, "FIX" + Tag, "Fixed on site", 10, c1, new List<int> { c2 }, new List<int> { c1 }, null);
+            ds.SaveCompletionCode(fixedCode.ID, false, "FIX" + Tag, "Fixed on site", 10, c1, new List<int> { c2 }, new List<int> { c1, c2 }, null);
             var read = ds.GetCompletionCode(fixedCode.ID);
             var dto = (EHAJobCompletionCodeDTO)read.Data["CompletionCode"];
             Assert.Equal(("Fixed on site", false), (dto.Description, dto.Status));
             Assert.Equal(new[] { c2 }, (List<int>)read.Data["MaterialClients"]);
-            Assert.Equal(new[] { c1 }, (List<int>)read.Data["HideInAppClients"]);
+            Assert.Equal(new[] { c1, c2 }, ((List<int>)read.Data["HideInAppClients"]).OrderBy(c => c));
+            Assert.Equal(1, Convert.ToInt32(Sql($"SELECT count(*) FROM ehacompletionclientcompany WHERE jc_codeid = {fixedCode.ID} AND clientcompanyid = {c2}")));
             Assert.False(ClientCompanyAS.IsCompletionCodeMaterialSpend("FIX" + Tag, c1));
             Assert.False(ds.GetCompletionCode(-1).Status);
 
@@ -610,11 +611,18 @@ namespace EasyLinkBusiness.Tests
                          grid.SourceData.Select(d => (d.ProductCode, d.ClientProductType, d.JobTypeGroup)));
             Assert.Equal(new[] { "0", "1", "2", "3", "4" }, ds.GetProductTypesForDDL(true).Select(k => k.Key).Take(5));
 
+            foreach (string name in new[] { "one", "two" })
+            {
+                var longNamed = Product(NewClient($"CP/{Tag} with a long client name {name}"), 2, "LONG-" + Tag, null, null, null, 2);
+                longNamed.ZeroPriceJob = true;
+                Assert.Empty(Errors(ds.Save(longNamed, 1)));
+            }
             string filename = null;
             byte[] xlsx = new ClientProductDTS().GetExport(noUser, ref filename);
             Assert.Equal("ClientProductsExport.xlsx", filename);
             using (var pck = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(xlsx)))
             {
+                Assert.Equal(2, pck.Workbook.Worksheets.Count(w => w.Name.StartsWith($"CP {Tag} with a long")));
                 var ws = pck.Workbook.Worksheets["CP " + Tag];
                 Assert.Equal(("Product Code", "Sales Price"), (ws.Cells[1, 2].Text, ws.Cells[1, 5].Text));
                 Assert.Equal(new[] { ("PART-" + Tag, "Not Allowed"), ("COMP-" + Tag, "Allowed") }, new[] { 2, 3 }.Select(r => (ws.Cells[r, 2].Text, ws.Cells[r, 7].Text)));
@@ -712,6 +720,10 @@ namespace EasyLinkBusiness.Tests
             Assert.True(ds.UpdateClientSuburbs(null, client, "Late" + Tag, "x").InvalidDate);
             ds.UpdateClientSuburbs(null, client, "Late" + Tag, yesterday);
             Assert.True(EHAProductConfigurationAS.IsSuburbCovered(client, late));
+            int otherClient = NewClient("Client Cover2 " + Tag);
+            var otherUser = new ClientSuburbDS(Id($"INSERT INTO users (userid, firstname, status, imageclearedforrelease, clientcompanyid) VALUES ('cover{Tag}', 'Cleo', true, false, {otherClient})"), null);
+            Assert.Throws<EasyLinkAuthenticationException>(() => otherUser.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", false, null, null, null, client));
+            Assert.Throws<EasyLinkAuthenticationException>(() => otherUser.DeleteClientSuburbs(lateID, otherClient, null));
             ds.DeleteClientSuburbs(null, client, "Cover" + Tag);
             ds.DeleteClientSuburbs(lateID, client, null);
             Assert.Equal(0, ds.GetClientSuburbListForGrid(1, 10, "SuburbName", "asc", false, null, null, null, client).RecordCount);
@@ -738,6 +750,7 @@ namespace EasyLinkBusiness.Tests
             var grid = ds.GetScriptListForJQGrid(1, 10, "ID", "asc", client, 0, 0, 1, 1, Enums.UserMode.Normal);
             Assert.Equal(new[] { triage }, grid.rows.Select(r => r.id));
             Assert.Equal(2, ds.GetScriptListForJQGrid(1, 10, "Title", "desc", client, 0, 0, 2, 1, Enums.UserMode.Normal).records);
+            Assert.Throws<ArgumentException>(() => ds.GetScriptListForJQGrid(1, 10, "NoSuchColumn", "asc", client, 0, 0, 2, 1, Enums.UserMode.Normal));
 
             Assert.Equal(new[] { "", "Triage " + Tag }, ScriptWorkflow.GetWorkflowsForDDL(client, false).Select(i => i.Text));
             Workflow wf = null;

@@ -139,6 +139,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(2m / 3m, full.KPIMeasure, 6);
             Assert.Equal(3, period.ItemCount);
             Assert.Equal(2m / 3m, period.KPIMeasure, 6);
+            Assert.Equal(3, record.ReportStatistics.Single(r => r.ItemType == "Zone" && r.Label == "None").ItemCount);
         }
 
         [Theory]
@@ -169,6 +170,12 @@ namespace EasyLinkBusiness.Tests
             Dashboard.KPIReportItem byDay = record.ReportStatistics.Single(r => r.ItemType == "Day");
             Assert.Equal(3, byDay.ItemCount);
             Assert.Equal(2m / 3m, byDay.KPIMeasure, 6);
+
+            var quarterly = new Dashboard.KPIRecord((int)kpi, client, null, 0, 0);
+            quarterly.ReportStatsActionTarget(quarterly, day.Date, day.Date.AddDays(1), client, 0, EasyLinkGlobals.Enums.KPIFrequency.Quarterly, 0, 0);
+            Dashboard.KPIReportItem byQuarter = quarterly.ReportStatistics.Single(r => r.ItemType == "Quarter");
+            Assert.Equal(("Q2 2026", (int?)3), (byQuarter.Label, byQuarter.ItemCount));
+            Assert.Equal(2m / 3m, byQuarter.KPIMeasure, 6);
         }
 
         [Theory]
@@ -254,7 +261,7 @@ namespace EasyLinkBusiness.Tests
         public void HomeScheduledDTS_ExportsTheClientsActiveAndRecentlyFinalisedJobs(bool asCSV)
         {
             var w = new EmergencyJobTests.World();
-            JobData.JobDetails[] jobs = { w.Create("1 Home St", 2), w.Create("2 Home St", 2), w.Create("3 Home St", 2) };
+            JobData.JobDetails[] jobs = { w.Create("1 Home St", 2), w.Create("2 Home St", 2), w.Create("3 Home St", 2), w.Create("4 Home St, Rear", 2) };
             DateTime arrived = DateTime.Today.AddDays(-4).AddHours(9);
             EmergencyJobTests.Sql("UPDATE ehajobview SET ar_datetime = @p0, jc_datetime = @p1 WHERE id = @p2", arrived, arrived.AddHours(2), jobs[1].JobID);
             EmergencyJobTests.Sql("INSERT INTO ehajobviewstatus (jobid, statusid, insertedbyid, inserteddate) VALUES (@p0, 2, 1, @p1), (@p2, 4, 1, @p3)",
@@ -270,6 +277,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("1", Row(0)[20]); // reschedules
             Assert.Equal(new[] { "120", "", "Yes" }, Row(1).Skip(21).Take(3)); // minutes on site, hours to report, attended and completed
             Assert.DoesNotContain(jobs[2].JobNo, text);
+            if (asCSV) Assert.Contains(jobs[3].JobNo + ",,Scheduled,\"4 Home St, Rear\",", text);
         }
     
         static MemberProduct AddMember(int client, string lastName, DateTime joined, bool active = true, DateTime? renewal = null)
@@ -291,7 +299,7 @@ namespace EasyLinkBusiness.Tests
         {
             int client = NewClientID();
             DateTime day = DateTime.Today.AddDays(-5);
-            AddMember(client, "Alpha" + client, day);
+            AddMember(client, "Alpha" + client + ", Jr", day);
             AddMember(client, "Beta" + client, day.AddDays(1), active: false);
             AddMember(client, "Gamma" + client, day.AddDays(-30));
 
@@ -307,14 +315,20 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains("Beta" + client, text);
                 Assert.DoesNotContain("Gamma" + client, text);
             }
+            Assert.Contains(",Pat,\"Alpha" + client + ", Jr\",", csv);
         }
 
         [Fact]
-        public void MemberDTS_RefusesAnExportWithoutAClient()
+        public void MemberDTS_RefusesAnExportWithoutAClientOrOfAnotherClient()
         {
             var dts = new MemberDTS();
             var p = (MemberDTS.MemberExportParameters)dts.CreateParameterObject();
             Assert.Throws<NullReferenceException>(() => dts.GenerateTransformAsExcel(p));
+
+            int clientUser = EmergencyJobTests.Id("INSERT INTO users (userid, firstname, status, imageclearedforrelease, clientcompanyid) VALUES (@p0, 'Cleo', true, false, @p1)", "cleo" + NewClientID(), NewClientID());
+            string filename = "members";
+            MemberDTS.MemberExportParameters own = dts.CreateCustomMemberDTSParameter(clientUser, NewClientID(), null, null, ref filename);
+            Assert.Throws<EasyLinkAuthenticationException>(() => dts.GenerateTransformAsCSV(own));
         }
     
         [Fact]
@@ -400,7 +414,7 @@ namespace EasyLinkBusiness.Tests
         {
             var w = new EmergencyJobTests.World();
             MemberProduct member = AddMember(w.ClientID, "Alpha" + w.Tag, DateTime.Today.AddDays(-100));
-            JobData.JobDetails[] jobs = { w.Create(), w.Create(), w.Create() };
+            JobData.JobDetails[] jobs = { w.Create("12 Pitt Street, Rear"), w.Create(), w.Create() };
             DateTime old = DateTime.Today.AddDays(-20);
             using (var uow = new UnitOfWorkMC())
             {
@@ -428,6 +442,7 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains(jobNos[1], text);
                 Assert.DoesNotContain(jobNos[2], text);
             }
+            Assert.Contains(",\"12 Pitt Street, Rear\",", csv);
         }
     
         [Theory]

@@ -635,7 +635,7 @@ namespace EasyLinkBusiness.DTO.CRM
 
             foreach (System.Reflection.PropertyInfo pi in this.GetType().GetProperties())
             {
-                sb.Append(pi.GetValue(this));
+                sb.Append(Utilities.StringHelper.ToCSVField(pi.GetValue(this)));
                 sb.Append(",");
             }
             sb.Length -= 1;

@@ -31,7 +31,9 @@ namespace EasyLinkBusiness.DataTransformServices.Admin
                     List<ClientProductExportDTO> transposedProducts = TransposeProducts(products);
 
                     //now deal with the worksheet
+                    client.Value = System.Text.RegularExpressions.Regex.Replace(client.Value, @"[:\\/?*\[\]]", " ");
                     if (client.Value.Length > 31) client.Value = client.Value.Substring(0, 31);
+                    if (pck.Workbook.Worksheets[client.Value] != null) client.Value = client.Value.Substring(0, System.Math.Min(client.Value.Length, 30 - client.Key.ToString().Length)) + " " + client.Key.ToString();
                     var ws = pck.Workbook.Worksheets.Add(client.Value);
                     ws.Name = client.Value;
                     ws.Cells.Style.Font.Size = 11;

@@ -124,7 +124,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 int start = (pageNum - 1) * pageSize;
-                string sort = sidx + " " + sord;
+                string sort = BuildSortExpression(sidx, sord);
                 ScriptRepository repo = new ScriptRepository(uow);
 
                 IQueryable<EHAScriptWorkflow> dto = repo.GetQuery()
@@ -184,6 +184,17 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
 
                 return gDTO;
             }
+        }
+
+        private static string BuildSortExpression(string sidx, string sord)
+        {
+            System.Reflection.PropertyInfo property = typeof(EHAScriptWorkflowDTO).GetProperty((sidx ?? string.Empty).Trim(), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+            if (property == null)
+                throw new ArgumentException("Invalid sort column.", "sidx");
+            string direction = (sord ?? string.Empty).Trim();
+            if (direction.Length > 0 && !new[] { "asc", "ascending", "desc", "descending" }.Contains(direction, StringComparer.OrdinalIgnoreCase))
+                throw new ArgumentException("Invalid sort direction.", "sord");
+            return property.Name + " " + direction;
         }
         #endregion
 

@@ -148,7 +148,7 @@ namespace EasyLinkBusiness.KPIData
                     KPIReport.ReportStatistics.AddRange(dateResults);
 
                     //for zones
-                    var dayOfWeekResults = allQuotedJobs.Join(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb.DefaultIfEmpty(), JobView => JobView.SuburbID, Suburb => (int?)Suburb.ID, (JobView, Suburb) => new { JobView = JobView, Suburb = Suburb }).Join(unitOfWork.context<EasyBuildCoreEntities>().MenuZone.DefaultIfEmpty(), JobView_Suburb => JobView_Suburb.Suburb.ZoneID, Zone => (int?)Zone.ID, (JobView_Suburb, Zone) => new { YearWeek = JobView_Suburb.JobView.JRCVD_DateTime_Week.Value, Zone = Zone.Name ?? "None" });
+                    var dayOfWeekResults = allQuotedJobs.GroupJoin(unitOfWork.context<EasyBuildCoreEntities>().MenuCountryStateCitySuburb, JobView => JobView.SuburbID, Suburb => (int?)Suburb.ID, (JobView, Suburb) => new { JobView = JobView, Suburb = Suburb.FirstOrDefault() }).GroupJoin(unitOfWork.context<EasyBuildCoreEntities>().MenuZone, JobView_Suburb => JobView_Suburb.Suburb == null ? null : (int?)JobView_Suburb.Suburb.ZoneID, Zone => (int?)Zone.ID, (JobView_Suburb, Zone) => new { YearWeek = JobView_Suburb.JobView.JRCVD_DateTime_Week.Value, Zone = Zone.Select(z => z.Name).FirstOrDefault() ?? "None" });
 
                     var dowRes2 = from dwRes in dayOfWeekResults.GroupBy(DW => DW.Zone, gr => gr).Select(gr => new { Zone = gr.Key, Total = gr.Count() }).ToList()
                                   select new KPIReportItem

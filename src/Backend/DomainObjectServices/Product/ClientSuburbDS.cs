@@ -52,6 +52,11 @@ namespace EasyLinkBusiness.DomainObjectServices.Product
             var skip = (pageNum - 1) * pageSize;
             var orderByField = sortIndex + " " + sortOrder;
 
+            var clientCompanyIDUser = UserAS.GetClientCompanyID(_UserID);
+            if (clientCompanyIDUser.HasValue)
+                if (clientCompanyIDUser.Value != clientCompanyFilter)
+                    throw new EasyLinkAuthenticationException(string.Format("User {0} accessing client data {1}", _UserID, clientCompanyFilter));
+
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 var query = GetClientSuburbSearchQuery(uow, searchString, clientCompanyFilter);
@@ -104,11 +109,17 @@ namespace EasyLinkBusiness.DomainObjectServices.Product
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
                 var repo = new ClientCompanySuburbRepository(uow);
+                var clientCompanyIDUser = UserAS.GetClientCompanyID(_UserID);
                 if (clientSuburbID.HasValue)
+                {
+                    var recordClientCompanyID = repo.GetQueryByID(clientSuburbID.Value).Select(cs => cs.ClientCompanyID).FirstOrDefault();
+                    if (clientCompanyIDUser.HasValue)
+                        if (clientCompanyIDUser.Value != recordClientCompanyID)
+                            throw new EasyLinkAuthenticationException(string.Format("User {0} accessing client data {1}", _UserID, recordClientCompanyID));
                     repo.Delete(clientSuburbID.Value);
+                }
                 else
                 {
-                    var clientCompanyIDUser = UserAS.GetClientCompanyID(_UserID);
                     if (clientCompanyIDUser.HasValue)
                         if (clientCompanyIDUser.Value != clientCompanyID)
                             throw new EasyLinkAuthenticationException(string.Format("User {0} accessing client data {1}", _UserID, clientCompanyID));

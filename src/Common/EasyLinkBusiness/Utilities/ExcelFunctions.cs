@@ -48,7 +48,7 @@ namespace EasyLinkBusiness.Utilities
 
                     foreach (var prop in props)
                     {
-                        var attrs = (ColumnAttribute)prop.GetCustomAttributes(true).FirstOrDefault();
+                        var attrs = prop.GetCustomAttributes(true).OfType<ColumnAttribute>().FirstOrDefault();
 
                         if (attrs != null)
                         {

@@ -72,6 +72,14 @@ namespace EasyLinkBusiness.Utilities
             return GetExcelStyleColumnName(index);
         }
 
+        public static string ToCSVField(object value)
+        {
+            string field = Convert.ToString(value);
+            if (field.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+                return field;
+            return "\"" + field.Replace("\"", "\"\"") + "\"";
+        }
+
         public static string RemoveJSONd(string jsonString)
         {
             JObject jsonObj = JsonConvert.DeserializeObject(jsonString) as JObject;

@@ -139,7 +139,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.CRM
         protected internal List<MemberProduct> GetMemberProductsForExport(int clientID, bool status)
         {
             return unitOfWork.context<EasyBuildClientEntities>().MemberProduct.AsNoTracking()
-                                .Where(x => x.Status == false && x.Member.ClientCompanyID == clientID)
+                                .Where(x => x.Status == status && x.Member.ClientCompanyID == clientID)
                                 .Select(_m => _m)
                                 .Distinct()
                                 .ToList();

@@ -183,21 +183,21 @@ namespace EasyLinkBusiness.KPIData
 						let firstDate = a.FirstOrDefault<EasyLinkBusiness.Models.EHAJobView>().JRCVD_DateTime.GetValueOrDefault().Date
 						select new
 						{
-							RxDate = firstDate.AddDays((double)(checked((int)firstDate.DayOfWeek * -1))).AddDays(7.0),
+							RxDate = firstDate,
 							Total = a.Count((EasyLinkBusiness.Models.EHAJobView x) => x.ID != 0)
 						}).OrderBy(x => x.RxDate).ToList().Select(n =>
 						{
 							DateTime rxDate = n.RxDate;
 							return new Dashboard.KPIReportItem
 							{
-								ItemType = "Week",
-								Label = "Week " + GeneralStatic.GetISOWeek(rxDate).ToString() + " (" + rxDate.ToString(DTFormat.ShortDate) + " - " + rxDate.AddDays(6.0).ToString(DTFormat.ShortDate) + ")",
+								ItemType = "Quarter",
+								Label = "Q" + Dashboard.GetQuarter(rxDate.Month).ToString() + " " + rxDate.Year.ToString(),
 								ItemCount = new int?(n.Total),
 								PercentOfTotalOrTarget = ((target == null) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
 								KPIMeasure = Conversions.ToDecimal(Interaction.IIf(count == 0, 0, (double)JobList.Where(delegate(EasyLinkBusiness.Models.EHAJobView x)
 								{
 									bool? jsch_Ind = x.JSCH_Ind;
-									return jsch_Ind.GetValueOrDefault() == true && jsch_Ind != null && x.JRCVD_DateTime.GetValueOrDefault().Date >= rxDate && x.JRCVD_DateTime.GetValueOrDefault().Date <= rxDate.AddDays(6.0);
+									return jsch_Ind.GetValueOrDefault() == true && jsch_Ind != null && x.JRCVD_DateTime.GetValueOrDefault().Year == rxDate.Year && Dashboard.GetQuarter(x.JRCVD_DateTime.GetValueOrDefault().Month) == Dashboard.GetQuarter(rxDate.Month);
 								}).Count<EasyLinkBusiness.Models.EHAJobView>() / (double)n.Total))
 							};
 						}).ToList<Dashboard.KPIReportItem>();

@@ -91,7 +91,7 @@ namespace EasyLinkBusiness.DTO.CRM
 
             foreach (var propertyInfo in properties)
             {
-                sb.Append($"{propertyInfo.GetValue(this)}");
+                sb.Append(Utilities.StringHelper.ToCSVField(propertyInfo.GetValue(this)));
                 sb.Append(",");
             }
 

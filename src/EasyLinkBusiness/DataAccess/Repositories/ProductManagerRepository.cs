@@ -63,7 +63,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.CRM
             }
             catch (Exception)
             {
-                var temp = GetQuery().AsNoTracking().Select(pm => new
+                var temp = qry.Where(pm => pm.Status == true).AsNoTracking().Select(pm => new
                 {
                     ProductID = pm.ProductID,
                     Name = pm.Name,

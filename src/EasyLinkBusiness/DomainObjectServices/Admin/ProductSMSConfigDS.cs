@@ -59,7 +59,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             retVal.PageNumber = pageNum;
             retVal.PageSize = pageSize;
             Int32 records = ((pageNum - 1) * pageSize);
-            string sortExpression = sortIndex + " " + sortOrder;
+            string sortExpression = BuildSortExpression(sortIndex, sortOrder);
 
             using (UnitOfWorkMC uow = new UnitOfWorkMC())
             {
@@ -381,6 +381,17 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
             }
 
             return !query.Any();
+        }
+
+        private static string BuildSortExpression(string sortIndex, string sortOrder)
+        {
+            System.Reflection.PropertyInfo property = typeof(ProductMessageConfigurationSummaryDTO.ConfigurationItem).GetProperty((sortIndex ?? string.Empty).Trim(), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+            if (property == null)
+                throw new ArgumentException("Invalid sort column.", "sortIndex");
+            string direction = (sortOrder ?? string.Empty).Trim();
+            if (direction.Length > 0 && !new[] { "asc", "ascending", "desc", "descending" }.Contains(direction, StringComparer.OrdinalIgnoreCase))
+                throw new ArgumentException("Invalid sort direction.", "sortOrder");
+            return property.Name + " " + direction;
         }
     }
 }

@@ -107,7 +107,7 @@ namespace EasyLinkBusiness.EntityServices.Admin
                 {
                     foreach (var client in HideInAppClients)
                     {
-                        var clientHideInApp = allClientMaterialCompanies.Where(ms => ms.ClientCompanyID == client).FirstOrDefault();
+                        var clientHideInApp = completionCode.EHACompletionClientCompany.Where(ms => ms.ClientCompanyID == client).FirstOrDefault();
 
                         if (clientHideInApp == null)
                             this.AddNewClientHideInApp(completionCode, client);
@@ -132,7 +132,7 @@ namespace EasyLinkBusiness.EntityServices.Admin
                 {
                     foreach (var client in HideInServiceDeliveryPortalClients)
                     {
-                        var clientHideInServiceDeliveryPortal = allClientMaterialCompanies.Where(ms => ms.ClientCompanyID == client).FirstOrDefault();
+                        var clientHideInServiceDeliveryPortal = completionCode.EHACompletionClientCompany.Where(ms => ms.ClientCompanyID == client).FirstOrDefault();
 
                         if (clientHideInServiceDeliveryPortal == null)
                             this.AddNewClientHideInServiceDeliveryPortal(completionCode, client);

@@ -424,7 +424,7 @@ namespace EasyLinkBusiness.DTO.Job.Exports
 
             foreach (System.Reflection.PropertyInfo P in CovProp)
             {
-                sb.Append(P.GetValue(this));
+                sb.Append(Utilities.StringHelper.ToCSVField(P.GetValue(this)));
                 sb.Append(",");
             }
 

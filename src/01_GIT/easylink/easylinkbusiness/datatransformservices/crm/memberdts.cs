@@ -41,7 +41,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
         {
             MemberExportParameters parameters = new MemberExportParameters();
             parameters.SuperType = parameters.GetType().AssemblyQualifiedName;
-            _Params.UserRequested = true;
+            parameters.UserRequested = true;
 
             return parameters;
         }

@@ -72,7 +72,7 @@ namespace EasyLinkBusiness.DTO.CRM
 			PropertyInfo[] piInfo = this.GetType().GetProperties();
 			foreach (PropertyInfo pi in piInfo)
 			{
-				sb.Append(pi.GetValue(this));
+				sb.Append(Utilities.StringHelper.ToCSVField(pi.GetValue(this)));
 				sb.Append(",");
 			}
 			sb.Length -= 1;
@@ -145,7 +145,7 @@ namespace EasyLinkBusiness.DTO.CRM
 			PropertyInfo[] piInfo = this.GetType().GetProperties();
 			foreach (PropertyInfo pi in piInfo)
 			{
-				sb.Append(pi.GetValue(this));
+				sb.Append(Utilities.StringHelper.ToCSVField(pi.GetValue(this)));
 				sb.Append(",");
 			}
 			sb.Length -= 1;
