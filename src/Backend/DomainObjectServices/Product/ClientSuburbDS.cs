@@ -112,10 +112,12 @@ namespace EasyLinkBusiness.DomainObjectServices.Product
                 var clientCompanyIDUser = UserAS.GetClientCompanyID(_UserID);
                 if (clientSuburbID.HasValue)
                 {
-                    var recordClientCompanyID = repo.GetQueryByID(clientSuburbID.Value).Select(cs => cs.ClientCompanyID).FirstOrDefault();
                     if (clientCompanyIDUser.HasValue)
+                    {
+                        var recordClientCompanyID = repo.GetQueryByID(clientSuburbID.Value).Select(cs => cs.ClientCompanyID).FirstOrDefault();
                         if (clientCompanyIDUser.Value != recordClientCompanyID)
                             throw new EasyLinkAuthenticationException(string.Format("User {0} accessing client data {1}", _UserID, recordClientCompanyID));
+                    }
                     repo.Delete(clientSuburbID.Value);
                 }
                 else
