@@ -532,6 +532,10 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(("Technician Arrived", template.TemplateName), (list.Items.Single().EventName, list.Items.Single().TemplateName));
             Assert.Throws<ArgumentException>(() => ds.GetProductSMSConfigListForJQGrid(1, 10, "NoSuchColumn", "asc", client.ToString(), "", ""));
             Assert.Contains("'Technician Arrived' event for", new MobileMessageTemplateDS(1, null).GetMobileMessageTemplate(template.ID).RelatedConfigDescription);
+            // made global (on an event that no job fires), it keeps no job types
+            int unfired = EmergencyJobTests.Id("INSERT INTO menuehaevent (eventname, status, listorder, jobeventid, communicationtaskhandlerid, allowmultipleconfigs) VALUES ('Unfired', true, 14, 0, 2, true)");
+            Assert.True(ds.SaveProductSMSConfig(configID, template.ID, unfired, null, null).IsValid);
+            Assert.Equal(0L, EmergencyJobTests.Count("ehaproductmessageconfigjobtype WHERE productmessageconfigid = @p0", configID));
 
             ds.DeleteProductSMSConfig(configID);
             Assert.Empty(ds.GetProductSMSConfigListForJQGrid(1, 10, "ID", "asc", client.ToString(), "", "").Items);
@@ -614,7 +618,7 @@ namespace EasyLinkBusiness.Tests
             Users user = NewUser("pw");
             EHAJobView job = NewJob();
             EHAMessageTemplate template = NewTemplate("Job [JOBNO] for [CALLER_NAME]: [TECHNICIAN_FIRSTNAME] at [ADDRESS]", 1);
-            Configure(10, template.ID, job.ClientCompanyID);
+            var config = Configure(10, template.ID, job.ClientCompanyID);
 
             var queued = CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, JobEvents.Allocate, user.ID);
             var item = Assert.Single(queued);
@@ -625,10 +629,24 @@ namespace EasyLinkBusiness.Tests
                 Assert.Contains(uow.context<EasyLinkEntities>().EHAJobViewNote.Where(n => n.JobViewID == job.ID).Select(n => n.Notes).ToList(),
                     n => n.StartsWith("SMS Message for " + template.TemplateName + " to Site Contact If Available Else Caller"));
 
+            new ProductSMSConfigDS(1, null).DeleteProductSMSConfig(config.ID); // the queued template still renders
             var rendered = new JobMobileMessageDS(user.ID, null).RefreshMessageArgumentCache(job.ID, cache, user.ID);
             Assert.Equal("Job " + job.Job_No + " for Carol Caller: Test at 1 Main St, Carlton", rendered.SMSMessage);
             Assert.Equal(("0411111111", "Test " + user.LastName, job.Job_No), (rendered.PhoneNumber, rendered.SenderName, rendered.JobNo));
             Assert.Equal(rendered.SMSMessage, CommunicationQueueAS.TokeniseJobDataForSMS(job.ID, template.ID));
+        }
+
+        [Fact]
+        public void AddJobToCommunicationQueue_LeavesOutTheCloseOrRedirectSMSBesideAnotherSMSOfItsEvent()
+        {
+            Users user = NewUser("pw");
+            EHAJobView job = NewJob();
+            int followUp = EmergencyJobTests.Id("INSERT INTO menuehaevent (eventname, status, listorder, jobeventid, communicationtaskhandlerid, allowmultipleconfigs) VALUES ('Cancel Follow Up', true, 13, 10, 2, true)");
+            Configure((int)EasyLinkBusiness.AdminData.MenuEHAEvent.SMSEventIDs.CloseOrRedirect, NewTemplate("Redirected").ID, job.ClientCompanyID);
+            Configure(followUp, NewTemplate("Follow up").ID, job.ClientCompanyID);
+
+            var item = Assert.Single(CommunicationQueueAS.AddJobToCommunicationQueue(job.ID, JobEvents.Cancel, user.ID));
+            Assert.Equal(followUp, SMSMessageDTO.Deserialise(item.ArgumentCache).SMSEventID);
         }
 
         [Fact]

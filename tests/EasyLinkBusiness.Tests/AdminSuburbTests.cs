@@ -317,6 +317,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(50, data.Single(d => !d.ETANotSet).ETA);
             Assert.Equal(new[] { (g1, zone2), (g2, p.Zone), (g2, zone2) }, data.Where(d => d.ETANotSet).Select(d => (d.JobTypeGroupID, d.ZoneID)).OrderBy(x => x));
             Assert.Equal(2, ds.GetETAsForJQGrid(1, 10, "Code", "asc", p.State, co, client, 1).records);
+            Assert.Equal(p.Zone, ds.GetETAsForJQGrid(2, 1, "Zone", "desc", p.State, co, client, 1).rows.Single().id);
 
             // the missing cells get the default ETA, the existing ones the new value
             ds.UpdateETAAll(co, p.State, client, 60, 1, null);
@@ -358,7 +359,11 @@ namespace EasyLinkBusiness.Tests
             int c1 = NewClient("Client CC1 " + Tag), c2 = NewClient("Client CC2 " + Tag);
             var ds = new CompletionCodeDS(1, null);
             EHAJobCompletionCode fixedCode = ds.SaveCompletionCode(0, true, "FIX" + Tag, "Fixed", 10, c1, new List<int> { c1 }, null, null);
-            EHAJobCompletionCode quoted = ds.SaveCompletionCode(0, true, "QUO" + Tag, "Quoted", 20, null, null, null, null);
+            EHAJobCompletionCode quoted = ds.SaveCompletionCode(0, false, "QUO" + Tag, "Quoted", 20, null, null, new List<int> { c2 }, new List<int> { c1, c2 });
+            var readQuoted = ds.GetCompletionCode(quoted.ID);
+            Assert.False(((EHAJobCompletionCodeDTO)readQuoted.Data["CompletionCode"]).Status);
+            Assert.Equal(new[] { c2 }, (List<int>)readQuoted.Data["HideInAppClients"]);
+            Assert.Equal(new[] { c1, c2 }, ((List<int>)readQuoted.Data["HideInServiceDeliveryPortalClients"]).OrderBy(c => c));
             Assert.Throws<Exception>(() => ds.SaveCompletionCode(0, true, "FIX" + Tag, "Again", 30, null, null, null, null));
             Assert.Throws<Exception>(() => ds.SaveCompletionCode(quoted.ID, true, "FIX" + Tag, "Quoted", 20, null, null, null, null));
             Assert.True(ClientCompanyAS.IsCompletionCodeMaterialSpend("FIX" + Tag, c1));

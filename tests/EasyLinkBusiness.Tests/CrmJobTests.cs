@@ -133,6 +133,16 @@ namespace EasyLinkBusiness.Tests
             after = ds.GetMember(created.ID, Client);
             Assert.Equal("PO Box 3, Newtown NSW 2042", after.UnstructuredAddress);
             Assert.Contains(after.AuditTrail, a => a.OldValue == "PO Box 2, Fitzroy VIC 3065" && a.NewValue == "PO Box 3, Newtown NSW 2042" && a.Process == "Client Update");
+
+            // an entity added to the same context does not stop the audit
+            using (var ctx = new EasyBuildClientEntities())
+            {
+                MemberBillingAddress billing = ctx.MemberBillingAddress.Single(b => b.MemberID == created.ID);
+                billing.UnstructuredAddress = "PO Box 4, Newtown NSW 2042";
+                ctx.MemberAudit.Add(new MemberAudit { TableName = "Member", ColumnName = "Note", Process = "Client Update", PrimaryKeyValue = created.ID, NewValue = "x", ApplicationID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
+                Auditing.LogAuditAndSaveChanges(User, ctx, billing, billing.ID, string.Empty, "Client Update");
+            }
+            Assert.Contains(ds.GetMember(created.ID, Client).AuditTrail, a => a.OldValue == "PO Box 3, Newtown NSW 2042" && a.NewValue == "PO Box 4, Newtown NSW 2042");
         }
 
         [Fact]
@@ -350,6 +360,7 @@ namespace EasyLinkBusiness.Tests
             var checks = new HistoryOfMembership(created.ID, Products(created.ID).Single().ID).PerformMemberValidation(24, 2, 1, false);
             Assert.Equal(new[] { "Number of callouts so far this annum", "Product is activated", "Callout is Join at Incident if within 24 hours of joining" }, checks.Where(c => !c.IsValid).Select(c => c.ValidationDesc).ToArray());
             Assert.Equal("Member not found", new HistoryOfMembership(-1, -1).PerformMemberValidation(24, 2, 1, true).Single().ValidationDesc);
+            Assert.False(new HistoryOfMembership(created.ID, -1).PerformMemberValidation(24, 2, 1, true).Single().IsValid);
         }
 
         [Fact]

@@ -519,6 +519,18 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(DateTime.Parse(lastRun), settings.GetLastScheduledRunDate(trigger));
             Assert.IsType<HomeScheduledDTS>(DTSFactory.GetDTS(settings.DTSSuperType));
         }
+
+        [Theory]
+        [InlineData(3, "2026-12-03", "2026-11-06")]
+        [InlineData(3, "2026-12-10", "2026-12-04")]
+        [InlineData(4, "2026-10-01", "2026-07-03")]
+        [InlineData(5, "2026-01-01", "2025-01-03")]
+        public void ReportGenerationSettings_OnAWeekdayLastRanInThePreviousPeriodBeforeItsFirstFriday(int frequencyID, string trigger, string lastRun)
+        {
+            ReportGenerationSettings settings = ReportGenerationSettings.Create(typeof(HomeScheduledDTS).AssemblyQualifiedName, 1, false, "n", "f", false,
+                frequencyID, (int)DayOfWeek.Friday, 0, null, null, 1, 3, 1, 3);
+            Assert.Equal(DateTime.Parse(lastRun), settings.GetLastScheduledRunDate(DateTime.Parse(trigger).AddHours(14.5)));
+        }
     
         [Theory]
         [InlineData(true)]

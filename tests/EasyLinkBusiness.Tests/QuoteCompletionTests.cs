@@ -174,6 +174,7 @@ namespace EasyLinkBusiness.Tests
                 uow.SaveAllChanges();
             }
             var ds = new JobDS(UserID);
+            Assert.Null(DTO.Job.JobCompleteDataDTO.CreateFromJob(int.MaxValue));
             ds.CompleteJobHierarchy(DTO.Job.JobCompleteDataDTO.CreateFromJob(child), "quinn");
             Assert.Equal(EasyLinkGlobals.Enums.JobCompletionState.Success, ds.SaveStatus);
             Assert.Equal(2, LoadJob(child).Status);
@@ -665,6 +666,7 @@ namespace EasyLinkBusiness.Tests
             int jobID = NewJob(status: 9, clientCompanyID: client);
             var payload = new CompletionDataPayloadDTO { emailTO = "home@example.com", workCompleted = "Fixed leak", completionCode = "FIXED", jobRecommendations = new List<string> { "Replace hose" } };
             Assert.True(new MSDAJobDS(UserID, null).QueueJobDoc(jobID, preview, payload).Status);
+            Assert.False(new MSDAJobDS(UserID, null).QueueJobDoc(NewJob(status: 9), preview, payload, true).Status); // no task for the event
             var dto = GenerateCompletionDTO.Deserialise(Queue(jobID).Single().ArgumentCache);
             Assert.Equal(preview, dto.isPreview);
             Assert.Equal("Fixed leak", dto.payload.workCompleted);
@@ -756,6 +758,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Throws<EasyLinkGlobals.EasyLinkException>(() => ds.StarteGatePaymentAttempt(NewSubscriberJob(0), EasyLinkGlobals.Enums.PaymentGateway.PaymentFlowMethod.eGateDR));
             Assert.Throws<EasyLinkGlobals.EasyLinkException>(() => ds.StartBRARETRAPaymentAttempt(NewSubscriberJob(0)));
             Assert.Throws<NullReferenceException>(() => ds.StartBRARETRAPaymentAttempt(NewJob(amount: 10)));
+            int noState = NewJob(set: j => j.StateID = null);
+            Assert.Equal("Invalid Input Data, cannot retrieve GST for jobId " + noState, Assert.Throws<Exception>(() => EasyLinkBusiness.Utilities.GSTHelper.GSTByJobID(noState)).Message);
         }
 
         [Fact]
@@ -772,6 +776,14 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("QC Insurance", receipt.CompanyName);
             Assert.Equal("RC" + jobID, receipt.ReceiptNo);
             Assert.Contains(LoadJob(jobID).EHAJobViewNote, n => n.Notes.StartsWith("Payment processed successfully for") && n.Notes.EndsWith("through BRARETRA Payment Gateway"));
+
+            // a client without a physical address: no receipt, the payment and the problem are noted
+            int noOffice = NewSubscriberJob(50);
+            ds.StartBRARETRAPaymentAttempt(noOffice);
+            Assert.Null(ds.ProcessSuccessfulBRARETRAPaymentAttempt(noOffice, "RC" + noOffice, EasyLinkExternalInterfaces.BRARETRA.BRARETRAPaymentGateway.SuccessCode.Approved));
+            var notes = LoadJob(noOffice).EHAJobViewNote.Select(n => n.Notes).ToList();
+            Assert.Contains(notes, n => n.StartsWith("Payment processed successfully for"));
+            Assert.Contains(notes, n => n.StartsWith("There was a problem with the client company configuration"));
         }
 
         [Fact]

@@ -109,7 +109,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             {
                 // Material Spend Job - Update job and email
                 ret = EasyLinkBusiness.JobData.JobDetails.UpdateCompletedTimeWMaterialSpend(jobInfo.JobID, jobInfo.JcCode, jobInfo.MaterialSpend, jobInfo.Certificate);
-                EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
+                if (ret == string.Empty) EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
 
                 if (ret == string.Empty)
                 {
@@ -126,7 +126,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             {
                 // Regular Job - update job
                 ret = EasyLinkBusiness.JobData.JobDetails.UpdateCompletedTime(jobInfo.JobID, jobInfo.JcCode);
-                EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
+                if (ret == string.Empty) EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
 
                 if (ret == string.Empty)
                 {

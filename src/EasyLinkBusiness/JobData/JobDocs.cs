@@ -139,7 +139,7 @@ namespace EasyLinkBusiness.JobData
             string fileName = System.IO.Path.GetFileNameWithoutExtension(filePath);
             fileName = fileName.Replace(",", string.Empty).Replace(".", string.Empty);
             byte[] fileData = new byte[fileLength];
-            fileStream.Read(fileData, 0, fileLength);
+            fileStream.ReadExactly(fileData, 0, fileLength);
 
             using (System.Data.SqlClient.SqlCommand cmd = cn.CreateCommand())
             {

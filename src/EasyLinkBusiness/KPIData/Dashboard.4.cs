@@ -19,7 +19,7 @@ namespace EasyLinkBusiness.KPIData
         private partial class QuotedWorks
         {
 
-            public KPIReport QuotedWork_QuotesByDate()
+            public List<KPIReport> QuotedWork_QuotesByDate()
             {
 
                 var uow = new UnitOfWorkMC();
@@ -31,6 +31,7 @@ namespace EasyLinkBusiness.KPIData
     }).ToList<EHAJobView>();
 
                 var reportItems = new List<KPIReportItem>();
+                var reports = new List<KPIReport>();
 
                 var ent = new EHAJobView();
                 ent.JRCVD_DateTime = DateTime.Now.AddDays(1);
@@ -69,6 +70,7 @@ namespace EasyLinkBusiness.KPIData
                     ScalarResult = 0,
                     ScalarResultString = ""
                 };
+                reports.Add(kpiReport);
 
                 //JRCVD_DateTime
                 filterList = list.Select(x => new
@@ -104,6 +106,7 @@ namespace EasyLinkBusiness.KPIData
                     ScalarResult = 0,
                     ScalarResultString = ""
                 };
+                reports.Add(kpiReport);
 
                 //JRCVD_DateTime
                 filterList = list.Select(x => new
@@ -139,6 +142,7 @@ namespace EasyLinkBusiness.KPIData
                     ScalarResult = 0,
                     ScalarResultString = ""
                 };
+                reports.Add(kpiReport);
 
                 //JRCVD_DateTime
                 filterList = list.Select(x => new
@@ -174,6 +178,7 @@ namespace EasyLinkBusiness.KPIData
                     ScalarResult = 0,
                     ScalarResultString = ""
                 };
+                reports.Add(kpiReport);
 
                 var menuCountryStateCitySuburbs = uow.context<EasyLinkBusiness.Models.EasyBuildCoreEntities>().MenuCountryStateCitySuburb.DefaultIfEmpty();
 
@@ -214,8 +219,9 @@ namespace EasyLinkBusiness.KPIData
                     ScalarResult = 0,
                     ScalarResultString = ""
                 };
+                reports.Add(kpiReport);
 
-                return kpiReport;
+                return reports;
             }
 
         }

@@ -31,7 +31,7 @@ namespace EasyLinkBusiness.Utilities
 
                 StateID = qJob.GetQueryByID(JobID)
                 .Where(j => j.StateID != null)
-                .Select(j => j.StateID.Value)
+                .Select(j => j.StateID)
                 .FirstOrDefault();
 
                 if (StateID != null)

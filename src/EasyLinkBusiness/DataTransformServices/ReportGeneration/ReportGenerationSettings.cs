@@ -249,6 +249,7 @@ namespace EasyLinkBusiness.DataTransformServices.ReportGeneration
                 DateTime extractDate = new DateTime(triggerDate.Year, triggerDate.Month, 1);
 
                 while (extractDate.DayOfWeek != dayOfWeek) { extractDate = extractDate.AddDays(1); }
+                if (extractDate > triggerDate) { return GetLastMonthlyRunDate(new DateTime(triggerDate.Year, triggerDate.Month, 1).AddDays(-1)); }
 
                 return new DateTime(extractDate.Year, extractDate.Month, extractDate.Day);
             }
@@ -282,6 +283,7 @@ namespace EasyLinkBusiness.DataTransformServices.ReportGeneration
                 DateTime extractDate = triggerDate.GetQuarterStartDate();
 
                 while (extractDate.DayOfWeek != dayOfWeek) { extractDate = extractDate.AddDays(1); }
+                if (extractDate > triggerDate) { return GetLastQuarterlyRunDate(triggerDate.GetQuarterStartDate().AddDays(-1)); }
 
                 return new DateTime(extractDate.Year, extractDate.Month, extractDate.Day);
             }
@@ -320,6 +322,7 @@ namespace EasyLinkBusiness.DataTransformServices.ReportGeneration
                 DateTime extractDate = new DateTime(triggerDate.Year, 1, 1);
 
                 while (extractDate.DayOfWeek != dayOfWeek) { extractDate = extractDate.AddDays(1); }
+                if (extractDate > triggerDate) { return GetLastYearlyRunDate(new DateTime(triggerDate.Year, 1, 1).AddDays(-1)); }
 
                 return new DateTime(extractDate.Year, extractDate.Month, extractDate.Day);
             }

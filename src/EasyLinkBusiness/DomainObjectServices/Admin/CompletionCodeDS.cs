@@ -152,6 +152,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                     if (aRepo.GetAllQuery(null, false).Where(cc => Operators.CompareString(cc.Code, Code, false) == 0).Any())
                         throw new Exception("Completion Code " + Code + " already exists.");
                     aUpdatedCompletionCode = aES.AddNew(Code, Description, ListOrder, ClientCompanyID, MaterialSpendClients);
+                    uow.SaveAllChanges();
+                    aUpdatedCompletionCode = aES.Update(aUpdatedCompletionCode.ID, Status, Code, Description, ListOrder, ClientCompanyID, MaterialSpendClients, HideInAppClients, HideInServiceDeliveryPortalClients);
                 }
                 
                 uow.SaveAllChanges();

@@ -149,9 +149,9 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 _zoneID = zoneID;
 
             var _etas = this.GetETAAdminData(_zoneID, companyID, clientCompanyID);
-            var _data = _etas.Distinct().OrderBy(sort).Skip(startRecord).Take(pageSize).ToList();
+            var _data = _etas.Distinct().OrderBy(sort);
 
-            _dt = PivotTable(ConvertToDataTable(_etas));
+            _dt = PivotTable(ConvertToDataTable(_data));
             if (_dt != null)
             {
                 int totalRecords = _dt.Rows.Count;
@@ -165,7 +165,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                 List<GridRow> lr = new List<GridRow>();
                 int i = 0;
 
-                foreach (System.Data.DataRow dr in _dt.Rows)
+                foreach (System.Data.DataRow dr in _dt.Rows.Cast<System.Data.DataRow>().Skip(startRecord).Take(pageSize))
                 {
                     List<string> row = new List<string>();
                     for (int col = 0; col <= _dt.Columns.Count - 1; col++)

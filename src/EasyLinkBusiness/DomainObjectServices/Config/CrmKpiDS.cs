@@ -186,7 +186,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             {
                 MemberKPIRepository repo = new MemberKPIRepository(uow);
 
-                var maxLO = repo.GetQuery().Select(t => t.ListOrder).Max();
+                var maxLO = repo.GetQuery().Select(t => (int?)t.ListOrder).Max() ?? 0;
                 return checked((Int32)Math.Round(Math.Round(maxLO / 10.00) + 1) * 10);
             }
         }
@@ -196,7 +196,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Config
             {
                 MemberKPIRepository repo = new MemberKPIRepository(uow);
 
-                var maxLO = repo.GetQuery().Select(t => t.ID).Max();
+                var maxLO = repo.GetQuery().Select(t => (int?)t.ID).Max() ?? 0;
                 return checked(maxLO + 1);
             }
         }

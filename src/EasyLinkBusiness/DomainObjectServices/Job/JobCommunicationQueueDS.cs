@@ -105,7 +105,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
 
 			JobNoteES noteRepo = new JobNoteES(uow);
 
-			var smsEventIDList = smsEventRepo.GetQuery().Where(e => e.JobEventID == (int)jobEventID).Select(e => e.ID).ToList();
+			var smsEventIDList = smsEventRepo.GetQuery().Where(e => e.JobEventID == (int)jobEventID && e.ID != (int)SMSTypes.Reservation &&
+				e.ID != (int)SMSTypes.ReservationAfterHours && e.ID != (int)SMSTypes.CloseOrRedirect).Select(e => e.ID).ToList();
 
 			foreach (int smsEventID in smsEventIDList)
 			{

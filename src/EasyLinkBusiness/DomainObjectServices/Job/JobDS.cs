@@ -231,6 +231,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     //if this happens we know what the problem was, so just note it
                     noteES.CreateNewNote(jobID, "There was a problem with the client company configuration and a tax receipt email could not be created or sent. The problem has been logged.",
                         loginName, EasyLinkGlobals.Enums.JobNoteTypes.PaymentAttempt);
+                    uow.SaveAllChanges();
 
                     return null;
                 }

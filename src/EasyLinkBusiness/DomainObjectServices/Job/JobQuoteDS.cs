@@ -369,7 +369,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             JobQuoteES _service = new JobQuoteES(uow);
             foreach (var h in _service.CopyQuotesBetweenJobs(jobToCopyTo, jobIdToCopyFrom, userID))
             {
-                SetQuoteStateOnJob(h, jobToCopyTo, userID, QuoteIntegrationMode.Accept, QuoteIntegrationSource.InProcessing);
+                SetQuoteStateOnJob(uow, h, jobToCopyTo, userID, QuoteIntegrationMode.Accept, QuoteIntegrationSource.InProcessing);
             }
 
             return jobToCopyTo;

@@ -215,7 +215,7 @@ namespace EasyLinkBusiness.EntityServices.Job
                     }
                     else
                     {
-                        AddFreeformItemToQuote(newJobQuote, userID, quoteItem.Description, quoteItem.ClientUnitAmount, quoteItem.VendorUnitAmount, Convert.ToInt32(quoteItem.Quantity));
+                        AddInfieldItemToQuote(newJobQuote, userID, quoteItem.Description, quoteItem.ClientUnitAmount, quoteItem.VendorUnitAmount, quoteItem.Quantity, (QuoteItemType)quoteItem.QuoteItemTypeID);
                     }
                 }
             }

@@ -28,7 +28,7 @@ namespace EasyLinkBusiness.CRMData
                         if (entry.State == System.Data.Entity.EntityState.Modified || entry.State == System.Data.Entity.EntityState.Added)
                         {
                             DbPropertyValues CurrentValues = entry.CurrentValues;
-                            DbPropertyValues OriginalValues = entry.OriginalValues;
+                            DbPropertyValues OriginalValues = entry.State == System.Data.Entity.EntityState.Added ? entry.CurrentValues : entry.OriginalValues;
 
                             //entity's table name
                             string TableName = System.Data.Entity.Core.Objects.ObjectContext.GetObjectType(entity.GetType()).Name;

@@ -57,7 +57,7 @@ namespace EasyLinkBusiness
                         {
                             LoadMember(lBuildCTX);
 
-                            if (_Member != null)
+                            if (_Member != null && _MemberProduct != null)
                             {
                                 LoadMemberJobs(lBuildCTX);
                                 LoadMemberJobDetails(lEasylinkCTX);

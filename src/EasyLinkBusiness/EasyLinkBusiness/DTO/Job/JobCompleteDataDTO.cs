@@ -111,6 +111,7 @@ namespace EasyLinkBusiness.DTO.Job
                         MaterialSpend = (j.MaterialSpend == null ? 0 : j.MaterialSpend.Value),
                     })
                     .FirstOrDefault();
+                if (data == null) return null;
 
                 data.JobTypeGroupID = repoJobType.GetQueryByID(data.JobTypeID)
                     .Select(jt => (jt.JobTypeGroupID == null ? 0 : jt.JobTypeGroupID.Value))

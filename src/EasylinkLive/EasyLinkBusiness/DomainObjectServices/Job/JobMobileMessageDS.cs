@@ -111,6 +111,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                         EHAMessageTemplate messageTemplate = GetMessageTemplateByEvent(argumentCache.SMSEvent, jobSmsData.CLIENTCOMPANY_ID, jobSmsData.JOBTYPE_ID);
                         if (messageTemplate != null && argumentCache.TemplateID.HasValue == false)
                             { argumentCache.TemplateID = messageTemplate.ID; }
+                        if (messageTemplate == null && argumentCache.TemplateID.HasValue)
+                            { messageTemplate = new DataAccess.Repository.Admin.MessageTemplateRepository(UOW).getEntityByID(argumentCache.TemplateID.Value); }
 
                         SMSTokeniser tokeniser = new SMSTokeniser(jobID, messageTemplate.ID, jobSmsData, messageTemplate);
                         argumentCache = argumentCache.RefreshMessageTokenisation(

@@ -62,7 +62,7 @@ namespace EasyLinkBusiness.DTO.Job
             foreach (DTO.Job.JobInfieldDTO dto in jobs)
             {
                 dto.AppointmentDateObj = formatter.Apply(dto.AppointmentDate, dto.StartTicks, dto.EndTicks);
-                if (dto.ClientCompanyID.Value != 2677)
+                if (dto.ClientCompanyID != 2677)
                 {
                     dto.ClientCompanyName = "Home Services";
                     dto.Address = stripAddress(dto.Address, dto.SuburbName, dto.Postcode);

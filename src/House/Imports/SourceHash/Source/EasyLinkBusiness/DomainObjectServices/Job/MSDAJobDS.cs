@@ -82,7 +82,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
                     unitOfWorkMC.SaveAllChanges();
                 }
             }
-            if (runNow)
+            if (runNow && dataTransferBaseJSON.Status)
             {
                 EHAJobCommunicationQueue item = list.First();
                 DataTransferBaseJSON dataTransferBaseJSON2 = GenerateCompletionReports(item, serviceURL);
