@@ -109,10 +109,10 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             {
                 // Material Spend Job - Update job and email
                 ret = EasyLinkBusiness.JobData.JobDetails.UpdateCompletedTimeWMaterialSpend(jobInfo.JobID, jobInfo.JcCode, jobInfo.MaterialSpend, jobInfo.Certificate);
-                if (ret == string.Empty) EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
 
                 if (ret == string.Empty)
                 {
+                    EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
                     success = true;
                     EasyLinkBusiness.ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(jobInfo.ClientCompanyID, jobInfo.JobID, EasyLinkBusiness.AdminData.ScriptWorkflow.JobEvents.Complete, currentUserID);
                 }
@@ -126,10 +126,10 @@ namespace EasyLinkBusiness.DomainObjectServices.Job
             {
                 // Regular Job - update job
                 ret = EasyLinkBusiness.JobData.JobDetails.UpdateCompletedTime(jobInfo.JobID, jobInfo.JcCode);
-                if (ret == string.Empty) EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
 
                 if (ret == string.Empty)
                 {
+                    EasyLinkBusiness.JobData.JobDetails.UpdateJobStatus(jobInfo.JobID, compStatus, currentUserID);
                     success = true;
                     EasyLinkBusiness.ApplicationServices.CommunicationQueueAS.AddJobToCommunicationQueue(jobInfo.ClientCompanyID, jobInfo.JobID, EasyLinkBusiness.AdminData.ScriptWorkflow.JobEvents.Complete, currentUserID);
                 }

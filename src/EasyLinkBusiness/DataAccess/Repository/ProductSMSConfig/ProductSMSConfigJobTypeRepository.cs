@@ -72,8 +72,7 @@ namespace EasyLinkBusiness.DataAccess.Repository.ProductSMSConfig
                 var jobtypeset = Context<EasyLinkEntities>().EHAProductMessageConfigJobType;
                 foreach (int jobTypeID in jobTypeIDs)
                 {
-                    EHAProductMessageConfigJobType record = jobtypeset.Local.FirstOrDefault(cjt => cjt.ID == jobTypeID) ?? new EHAProductMessageConfigJobType() { ID = jobTypeID };
-                    if (!jobtypeset.Local.Contains(record)) jobtypeset.Attach(record);
+                    EHAProductMessageConfigJobType record = jobtypeset.Local.FirstOrDefault(cjt => cjt.ID == jobTypeID) ?? jobtypeset.Attach(new EHAProductMessageConfigJobType() { ID = jobTypeID });
                     jobtypeset.Remove(record);
                 }
             }
