@@ -40,6 +40,7 @@ namespace EasyLinkGlobals
         {
             // 1-based Excel column of the JobExportDTO property (ExcelFunctions.GetExcel hides worksheet.Column(i))
             JobAmount = 23,
+            MaterialsSpend = 25,
             ProductName = 30,
             ClientMemberNo = 33
         }

@@ -582,7 +582,7 @@ namespace EasyLinkBusiness.Tests
             Assert.True(saved.Status);
             int partID = (int)saved.Data["ClientProductID"];
             var composite = Product(client, 2, "COMP-" + Tag, null, null, null, 2);
-            composite.ZeroPriceJob = true;
+            (composite.ZeroPriceJob, composite.JobTypeID) = (true, 0);
             Assert.Empty(Errors(ds.Save(composite, 1)));
             int serviceClient = NewClient("NS " + Tag);
             ClientProductSaveDTO Named(int priceType)
@@ -598,6 +598,9 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "valMissingCostPrice", "valMissingSalesPrice", "valProductCode" }, Errors(ds.Save(Product(client, 1, " ", null, null, g1), 1)));
             Assert.Equal(new[] { "valJobTypeGroup" }, Errors(ds.Save(Product(client, 1, "P2-" + Tag, 1m, 1m), 1)));
             Assert.Equal(new[] { "valWorkType" }, Errors(ds.Save(Product(client, 2, "P3-" + Tag, 1m, 1m, null, 9), 1)));
+            var overriding = Product(client, 2, "P5-" + Tag, 1m, 1m, null, 2);
+            overriding.JobTypeID = JobTypeAdmin.JobType.GetJobTypeID("JT" + g1, co);
+            Assert.Equal(new[] { "valJobType" }, Errors(ds.Save(overriding, 1)));
             Assert.Equal(new[] { "valNoClientProductTypeID" }, Errors(ds.Save(Product(client, 9, "P4-" + Tag, 1m, 1m), 1)));
             Assert.Equal(new[] { "valSaveFatal" }, Errors(ds.Save(null, 1)));
 

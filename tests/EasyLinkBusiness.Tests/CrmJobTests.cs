@@ -663,6 +663,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new object[] { 1, 1 }, Metrics(ds.GetKPIItemSimple(5, client, null, null), 3, 10));
             Assert.Equal(new object[] { 1, 1, 1, 1, 0 }, Metrics(ds.GetKPIItemSimple(6, client, null, null), 3, 4, 5, 6, 7));
             Assert.Equal(new object[] { 1, 1 }, Metrics(ds.GetKPIItemSimple(7, client, null, null), 3, 6));
+            Assert.True(ds.GetKPIItemSimple(7, null, null, null).Status);
             Assert.Equal(new object[] { 2, 2 }, Metrics(ds.GetKPIItemSimple(8, client, null, null), 7, 8));
             Assert.Equal(new object[] { 1, 1 }, Metrics(ds.GetKPIItemSimple(9, client, null, null), 7, 8));
             Assert.Equal(new object[] { 50, 50, 0 }, Metrics(ds.GetKPIItemSimple(10, client, null, null), 7, 8, 3));

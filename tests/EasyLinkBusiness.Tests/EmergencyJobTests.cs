@@ -201,6 +201,11 @@ namespace EasyLinkBusiness.Tests
 
             Assert.Equal(job.JobNo, Assert.Single(rows.Rows.Cast<DataRow>())["Job_No"]);
             Assert.Contains(JobList.GetJobListStatus(true, true), i => i.Text == "Dispatched");
+
+            JobDetails old = new World().Create();
+            Sql("UPDATE ehajobview SET jobtypeid = NULL, status = 1, jrcvd_datetime = @p0 WHERE id = @p1", DateTime.Now.AddHours(-25), old.JobID);
+            DataTable held = Query(JobList.GetJobGridSelect((int)Enums.JobListStatuses.Held, w.Tag, w.UserID, Enums.JobListModes.AllJobsDetailMode, null));
+            Assert.DoesNotContain(held.Rows.Cast<DataRow>(), r => (string)r["Job_No"] == old.JobNo);
         }
 
         internal static object Col(string column, int jobID) => Sql("SELECT " + column + " FROM ehajobview WHERE id = @p0", jobID);
@@ -382,6 +387,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal("", new JobDocs(first, "olive", jobID).DeleteDoc());
             Assert.Single(JobDocs.GetDocGridDT(jobID).Rows);
             Assert.Equal("olive deleted attachment reportv2", Note(jobID, 4));
+            Assert.NotEmpty(JobDocs.OpenFile(-1).ErrorDesc);
 
             var old = new JobImage(image.ID);
             Assert.Equal("", old.Load());

@@ -142,6 +142,19 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(3, record.ReportStatistics.Single(r => r.ItemType == "Zone" && r.Label == "None").ItemCount);
         }
 
+        [Fact]
+        public void DashboardReport_CountsTheQuotesInTimeOfEachMonthPerYear()
+        {
+            int client = NewClientID();
+            var day = new DateTime(2025, 3, 4, 9, 0, 0);
+            AddJob(client, day, workTypeID: 2);
+            AddJob(client, day.AddYears(1), workTypeID: 2);
+
+            var record = new Dashboard.KPIRecord((int)EasyLinkGlobals.Enums.KPIs.EHAKPI_QuotedWorksInTime, client, null, 0, 0);
+            record.ReportStatsActionTarget(record, day.Date, day.Date.AddYears(1).AddDays(1), client, 0, EasyLinkGlobals.Enums.KPIFrequency.Monthly, 0, 0);
+            Assert.Equal(new int?[] { 1, 1 }, record.ReportStatistics.Where(r => r.Label == "3").Select(r => r.ItemCount));
+        }
+
         [Theory]
         [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_LostJobCounts, 2)]
         [InlineData(EasyLinkGlobals.Enums.KPIs.EHAKPI_LostJobPercentage, 1)]
@@ -176,6 +189,10 @@ namespace EasyLinkBusiness.Tests
             Dashboard.KPIReportItem byQuarter = quarterly.ReportStatistics.Single(r => r.ItemType == "Quarter");
             Assert.Equal(("Q2 2026", (int?)3), (byQuarter.Label, byQuarter.ItemCount));
             Assert.Equal(2m / 3m, byQuarter.KPIMeasure, 6);
+
+            var weekly = new Dashboard.KPIRecord((int)kpi, client, null, 0, 0);
+            weekly.ReportStatsActionTarget(weekly, day.Date, day.Date.AddDays(1), client, 0, EasyLinkGlobals.Enums.KPIFrequency.Weekly, 0, 0);
+            Assert.Equal(2m / 3m, weekly.ReportStatistics.Single(r => r.ItemType == "Week").KPIMeasure, 6);
         }
 
         [Theory]
@@ -243,7 +260,7 @@ namespace EasyLinkBusiness.Tests
             int client = NewClientID();
             DateTime day = DateTime.Today.AddDays(-2);
             EHAJobView a = AddJob(client, day.AddHours(9), arriveMins: 45);
-            EHAJobView b = AddJob(client, day.AddHours(10), workTypeID: 2);
+            EHAJobView b = AddJob(client, day.AddHours(10), workTypeID: 2, set: j => j.MaterialSpend = 45m);
             AddJob(client, day.AddDays(-5));
 
             var dts = new JobMasterDTS();
@@ -253,6 +270,7 @@ namespace EasyLinkBusiness.Tests
 
             string[] jobNos = rows.Skip(1).Select(r => r[0]).ToArray();
             Assert.Equal(new[] { a.Job_No, b.Job_No }, jobNos.Where(n => n != "").ToArray());
+            Assert.Equal(("Material Spend", ""), (rows[0][24], rows.Single(r => r[0] == b.Job_No)[24]));
         }
     
         [Theory]
@@ -316,6 +334,8 @@ namespace EasyLinkBusiness.Tests
                 Assert.DoesNotContain("Gamma" + client, text);
             }
             Assert.Contains(",Pat,\"Alpha" + client + ", Jr\",", csv);
+            p.ProductFilter = 2;
+            Assert.DoesNotContain("Alpha" + client, dts.GenerateTransformAsCSV(p));
         }
 
         [Fact]
@@ -604,6 +624,7 @@ namespace EasyLinkBusiness.Tests
             AddJob(client, start.AddDays(4));
             AddJob(client, start.AddMonths(1).AddDays(2));
             AddMember(client, "Alpha" + client, start.AddMonths(2).AddDays(1));
+            AddMember(client, "Beta" + client, start.AddMonths(3));
 
             int header = new IncidentRate(1, client).BuildReportData(start, start.AddMonths(3).AddDays(-1));
 

@@ -52,7 +52,7 @@ namespace EasyLinkBusiness.ApplicationServices
                 JobTypes clientPriceType = ClientHours.GetClientPriceType(clientID, jrcvd, stateID);
                 return VendorData.Vendor.GetVendorJobPrice(vendorID, clientID, clientPriceType);
             }
-            catch (Exception ex)
+            catch (EasyLinkException ex)
             {
                 return 0;
             }
@@ -73,7 +73,7 @@ namespace EasyLinkBusiness.ApplicationServices
                 JobTypes clientPriceType = ClientHours.GetClientPriceType(clientID, jrcvd, stateID);
                 return VendorData.Vendor.GetVendorHourlyRate(vendorID, clientID, clientPriceType);
             }
-            catch (Exception ex)
+            catch (EasyLinkException ex)
             {
                 return 0;
             }

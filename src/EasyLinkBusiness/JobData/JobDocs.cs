@@ -205,7 +205,10 @@ namespace EasyLinkBusiness.JobData
                 }
             }
 
-            fileDets.FileName = fileDets.FileName.Replace(",", string.Empty).Replace(".", string.Empty);
+            if (fileDets.FileName == null)
+                fileDets.ErrorDesc = "Document not found: " + docID.ToString();
+            else
+                fileDets.FileName = fileDets.FileName.Replace(",", string.Empty).Replace(".", string.Empty);
             return fileDets;
         }
 

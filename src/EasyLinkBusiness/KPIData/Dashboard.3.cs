@@ -104,15 +104,15 @@ namespace EasyLinkBusiness.KPIData
                             break;
 
                         case EasyLinkGlobals.Enums.KPIFrequency.Monthly:
-                            result = quotedWorksList.GroupBy(JV => JV.JRCVD_DateTime.Value.Month,
+                            result = quotedWorksList.GroupBy(JV => new DateTime(JV.JRCVD_DateTime.Value.Year, JV.JRCVD_DateTime.Value.Month, 1),
                                                              (k, j) => new { k, Total = j })
                                                              .Select(r => new { Label = r.k, Count = r.Total.Count() })
                                                              .OrderBy(r => r.Label).ToList()
                                                              .Select(JV => new KPIReportItem
                                                              {
-                                                                 Label = JV.Label.ToString(),
+                                                                 Label = JV.Label.Month.ToString(),
                                                                  ItemCount = JV.Count,
-                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => q.JRCVD_DateTime.Value.Month == JV.Label).Count() / JV.Count)
+                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => q.JRCVD_DateTime.Value.Year == JV.Label.Year && q.JRCVD_DateTime.Value.Month == JV.Label.Month).Count() / JV.Count)
                                                              });
                             break;
 

@@ -20,7 +20,7 @@ namespace EasyLinkBusiness.Utilities
             using (MemoryStream ms = new MemoryStream(imgByteArray))
             {
 
-                System.Drawing.Bitmap sourceImg = new System.Drawing.Bitmap(ms);
+                using System.Drawing.Bitmap sourceImg = new System.Drawing.Bitmap(ms);
                 ms.Close();
 
                 decimal width = new decimal(sourceImg.Width);
@@ -50,7 +50,7 @@ namespace EasyLinkBusiness.Utilities
                 sourceImg.RotateFlip(RotateFlipType.Rotate180FlipX);
 
                 System.Drawing.Imaging.PixelFormat oldPixelFormat = sourceImg.PixelFormat;
-                Bitmap newImage = new Bitmap(Convert.ToInt32(decimal.Multiply(new decimal(sourceImg.Width), ratio)), Convert.ToInt32(decimal.Multiply(new decimal(sourceImg.Height), ratio)), oldPixelFormat);
+                using Bitmap newImage = new Bitmap(Convert.ToInt32(decimal.Multiply(new decimal(sourceImg.Width), ratio)), Convert.ToInt32(decimal.Multiply(new decimal(sourceImg.Height), ratio)), oldPixelFormat);
                 using (Graphics grPhoto = Graphics.FromImage(newImage))
                 {
                     grPhoto.SmoothingMode = SmoothingMode.AntiAlias;

@@ -544,9 +544,9 @@ namespace EasyLinkBusiness.JobData
                     jobTypeGroupWhereClause = " JobTypeID IN (SELECT ID FROM MenuEHAJobType WITH (NOLOCK) WHERE JobTypeGroupID = " + jobTypeGroupFilterValue.Value.ToString() + ") ";
 
                 if (Status > 0 & string.IsNullOrEmpty(keywordWhereClause))
-                    statusWhereClause = "WHERE jv.StatusID = " + Conversions.ToString(Status) + extraStatusClause;
+                    statusWhereClause = "WHERE (jv.StatusID = " + Conversions.ToString(Status) + extraStatusClause + ")";
                 else if (Status > 0 & string.IsNullOrEmpty(keywordWhereClause) == false)
-                    statusWhereClause = "WHERE " + keywordWhereClause + " AND jv.StatusID = " + Conversions.ToString(Status) + extraStatusClause;
+                    statusWhereClause = "WHERE " + keywordWhereClause + " AND (jv.StatusID = " + Conversions.ToString(Status) + extraStatusClause + ")";
                 else if (string.IsNullOrEmpty(keywordWhereClause) == false)
                     statusWhereClause = "WHERE " + keywordWhereClause + extraStatusClause;
 

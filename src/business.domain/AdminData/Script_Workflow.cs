@@ -192,7 +192,7 @@ namespace EasyLinkBusiness.AdminData {
                             workflow.ClientID = Convert.ToInt32(Information.IsDBNull(dsrResult["ClientCompanyID"]) ? 0 : dsrResult["ClientCompanyID"]);
                             workflow.ID = Convert.ToInt32(dsrResult["ID"]);
                             workflow.Title = (Information.IsDBNull(dsrResult["Title"]) ? string.Empty : dsrResult["Title"]).ToString();
-                            workflow.StartNode = Convert.ToInt32(Information.IsDBNull(dsrResult["StartNodeID"]) ? string.Empty : dsrResult["StartNodeID"]);
+                            workflow.StartNode = Convert.ToInt32(Information.IsDBNull(dsrResult["StartNodeID"]) ? 0 : dsrResult["StartNodeID"]);
                             workflow.Status = Convert.ToBoolean(Information.IsDBNull(dsrResult["Status"]) ? false : dsrResult["Status"]);
                             workflow.JobEvent = (JobEvents)(Convert.ToInt32(Information.IsDBNull(dsrResult["JobEvent"]) ? 0 : dsrResult["JobEvent"]));
                             workflow.JobTypeID = Information.IsDBNull(dsrResult["JobTypeID"]) ? default(int?) : Convert.ToInt32(dsrResult["JobTypeID"]);

@@ -199,7 +199,7 @@ namespace EasyLinkBusiness.DataTransformServices.Job
                     dto.JobAmount = string.Empty;
                 }
                 dto.Status = this.Immutables.LookupStatus(job.Status);
-                dto.MaterialsSpend = job.MaterialSpend.HasValue ? job.MaterialSpend.Value.ToString("c") : string.Empty;
+                dto.MaterialsSpend = this.mParams.CanSeeCosts && job.MaterialSpend.HasValue ? job.MaterialSpend.Value.ToString("c") : string.Empty;
                 dto.Certificate = job.Certificate.HasValue ? (job.Certificate.Value ? "Yes" : "No") : "No";
                 dto.ClientCompany = lookUps.LookupClient(job.ClientCompanyID);
                 dto.WorkType = this.Immutables.LookupWorkType(job.WorkTypeID);
@@ -245,6 +245,9 @@ namespace EasyLinkBusiness.DataTransformServices.Job
 
             if (!this.mParams.CanSeePrices)
                 hiddenCols.Add((int)AvailableExportColumns.JobAmount);
+
+            if (!this.mParams.CanSeeCosts)
+                hiddenCols.Add((int)AvailableExportColumns.MaterialsSpend);
 
             if (!this.mParams.ShowSubscriberFields)
             {

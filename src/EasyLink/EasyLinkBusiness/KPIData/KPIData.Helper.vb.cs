@@ -140,7 +140,7 @@ namespace EasyLinkBusiness.KPIData
 								KPIMeasure = Conversions.ToDecimal(Interaction.IIf(count == 0, 0, (double)JobList.Where(delegate(EasyLinkBusiness.Models.EHAJobView x)
 								{
 									bool? jsch_Ind = x.JSCH_Ind;
-									return jsch_Ind.GetValueOrDefault() == true && jsch_Ind != null && x.JRCVD_DateTime.GetValueOrDefault().Date >= n.RxDate && x.JRCVD_DateTime.GetValueOrDefault().Date <= n.RxDate.AddDays(6.0 + (double)(Conversions.ToInteger(Interaction.IIf(n.RxDate.DayOfWeek == DayOfWeek.Sunday, 1, 0)) - 1));
+									return jsch_Ind.GetValueOrDefault() == true && jsch_Ind != null && x.JRCVD_DateTime.GetValueOrDefault().Date >= n.RxDate.AddDays(-6.0) && x.JRCVD_DateTime.GetValueOrDefault().Date <= n.RxDate;
 								}).Count<EasyLinkBusiness.Models.EHAJobView>() / (double)n.Total))
 							};
 						}).ToList<Dashboard.KPIReportItem>();

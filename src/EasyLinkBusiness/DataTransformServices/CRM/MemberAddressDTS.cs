@@ -263,6 +263,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
             catch (Exception ex)
             {
                 Logging.LogMessage(ex.ToString());
+                throw;
             }
             denormalisedData = memberData;
             return denormalisedData;
@@ -300,6 +301,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
             catch (Exception ex)
             {
                 Logging.LogMessage(ex.ToString());
+                throw;
             }
             return memberData;
         }

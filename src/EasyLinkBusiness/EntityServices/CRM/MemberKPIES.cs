@@ -139,7 +139,7 @@ namespace EasyLinkBusiness.EntityServices.CRM
                         if(dynBits.Count() != 2)
                             throw new EasyLinkException("Wrong number of dynamic where components for Forecast mode : " + dynBits.Count().ToString());
 
-                        offset = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(Microsoft.VisualBasic.Interaction.CallByName(this, dynBits[0], Microsoft.VisualBasic.CallType.Method, dynBits[1], clientID.Value));
+                        offset = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(Microsoft.VisualBasic.Interaction.CallByName(this, dynBits[0], Microsoft.VisualBasic.CallType.Method, dynBits[1], clientID.GetValueOrDefault()));
                     }
 
                     IQueryable<MemberProduct> forecast = r.GetRenewalForecast(clientID, fDates.SelectStart, offset);

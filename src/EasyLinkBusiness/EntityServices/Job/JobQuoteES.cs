@@ -92,6 +92,8 @@ namespace EasyLinkBusiness.EntityServices.Job
                 qitem.Quantity = quantity;
                 qitem.VendorUnitAmount = clientProduct.ContractorCost;
                 qitem.QuoteItemTypeID = (int)EasyLinkGlobals.Enums.QuoteItemType.PreliminaryWork;
+                if (overridePrice.HasValue)
+                    qitem.ClientUnitAmount = Math.Round(overridePrice.Value, 2) / quantity;
 
                 //update total cost, can be negative, no abs function
                 header.VendorCost += qitem.Quantity * qitem.VendorUnitAmount;

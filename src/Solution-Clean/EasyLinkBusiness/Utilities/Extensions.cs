@@ -134,7 +134,7 @@ namespace EasyLinkBusiness.Utilities.ExtensionMethods
             int posFrom = source.IndexOf(findFrom);
             if (posFrom >= 0)
             {
-                int posTo = source.IndexOf(findTo, posFrom);
+                int posTo = source.IndexOf(findTo, posFrom + findFrom.Length);
 
                 if (posTo >= 0)
                 {

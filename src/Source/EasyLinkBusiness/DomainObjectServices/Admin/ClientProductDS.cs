@@ -338,7 +338,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
         {
             // For work type, Comp Products can only "inherit" job type - no overrides from "fixed price" got JobTypes
             if (clientProductSaveData.JobTypeID.HasValue)
-                if (clientProductSaveData.JobTypeID.Value == 0)
+                if (clientProductSaveData.JobTypeID.Value != 0)
                     clientProductSaveData.InvalidJobType = true;
 
             if (clientProductSaveData.WorkTypeID.HasValue)

@@ -162,7 +162,7 @@ namespace EasyLinkBusiness.KPIData
             {
                 var data1 = (from M in ctx.MemberProduct where
                              (M.Member.ClientCompanyID == this.mClientID) &&
-                             (M.JoinDate.HasValue) && (M.JoinDate >= startDate) && (M.JoinDate <= adjustedEndDate) && M.IsDeleted == false
+                             (M.JoinDate.HasValue) && (M.JoinDate >= startDate) && (M.JoinDate < adjustedEndDate) && M.IsDeleted == false
                              select new { Month = M.JoinDate.Value.Month, Year = M.JoinDate.Value.Year }).ToList();
                 var grouped0 = (from Agg in data1 select new {  Agg.Month, Year=Agg.Year, Quarter = ((Agg.Month - 1) / 3) + 1}).ToList();
                 var grouped = (from Agg in grouped0 group Agg by new { Month = Agg.Month , Quarter = Agg.Quarter, Year = Agg.Year} into G select new { G.Key.Month, G.Key.Quarter, G.Key.Year, count = (from Agg in G select Agg).Count() }).ToList();
@@ -185,7 +185,7 @@ namespace EasyLinkBusiness.KPIData
                 var data2 = (from _mr in ctx.MemberRenewal
                              where (_mr.Member.ClientCompanyID == this.mClientID &&
                              _mr.InsertedDate >= startDate && //don't convert - it's already a date
-                             _mr.InsertedDate <= adjustedEndDate &&
+                             _mr.InsertedDate < adjustedEndDate &&
                              _mr.IsDeleted == false)
                              select new { Month = _mr.InsertedDate.Month, Year = _mr.InsertedDate.Year }).ToList();
                 var grouped2 = (from Agg in data2 select new { Agg.Month, Agg.Year, Quarter = ((Agg.Month - 1) / 3) + 1}).ToList();

@@ -411,7 +411,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
             using (UnitOfWorkMC uow = UnitOfWorkMC.CreateUOWinExportMode())
             {
                 MemberProductRepository repo = new MemberProductRepository(uow);
-                IQueryable<MemberProduct> queryList = repo.GetRenewedProductQuery(clientID, startDate, endDate).AsNoTracking().OrderBy(mp => mp.Member.LastName);
+                IQueryable<MemberProduct> queryList = repo.GetRenewedProductQuery(clientID, startDate, endDate).Where(mp => !productID.HasValue || mp.ClientSubscriptionProductID == productID.Value).AsNoTracking().OrderBy(mp => mp.Member.LastName);
                 memberProductIDList = queryList.Select(mp => mp.ID).ToList();
             }
 
@@ -431,7 +431,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
             using (UnitOfWorkMC uow = UnitOfWorkMC.CreateUOWinExportMode())
             {
                 MemberProductRepository repo = new MemberProductRepository(uow);
-                IQueryable<MemberProduct> queryList = repo.GetSubscribedProductQuery(clientID, startDate, endDate).AsNoTracking().OrderBy(mp => mp.Member.LastName);
+                IQueryable<MemberProduct> queryList = repo.GetSubscribedProductQuery(clientID, startDate, endDate).Where(mp => !productID.HasValue || mp.ClientSubscriptionProductID == productID.Value).AsNoTracking().OrderBy(mp => mp.Member.LastName);
                 memberProductIDList = queryList.Select(mp => mp.ID).ToList();
             }
 
@@ -454,7 +454,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
 
                 IQueryable<MemberProduct> queryList = repo.GetSubscribedProductQuery(clientID, startDate, endDate);
                 queryList = queryList.Union(repo.GetRenewedProductQuery(clientID, startDate, endDate));
-                queryList = queryList.AsNoTracking().OrderBy(mp => mp.Member.LastName);
+                queryList = queryList.Where(mp => !productID.HasValue || mp.ClientSubscriptionProductID == productID.Value).AsNoTracking().OrderBy(mp => mp.Member.LastName);
 
                 memberProductIDList = queryList.Select(mp => mp.ID).ToList();
             }
