@@ -142,8 +142,11 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(3, record.ReportStatistics.Single(r => r.ItemType == "Zone" && r.Label == "None").ItemCount);
         }
 
-        [Fact]
-        public void DashboardReport_CountsTheQuotesInTimeOfEachMonthPerYear()
+        [Theory]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Weekly, "10")]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Monthly, "3")]
+        [InlineData(EasyLinkGlobals.Enums.KPIFrequency.Quarterly, "1")]
+        public void DashboardReport_CountsTheQuotesInTimeOfEachPeriodPerYear(EasyLinkGlobals.Enums.KPIFrequency freq, string label)
         {
             int client = NewClientID();
             var day = new DateTime(2025, 3, 4, 9, 0, 0);
@@ -151,8 +154,8 @@ namespace EasyLinkBusiness.Tests
             AddJob(client, day.AddYears(1), workTypeID: 2);
 
             var record = new Dashboard.KPIRecord((int)EasyLinkGlobals.Enums.KPIs.EHAKPI_QuotedWorksInTime, client, null, 0, 0);
-            record.ReportStatsActionTarget(record, day.Date, day.Date.AddYears(1).AddDays(1), client, 0, EasyLinkGlobals.Enums.KPIFrequency.Monthly, 0, 0);
-            Assert.Equal(new int?[] { 1, 1 }, record.ReportStatistics.Where(r => r.Label == "3").Select(r => r.ItemCount));
+            record.ReportStatsActionTarget(record, day.Date, day.Date.AddYears(1).AddDays(1), client, 0, freq, 0, 0);
+            Assert.Equal(new int?[] { 1, 1 }, record.ReportStatistics.Where(r => r.Label == label).Select(r => r.ItemCount));
         }
 
         [Theory]

@@ -104,41 +104,41 @@ namespace EasyLinkBusiness.KPIData
                             break;
 
                         case EasyLinkGlobals.Enums.KPIFrequency.Monthly:
-                            result = quotedWorksList.GroupBy(JV => new DateTime(JV.JRCVD_DateTime.Value.Year, JV.JRCVD_DateTime.Value.Month, 1),
+                            result = quotedWorksList.GroupBy(JV => JV.JRCVD_DateTime.Value.Year * 100 + JV.JRCVD_DateTime.Value.Month,
                                                              (k, j) => new { k, Total = j })
                                                              .Select(r => new { Label = r.k, Count = r.Total.Count() })
                                                              .OrderBy(r => r.Label).ToList()
                                                              .Select(JV => new KPIReportItem
                                                              {
-                                                                 Label = JV.Label.Month.ToString(),
+                                                                 Label = (JV.Label % 100).ToString(),
                                                                  ItemCount = JV.Count,
-                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => q.JRCVD_DateTime.Value.Year == JV.Label.Year && q.JRCVD_DateTime.Value.Month == JV.Label.Month).Count() / JV.Count)
+                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => q.JRCVD_DateTime.Value.Year * 100 + q.JRCVD_DateTime.Value.Month == JV.Label).Count() / JV.Count)
                                                              });
                             break;
 
                         case EasyLinkGlobals.Enums.KPIFrequency.Weekly:
-                            result = quotedWorksList.GroupBy(JV => DateAndTime.DatePart(DateInterval.WeekOfYear, JV.JRCVD_DateTime.Value),
+                            result = quotedWorksList.GroupBy(JV => JV.JRCVD_DateTime.Value.Year * 100 + DateAndTime.DatePart(DateInterval.WeekOfYear, JV.JRCVD_DateTime.Value),
                                                                                          (k, j) => new { k, Total = j })
                                                                                          .Select(r => new { Label = r.k, Count = r.Total.Count() })
                                                                                          .OrderBy(r => r.Label).ToList()
                                                                                          .Select(JV => new KPIReportItem
                                                                                          {
-                                                                                             Label = JV.Label.ToString(),
+                                                                                             Label = (JV.Label % 100).ToString(),
                                                                                              ItemCount = JV.Count,
-                                                                                             KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => DateAndTime.DatePart(DateInterval.WeekOfYear, q.JRCVD_DateTime.Value) == JV.Label).Count() / JV.Count)
+                                                                                             KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => q.JRCVD_DateTime.Value.Year * 100 + DateAndTime.DatePart(DateInterval.WeekOfYear, q.JRCVD_DateTime.Value) == JV.Label).Count() / JV.Count)
                                                                                          });
                             break;
 
                         case EasyLinkGlobals.Enums.KPIFrequency.Quarterly:
-                            result = quotedWorksList.GroupBy(JV => GetQuarter(JV.JRCVD_DateTime.Value.Month),
+                            result = quotedWorksList.GroupBy(JV => JV.JRCVD_DateTime.Value.Year * 10 + GetQuarter(JV.JRCVD_DateTime.Value.Month),
                                                              (k, j) => new { k, Total = j })
                                                              .Select(r => new { Label = r.k, Count = r.Total.Count() })
                                                              .OrderBy(r => r.Label).ToList()
                                                              .Select(JV => new KPIReportItem
                                                              {
-                                                                 Label = JV.Label.ToString(),
+                                                                 Label = (JV.Label % 10).ToString(),
                                                                  ItemCount = JV.Count,
-                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => GetQuarter(q.JRCVD_DateTime.Value.Month) == JV.Label).Count() / JV.Count)
+                                                                 KPIMeasure = JV.Count == 0 ? 0m : (decimal)((double)quoteInTimeBaseList.Where(q => q.JRCVD_DateTime.Value.Year * 10 + GetQuarter(q.JRCVD_DateTime.Value.Month) == JV.Label).Count() / JV.Count)
                                                              });
                             break;
                     }
