@@ -405,6 +405,8 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal((int?)45, UserAS.GetAPIUserSessionLength(id));
             var grid = ds.GetUserListForJQGrid(1, 10, "ID", "asc", false, null, null, null, client.ToString(), "0", "1", (int)Enums.UserMode.API);
             Assert.Equal(new[] { name }, grid.rows.Select(r => r.cell[2]));
+            grid = ds.GetUserListForJQGrid(1, 10, "ID", "asc", false, null, null, null, client.ToString(), "0", "", (int)Enums.UserMode.API);
+            Assert.Equal(new[] { name }, grid.rows.Select(r => r.cell[2]));
             Assert.Null(UserAS.GetAPIUserSessionLength(admin.ID));
             Assert.Equal((id, (int?)client), (UserAS.GetIDClientIDForUsername(name).Key, UserAS.GetIDClientIDForUsername(name).Value));
         }

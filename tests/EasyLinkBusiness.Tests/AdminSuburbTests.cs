@@ -319,13 +319,13 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(2, ds.GetETAsForJQGrid(1, 10, "Code", "asc", p.State, co, client, 1).records);
             Assert.Equal(p.Zone, ds.GetETAsForJQGrid(2, 1, "Zone", "desc", p.State, co, client, 1).rows.Single().id);
 
-            // the missing cells get the default ETA, the existing ones the new value
+            // the missing cells are added and take the new value as well
             ds.UpdateETAAll(co, p.State, client, 60, 1, null);
-            Assert.Equal(new[] { 60, 180, 180, 180 }, ds.GetETAAdminData(p.State, co, client).Select(d => d.ETA).OrderBy(e => e));
+            Assert.Equal(new[] { 60, 60, 60, 60 }, ds.GetETAAdminData(p.State, co, client).Select(d => d.ETA).OrderBy(e => e));
 
             int eta = 0;
             Assert.Equal("", ETAAS.GetETA(p.Sub1, "JT" + g2, co, ref eta));
-            Assert.Equal(180, eta);
+            Assert.Equal(60, eta);
             Assert.StartsWith("Warning", ETAAS.GetETA(p.Sub2, "JT" + g2, co, ref eta));
             Assert.Equal("Error. Could not resolve Job Type code.", ETAAS.GetETA(p.Sub1, "NONE" + Tag, co, ref eta));
         }

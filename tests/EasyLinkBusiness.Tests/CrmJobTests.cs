@@ -139,10 +139,17 @@ namespace EasyLinkBusiness.Tests
             {
                 MemberBillingAddress billing = ctx.MemberBillingAddress.Single(b => b.MemberID == created.ID);
                 billing.UnstructuredAddress = "PO Box 4, Newtown NSW 2042";
+                Member member = ctx.Member.Single(m => m.ID == created.ID);
+                member.FirstName = "Ada";
+                member.AfterHoursPhone = "0299991111";
                 ctx.MemberAudit.Add(new MemberAudit { TableName = "Member", ColumnName = "Note", Process = "Client Update", PrimaryKeyValue = created.ID, NewValue = "x", ApplicationID = 1, InsertedByID = 1, InsertedDate = DateTime.Now });
                 Auditing.LogAuditAndSaveChanges(User, ctx, billing, billing.ID, string.Empty, "Client Update");
             }
-            Assert.Contains(ds.GetMember(created.ID, Client).AuditTrail, a => a.OldValue == "PO Box 3, Newtown NSW 2042" && a.NewValue == "PO Box 4, Newtown NSW 2042");
+            List<MemberAudit> trail = ds.GetMember(created.ID, Client).AuditTrail;
+            Assert.Contains(trail, a => a.OldValue == "PO Box 3, Newtown NSW 2042" && a.NewValue == "PO Box 4, Newtown NSW 2042");
+            // the member's own changes in the same context are audited under the member, a column set from null too
+            Assert.Contains(trail, a => a.TableName == "Member" && a.OldValue == "Amazing" && a.NewValue == "Ada");
+            Assert.Contains(trail, a => a.TableName == "Member" && a.NewValue == "0299991111");
         }
 
         [Fact]
@@ -174,6 +181,17 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(new[] { "A", "B", "C" }, member.MemberAddress.Select(a => a.Mnemonic).OrderBy(m => m).ToArray());
             Assert.Equal(2, member.MemberProduct.Count(p => p.ClientStatusID == 1));
             Assert.Equal(AddMemberProductsOutcome.MemberIsOtherClientsInsufficientPermissions, ds.AddMemberProducts(created.ID, ref products, false, Other, Src));
+
+            // an address of the same product stored without a street number matches nothing
+            using (var ctx = new EasyBuildClientEntities())
+            {
+                ctx.MemberAddress.Single(a => a.MemberID == created.ID && a.Mnemonic == "A").StreetNumber = null;
+                ctx.SaveChanges();
+            }
+            var again = NewMember("x", 1).ProductPortfolio;
+            again[0].Mnemonic = "D"; again[0].Addresses[0].Mnemonic = "D";
+            Assert.Equal(AddMemberProductsOutcome.Success, ds.AddMemberProducts(created.ID, ref again, false, Client, Src));
+            Assert.Equal("New", again[0].ChangeStatus);
         }
         static MenuClientMembershipStatus Status(int id)
         {

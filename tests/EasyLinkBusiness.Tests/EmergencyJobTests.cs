@@ -388,6 +388,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Single(JobDocs.GetDocGridDT(jobID).Rows);
             Assert.Equal("olive deleted attachment reportv2", Note(jobID, 4));
             Assert.NotEmpty(JobDocs.OpenFile(-1).ErrorDesc);
+            Assert.Equal("Job Audit note failed. Couldn't find job ID.", new JobDocs(-1, "olive", jobID).DeleteDoc());
 
             var old = new JobImage(image.ID);
             Assert.Equal("", old.Load());
@@ -413,6 +414,9 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(4, doc.FileLength);
             Assert.NotNull(image.Thumbnail);
             Assert.Null(ds.InsertJobImage(jobID, "nothing", null));
+            var gif = new MemoryStream();
+            new System.Drawing.Bitmap(40, 30, System.Drawing.Imaging.PixelFormat.Format8bppIndexed).Save(gif, System.Drawing.Imaging.ImageFormat.Gif);
+            Assert.NotNull(ds.InsertJobImage(jobID, "Palette", gif.ToArray()).Thumbnail);
         }
 
         // JOB-6

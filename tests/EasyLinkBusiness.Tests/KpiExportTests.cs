@@ -169,7 +169,7 @@ namespace EasyLinkBusiness.Tests
             {
                 AddJob(client, day, workTypeID, set: j => { j.Status = 4; j.JSCH_Ind = true; }),
                 AddJob(client, day.AddHours(1), workTypeID, set: j => { j.Status = 4; j.JSCH_Ind = true; }),
-                AddJob(client, day.AddHours(2), workTypeID, set: j => { j.Status = 4; j.JSCH_Ind = false; }),
+                AddJob(client, day.AddHours(2), workTypeID, set: j => { j.Status = 4; j.JSCH_Ind = false; j.JobTypeID = 2; }),
                 AddJob(client, day.AddHours(3), workTypeID, set: j => j.Status = 1)
             };
             using (var uow = new UnitOfWorkMC())
@@ -178,6 +178,7 @@ namespace EasyLinkBusiness.Tests
                     uow.context<EasyLinkEntities>().EHAJobViewScheduled.Add(new EHAJobViewScheduled { JobID = j.ID, InsertedByID = 1, InsertedDate = day });
                 uow.SaveAllChanges();
             }
+            EmergencyJobTests.Sql("INSERT INTO ehaclientkpi (kpiid, clientcompanyid, target) VALUES (@p0, @p1, 0)", (int)kpi, client);
 
             var record = new Dashboard.KPIRecord((int)kpi, client, null, 0, 0);
             record.ReportStatsActionTarget(record, day.Date, day.Date.AddDays(1), client, 0, EasyLinkGlobals.Enums.KPIFrequency.Daily, 0, 0);
@@ -186,6 +187,7 @@ namespace EasyLinkBusiness.Tests
             Dashboard.KPIReportItem byDay = record.ReportStatistics.Single(r => r.ItemType == "Day");
             Assert.Equal(3, byDay.ItemCount);
             Assert.Equal(2m / 3m, byDay.KPIMeasure, 6);
+            Assert.Equal(0m, record.ReportStatistics.Single(r => r.ItemType == "Job Type" && r.ItemCount == 2).KPIMeasure);
 
             var quarterly = new Dashboard.KPIRecord((int)kpi, client, null, 0, 0);
             quarterly.ReportStatsActionTarget(quarterly, day.Date, day.Date.AddDays(1), client, 0, EasyLinkGlobals.Enums.KPIFrequency.Quarterly, 0, 0);
@@ -412,6 +414,14 @@ namespace EasyLinkBusiness.Tests
             MemberProduct a = AddMember(client, "Alpha" + client, DateTime.Today, renewal: due);
             MemberProduct b = AddMember(client, "Beta" + client, DateTime.Today, renewal: due.AddDays(1));
             MemberProduct c = AddMember(client, "Gamma" + client, DateTime.Today);
+            using (var ctx = new EasyBuildClientEntities())
+            {
+                var paid = new MenuClientMembershipStatus { ClientCompanyID = client, ClientStatus = "Active, paid", Status = true, ListOrder = 1, AllowRenewal = true };
+                ctx.MenuClientMembershipStatus.Add(paid);
+                ctx.SaveChanges();
+                ctx.MemberProduct.Single(mp => mp.ID == a.ID).ClientStatusID = paid.ID;
+                ctx.SaveChanges();
+            }
 
             var dts = new MemberRenewalTriggerDTS(1) { MemberProductList = new List<int> { a.ID, b.ID, c.ID } };
             var p = (MemberRenewalTriggerDTS.RenewalTriggerParameters)dts.CreateParameterObject();
@@ -421,6 +431,7 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("100,RENEW,", lines[0]);
             Assert.Contains("," + a.MemberID + "," + a.ID + ",", lines[0]);
+            Assert.Contains(",\"Active, paid\",", lines[0]);
             Assert.StartsWith("101,RENEW,", lines[1]);
             Assert.Equal(102, dts.SequenceOut);
             Assert.Equal(new[] { a.MemberID, b.MemberID }, dts.MemberIDList.OrderBy(i => i).ToArray());
@@ -466,6 +477,27 @@ namespace EasyLinkBusiness.Tests
                 Assert.DoesNotContain(jobNos[2], text);
             }
             Assert.Contains(",\"12 Pitt Street, Rear\",", csv);
+        }
+
+        [Fact]
+        public void JALREBEXJobReconcilliationDTS_LeavesTheTriageFeeOfAProcessMappedClientOutOfTheMaterialSpend()
+        {
+            var parent = new EmergencyJobTests.World();
+            var child = new EmergencyJobTests.World();
+            EmergencyJobTests.Sql("UPDATE clientcompany SET parentcompanyid = @p0 WHERE id = @p1", parent.ClientID, child.ClientID);
+            int triage = NewClientID();
+            EmergencyJobTests.Sql("INSERT INTO menudaldefenproducttriagefeeconfig (clientcompanyid, clientproductid, pricetypeid, status, insertedbyid, inserteddate) VALUES (@p0, @p1, 1, true, 1, getdate())", child.ClientID, triage);
+            JobData.JobDetails job = child.Create();
+            Assert.True(new JobBusiness.JobCompletionUoW(job.JobID, "EHFR", "", null, 0m, false, child.UserID).Save(EasyLinkGlobals.Enums.JobCompleteUOWSaveMethod.CompleteJob));
+            EmergencyJobTests.Sql("INSERT INTO ehajobincidentproduct (jobid, clientproductid, price, cost, quantity, insertedbyid, inserteddate, iscalloutproduct) VALUES (@p0, @p1, 30, 10, 1, 1, getdate(), false)", job.JobID, triage);
+
+            var dts = new JALREBEXJobReconcilliationDTS();
+            IDataTransformParameters p = dts.CreateParameterObject();
+            dynamic d = p;
+            d.ClientCompanyFilter = parent.ClientID; d.StartDateFilter = DateTime.Today.AddDays(-1); d.EndDateFilter = DateTime.Today; d.GenerateHeader = true;
+            List<string[]> sheet = ReadSheet(dts.GenerateTransformAsExcel(p));
+            int spend = Array.IndexOf(sheet[0], "Material Spend");
+            Assert.Equal("0", sheet.Single(r => r.Contains(job.JobNo))[spend]);
         }
     
         [Theory]

@@ -108,6 +108,11 @@ namespace EasyLinkBusiness.Tests
             Assert.Equal(0, j.JobAmount);
             Assert.Equal(60m, j.VendorPrice);
             Assert.Contains(j.EHAJobViewNote, x => x.Notes.Contains("moved job to lost") && x.Notes.Contains("Reason: Customer fixed it. Comment: tap washer"));
+
+            // a job that does not load is not saved over
+            int unloadable = NewJob(status: 1, set: x => x.TimezoneInfoID = "Nowhere Standard Time");
+            Assert.Throws<EasyLinkGlobals.EasyLinkException>(() => new JobBusiness.LostJobUoW(unloadable, UserID, "quinn").Save(reason.ID, ""));
+            Assert.Equal(("1 Test St", (int?)1), (LoadJob(unloadable).Address, LoadJob(unloadable).Status));
         }
 
         [Fact]
@@ -253,6 +258,12 @@ namespace EasyLinkBusiness.Tests
             Assert.True(fb.Escalated);
             Assert.Equal("REF1-B", fb.Reference);
             Assert.Equal(EasyLinkGlobals.Enums.JobFeedbackStatus.Escalated, fb.StatusID);
+
+            // taking the escalation off does not escalate
+            var deEsc = new JobBusiness.FeedbackUoW(job2, UserID, "quinn");
+            deEsc.AddEscalation(log2.FeedbackID, false, "REF2");
+            deEsc.Save();
+            Assert.Equal(new[] { 1 }, JobData.JobFeedbackStatus.GetJobFeedbackStatuses(log2.FeedbackID).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["StatusID"]).ToArray());
 
             // resolving the feedback of a held job completes the job and takes the feedback off the active list
             var res = new JobBusiness.FeedbackUoW(job1, UserID, "quinn");

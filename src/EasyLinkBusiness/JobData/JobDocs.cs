@@ -120,7 +120,7 @@ namespace EasyLinkBusiness.JobData
                     cmd.Parameters.AddWithValue("@ID", DocID);
                     cmd.Parameters.AddWithValue("@JobID", jobID);
                     cmd.Connection.Open();
-                    result = cmd.ExecuteScalar().ToString();
+                    result = Convert.ToString(cmd.ExecuteScalar());
                 }
             }
 

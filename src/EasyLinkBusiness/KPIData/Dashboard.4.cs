@@ -43,7 +43,7 @@ namespace EasyLinkBusiness.KPIData
 
                     EntCount = 0
 
-                }).GroupBy(x => x.RxDate)
+                }).GroupBy(x => x.RxDate.GetValueOrDefault().Date)
                     .Select(a => new
                     {
                         RxDate = a.Max(b => b.RxDate).GetValueOrDefault().Date,
@@ -79,7 +79,7 @@ namespace EasyLinkBusiness.KPIData
 
                     EntCount = 0
 
-                }).GroupBy(x => x.RxDate)
+                }).GroupBy(x => Dashboard.GetISOWeek(x.RxDate.GetValueOrDefault()))
                     .Select(a => new
                     {
                         RxDate = a.Max(b => b.RxDate).GetValueOrDefault().Date,
@@ -115,7 +115,7 @@ namespace EasyLinkBusiness.KPIData
 
                     EntCount = 0
 
-                }).GroupBy(x => x.RxDate)
+                }).GroupBy(x => new { x.RxDate.GetValueOrDefault().Year, x.RxDate.GetValueOrDefault().Month })
                     .Select(a => new
                     {
                         RxDate = a.Max(b => b.RxDate).GetValueOrDefault().Date,
@@ -151,7 +151,7 @@ namespace EasyLinkBusiness.KPIData
 
                     EntCount = 0
 
-                }).GroupBy(x => x.RxDate)
+                }).GroupBy(x => new { x.RxDate.GetValueOrDefault().Year, Quarter = Dashboard.GetQuarter(x.RxDate.GetValueOrDefault().Month) })
                     .Select(a => new
                     {
                         RxDate = a.Max(b => b.RxDate).GetValueOrDefault().Date,

@@ -49,7 +49,7 @@ namespace EasyLinkBusiness.Utilities
                 sourceImg.RotateFlip(RotateFlipType.Rotate180FlipX);
                 sourceImg.RotateFlip(RotateFlipType.Rotate180FlipX);
 
-                System.Drawing.Imaging.PixelFormat oldPixelFormat = sourceImg.PixelFormat;
+                System.Drawing.Imaging.PixelFormat oldPixelFormat = (sourceImg.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format24bppRgb : sourceImg.PixelFormat;
                 using Bitmap newImage = new Bitmap(Convert.ToInt32(decimal.Multiply(new decimal(sourceImg.Width), ratio)), Convert.ToInt32(decimal.Multiply(new decimal(sourceImg.Height), ratio)), oldPixelFormat);
                 using (Graphics grPhoto = Graphics.FromImage(newImage))
                 {

@@ -187,11 +187,11 @@ namespace EasyLinkBusiness.DataTransformServices.Job
             _PublicHols = LoadPublicHolidays();
             _ClientHours = LoadClientHours();
             _ProductManagerLookup = LoadProductManagerLookup(_Params.ClientCompanyFilter);
-            _IncidentProducts = new IncidentProductHelper(_Params.ClientCompanyFilter);
 
             _clientIDList = new List<int>();
             if(_Params.ClientCompanyFilter.HasValue)
                 _clientIDList = _clientCompanyMappingHelper.getMappedProcessClients(_Params.ClientCompanyFilter.Value);
+            _IncidentProducts = new IncidentProductHelper(_clientIDList.Count > 0 ? null : _Params.ClientCompanyFilter);
         }
 
         private List<EasyLinkBusiness.DTO.CRM.JALREBEXMemberJobReconcilliationExportDTO> GetExportDTO()

@@ -88,7 +88,7 @@ namespace EasyLinkBusiness.Utilities
 
                     }
 
-                    worksheet.Cells["A2"].LoadFromCollection(data, false);
+                    worksheet.Cells["A2"].LoadFromCollection(data, false, OfficeOpenXml.Table.TableStyles.None, BindingFlags.Public | BindingFlags.Instance, props.Where(p => p.GetCustomAttributes(true).OfType<ColumnAttribute>().Any()).ToArray());
                     if ((columnsToHide != null))
                     {
                         foreach (int i in columnsToHide)

@@ -94,7 +94,7 @@ namespace EasyLinkBusiness.KPIData
 							Label = code,
 							ItemCount = new int?(entry.Total),
 							PercentOfTotalOrTarget = new decimal((double)entry.Total / (double)count),
-							KPIMeasure = Conversions.ToDecimal(Interaction.IIf((entry.Total == 0), 0, (double)JobList.Where(((EasyLinkBusiness.Models.EHAJobView n) => ((n.JSCH_Ind != null) ? n.JSCH_Ind.Value : false) == (entry.JobTypeID == (int)Enums.JobType.PlannedLost) && n.ID != 0)).Count<EasyLinkBusiness.Models.EHAJobView>() / (double)entry.Total))
+							KPIMeasure = Conversions.ToDecimal(Interaction.IIf((entry.Total == 0), 0, (double)JobList.Where(((EasyLinkBusiness.Models.EHAJobView n) => ((n.JobTypeID != null) ? n.JobTypeID.Value : 0) == entry.JobTypeID && ((n.JSCH_Ind != null) ? n.JSCH_Ind.Value : false) == (entry.JobTypeID == (int)Enums.JobType.PlannedLost) && n.ID != 0)).Count<EasyLinkBusiness.Models.EHAJobView>() / (double)entry.Total))
 						});
 					}
 					List<Dashboard.KPIReportItem> ReportData = null;
@@ -115,7 +115,7 @@ namespace EasyLinkBusiness.KPIData
 								ItemType = "Day",
 								Label = n.RxDate.ToString(DTFormat.ShortDate),
 								ItemCount = new int?(n.Total),
-								PercentOfTotalOrTarget = ((target == null) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
+								PercentOfTotalOrTarget = ((target == null || decimal.ToInt32(target.Value) == 0) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
 								KPIMeasure = Conversions.ToDecimal(Interaction.IIf(count == 0, 0, (double)JobList.Where(((EasyLinkBusiness.Models.EHAJobView x) => ((x.JSCH_Ind != null) ? x.JSCH_Ind.Value : false) == true && x.JRCVD_DateTime.GetValueOrDefault().Date == n.RxDate)).Count<EasyLinkBusiness.Models.EHAJobView>() / (double)n.Total))
 							};
 						}).ToList<Dashboard.KPIReportItem>();
@@ -136,7 +136,7 @@ namespace EasyLinkBusiness.KPIData
 								ItemType = "Week",
 								Label = "Week " + GeneralStatic.GetISOWeek(rxDate).ToString(),
 								ItemCount = new int?(n.Total),
-								PercentOfTotalOrTarget = ((target == null) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
+								PercentOfTotalOrTarget = ((target == null || decimal.ToInt32(target.Value) == 0) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
 								KPIMeasure = Conversions.ToDecimal(Interaction.IIf(count == 0, 0, (double)JobList.Where(delegate(EasyLinkBusiness.Models.EHAJobView x)
 								{
 									bool? jsch_Ind = x.JSCH_Ind;
@@ -164,7 +164,7 @@ namespace EasyLinkBusiness.KPIData
 								ItemType = "Month",
 								Label = n.RxDate.ToString("MMM yyyy"),
 								ItemCount = new int?(n.Total),
-								PercentOfTotalOrTarget = ((target == null) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
+								PercentOfTotalOrTarget = ((target == null || decimal.ToInt32(target.Value) == 0) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
 								KPIMeasure = Conversions.ToDecimal(Interaction.IIf(count == 0, 0, (double)JobList.Where(delegate(EasyLinkBusiness.Models.EHAJobView x)
 								{
 									bool? jsch_Ind = x.JSCH_Ind;
@@ -193,7 +193,7 @@ namespace EasyLinkBusiness.KPIData
 								ItemType = "Quarter",
 								Label = "Q" + Dashboard.GetQuarter(rxDate.Month).ToString() + " " + rxDate.Year.ToString(),
 								ItemCount = new int?(n.Total),
-								PercentOfTotalOrTarget = ((target == null) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
+								PercentOfTotalOrTarget = ((target == null || decimal.ToInt32(target.Value) == 0) ? new decimal?(new decimal((double)n.Total / (double)count)) : new decimal?(new decimal((double)n.Total / (double)decimal.ToInt32(target.Value)))),
 								KPIMeasure = Conversions.ToDecimal(Interaction.IIf(count == 0, 0, (double)JobList.Where(delegate(EasyLinkBusiness.Models.EHAJobView x)
 								{
 									bool? jsch_Ind = x.JSCH_Ind;

@@ -362,6 +362,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
             catch (Exception ex)
             {
                 Logging.LogMessage(ex.ToString());
+                throw;
             }
 
             denormalisedData = memberData;
@@ -401,6 +402,7 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
             catch (Exception ex)
             {
                 Logging.LogMessage(ex.ToString());
+                throw;
             }
             return memberData;
         }

@@ -252,8 +252,8 @@ namespace EasyLinkBusiness.DataTransformServices.CRM
                 item.SubscriberID.ToString(),
                 item.PolicyID.ToString(),
                 item.ProductID.ToString(),
-                item.Product,
-                item.Status,
+                Utilities.StringHelper.ToCSVField(item.Product),
+                Utilities.StringHelper.ToCSVField(item.Status),
                 item.SubscriptionEndDateFormatted,
                 item.LastModifiedFormatted
                 );

@@ -307,6 +307,7 @@ namespace EasyLinkBusiness.DomainObjectServices.Admin
                                 {
                                     ETA_ES temp = new ETA_ES(_uow);
                                     temp.AddNew(jtg, z.ID, _etaDefaultValue, userID);
+                                    _eta.Add(new EHAZoneETA { JobTypeGroupID = jtg, ZoneID = z.ID });
                                 }
                             }
                         }

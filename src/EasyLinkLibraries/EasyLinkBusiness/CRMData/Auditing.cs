@@ -31,14 +31,14 @@ namespace EasyLinkBusiness.CRMData
                             DbPropertyValues OriginalValues = entry.State == System.Data.Entity.EntityState.Added ? entry.CurrentValues : entry.OriginalValues;
 
                             //entity's table name
-                            string TableName = System.Data.Entity.Core.Objects.ObjectContext.GetObjectType(entity.GetType()).Name;
+                            string TableName = System.Data.Entity.Core.Objects.ObjectContext.GetObjectType(entry.Entity.GetType()).Name;
 
                             //this is not a good way to do this - if the property "ID" doesn't exist, this won't work
                             object EntityPK = null;
 
-                            if (entity.GetType().GetProperty("ID") != null)
+                            if (entry.Entity.GetType().GetProperty("ID") != null)
                             {
-                                EntityPK = entity.GetType().GetProperty("ID").GetValue(entity);
+                                EntityPK = entry.Entity.GetType().GetProperty("ID").GetValue(entry.Entity);
 
                                 foreach (string propName in CurrentValues.PropertyNames)
                                 {
@@ -50,7 +50,7 @@ namespace EasyLinkBusiness.CRMData
                                     if (currentValue == null) currentValue = string.Empty;
 
                                     // 5/23/2018 -- this means they were the same but strings, and we don't want to track this change
-                                    if (originalValue == null || originalValue.ToString().Trim().Equals(currentValue.ToString().Trim()) ||
+                                    if ((originalValue ?? string.Empty).ToString().Trim().Equals(currentValue.ToString().Trim()) ||
                                         (Information.IsDBNull(originalValue) && currentValue.ToString() == "False"))
                                         continue;
 

@@ -169,7 +169,7 @@ namespace EasyLinkBusiness.JobBusiness
                             JobData.JobFeedbackStatus.Insert(cn, tr,
                                 mUserID, mStatusID, mFeedbackID);
 
-                        if (mEscalateAdded)
+                        if (mEscalateAdded && mEscalated)
                             JobData.JobFeedbackStatus.Insert(cn, tr,
                                 mUserID, EasyLinkGlobals.Enums.JobFeedbackStatus.Escalated, mFeedbackID);
 
@@ -297,7 +297,8 @@ namespace EasyLinkBusiness.JobBusiness
                 if (mEscalateAdded)
                 {
                     AddNote("Escalated", jf.Escalated.ToString(), mEscalated.ToString());
-                    jf.StatusID = EasyLinkGlobals.Enums.JobFeedbackStatus.Escalated;
+                    if (mEscalated)
+                        jf.StatusID = EasyLinkGlobals.Enums.JobFeedbackStatus.Escalated;
                     jf.Escalated = mEscalated;
                 }
 

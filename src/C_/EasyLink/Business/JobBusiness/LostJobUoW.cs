@@ -107,7 +107,9 @@ namespace EasyLinkBusiness.JobBusiness
         private JobData.JobDetails GetSaveBaseJob()
         {
             JobData.JobDetails j = new JobData.JobDetails(mJobID);
-            j.Load();
+            string err = j.Load();
+            if (!err.Equals(string.Empty))
+                throw new EasyLinkGlobals.EasyLinkException(err);
 
             // GDPR - git rid of caller and site contact details
             if (j.ClientCompanyID == 1373)

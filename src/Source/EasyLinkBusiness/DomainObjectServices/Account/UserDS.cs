@@ -98,8 +98,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Account
         {
             using (MemoryStream ms = new MemoryStream(byteArray))
             {
-                Bitmap img = (Bitmap)System.Drawing.Image.FromStream(ms);
-                return img;
+                using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms))
+                    return new Bitmap(img);
             }
         }
 
@@ -205,7 +205,8 @@ namespace EasyLinkBusiness.DomainObjectServices.Account
 
                 Int32.TryParse(clientFilter, out clientid);
                 Int32.TryParse(vendorFilter, out vendorid);
-                Int32.TryParse(statusFilter, out status);
+                if (!Int32.TryParse(statusFilter, out status))
+                    status = 2;
                 UserES UserSVC = new UserES(Context);
 
 

@@ -331,7 +331,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                             {
                                 //attempt a match on Street Number
                                 MemberAddress _existingAddress =
-                                    _existingAddresses.Where(_pa => _pa.StreetNumber.Equals(_address.StreetNumber)).Select(_pa => _pa).FirstOrDefault();
+                                    _existingAddresses.Where(_pa => (_pa.StreetNumber ?? string.Empty).Equals(_address.StreetNumber)).Select(_pa => _pa).FirstOrDefault();
 
                                 if (_existingAddress != null && _existingAddress.MemberProductID != null)
                                 {
@@ -343,7 +343,7 @@ namespace EasyLinkBusiness.DomainObjectServices.CRM
                             {
                                 //attempt a match on PDN - I don't think I have to worry about PDN type at this stage
                                 MemberAddress _existingAddress =
-                                    _existingAddresses.Where(_pa => _pa.StreetNumber.Equals(_address.StreetNumber)).Select(_pa => _pa).FirstOrDefault();
+                                    _existingAddresses.Where(_pa => (_pa.StreetNumber ?? string.Empty).Equals(_address.StreetNumber)).Select(_pa => _pa).FirstOrDefault();
 
                                 if (_existingAddress != null && _existingAddress.MemberProductID != null)
                                 {
